@@ -1,4 +1,3 @@
-using ralroNor.SQLServerCon;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using ralroNor.Utility;
 
 
 using System.Web;

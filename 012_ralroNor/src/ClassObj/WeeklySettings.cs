@@ -1,7 +1,5 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using ralroNor.SQLServerCon;
-using ralroNor.Log;
 
 namespace ralroNor.ClassObj
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public partial class CalculateAttendance : pelteLin.DatabaseGlobal
+    public partial class CalculateAttendance : eTimeMate.DatabaseGlobal
     {
         #region Get Employee AttendanceLogs Data For Period
 

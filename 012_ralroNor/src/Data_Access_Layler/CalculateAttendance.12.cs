@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using eTimeMate.App_Code;
 using ralroNor.ClassObj;
 using eTimeMate;
 

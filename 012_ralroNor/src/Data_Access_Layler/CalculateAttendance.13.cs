@@ -7,9 +7,8 @@ namespace ralroNor.Data_Access_Layler
     using System.Linq;
     using eTimeMate;
     using ralroNor.ClassObj;
-    using ralroNor.LogReports.Interface;
 
-    public class CalculateAttendance : DatabaseGlobal
+    public partial class CalculateAttendance : DatabaseGlobal
     {
         public void AddEditEmployeeAttendanceLogs(AttendanceLogs objAttendanceLogs)
         {

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using eTimeMate;
-using eTimeMate.Settings;
-using eTimeMate_Database;
 using System.Web;
 
 namespace ralroNor.Data_Access_Layler

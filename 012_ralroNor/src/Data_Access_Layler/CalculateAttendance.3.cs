@@ -21,7 +21,7 @@ namespace ralroNor.Data_Access_Layler
             // A non-numeric id becomes "0", so the id is always a plain number when it is put into
             // the SQL text below. An id of "0" then looks up employee 0.
             EmployeeId = long.TryParse(EmployeeId, out numericEmployeeId) ? numericEmployeeId.ToString() : "0";
-            eTimeMate.DataGridManagement objDataGridManagement = new eTimeMate.DataGridManagement();
+            DataGridManagement objDataGridManagement = new DataGridManagement();
             DataTable dtemployeedetails = new DataTable();
             string saSql = "select EmployeeCodeInDevice,CategoryId,CompanyId,DepartmentId,ShiftRotationMasterId,HolidayGroup,ShiftGroupId,ShiftPatternAssignedOn,DOR,DOJ,RecordStatus from employees where EmployeeId=" + EmployeeId;
             objDataGridManagement.getDataGridRecordsWithSQL(saSql, ref dtemployeedetails);

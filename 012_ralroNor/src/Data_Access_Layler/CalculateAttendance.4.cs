@@ -10,7 +10,7 @@ using System.Management;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendance : DatabaseGlobal
+    public partial class CalculateAttendance : DatabaseGlobal
     {
         #region Calculate Attendance
 

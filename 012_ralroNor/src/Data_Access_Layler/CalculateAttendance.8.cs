@@ -8,51 +8,10 @@ using ralroNor.ClassObj;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendance : DatabaseGlobal
+    public partial class CalculateAttendance : DatabaseGlobal
     {
-        public DataTable Employee_AttendanceLogsDetailsForContinuousLate;
-        DataView objAttCalculationPunchDataView;
        
-        DateTime App_Shift_BeginTime;
-        DateTime App_Shift_EndTime;
-        DateTime App_Shift_BeginTimeHalfDayLeave;
-        DateTime App_Shift_EndTimeHalfDayLeave;
-        bool App_Shift_Break1;
        
-        DateTime App_Shift_Break1BeginTime;
-        DateTime App_Shift_Break1EndTime;
-        bool App_Shift_Break2;
-        int App_Shift_ShiftDuration;
-        int App_Shift_Break1Duration;
-        int App_Shift_Break2Duration;
-        bool App_Shift_IsGraceTimeApplicable;
-        int App_Shift_GraceTime;
-        bool App_Shift_IsPartialDay;
-        int App_Shift_Break1PunchBeginBefore;
-        int App_Shift_Break1PunchEndAfter;
-        int App_Shift_MinBreak1Duration;
-        int? App_Category_MinOT;
-        int App_Category_MaxOT;
-        int App_Category_GraceTimeForLateComing;
-        int App_Category_GracetimeForEarlyGoing;
-        int App_Category_CalculateHalfCompOffMins;
-        int App_Category_CalculateNoCompOffMins;
-        int App_Category_AdjustLateComWithEarlyDays;
-        bool App_Category_IsMaxOT;
-        bool App_Category_IsConIntrPunchInBreak;
-        bool App_Category_IsConsiderFirstAndLastPunch;
-        bool App_Category_IsDeductBreakHourFromWorkDuration;
-        bool App_Category_ConsiderWP_HPInOT;
-        bool App_Category_IsDeductBreakDuInOTWOHP;
-        bool App_Category_IsCalculateHalfCompOff;
-        bool App_Category_IsCalculateNoCompOff;
-        bool App_Category_IsRoundOTtoNearestHour;
-        bool App_Category_IsAdjustLateComWithEarly;
-        string App_Category_OTFormula;
-        string App_Category_WorkDurationFormula;
-        string App_Category_TotalDurationFormula;
-        int App_MasterSettings_AttendanceLockOn;
-        int App_MasterSettings_QuarterDayLeaveDuration;
 
         public void GetEmployeeWorkDuration(AttendanceLogs objAttendanceLogs)
         {

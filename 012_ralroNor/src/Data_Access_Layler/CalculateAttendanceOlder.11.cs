@@ -7,58 +7,28 @@ using System.Data.OleDb;
 
 using eTimeMate;
 using ralroNor.ClassObj;
-using ralroNor.BusinessLogic_Layler;
 using ralroNor.Data_Access_Layler;
 using DocumentFormat.OpenXml.Spreadsheet;
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendanceOlder : DatabaseGlobal
+    public partial class CalculateAttendanceOlder : DatabaseGlobal
     {
         /// <summary>
         /// Rows are looked up by AttendanceDate alone.
         /// </summary>
-        public DataTable Local_AttendanceLogsDetails;
         /// <summary>
         /// Holds the history used for the lock-window counts. The filters read AttendanceDate,
         /// LateBy, EarlyBy, DetailedStatusCode and the adjustment columns.
         /// </summary>
-        public DataTable Local_AttendanceLogsDetailsForContinuousLate;
 
         /// <summary>
         /// Set to true by DeductLeaveAsPerCategorySettings when a configured type is 100. Nothing
         /// in this class resets it.
         /// </summary>
-        bool App_Global_IsMarkedAsLOP;
-        int App_Category_DeductContiLateLeaveType1;
-        int App_Category_DeductContiLateLeaveType2;
-        int App_Category_DeductContiLateLeaveType3;
-        int App_Category_DeductLateByLeaveType1;
-        int App_Category_DeductLateByLeaveType2;
-        int App_Category_DeductLateByLeaveType3;
-        int App_Category_DeductEarlyByLeaveType1;
-        int App_Category_DeductEarlyByLeaveType2;
-        int App_Category_DeductEarlyByLeaveType3;
-        bool App_Category_IsPerformSameConsecutiveLate;
-        bool App_Category_IsPerformSameConsecutiveEarly;
-        bool App_Category_IsContiLateByWithEarlyBy;
-        bool IsAlreadyContinuousLatePunished;
-        bool IsAlreadyContinuousEarlyPunished;
 
-        double LateByMonthMins;
-        double EarlyByMonthMins;
-        int LateByCount;
-        int EarlyByCount;
-        string App_Category_DeductContiLateLeaveDay;
-        string App_Category_DeductLateByLeaveDay;
-        string App_Category_DeductEarlyByLeaveDay;
         /// <summary>
         /// A day of month. Attendance counting windows start on this day.
         /// </summary>
-        int App_MasterSettings_AttendanceLockOn;
-        int App_Category_DeductContiEarlyLeaveType1;
-        int App_Category_DeductContiEarlyLeaveType2;
-        int App_Category_DeductContiEarlyLeaveType3;
-        string App_Category_DeductContiEarlyLeaveDay;
         /// <summary>
         /// Returns the StatusCode of the first row for the date, or "" when there is none. The date
         /// string must match how AttendanceDate is compared in the table filter, and only the date

@@ -1,4 +1,3 @@
-using eTimeMate.Properties;
 using ralroNor;
 using ralroNor.ClassObj;
 using System;

@@ -6,107 +6,10 @@ namespace ralroNor.Data_Access_Layler
 {
     public partial class CalculateAttendanceOlder : eTimeMate.DatabaseGlobal
     {
-        public System.Data.DataTable Global_EmployeeDetails;
-        public System.Data.DataTable Global_CategoryDetails;
-        public System.Data.DataTable Global_DepartmentShiftDetails;
-        public System.Data.DataTable Global_EmployeeShift;
-        public System.Data.DataTable Global_EmployeeLeaveDetails;
 
-        public System.Data.DataTable Employee_DeviceLogsDetails;
-        public System.Data.DataTable Local_DepartmentShiftDetails;
-        public System.Data.DataTable Local_EmployeeShift;
-        public System.Data.DataTable Local_EmployeeLeaveDetails;
-        public System.Data.DataTable Local_AttendanceLogsDetails;
-        public System.Data.DataTable Local_AttendanceLogsDetailsForContinuousLate;
 
-        private int? App_Category_MinOT = null;
-        private int App_Category_MaxOT;
-        private int App_Category_GraceTimeForLateComing;
-        private int App_Category_GracetimeForEarlyGoing;
-        private int App_Category_CalculateHalfForLessWorkDurationMins;
-        private int App_Category_CalculateAbsentWorkdurationisLessThanMins;
-        private int App_Category_CalculateHalfForLessWorkDurationMins_PartialDay;
-        private int App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay;
-        private int App_Category_LateDay;
-        private int App_Category_MarkHalfDay_LateByMins;
-        private int App_Category_MarkHalfDay_EarlyGoing;
-        private int App_Category_CalculateHalfCompOffMins;
-        private int App_Category_CalculateNoCompOffMins;
-        private int App_Category_DeductContiLateLeaveType1;
-        private int App_Category_DeductContiLateLeaveType2;
-        private int App_Category_DeductContiLateLeaveType3;
-        private int App_Category_DeductContiLateLeaveLateFor;
-        private int App_Category_DeductLateByLeaveType1;
-        private int App_Category_DeductLateByLeaveType2;
-        private int App_Category_DeductLateByLeaveType3;
-        private int App_Category_DeductLateByLeaveLateFor;
-        private int App_Category_DeductEarlyByLeaveType1;
-        private int App_Category_FlexiShiftId;
-        private int App_Category_DeductEarlyByLeaveType2;
-        private int App_Category_DeductEarlyByLeaveType3;
-        private int App_Category_DeductEarlyByLeaveEarlyFor;
-        private int App_Category_AdjustLateComWithEarlyDays;
 
-        bool App_Category_IsMaxOT;
-        bool App_Category_IsConsiderFirstAndLastPunch;
-        bool App_Category_IsNeglectLastInPunch;
-        bool App_Category_IsWeeklyOff1;
-        bool App_Category_IsWeeklyOff2;
-        bool App_Category_IsConsiderEarlyComingPunch;
-        bool App_Category_IsConsiderLateGoingPunch;
-        bool App_Category_IsDeductBreakHourFromWorkDuration;
-        bool App_Category_IsCalculateHalfForLessWorkDuration;
-        bool App_Category_IsCalculateAbsentWorkdurationisLessThan;
-        bool App_Category_IsCalculateHalfForLessWorkDuration_PartialDay;
-        bool App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay;
-        bool App_Category_IsPrefixMarkWOAndHAbsent;
-        bool App_Category_IsSuffixMarkWOAndHAbsent;
-        bool App_Category_IsBothMarkWOAndHAbsent;
-        bool App_Category_IsMark;
-        bool App_Category_IsMarkHalfDay_LateBy;
-        bool App_Category_IsMarkHalfDay_EarlyGoing;
-        bool App_Category_ConsiderWP_HPInOT;
-        bool App_Category_IsDeductBreakDuInOTWOHP;
-        bool App_Category_IsCalculateHalfCompOff;
-        bool App_Category_IsCalculateNoCompOff;
-        bool App_Category_IsDeductCon_Le_Ab_LateByDays;
-        bool App_Category_IsDeduct_Le_Ab_LateByMins;
-        bool App_Category_IsDeduct_Le_Ab_EarlByMins;
-        bool App_Category_IsPerformSameConsecutiveLate;
-        bool App_Category_IsPerformSameConsecutiveEarly;
-        bool App_Category_IsDeductContiLateLeave;
-        bool App_Category_IsDeductLateByLeave;
-        bool App_Category_IsDeductEarlyByLeave;
-        bool App_Category_IsAdjustLateComWithEarly;
-        bool App_Category_IsContiLateByWithEarlyBy;
-        string App_Category_OTFormula;
-        string App_Category_WeeklyOff1Day;
-        string App_Category_WeeklyOff2Day;
-        string App_Category_WeeklyOff2days;
-        string App_Category_AbsentType;
-        string App_Category_ForSinglePunch;
-        string App_Category_DeductContiLateLeaveDay;
-        string App_Category_LateEarlyRecurringType;
-        string App_Category_DeductLateByLeaveDay;
-        string App_Category_DeductEarlyByLeaveDay;
-        int App_Employee_CategoryId;
-        int App_Employee_CompanyId;
-        int App_Employee_DepartmentId;
-        int App_Employee_ShiftRotationMasterId;
-        int App_Employee_HolidayGroup;
-        int App_Employee_ShiftGroupId;
-        DateTime App_Employee_ShiftPatternAssignedOn;
 
-        private int App_Category_ConEarlyDay;
-        private int App_Category_DeductContiEarlyLeaveType1;
-        private int App_Category_DeductContiEarlyLeaveType2;
-        private int App_Category_DeductContiEarlyLeaveType3;
-        private int App_Category_DeductContiEarlyLeaveEarlyFor;
-        bool App_Category_IsDeductCon_Le_Ab_EarlyByDays;
-        bool App_Category_IsMarkConEarly;
-        bool App_Category_IsDeductContiEarlyLeave;
-        string App_Category_DeductContiEarlyLeaveDay;
-        string App_Category_AbsentTypeConEarly;
 
 
         /// <summary>

@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 
 using ralroNor.ClassObj;
-using ralroNor.ClassObj.Debug;
-using ralroNor.General;
 
 namespace ralroNor.Data_Access_Layler
 {

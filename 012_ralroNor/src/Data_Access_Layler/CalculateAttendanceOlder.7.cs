@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Security.Cryptography.X509Certificates;
 using eTimeMate;
 using ralroNor;
-using ralroNor.Class_Layer;
 
 namespace ralroNor.Data_Access_Layler
 {

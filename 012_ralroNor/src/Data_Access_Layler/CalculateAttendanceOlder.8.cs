@@ -18,47 +18,17 @@ namespace ralroNor.Data_Access_Layler
     /// Per-day attendance calculation. The App_ fields hold the shift, category and master settings
     /// applied to the day being calculated.
     /// </summary>
-    public class CalculateAttendanceOlder : eTimeMate.DatabaseGlobal
+    public partial class CalculateAttendanceOlder : eTimeMate.DatabaseGlobal
     {
         /// <summary>
         /// Earlier days' logs, read through AttendanceDate and LateComEarlygoingAdjustment to limit
         /// how many days in a month may offset lateness against extra time.
         /// </summary>
-        public DataTable Local_AttendanceLogsDetailsForContinuousLate;
         /// <summary>
         /// The first row is read as the first punch and the last row as the last; their
         /// AttDirection and LogDate decide missed punches and several overtime formulas. It must be
         /// set before GetEmployeeWorkDuration runs.
         /// </summary>
-        DataView objAttCalculationPunchDataView;
-        DateTime App_Shift_BeginTime;
-        DateTime App_Shift_EndTime;
-        bool App_Shift_Break1;
-        bool App_Shift_Break2;
-        int App_Shift_ShiftDuration;
-        int App_Shift_Break1Duration;
-        int App_Shift_Break2Duration;
-        bool App_Shift_IsGraceTimeApplicable;
-        int App_Shift_GraceTime;
-        bool App_Shift_IsPartialDay;
-        int? App_Category_MinOT;
-        int App_Category_MaxOT;
-        int App_Category_GraceTimeForLateComing;
-        int App_Category_GracetimeForEarlyGoing;
-        int App_Category_CalculateHalfCompOffMins;
-        int App_Category_CalculateNoCompOffMins;
-        int App_Category_AdjustLateComWithEarlyDays;
-        bool App_Category_IsMaxOT;
-        bool App_Category_IsConsiderFirstAndLastPunch;
-        bool App_Category_IsDeductBreakHourFromWorkDuration;
-        bool App_Category_ConsiderWP_HPInOT;
-        bool App_Category_IsDeductBreakDuInOTWOHP;
-        bool App_Category_IsCalculateHalfCompOff;
-        bool App_Category_IsCalculateNoCompOff;
-        bool App_Category_IsAdjustLateComWithEarly;
-        string App_Category_OTFormula;
-        int App_MasterSettings_AttendanceLockOn;
-        int App_MasterSettings_QuarterDayLeaveDuration;
 
 
         #region SPs_Attendance_Calculation

@@ -2,24 +2,14 @@ using System;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
+    public partial class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
     {
         // Application setting Configuration
 
-        private int App_Category_CalculateHalfForLessWorkDurationMins;
-        private int App_Category_CalculateAbsentWorkdurationisLessThanMins;
-        private int App_Category_MarkHalfDay_LateByMins;
-        private int App_Category_MarkHalfDay_EarlyGoing;
         /// <summary>
         /// Each flag below switches on the matching threshold field above. When a flag is false,
         /// its threshold is never read.
         /// </summary>
-        private bool App_Category_IsCalculateHalfForLessWorkDuration;
-        private bool App_Category_IsCalculateAbsentWorkdurationisLessThan;
-        private bool App_Category_IsMarkHalfDay_LateBy;
-        private bool App_Category_IsMarkHalfDay_EarlyGoing;
-        private bool App_Category_IsDeduct_Le_Ab_LateByMins;
-        private bool App_Category_IsDeduct_Le_Ab_EarlByMins;
 
         /// <summary>
         /// Sets the four MultiShift3 status fields on the passed log and nothing else. The branches

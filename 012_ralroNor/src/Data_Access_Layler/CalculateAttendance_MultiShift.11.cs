@@ -2,7 +2,7 @@ using System;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
+    public partial class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
     {
        
         /// <summary>
@@ -10,27 +10,17 @@ namespace ralroNor.Data_Access_Layler
         /// Each one is ignored unless its matching Is flag below is true. With the flag on and a
         /// threshold of 0, a non-negative duration never falls below it.
         /// </summary>
-        int App_Category_CalculateHalfForLessWorkDurationMins = 0;
-        int App_Category_CalculateAbsentWorkdurationisLessThanMins = 0;
         
         /// <summary>
         /// The late-by and early-going limits use a strict greater-than and apply only when both
         /// the matching IsMarkHalfDay flag and the IsDeduct flag are true.
         /// </summary>
-        int App_Category_MarkHalfDay_LateByMins = 0;
-        int App_Category_MarkHalfDay_EarlyGoing = 0;
 
-        bool App_Category_IsCalculateHalfForLessWorkDuration = false;
-        bool App_Category_IsCalculateAbsentWorkdurationisLessThan = false;
-        bool App_Category_IsMarkHalfDay_LateBy = false;
-        bool App_Category_IsMarkHalfDay_EarlyGoing = false;
 
         /// <summary>
         /// These gate the late and early half-day rules together with the IsMarkHalfDay flags. If
         /// either flag of a pair is false, that rule is skipped.
         /// </summary>
-        bool App_Category_IsDeduct_Le_Ab_LateByMins = false;
-        bool App_Category_IsDeduct_Le_Ab_EarlByMins = false;
    
 
         /// <summary>

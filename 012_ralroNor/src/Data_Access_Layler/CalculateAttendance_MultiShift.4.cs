@@ -6,7 +6,6 @@ using System.Data;
 using System.Web;
 using System.Web.Security;
 using ralroNor.ClassObj;
-using ralroNor.Utilities;
 #endregion
 
 namespace ralroNor.Data_Access_Layler

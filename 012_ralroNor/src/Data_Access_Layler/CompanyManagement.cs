@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using eTimeMate.Data_Access_Layer;
 using ralroNor.ClassObj;
 using System.Collections;
 using System.Data.OleDb;

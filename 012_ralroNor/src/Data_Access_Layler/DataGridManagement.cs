@@ -3,8 +3,8 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using ralroNor.ClassObj;
+using eTimeMate;
 using System.Web;
-using ralroNor.Utility;
 using System.Web.SessionState;
 using System.Web.UI;
 
@@ -14,7 +14,7 @@ namespace ralroNor.Data_Access_Layler
     {
         #region EntityFeilds MoreInfoWindow
 
-        public DataTable getDataGridRecords(string EntityName, string FilterExpression, string FromDate = "", string ToDate = "")
+        public DataTable getDataGridRecords(string EntityName, string FilterExpression = "", string FromDate = "", string ToDate = "")
         {
             bool IsSingleAttTable = false;
             DataTable dt = new DataTable();

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class EmployeeLeaveEntryManagement : DatabaseGlobal
+    public partial class EmployeeLeaveEntryManagement : DatabaseGlobal
     {
         /// <summary>
         /// Credits every active leave type to one employee, catching up all periods that are due up

@@ -6,7 +6,7 @@ using System.Management; // need to add System.Management to your project refere
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class LoginManagement : DatabaseGlobal
+    public partial class LoginManagement : DatabaseGlobal
     {
         #region ConvertVersionMethods(Database Script)
 

@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
 using eTimeMate;
-using ralroNor.AttendanceMaintain;
-using ralroNor.DataFixation;
 namespace ralroNor.Data_Access_Layler
 {
     public partial class LoginManagement:DatabaseGlobal

@@ -6,7 +6,7 @@ using System.Management;
 using System.Net.NetworkInformation;
 namespace ralroNor.Data_Access_Layler
 {
-    public class LoginManagement : eTimeMate.DatabaseGlobal
+    public partial class LoginManagement : eTimeMate.DatabaseGlobal
     {
         /// <summary>
         /// Builds the web activation code from the server, operating system serial and database

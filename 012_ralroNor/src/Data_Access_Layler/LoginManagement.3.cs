@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using eTimeMate;
 using ralroNor.ClassObj;
-using ralroNor.EventArgs;
 
 namespace ralroNor.Data_Access_Layler
 {

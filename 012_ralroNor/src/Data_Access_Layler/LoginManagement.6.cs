@@ -6,7 +6,7 @@ using ralroNor.ClassObj;
 
 namespace ralroNor.Data_Access_Layler
 {
-    public class LoginManagement : DatabaseGlobal
+    public partial class LoginManagement : DatabaseGlobal
     {
 
         /// <summary>

@@ -5,8 +5,6 @@ using System.Data;
 using ralroNor.ClassObj;
 using System.Management;
 using eTimeMate;
-using ralroNor.Class_Utility;
-using ralroNor.Data_Access_Layler.CreateEmptyDatabase;
 
 namespace ralroNor.Data_Access_Layler
 {

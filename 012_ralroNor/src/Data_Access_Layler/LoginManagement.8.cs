@@ -1,5 +1,4 @@
 using System;
-using Biometric_Library.ClassObj;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using ralroNor.ClassObj;

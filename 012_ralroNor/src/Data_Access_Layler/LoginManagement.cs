@@ -1,4 +1,3 @@
-using eTimeMate.Transaction;
 using System;
 using System.Linq;
 using eTimeMate;

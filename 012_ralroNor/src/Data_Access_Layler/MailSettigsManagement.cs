@@ -8,8 +8,6 @@ using System.Collections;
 
 using ralroNor.ClassObj;
 using eTimeMate;
-using ralroNor.BusinessLogic;
-using Tools;
 
 
 namespace ralroNor.Data_Access_Layler
