@@ -58,6 +58,7 @@ namespace eTimeMate.Tests
             Assert.False(CommonFunction.IsValidNumeric("12a"));
             Assert.True(CommonFunction.IsValidDateTimeFormat("yyyyMMdd"));
             Assert.False(CommonFunction.IsValidDateTimeFormat("AttLogs"));
+            Assert.False(CommonFunction.IsValidDateTimeFormat("HHmm"));
         }
     }
 }

@@ -107,7 +107,7 @@ namespace ralroNor
         }
 
         /// <summary>
-        /// True when format is a date and time format whose text reads back as a date, such as
+        /// True when format is a date format whose text reads back as the same day, such as
         /// "yyyyMMdd" or "dd-MM-yyyy HH mm"; false for plain text such as a fixed file name.
         /// </summary>
         public static bool IsValidDateTimeFormat(string format)
@@ -118,8 +118,9 @@ namespace ralroNor
             }
             try
             {
+                DateTime sample = new DateTime(1999, 12, 31, 23, 58, 59);
                 DateTime dt;
-                return DateTime.TryParseExact(DateTime.Now.ToString(format), format, CultureInfo.CurrentCulture, DateTimeStyles.None, out dt);
+                return DateTime.TryParseExact(sample.ToString(format), format, CultureInfo.CurrentCulture, DateTimeStyles.None, out dt) && dt.Date == sample.Date;
             }
             catch (FormatException)
             {
