@@ -33,8 +33,8 @@ CREATE TABLE AttendanceLogs (
   DailyEarlyLOP DOUBLE NULL,
   DailyLateLOP DOUBLE NULL,
   DeductedBreakDuration INT NULL,
-  DetailedStatus VARCHAR(255) NULL,
-  DetailedStatusCode VARCHAR(255) NULL,
+  DetailedStatus VARCHAR(500) NULL,
+  DetailedStatusCode VARCHAR(500) NULL,
   Duration DOUBLE NULL,
   EarlyBy DOUBLE NULL,
   EarlyByAdjustment INT NULL,
@@ -48,7 +48,7 @@ CREATE TABLE AttendanceLogs (
   IsOnCompOff INT NULL,
   IsOnLeave TINYINT(1) NULL,
   IsOnRestrictedHoliday INT NULL,
-  IsonSpecialOff TINYINT(1) NULL,
+  IsonSpecialOff INT NULL,
   IsOverTimeOverride INT NULL,
   IsPartialDay INT NULL,
   IsPreverseOverTimeOverride INT NULL,
@@ -56,34 +56,34 @@ CREATE TABLE AttendanceLogs (
   LateByAdjustment INT NULL,
   LateComEarlygoingAdjustment INT NULL,
   LateGoingInHHMM VARCHAR(50) NULL,
-  LeaveDuration DATETIME NULL,
-  LeaveRemarks VARCHAR(255) NULL,
+  LeaveDuration DOUBLE NULL,
+  LeaveRemarks TEXT NULL,
   LeaveStatus DOUBLE NULL,
-  LeaveType VARCHAR(255) NULL,
+  LeaveType VARCHAR(50) NULL,
   LeaveTypeId INT NULL,
   MissedInPunch DOUBLE NULL,
   MissedOutPunch DOUBLE NULL,
   OutDeviceId INT NULL,
   OutTime VARCHAR(255) NULL,
   OutTimeDateTime DATETIME NULL,
-  OverTime VARCHAR(255) NULL,
+  OverTime INT NULL,
   OverTime1 INT NULL,
   OverTime2 INT NULL,
   OverTimeE INT NULL,
   P1Status VARCHAR(255) NULL,
   P2Status VARCHAR(255) NULL,
   P3Status VARCHAR(255) NULL,
-  Present VARCHAR(255) NULL,
+  Present DOUBLE NULL,
   PunchDevicesName TEXT NULL,
   PunchDirections TEXT NULL,
-  PunchRecords VARCHAR(255) NULL,
-  Remarks VARCHAR(255) NULL,
+  PunchRecords TEXT NULL,
+  Remarks TEXT NULL,
   ReportPunchRecords TEXT NULL,
   ShiftDuration INT NULL,
   ShiftId INT NULL,
   SMSFlag INT NULL,
-  SpecialOffDuration DATETIME NULL,
-  SpecialOffRemark VARCHAR(255) NULL,
+  SpecialOffDuration INT NULL,
+  SpecialOffRemark TEXT NULL,
   SpecialOffType VARCHAR(255) NULL,
   Status VARCHAR(255) NULL,
   StatusCode VARCHAR(255) NULL,
@@ -451,7 +451,9 @@ CREATE TABLE DepartmentShifts (
   DepartmentShiftId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   DepartmentId INT NULL,
   Shiftdate DATETIME NULL,
-  ShiftId INT NULL
+  ShiftId INT NULL,
+  LastModifiedDate DATETIME NULL,
+  LastModifiedBy VARCHAR(50) NULL
 );
 
 CREATE TABLE Designations (
@@ -482,22 +484,21 @@ CREATE TABLE DeviceLogs (
   DeviceId INT NULL,
   Direction VARCHAR(255) NULL,
   DownloadDate DATETIME NULL,
-  Duration DATETIME NULL,
-  EmployeeCode VARCHAR(255) NULL,
+  Duration INT NULL,
   IsApproved INT NULL,
   Lattitude VARCHAR(50) NULL,
-  LeaveStatus VARCHAR(255) NULL,
+  LeaveStatus VARCHAR(50) NULL,
   LeaveTypeId INT NULL,
   LogDate DATETIME NULL,
   LogRecordLocation VARCHAR(500) NULL,
   Longitude VARCHAR(50) NULL,
   ManagerRemarks VARCHAR(200) NULL,
-  Remarks VARCHAR(255) NULL,
+  Remarks VARCHAR(500) NULL,
   SMSFlag INT NULL,
-  StatusCode VARCHAR(255) NULL,
-  UserId INT NULL,
+  StatusCode VARCHAR(10) NULL,
+  UserId VARCHAR(50) NULL,
   VerificationMode VARCHAR(50) NULL,
-  WorkCode VARCHAR(255) NULL
+  WorkCode VARCHAR(10) NULL
 );
 
 CREATE TABLE DeviceOperationLogs (
@@ -530,7 +531,6 @@ CREATE TABLE Devices (
   DeviceVendor VARCHAR(255) NULL,
   DownloadedLogCount INT NULL,
   DownLoadType VARCHAR(255) NULL,
-  email VARCHAR(255) NULL,
   IpAddress VARCHAR(255) NULL,
   IsFaceDevice INT NULL,
   IsRealTime INT NULL,
@@ -803,7 +803,7 @@ CREATE TABLE Employees (
   Nomenee1 VARCHAR(255) NULL,
   Nomenee2 VARCHAR(255) NULL,
   NoticePeriodDays INT NULL,
-  NumericCode DOUBLE NULL,
+  NumericCode INT NULL,
   OfficialMobile VARCHAR(50) NULL,
   OfficialPhone VARCHAR(50) NULL,
   PANNo VARCHAR(50) NULL,
@@ -980,7 +980,8 @@ CREATE TABLE EmployeesAudit (
   WardCircle VARCHAR(50) NULL,
   WorkPlace VARCHAR(255) NULL,
   ZeroPensionApplicabilityEffectiveFrom DATETIME NULL,
-  ZeroPTApplicabilityFrom DATETIME NULL
+  ZeroPTApplicabilityFrom DATETIME NULL,
+  ShiftPatternAssignedOn DATETIME NULL
 );
 
 CREATE TABLE EmployeesBio (
@@ -1043,7 +1044,9 @@ CREATE TABLE EmployeeSpecialEntries (
   OUTDOORTYPE VARCHAR(50) NULL,
   Remarks VARCHAR(255) NULL,
   SpecialEntryDate DATETIME NULL,
-  ToDate DATETIME NULL
+  ToDate DATETIME NULL,
+  Duration INT NULL,
+  ApprovedBy VARCHAR(50) NULL
 );
 
 CREATE TABLE EmployeesTimeSheet (
@@ -1435,20 +1438,20 @@ CREATE TABLE MasterSettings (
   LiecenceKey VARCHAR(255) NULL,
   MailApprovalURL VARCHAR(200) NULL,
   MemoAbsentSubject VARCHAR(255) NULL,
-  MemoAbsentText VARCHAR(255) NULL,
+  MemoAbsentText TEXT NULL,
   MemoAllEmpSubject VARCHAR(250) NULL,
-  MemoAllEmpText VARCHAR(250) NULL,
+  MemoAllEmpText TEXT NULL,
   MemoEarlySubject VARCHAR(255) NULL,
-  MemoEarlyText VARCHAR(255) NULL,
+  MemoEarlyText TEXT NULL,
   MemoHalfDayForLateEarlySubject VARCHAR(255) NULL,
-  MemoHalfDayForLateEarlyText VARCHAR(255) NULL,
+  MemoHalfDayForLateEarlyText TEXT NULL,
   MemoLateEarlySubject VARCHAR(255) NULL,
-  MemoLateEarlyText VARCHAR(255) NULL,
+  MemoLateEarlyText TEXT NULL,
   MemoLateSubject VARCHAR(255) NULL,
-  MemoLateText VARCHAR(255) NULL,
+  MemoLateText TEXT NULL,
   MemoMissedPunchSubject VARCHAR(255) NULL,
-  MemoMissedPunchText VARCHAR(255) NULL,
-  MemoSignature VARCHAR(255) NULL,
+  MemoMissedPunchText TEXT NULL,
+  MemoSignature TEXT NULL,
   MinDiffBetweenTwoPunch INT NULL,
   MonthlyCustomizeReport1Name VARCHAR(50) NULL,
   MonthlyCustomizeReport2Name VARCHAR(50) NULL,
@@ -1477,7 +1480,8 @@ CREATE TABLE MasterSettings (
   WEBURL VARCHAR(50) NULL,
   WeeklyAttendance INT NULL,
   WeeklyOffHolidayPresentReport INT NULL,
-  YearlySummaryReport INT NULL
+  YearlySummaryReport INT NULL,
+  IsAlphaNumericEmployeeCode INT NULL
 );
 
 CREATE TABLE MessageLogs (
@@ -1779,7 +1783,7 @@ CREATE TABLE PartnerDetails (
   MobileNumber VARCHAR(255) NULL,
   PartnerAddress VARCHAR(255) NULL,
   PartnerCompanyName VARCHAR(255) NULL,
-  PartnerEmailId INT NULL,
+  PartnerEmailId VARCHAR(255) NULL,
   PartnerName VARCHAR(255) NULL,
   PartnerWebSite VARCHAR(255) NULL,
   PinCode VARCHAR(255) NULL
@@ -2059,7 +2063,8 @@ CREATE TABLE PRoll_EmployeeFBPYearly (
 
 CREATE TABLE PRoll_EmployeeFinalSettlementDetails (
   EmployeeFinalSettlementDetailsId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  EmployeeId INT NULL
+  EmployeeId INT NULL,
+  SettlementDoneOn DATETIME NULL
 );
 
 CREATE TABLE PRoll_EmployeeIncrement (
@@ -2223,8 +2228,8 @@ CREATE TABLE Proll_journalvoucher (
 
 CREATE TABLE PRoll_LTABlockYears (
   LTABlockId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  BlockFromYear VARCHAR(255) NULL,
-  BlockToYear VARCHAR(255) NULL
+  BlockFromYear INT NULL,
+  BlockToYear INT NULL
 );
 
 CREATE TABLE PRoll_MasterCompany (
@@ -2374,18 +2379,18 @@ CREATE TABLE PRoll_TaxableFBP (
 );
 
 CREATE TABLE PRoll_TaxRebate (
-  EducationCessPercentage VARCHAR(255) NULL,
-  FinancialYear VARCHAR(255) NULL,
-  RebateAmount VARCHAR(255) NULL,
-  RebateMaxTaxableAmount VARCHAR(255) NULL,
-  RebateMinTaxableAmount VARCHAR(255) NULL,
-  SurchargePercentage VARCHAR(255) NULL
+  EducationCessPercentage DOUBLE NULL,
+  FinancialYear INT NULL,
+  RebateAmount DOUBLE NULL,
+  RebateMaxTaxableAmount DOUBLE NULL,
+  RebateMinTaxableAmount DOUBLE NULL,
+  SurchargePercentage DOUBLE NULL
 );
 
 CREATE TABLE PRoll_TDSExemption (
   DeductionPercentage DECIMAL(12,2) NULL,
   Description TEXT NULL,
-  EffectiveFinancialYear VARCHAR(255) NULL,
+  EffectiveFinancialYear INT NULL,
   ExcelExemptionCategory VARCHAR(200) NULL,
   ExemptionCategory VARCHAR(255) NULL,
   ExemptionName VARCHAR(255) NULL,
@@ -2568,7 +2573,7 @@ CREATE TABLE SMSSettings (
   LateByText VARCHAR(255) NULL,
   NoPunchesText VARCHAR(1000) NULL,
   PresentText VARCHAR(1000) NULL,
-  SenderId INT NULL,
+  SenderId VARCHAR(50) NULL,
   SMSPassword VARCHAR(255) NULL,
   SMSURL VARCHAR(1000) NULL,
   SuccessStatusValue VARCHAR(50) NULL,
@@ -2759,7 +2764,19 @@ INSERT INTO LeaveTypes(LeaveTypeId,LeaveTypeName,LeaveTypeCode,Description,Recor
 (2,'Comp Off','COFF','Compensatory Off',1,0,0,0,0,0,0,0);
 
 -- MasterSettings: the single row; numeric settings start at 0, then the values the code sets
-INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,BackupDays,CDiffDaySBeginInTime,ChpredayshiftForNS,ClutureTimeZoneId,CompOffEntryReport,CompOffprovision,CustomizeReport,Duration_LateBy_EarlyByInMins,EmployeeAdvance,EmployeeArrear,EmployeeBonus,EmployeeDetailsReport,EmployeeGratuity,EmployeeLeaveEncashment,EmployeeLoan,EmployeeReimbrusment,EmployeeVOLPF,ExportToExcel,FlatFileFormat,GenerateMemo,IsAddUserInDevice,IsAttShowHeader,IsAutoBackUp,IsAutoGenerateEmpCode,IsAutoShift,IsBackgroundLeaveRunning,IsBiometricAttendance,IsCheckAttRecalculation,IsDeluserMaAsDeorResi,IsDeviceCodeSame,IsFixedShift,IsGenerateCompanyWise,IsIncludeManagerInCC,IsLockAttendance,IsMasterClient,IsNewUserInDefault,IsResignEmpNotPFor,IsSDNameInPRecords,IsSendRealTimeMail,IsShowDailyCustomReport1,IsShowDailyCustomReport2,IsShowDailyCustomReport3,IsShowMonthlyCustomReport1,IsShowMonthlyCustomReport2,IsShowMonthlyCustomReport3,IsSingleAttTable,IsTheoriticalSalaryHeadsWorking,IsUploadDBFrmCmd,IsUsePushDataCollectorService,LabourWelfarFundProvision,LeaveCreditDay,LeaveEntryReport,LeaveSummaryReport,MinDiffBetweenTwoPunch,MultiShift,NotPresentDays,ODAPPLIEDBEFOREDAYS,OutDoorEntryReport,ProfessionalTax,PunchBeginDuration,QuarterDayLeaveDuration,RandomCheckReport,RestrictedHolidayLimit,RestrictedHolidayprovision,RestrictedHolidayReport,ShiftRoster,SMSprovision,WeeklyAttendance,WeeklyOffHolidayPresentReport,YearlySummaryReport) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
+INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,BackupDays,CDiffDaySBeginInTime,ChpredayshiftForNS,ClutureTimeZoneId,CompOffEntryReport,CompOffprovision,CustomizeReport,Duration_LateBy_EarlyByInMins,EmployeeAdvance,EmployeeArrear,EmployeeBonus,EmployeeDetailsReport,EmployeeGratuity,EmployeeLeaveEncashment,EmployeeLoan,EmployeeReimbrusment,EmployeeVOLPF,ExportToExcel,FlatFileFormat,GenerateMemo,IsAddUserInDevice,IsAttShowHeader,IsAutoBackUp,IsAutoGenerateEmpCode,IsAutoShift,IsBackgroundLeaveRunning,IsBiometricAttendance,IsCheckAttRecalculation,IsDeluserMaAsDeorResi,IsDeviceCodeSame,IsFixedShift,IsGenerateCompanyWise,IsIncludeManagerInCC,IsLockAttendance,IsMasterClient,IsNewUserInDefault,IsResignEmpNotPFor,IsSDNameInPRecords,IsSendRealTimeMail,IsShowDailyCustomReport1,IsShowDailyCustomReport2,IsShowDailyCustomReport3,IsShowMonthlyCustomReport1,IsShowMonthlyCustomReport2,IsShowMonthlyCustomReport3,IsSingleAttTable,IsTheoriticalSalaryHeadsWorking,IsUploadDBFrmCmd,IsUsePushDataCollectorService,LabourWelfarFundProvision,LeaveCreditDay,LeaveEntryReport,LeaveSummaryReport,MinDiffBetweenTwoPunch,MultiShift,NotPresentDays,ODAPPLIEDBEFOREDAYS,OutDoorEntryReport,ProfessionalTax,PunchBeginDuration,QuarterDayLeaveDuration,RandomCheckReport,RestrictedHolidayLimit,RestrictedHolidayprovision,RestrictedHolidayReport,ShiftRoster,SMSprovision,WeeklyAttendance,WeeklyOffHolidayPresentReport,YearlySummaryReport,IsAlphaNumericEmployeeCode) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
+
+-- SMSSettings: the single row; numeric settings start at 0, then the values the code sets
+INSERT INTO SMSSettings(IsAllInOutPunches,IsSMSRequired) VALUES(0,0);
+
+-- MailDetails: the single row; numeric settings start at 0, then the values the code sets
+INSERT INTO MailDetails(EnableSSL) VALUES(0);
+
+-- DeviceSettings: the single row; numeric settings start at 0, then the values the code sets
+INSERT INTO DeviceSettings(DownloadInterval,IsAutoClearLogs,IsAutoDownLoading,IsDownLoadingFromBegining,IsParallelDatabaseDownload) VALUES(0,0,0,0,0);
+
+-- PartnerDetails: the single row; numeric settings start at 0, then the values the code sets
+INSERT INTO PartnerDetails() VALUES();
 
 -- MasterSettings: the values the upgrade steps write into the row, in their order (LoginManagement*.cs),
 -- then the version string the steps compare (the 8.6 step is the last), the trial column's initial constant
@@ -2778,4 +2795,49 @@ UPDATE MasterSettings SET IsBiometricAttendance=1,WEBURL='http://localhost:81';
 UPDATE MasterSettings SET IsSingleAttTable=0;
 UPDATE MasterSettings SET Version='Pelvalio Smart Office Suite 8.6',TrialDate='Haxs4CNuKCY=',LiecenceKey='',PyrollLicenseKey='';
 UPDATE MasterSettings SET ShiftBeginTime='09:00',ShiftEndTime='18:00',EmployeePhotoRepository='',EmployeeDocumentRepository='';
+
+-- ParallelDatabaseExportDetails, single row, and the values later steps write (LoginManagement.cs, .5/.6/.7.cs)
+insert into ParallelDatabaseExportDetails(IsParallelDatabaseExport,DatabaseType,Authentication,DatabaseServer,DatabaseName,UserName,DatabasePassword,ServiceName,PortNumber,FilePath) values(0,'SQL Server','Windows Autentication','LocalHost','','pelvalio','pelvalio','XE','1521','');
+Update ParallelDatabaseExportDetails set DeviceIdPrefixLength=1, DeviceIdPrefixText='';
+Update ParallelDatabaseExportDetails set RFIDNoWithIssueNoMappedField='',RFIDIssueNoMappedField='';
+Update ParallelDatabaseExportDetails set EmpCodeFieldName='',IsEmpCodePrefixText=0,EmpCodePrefixLength=1, EmpCodePrefixText='';
+Update ParallelDatabaseExportDetails set IsEmpDeviceCodeUnique=0,IsEmpCodeUnique=0,IsLogDateUnique=0,IsLogTimeUnique=0,IsLogDateTimeUnique=0,IsRFIDUnique=0;
+Update ParallelDatabaseExportDetails set IsRFIDNoWithIssueNoUnique=0;
+
+-- FetchControllerLogs, single row (LoginManagement.10.cs, .13.cs)
+insert into FetchControllerLogs(DatabaseType,Authentication,DatabaseServer,DatabaseName,UserName,DatabasePassword,PortNumber) values('SQL Server','Windows Autentication','LocalHost','SmartOffice','','DB_PASSWORD_PLACEHOLDER','1521');
+Update FetchControllerLogs set acc_monitor_log ='acc_transaction',[time] ='event_time',state ='reader_state',event_point_name ='event_point_name',pin ='pin',IsFetchContLogs=0;
+Update FetchControllerLogs set event_name ='event_name',event_nameExcluded='';
+
+-- WebSMSSettings, single row (LoginManagement.5.cs)
+Insert into WebSMSSettings(IsAllInOut,AllInOutStatus,AllInOutLastRun,IsPresent,PresentScheduleTime,PresentCurrentStatus,PresentLastRun,IsAbsent,AbsentScheduleTime,AbsentCurrentStatus,AbsenttLastRun) values(0,'Not Running','1900-01-01 00:00','0','00:00','Not Running','1900-01-01 00:00','0','00:00','Not Running','1900-01-01 00:00');
+
+-- VisibleInvisibleOpESS (LoginManagement.14.cs)
+insert into VisibleInvisibleOpESS(ScreenName,IsVisible) Values( 'AttendanceOverride',1);
+insert into VisibleInvisibleOpESS select 'EmpLeaveEncash',1;
+insert into VisibleInvisibleOpESS select 'ColleaguesOnLeave',1;
+
+-- SMSSettings, single row with no insert path in the code: SMS off, the URL template of LoginManagement.4.cs
+-- with its host pointed at this machine, empty texts, AppStatus as LoginManagement.6.cs sets it.
+UPDATE SMSSettings SET SMSURL='http://127.0.0.1/api/MessageCompose?admin=admin@smsgateway.example&user=$$UserName$$:$$Password$$&senderID=$$SenderId$$&receipientno=$$MobileNumber$$&msgtxt=$$MessageText$$&state=4',FirstInText='',LastOutText='',AllInOutText='',NoPunchesText='',PresentText='',AbsentText='',LateByText='',EarlyByText='',UserName='',SMSPassword='',SenderId='',SuccessStatusValue='',AppStatus='0';
+
+-- MailDetails, single row with no insert path: SMTP on this machine, no account.
+UPDATE MailDetails SET SMTPHost='127.0.0.1',Port='25',email='',SMTPUserName='',SMTPPassword='',DisplayName='';
+
+-- DeviceSettings and PartnerDetails: single rows that the code reads and updates but never inserts.
+UPDATE DeviceSettings SET CheckedDeviceIds='';
+UPDATE PartnerDetails SET PartnerName='',PartnerEmailId='',PartnerAddress='',PartnerWebSite='',LandlineNo='',PartnerCompanyName='',MobileNumber='',City='',PinCode='';
+
+-- CustomizeFormatSettings: the layout a later step resets it to (LoginManagement.6.cs)
+Update CustomizeFormatSettings set IsEtimeTrackLiteFormat=1,DataField1='EmployeeCode',DataField2='LogDate',DataField3='Direction',DataField4='None',DataField5='None',DataField6='None',DataField7='None',DataField8='None',DataField9='None',DataField1Header='EmployeeCode',DataField2Header='LogDate',DataField3Header='Direction',DataField4Header='None',DataField5Header='None',DataField6Header='None',DataField7Header='None',DataField8Header='',DataField9Header='None',DataField1Format='0',DataField2Format='dd-MM-yyyy HH:mm:ss',DataField3Format='in',DataField4Format='0',DataField5Format='0',DataField6Format='0',DataField7Format='0',DataField8Format='0',DataField9Format='0',InText='in',OutText='out',FieldSeparator='Comma';
+
+-- ExcelAttendanceLogs_Report: the fields later steps add (LoginManagement.7.cs)
+Update ExcelAttendanceLogs_Report set Field35='True$UIDNo$UID No',Field36='True$PANNo$PAN No',Field37='True$VoterIdNo$Voter IdNo',Field38='';
+Update ExcelAttendanceLogs_Report set Field34='True$EmployeeCodeInDevice$Employee Device Code';
+
+-- ExcelDeviceLogs_Report: the fields a later step adds (LoginManagement.4.cs)
+Update ExcelDeviceLogs_Report set Field10='False$LogDate$LogDateTime',Field11='False$LogDate$LogTime';
+
+-- ExcelDeviceLogs_Report: the '$$' suffix LoginManagement.4.cs:367 appends to Field1..Field10 (written with || for MariaDB).
+UPDATE ExcelDeviceLogs_Report SET Field1=Field1||'$$',Field2=Field2||'$$',Field3=Field3||'$$',Field4=Field4||'$$',Field5=Field5||'$$',Field6=Field6||'$$',Field7=Field7||'$$',Field8=Field8||'$$',Field9=Field9||'$$',Field10=Field10||'$$';
 
