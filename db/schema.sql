@@ -2513,20 +2513,20 @@ CREATE TABLE ShiftRosterShifts (
 
 CREATE TABLE Shifts (
   ShiftId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  BeginTime DATETIME NULL,
+  BeginTime VARCHAR(50) NULL,
   Break1 TINYINT(1) NULL,
-  Break1BeginTime DATETIME NULL,
+  Break1BeginTime VARCHAR(50) NULL,
   Break1Duration INT NULL,
-  Break1EndTime DATETIME NULL,
+  Break1EndTime VARCHAR(50) NULL,
   Break1PunchBeginBefore INT NULL,
   Break1PunchEndAfter INT NULL,
   Break2 TINYINT(1) NULL,
-  Break2BeginTime DATETIME NULL,
+  Break2BeginTime VARCHAR(50) NULL,
   Break2Duration INT NULL,
-  Break2EndTime DATETIME NULL,
+  Break2EndTime VARCHAR(50) NULL,
   BreakPunchBeginBefore INT NULL,
   BreakPunchEndAfter INT NULL,
-  EndTime DATETIME NULL,
+  EndTime VARCHAR(50) NULL,
   FLEXISHIFTBREAKDURATION INT NULL,
   FLEXISHIFTDURATION INT NULL,
   FLEXISHIFTNEXTDAYENDTIME VARCHAR(50) NULL,
@@ -2548,8 +2548,8 @@ CREATE TABLE Shifts (
   MinBreak1Duration INT NULL,
   PartialDay VARCHAR(255) NULL,
   PARTIALDAY2 VARCHAR(50) NULL,
-  PartialDayBeginTime DATETIME NULL,
-  PartialDayEndTime DATETIME NULL,
+  PartialDayBeginTime VARCHAR(50) NULL,
+  PartialDayEndTime VARCHAR(50) NULL,
   PunchBeginDuration INT NULL,
   PunchEndDuration INT NULL,
   RecordStatus DOUBLE NULL,
@@ -2753,10 +2753,10 @@ INSERT INTO Devices(DeviceId,DeviceFName,DeviceSName,DeviceDirection,SerialNumbe
 -- Shifts 1..4 are reserved (lists skip ShiftId>4 / not in(2,3,4)): 1 weekly off, 2 the fixed shift of
 -- MasterSettings, 3 comp-off / out-door day, 4 holiday (CalculateAttendance.5/6/10.cs).
 INSERT INTO Shifts(ShiftId,ShiftName,ShiftCode,ShiftType,BeginTime,EndTime,ShiftDuration,RecordStatus,PunchBeginDuration,PunchEndDuration,IsGraceTimeApplicable,GraceTime,IsPunchBeginDuration,IsPunchEndDuration,Break1,Break2,IsPartialDayApplicable,ShiftScheduleType,FlexiShiftDuration,FlexiShiftBreakDuration,IsMarkHalfDayTime,HalfDayDays,MarkHalfDayTime,IsFlexiShiftEndNextDay,FlexiShiftNextDayEndTime,IsPartialDay2Applicable,PartialDay2,HalfDay2Days,HalfDayStartFrom,HalfDayGraceTime) VALUES
-(1,'Weekly Off','WO','Day','1900-01-01 00:00','1900-01-01 00:00',0,1,0,0,0,0,0,0,0,0,0,'Static',0,0,0,'','00:00',0,'00:00',0,'','','14:30',0),
-(2,'Fixed Shift','FS','Day','1900-01-01 09:00','1900-01-01 18:00',540,1,0,0,0,0,0,0,0,0,0,'Static',0,0,0,'','00:00',0,'00:00',0,'','','14:30',0),
-(3,'Comp Off','CO','Day','1900-01-01 00:00','1900-01-01 00:00',0,1,0,0,0,0,0,0,0,0,0,'Static',0,0,0,'','00:00',0,'00:00',0,'','','14:30',0),
-(4,'Holiday','HO','Day','1900-01-01 00:00','1900-01-01 00:00',0,1,0,0,0,0,0,0,0,0,0,'Static',0,0,0,'','00:00',0,'00:00',0,'','','14:30',0);
+(1,'Weekly Off','WO','Day','00:00','00:00',0,1,0,0,0,0,0,0,0,0,0,'Static',0,0,0,'','00:00',0,'00:00',0,'','','14:30',0),
+(2,'Fixed Shift','FS','Day','09:00','18:00',540,1,0,0,0,0,0,0,0,0,0,'Static',0,0,0,'','00:00',0,'00:00',0,'','','14:30',0),
+(3,'Comp Off','CO','Day','00:00','00:00',0,1,0,0,0,0,0,0,0,0,0,'Static',0,0,0,'','00:00',0,'00:00',0,'','','14:30',0),
+(4,'Holiday','HO','Day','00:00','00:00',0,1,0,0,0,0,0,0,0,0,0,'Static',0,0,0,'','00:00',0,'00:00',0,'','','14:30',0);
 
 -- LeaveTypes 1 and 2 are reserved: 1 restricted holiday, 2 comp off (CalculateAttendance.5.cs; lists skip LeaveTypeId>2).
 INSERT INTO LeaveTypes(LeaveTypeId,LeaveTypeName,LeaveTypeCode,Description,RecordStatus,IsAllowNegativeBalance,IsProrated,MaxNegativeBalance,YearlyLimit,CarryForwardLimit,IsLossOfPay,IsLeaveEncashment) VALUES
