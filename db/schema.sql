@@ -1791,9 +1791,8 @@ CREATE TABLE PartnerDetails (
 
 CREATE TABLE Permissions (
   PermissionId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  CompanyId INT NULL,
-  ParentId INT NULL,
-  Permission VARCHAR(255) NULL
+  Permission VARCHAR(255) NULL,
+  ParentId INT NULL
 );
 
 CREATE TABLE PFZeroPension (
@@ -2651,8 +2650,8 @@ CREATE TABLE Vacancies (
 );
 
 CREATE TABLE VisibleInvisibleOpESS (
-  IsVisible DOUBLE NULL,
-  ScreenName VARCHAR(255) NULL
+  ScreenName VARCHAR(255) NULL,
+  IsVisible DOUBLE NULL
 );
 
 CREATE TABLE WebSMSSettings (
