@@ -2,10 +2,7 @@ using System;
 using System.IO; 
  
 using ralroNor;
-using ralroNor.Presentation_Layer;
-using ralroNor.Business_Access_Layer;
 using ralroNor.Data_Access_Layler;
-using ralroNor.Common_Code;
 
  
 public partial class ExportReportingManager : System.Web.UI.Page

@@ -24,7 +24,7 @@ public partial class UploadUserstoDevice : System.Web.UI.Page
         if (!IsPostBack)
         {          
 
-            ClassObj.SystemUser oSystemUser = (Session["objSystemUser"]) as ClassObj.SystemUser;
+            ralroNor.ClassObj.SystemUser oSystemUser = (Session["objSystemUser"]) as ralroNor.ClassObj.SystemUser;
            var IsAdmin = oSystemUser.IsAdmin;
         }
     }

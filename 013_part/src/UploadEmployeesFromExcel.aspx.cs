@@ -36,7 +36,7 @@ public partial class UploadEmployeesFromExcel : System.Web.UI.Page
         if (!IsPostBack)
         {
             SystemUser objSession = Session["objSystemUser"] as SystemUser;
-            Boolean strIsAdministrator = objSession.IsAdmin;
+            Boolean strIsAdministrator = Convert.ToBoolean(objSession.IsAdmin);
             LoadDevice();
         }
     }

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using ralroNor;
-using ralroNor.Resource;
 using ralroNor.Data_Access_Layler;
 using System.Drawing;
 

@@ -53,5 +53,14 @@ namespace ralroNor.ClassObj
             get { return _RoleName; }
             set { _RoleName = value; }
         }
+
+        /// <summary>
+        /// The user's company ids joined by commas ("3,7"), as the pages put them into
+        /// "CompanyId in (...)"; empty when the user has none.
+        /// </summary>
+        public string strCompanyIds
+        {
+            get { return _CompanyIds == null ? "" : string.Join(",", _CompanyIds.ToArray()); }
+        }
     }
 }

@@ -1,0 +1,4 @@
+public partial class DeviceOperationLogs
+{
+    protected global::Telerik.Web.UI.RadGrid Grid_DeviceOperationLogs;
+}
