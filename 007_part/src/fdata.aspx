@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="App_Web_fdata.aspx.cdcab7d2.cs" Inherits="fdata" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="fdata" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
