@@ -15,7 +15,8 @@
 //   </telerik:RadGrid>
 // * DataKeyNames goes on <MasterTableView>, never on the grid itself.
 // * AllowMultiRowSelection="true" gives every data row a checkbox named "<grid UniqueID>$sel" with
-//   the row's index as value; the checked boxes post back with the form and become SelectedItems.
+//   the row's index on the page as value; on every postback the checked boxes posted with the form
+//   become SelectedItems (none posted: nothing selected).
 // * The pager row (AllowPaging="true") holds page links that post back "__EVENTTARGET=<grid
 //   UniqueID>, __EVENTARGUMENT=Page$<n>" (n counted from 1) and a RadComboBox with ID
 //   "PageSizeComboBox" whose change sets PageSize. AllowCustomPaging="true" means the data source
@@ -301,7 +302,7 @@ namespace Telerik.Web.UI
             _allItems.Clear();
             _dataItems.Clear();
             _table = new Table();
-            _table.ID = "ctl00";
+            _table.ID = "MasterTableView";
             _table.CssClass = "rgMasterTable";
             Controls.Add(_table);
 
@@ -392,6 +393,11 @@ namespace Telerik.Web.UI
                 pageSizeCombo.ID = "PageSizeComboBox";
                 pageSizeCombo.AutoPostBack = true;
                 pageSizeCombo.SelectedIndexChanged += PageSizeCombo_SelectedIndexChanged;
+                // The default sizes; a page's ItemCreated handler may replace them.
+                foreach (string size in new[] { "10", "20", "50" })
+                {
+                    pageSizeCombo.Items.Add(new ListItem(size, size) { Selected = size == PageSize.ToString(CultureInfo.InvariantCulture) });
+                }
                 cell.Controls.Add(pageSizeCombo);
                 cell.Controls.Add(new LiteralControl(" " + _dataSourceCount.ToString(CultureInfo.InvariantCulture) + " items in " + pageCount.ToString(CultureInfo.InvariantCulture) + " pages"));
                 pager.Cells.Add(cell);
@@ -475,7 +481,7 @@ namespace Telerik.Web.UI
 
         bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
-            if (AllowMultiRowSelection && postCollection[UniqueID + "$present"] != null)
+            if (AllowMultiRowSelection)
             {
                 EnsureChildControls();
                 string[] checkedRows = postCollection.GetValues(UniqueID + "$sel") ?? new string[0];
@@ -489,19 +495,6 @@ namespace Telerik.Web.UI
 
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
-        }
-
-        protected override void RenderContents(HtmlTextWriter writer)
-        {
-            if (AllowMultiRowSelection)
-            {
-                writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
-                writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID + "$present");
-                writer.AddAttribute(HtmlTextWriterAttribute.Value, "1");
-                writer.RenderBeginTag(HtmlTextWriterTag.Input);
-                writer.RenderEndTag();
-            }
-            base.RenderContents(writer);
         }
 
         protected override object SaveViewState()
@@ -656,7 +649,7 @@ namespace Telerik.Web.UI
 
         public string ClientID
         {
-            get { return _owner.ClientID + "_ctl00"; }
+            get { return _owner.ClientID + "_MasterTableView"; }
         }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
