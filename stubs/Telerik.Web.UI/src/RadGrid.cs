@@ -722,10 +722,10 @@ namespace Telerik.Web.UI
             get { return _owner; }
         }
 
-        public int ItemIndex { get; private set; }
+        internal int ItemIndex { get; private set; }
     }
 
-    public class GridHeaderItem : GridItem
+    internal class GridHeaderItem : GridItem
     {
         internal GridHeaderItem(GridTableView owner) : base(owner, -1)
         {
