@@ -2840,3 +2840,7 @@ Update ExcelDeviceLogs_Report set Field10='False$LogDate$LogDateTime',Field11='F
 -- ExcelDeviceLogs_Report: the '$$' suffix LoginManagement.4.cs:367 appends to Field1..Field10 (written with || for MariaDB).
 UPDATE ExcelDeviceLogs_Report SET Field1=Field1||'$$',Field2=Field2||'$$',Field3=Field3||'$$',Field4=Field4||'$$',Field5=Field5||'$$',Field6=Field6||'$$',Field7=Field7||'$$',Field8=Field8||'$$',Field9=Field9||'$$',Field10=Field10||'$$';
 
+
+-- SystemUsers: one administrator for the web sign-in (web/SignIn.aspx): login admin, password admin123,
+-- stored as CommonFunction.Encrypt("admin123"), as UserManagement stores passwords.
+INSERT INTO SystemUsers (LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus, LastLogin) VALUES ('admin', 'N0Ol56K3sWBeD64jtMaziw==', 'Administrator', 1, 1, '');

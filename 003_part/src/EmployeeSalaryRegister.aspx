@@ -52,11 +52,11 @@
                 </tr>
                 <tr>
                     <td><asp:CheckBox ID="chk_IsFilterCompany" runat="server" /></td>
-                    <td><asp:ListBox ID="lst_company" runat="server" SelectionMode="Multiple" onchange="copySelection(this, '<%= hdn_Companies.ClientID %>')" /><asp:HiddenField ID="hdn_Companies" runat="server" /></td>
+                    <td><asp:ListBox ID="lst_company" runat="server" SelectionMode="Multiple" onchange="copySelection(this, 'hdn_Companies')" /><asp:HiddenField ID="hdn_Companies" runat="server" /></td>
                 </tr>
                 <tr>
                     <td><asp:CheckBox ID="chk_IsFilterDepartment" runat="server" /></td>
-                    <td><asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" onchange="copySelection(this, '<%= hdn_Departments.ClientID %>')" /><asp:HiddenField ID="hdn_Departments" runat="server" /></td>
+                    <td><asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" onchange="copySelection(this, 'hdn_Departments')" /><asp:HiddenField ID="hdn_Departments" runat="server" /></td>
                 </tr>
                 <tr>
                     <td>From Date</td>
