@@ -817,7 +817,7 @@ namespace WindowsService1
                     }
                     else if (objTCustomizeFormatSettingsReport.FieldSeparator == "Tab")
                     {
-                        StrFieldSeparator = "  ";
+                        StrFieldSeparator = "\t";
                     }
                     else if (objTCustomizeFormatSettingsReport.FieldSeparator == "Space")
                     {

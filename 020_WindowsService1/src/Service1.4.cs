@@ -55,8 +55,8 @@ namespace WindowsService1
                         int DeviceId = Convert.ToInt16(checkeddeviceid);
                         ralroNor.Data_Access_Layler.DeviceManagement dm = new ralroNor.Data_Access_Layler.DeviceManagement();
                         ralroNor.ClassObj.Device dev = dm.GetDeviceDetails(DeviceId);
-                        int DeviceDirection = dev.DeviceDirection;
-                        DateTime LastLogDownloadDate = dev.LastLogDownloadDate;
+                        string DeviceDirection = dev.DeviceDirection;
+                        string LastLogDownloadDate = dev.LastLogDownloadDate;
                         string ipAddress = dev.IpAddress; string DeviceSName = dev.DeviceSName; string Commkey = dev.CommKey;
                         // "0" stands for no communication key, and the password is only set when a
                         // real key is present.
@@ -269,7 +269,7 @@ namespace WindowsService1
                 }
             }
             // Only the date is kept here, while the reset job stores a full timestamp.
-            SaveLastRunSettings("CollectEmployeeBioLastRun", DateTime.Now.ToString("yyyy-MM-dd"));
+            SaveLastRunSettings("SyncEmpBioLastRun", DateTime.Now.ToString("yyyy-MM-dd"));
         }
         public void AddUsersBioForWeb(string EmployeeCodeInDevice, string EmployeeName, string Password, string CardNumber,
             string BioVersion, int Privilege, int bioId, string Bio, int DeviceId

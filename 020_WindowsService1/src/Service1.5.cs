@@ -11,6 +11,8 @@ using log4net;
 using System.Data;
 using System.Data.OleDb;
 using ralroNor;
+using Data_Access_Layler = ralroNor.Data_Access_Layler;
+using ClassObj = ralroNor.ClassObj;
 namespace WindowsService1 {
     public partial class Service1 : ServiceBase {
 

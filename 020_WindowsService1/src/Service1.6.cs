@@ -177,14 +177,6 @@ namespace WindowsService1
             {
                 sqlquery += objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() + ",";
             }
-            if (objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "")
-            {
-                sqlquery += objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() + ",";
-            }
-            if (objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() != "")
-            {
-                sqlquery += objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() + ",";
-            }
             if (objParallelDatabaseExport.DeviceNameMappedField.Trim() != "")
             {
                 sqlquery += objParallelDatabaseExport.DeviceNameMappedField.Trim() + ",";
@@ -254,6 +246,18 @@ namespace WindowsService1
             {
                 sqlquery += "?,";
                 insertParameters.Add(new OleDbParameter("CardNumber", EmployeeCard));
+            }
+            // The card is issued once unless told otherwise, so the issue number is "1" and the
+            // card-with-issue value is that number followed by the card number.
+            if (objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "")
+            {
+                sqlquery += "?,";
+                insertParameters.Add(new OleDbParameter("RFIDNoWithIssueNo", "1" + EmployeeCard));
+            }
+            if (objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() != "")
+            {
+                sqlquery += "?,";
+                insertParameters.Add(new OleDbParameter("RFIDIssueNo", "1"));
             }
             if (objParallelDatabaseExport.DeviceNameMappedField.Trim() != "")
             {

@@ -136,9 +136,8 @@ namespace WindowsService1
                             }
                         }
 
-                        // Both operands test the same field, so only a null collector setting
-                        // triggers a reload here. A null objParallelDatabaseExport alone does not.
-                        if ((objDataCollectorService2 == null) || (objDataCollectorService2 == null))
+                        // Either settings object missing triggers a reload.
+                        if ((objDataCollectorService2 == null) || (objParallelDatabaseExport == null))
                         {
                             try
                             {
@@ -299,9 +298,9 @@ namespace WindowsService1
                                 DateTime SendSMSForFirstInLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForFirstInLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSFirstInScheduledTime);
                                 DateTime SendSMSForLastOutLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForLastOutLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSLastOutScheduledTime);
                                 DateTime SendSMSForNoPunchLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForNoPunchLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSNoPunchScheduledTime);
-                                // Unlike the other comparisons, all-in-out uses the raw first-in
+                                // Unlike the other comparisons, all-in-out uses the raw all-in-out
                                 // last-run timestamp, with no scheduled time of day added.
-                                DateTime SendSMSForAllInOutLastRunToCompare = Convert.ToDateTime(objDataCollectorService2.SendSMSForFirstInLastRun.Replace("Last Run at ", ""));
+                                DateTime SendSMSForAllInOutLastRunToCompare = Convert.ToDateTime(objDataCollectorService2.SendSMSForAllInOutLastRun.Replace("Last Run at ", ""));
                                 DateTime CompareSendSMSForLateByLastRun = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSLateLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSLateByScheduledTime);
                                 DateTime CompareSendMailLateEarlyLastRun = Convert.ToDateTime(objDataCollectorService2.SendMailLateEarlyLastRun.Replace("Last Run at ", ""));
                                 DateTime CompareSendMailAbsentLastRun = Convert.ToDateTime(objDataCollectorService2.SendMailAbsentLastRun.Replace("Last Run at ", ""));

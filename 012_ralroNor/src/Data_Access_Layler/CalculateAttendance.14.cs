@@ -75,7 +75,7 @@ namespace ralroNor.Data_Access_Layler
         /// and 135 gives "02:15". Hours are padded to at least two digits but are not capped, so
         /// 6000 minutes gives "100:00".
         /// </summary>
-        public string ConvertMinuteToProperFormat(double minuteInDouble)
+        public static string ConvertMinuteToProperFormat(double minuteInDouble)
         {
             string Duration;
             // Convert.ToInt64 rounds to the nearest whole number, with halves going to the even
