@@ -16,8 +16,8 @@ namespace WindowsService1
         #region * Download Logs *
         /// <summary>
         /// Reads the punches of a connected device and stores those after the device's last
-        /// download date as device logs (DeviceLogs_M_YYYY). Each stored punch moves the device's
-        /// LastLogDownloadDate on, so the next run starts after the newest punch stored.
+        /// download date as device logs (DeviceLogs_M_YYYY). The device's LastLogDownloadDate then
+        /// becomes the newest punch stored, so the next run starts after it.
         /// </summary>
         private void DownLoadLogs(int DeviceId, string DeviceName, string DeviceDirection, string LastLogDownloadDate, CZKEM objZKeeper)
         {
@@ -35,6 +35,7 @@ namespace WindowsService1
             Data_Access_Layler.DeviceManagement objDevice = new Data_Access_Layler.DeviceManagement();
             bool IstftMachine = objZKeeper.IsTFTMachine(1);
             int DownloadedLogCount = 0;
+            DateTime dtNewestLogDate = dtLastLogDownloadDate;
 
             objZKeeper.EnableDevice(1, false);
             if (objZKeeper.ReadGeneralLogData(1))
@@ -94,6 +95,10 @@ namespace WindowsService1
                     htDeviceLog.Add("IsApproved", "1");
                     objDevice.AddDeviceLogs(htDeviceLog, DownloadedLogCount);
                     DownloadedLogCount++;
+                    if (LogDate > dtNewestLogDate)
+                    {
+                        dtNewestLogDate = LogDate;
+                    }
 
                     if (IsParallelDatabaseExport)
                     {
@@ -106,6 +111,12 @@ namespace WindowsService1
                             log.Info("{" + DateTime.Now + "}InsertParallelDatabaseLogs-Device -" + DeviceName + " Error - " + ex.Message);
                         }
                     }
+                }
+                // AddDeviceLogs sets the date of each punch in the device's order, which need not be
+                // the order of time.
+                if (DownloadedLogCount > 0)
+                {
+                    objDevice.UpdateDeviceLastLogDownloadDate(DeviceId.ToString(), dtNewestLogDate.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
                 if (objDataCollectorService2 != null && Convert.ToBoolean(objDataCollectorService2.IsClearAfterDownload))
                 {
