@@ -6,6 +6,7 @@
 //   string + string           -> string || string (only where one side is a string: a literal,
 //                                CHAR(..), a cast to a character type, or another such chain)
 //   dbo.X                     -> X
+//   @@ServerName              -> @@hostname
 //   CREATE TABLE: IDENTITY(1,1) -> AUTO_INCREMENT with a key, ntext -> LONGTEXT
 //   CREATE [UNIQUE] [NON]CLUSTERED INDEX ... INCLUDE (..) WITH (.., IGNORE_DUP_KEY = ON, ..)
 //                             -> CREATE [UNIQUE] INDEX ...; IGNORE_DUP_KEY is kept as the index
@@ -208,6 +209,8 @@ namespace System.Data.OleDb
         static Statement TranslateStatement(List<Token> t, MySqlConnection connection)
         {
             DropDbo(t);
+            for (int i = 0; i < t.Count; i++)
+                if (t[i].Is("@@ServerName")) t[i] = new Token(Kind.Word, "@@hostname");
             var words = new List<Token>();
             for (int i = 0; i < t.Count && words.Count < 6; i++)
                 if (t[i].Kind != Kind.Space) words.Add(t[i]);

@@ -477,10 +477,9 @@ namespace ralroNor.Data_Access_Layler
                         strSql = "update MasterSettings set LiecenceKey='" + objMasterDetail.LiecenceKey + "'";
                         eTime_ExecuteNonQuery(strSql);
 
-                        // The counts are re-read from the rewritten key, using the suffix lengths
-                        // of the old key's parts.
-                        lngDeviceCnt = Convert.ToInt64(objMasterDetail.LiecenceKey.Split('-')[3].Remove(strLicenceKey.Split('-')[3].Length - 2), 2);
-                        lngEmpCnt = Convert.ToInt64(objMasterDetail.LiecenceKey.Split('-')[2].Remove(strLicenceKey.Split('-')[2].Length - 3), 2);
+                        // The counts are re-read from the rewritten key.
+                        lngDeviceCnt = Convert.ToInt64(objMasterDetail.LiecenceKey.Split('-')[3].Remove(objMasterDetail.LiecenceKey.Split('-')[3].Length - 2), 2);
+                        lngEmpCnt = Convert.ToInt64(objMasterDetail.LiecenceKey.Split('-')[2].Remove(objMasterDetail.LiecenceKey.Split('-')[2].Length - 3), 2);
 
                         objMasterDetail.IsValidLicenseKey = true;
                     }
