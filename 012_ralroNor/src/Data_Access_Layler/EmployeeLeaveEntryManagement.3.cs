@@ -58,7 +58,7 @@ namespace ralroNor.Data_Access_Layler
             AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
             objAttendanceLogManagement.UpdateAttendanceEntryByDate(EmployeeId, CompOffDate);
             string sql = "";
-            sql = "Delete * from EmployeeCompOffBroker where EmployeeId=" + EmployeeId +"" +
+            sql = "Delete from EmployeeCompOffBroker where EmployeeId=" + EmployeeId +"" +
             " and CompOffDate=#"+CompOffDate+"#";
             eTime_ExecuteNonQuery(sql);
             sql = "Insert Into EmployeeCompOffBroker(EmployeeId,CompOffDate) values(" + EmployeeId + "" +
