@@ -1336,7 +1336,8 @@ CREATE TABLE LeaveTypes (
 CREATE TABLE LMSUserLogin (
   FirstTimeLogin DATETIME NULL,
   LMSPassword VARCHAR(255) NULL,
-  UserName VARCHAR(255) NULL
+  UserName VARCHAR(255) NULL,
+  LMSLoginURL VARCHAR(255) NULL
 );
 
 CREATE TABLE Locations (
@@ -2776,6 +2777,9 @@ INSERT INTO DeviceSettings(DownloadInterval,IsAutoClearLogs,IsAutoDownLoading,Is
 
 -- PartnerDetails: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO PartnerDetails() VALUES();
+
+-- LMSUserLogin: the single row that SaveLMSLogin and SaveLMSFirsttimeLogin update
+INSERT INTO LMSUserLogin() VALUES();
 
 -- MasterSettings: the values the upgrade steps write into the row, in their order (LoginManagement*.cs),
 -- then the version string the steps compare (the 8.6 step is the last), the trial column's initial constant

@@ -503,7 +503,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Customer":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select CustomerId as Id, CustomerName as Name From Customers  order by CustomerName where " + FilterExpression;
+                        strQuery = "Select CustomerId as Id, CustomerName as Name From Customers where " + FilterExpression + " order by CustomerName";
                     }
                     else
                     {

@@ -84,6 +84,9 @@ namespace ralroNor.Data_Access_Layler
 
             var client = new WebClient();
             string url = "http://lms.example/lead/index.php/login/user";
+            // LMSUserLogin.LMSLoginURL, when set, names another address to post to.
+            string strSettingUrl = eTime_ExecuteScalarStr("select top 1 LMSLoginURL from LMSUserLogin");
+            if (!string.IsNullOrWhiteSpace(strSettingUrl)) url = strSettingUrl;
             NameValueCollection nvc = new NameValueCollection();
             byte[] responseBytes=null;
             nvc.Add("username",username);
@@ -158,7 +161,7 @@ namespace ralroNor.Data_Access_Layler
             if (string.IsNullOrWhiteSpace(PartnerAddress))
                 return "please enter PartnerAddress";
             if (string.IsNullOrWhiteSpace(PartnerCompanyName))
-                return "please enter PartnerAddress";
+                return "please enter PartnerCompanyName";
             if (string.IsNullOrWhiteSpace(MobileNumber))
                 return "please enter PartnerContactNumber";
             if (string.IsNullOrWhiteSpace(PinCode))
