@@ -54,7 +54,7 @@ namespace ralroNor.Data_Access_Layler
                     case "ReasonForLeaving":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ResignationCode as Id, ResignationReason as Name From PRoll_ReasonForLeaving  order by ResignationReason where " + FilterExpression;
+                        strQuery = "Select ResignationCode as Id, ResignationReason as Name From PRoll_ReasonForLeaving where " + FilterExpression + " order by ResignationReason";
                     }
                     else
                     {
@@ -66,7 +66,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Permission":
                     if (FilterExpression != "")
                     {
-                        strQuery = "SELECT PermissionId as Id, Permission as Name FROM Permissions order by Permission where " + FilterExpression;
+                        strQuery = "SELECT PermissionId as Id, Permission as Name FROM Permissions where " + FilterExpression + " order by Permission";
                     }
                     else
                     {
@@ -77,7 +77,7 @@ namespace ralroNor.Data_Access_Layler
                 case "SalaryMonthYear":
                     if (FilterExpression != "")
                     {
-                        strQuery = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month order by PayrollMonth desc where " + FilterExpression;
+                        strQuery = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month where " + FilterExpression + " order by PayrollMonth desc";
                     }
                     else
                     {
@@ -88,7 +88,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Department":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 order by DepartmentSName where " + FilterExpression;
+                        strQuery = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 and " + FilterExpression + " order by DepartmentSName";
                     }
                     else
                     {
@@ -99,7 +99,7 @@ namespace ralroNor.Data_Access_Layler
                 case "HolidayGroup":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups order by HolidayGroupName where " + FilterExpression;
+                        strQuery = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups where " + FilterExpression + " order by HolidayGroupName";
                     }
                     else
                     {
@@ -131,7 +131,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Category":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 order by CategorySName where " + FilterExpression;
+                        strQuery = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 and " + FilterExpression + " order by CategorySName";
                     }
                     else
                     {
@@ -146,7 +146,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Shift":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1  order by ShiftCode where " + FilterExpression;
+                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and " + FilterExpression + " order by ShiftCode";
                     }
                     else
                     {
@@ -158,7 +158,7 @@ namespace ralroNor.Data_Access_Layler
                     if (FilterExpression != "")
                     {
 
-                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' order by ShiftCode where " + FilterExpression;
+                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' and " + FilterExpression + " order by ShiftCode";
                     }
                     else
                     {
@@ -169,7 +169,7 @@ namespace ralroNor.Data_Access_Layler
                 case "MultiShiftGroup":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select MultiShiftGroupId as Id, MultiShiftGroupSName as Name From MultiShiftGroups order by MultiShiftGroupSName where " + FilterExpression;
+                        strQuery = "Select MultiShiftGroupId as Id, MultiShiftGroupSName as Name From MultiShiftGroups where " + FilterExpression + " order by MultiShiftGroupSName";
                     }
                     else
                     {
@@ -179,7 +179,7 @@ namespace ralroNor.Data_Access_Layler
                 case "MultiShift":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) order by MultiShiftId where " + FilterExpression;
+                        strQuery = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) and " + FilterExpression + " order by MultiShiftId";
                     }
                     else
                     {
@@ -190,7 +190,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Employee":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression;
+                        strQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and " + FilterExpression + " order by EmployeeName";
                     }
                     else
                     {
@@ -212,7 +212,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftWithWeeklyOff":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1  order by ShiftCode where " + FilterExpression;
+                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1 and " + FilterExpression + " order by ShiftCode";
                     }
                     else
                     {
@@ -223,7 +223,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftRoster":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + FilterExpression;
+                        strQuery = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + FilterExpression + " order by ShiftRotationMasterName";
                     }
                     else
                     {
@@ -234,7 +234,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftGroup":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ShiftGroupId as Id, ShiftGroupCode as Name From ShiftGroups order by ShiftGroupCode where " + FilterExpression;
+                        strQuery = "Select ShiftGroupId as Id, ShiftGroupCode as Name From ShiftGroups where " + FilterExpression + " order by ShiftGroupCode";
                     }
                     else
                     {
@@ -392,7 +392,7 @@ namespace ralroNor.Data_Access_Layler
                 case "SalaryMonthYear":
                     if (FilterExpression != "")
                     {
-                        strQuery = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month order by PayrollMonth desc where " + FilterExpression;
+                        strQuery = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month where " + FilterExpression + " order by PayrollMonth desc";
                     }
                     else
                     {
@@ -414,7 +414,7 @@ namespace ralroNor.Data_Access_Layler
                 case "RoleGroup":
                     if (FilterExpression != "")
                     {
-                        strQuery = "SELECT  RoleGroupId as Id,  RoleGroupName as Name FROM RoleGroup order by RoleGroupName where " + FilterExpression;
+                        strQuery = "SELECT  RoleGroupId as Id,  RoleGroupName as Name FROM RoleGroup where " + FilterExpression + " order by RoleGroupName";
                     }
                     else
                     {
@@ -425,7 +425,7 @@ namespace ralroNor.Data_Access_Layler
                     case "ReasonForLeaving":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ResignationCode as Id, ResignationReason as Name From PRoll_ReasonForLeaving  order by ResignationReason where " + FilterExpression;
+                        strQuery = "Select ResignationCode as Id, ResignationReason as Name From PRoll_ReasonForLeaving where " + FilterExpression + " order by ResignationReason";
                     }
                     else
                     {
@@ -436,7 +436,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Permission":
                     if (FilterExpression != "")
                     {
-                        strQuery = "SELECT PermissionId as Id, Permission as Name FROM Permissions order by Permission where " + FilterExpression;
+                        strQuery = "SELECT PermissionId as Id, Permission as Name FROM Permissions where " + FilterExpression + " order by Permission";
                     }
                     else
                     {
@@ -454,7 +454,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Department":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 order by DepartmentSName where " + FilterExpression;
+                        strQuery = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 and " + FilterExpression + " order by DepartmentSName";
                     }
                     else
                     {
@@ -465,7 +465,7 @@ namespace ralroNor.Data_Access_Layler
                 case "HolidayGroup":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups order by HolidayGroupName where " + FilterExpression;
+                        strQuery = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups where " + FilterExpression + " order by HolidayGroupName";
                     }
                     else
                     {
@@ -503,7 +503,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Customer":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select CustomerId as Id, CustomerName as Name From Customers  order by CustomerName where " + FilterExpression;
+                        strQuery = "Select CustomerId as Id, CustomerName as Name From Customers where " + FilterExpression + " order by CustomerName";
                     }
                     else
                     {
@@ -514,7 +514,7 @@ namespace ralroNor.Data_Access_Layler
                     case "JobTitles":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select JobTitleId as Id, JobTitleName as Name From JobTitles  order by JobTitleName where " + FilterExpression;
+                        strQuery = "Select JobTitleId as Id, JobTitleName as Name From JobTitles where " + FilterExpression + " order by JobTitleName";
                     }
                     else
                     {
@@ -525,7 +525,7 @@ namespace ralroNor.Data_Access_Layler
                      case "Vacancy":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select VacancyId as Id, VacancyName as Name From Vacancies  order by VacancyName where " + FilterExpression;
+                        strQuery = "Select VacancyId as Id, VacancyName as Name From Vacancies where " + FilterExpression + " order by VacancyName";
                     }
                     else
                     {
@@ -556,7 +556,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Category":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 order by CategorySName where " + FilterExpression;
+                        strQuery = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 and " + FilterExpression + " order by CategorySName";
                     }
                     else
                     {
@@ -567,7 +567,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Employee":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression;
+                        strQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and " + FilterExpression + " order by EmployeeName";
                     }
                     else
                     {
@@ -589,7 +589,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Shift":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1  order by ShiftCode where " + FilterExpression;
+                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and " + FilterExpression + " order by ShiftCode";
                     }
                     else
                     {
@@ -601,7 +601,7 @@ namespace ralroNor.Data_Access_Layler
                     if (FilterExpression != "")
                     {
 
-                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' order by ShiftCode where " + FilterExpression;
+                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' and " + FilterExpression + " order by ShiftCode";
                     }
                     else
                     {
@@ -635,7 +635,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftWithWeeklyOff":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1  order by ShiftCode where " + FilterExpression;
+                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1 and " + FilterExpression + " order by ShiftCode";
                     }
                     else
                     {
@@ -648,7 +648,7 @@ namespace ralroNor.Data_Access_Layler
                 case "ShiftGroup":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ShiftGroupId as Id, ShiftGroupCode as Name From ShiftGroups order by ShiftGroupCode where " + FilterExpression;
+                        strQuery = "Select ShiftGroupId as Id, ShiftGroupCode as Name From ShiftGroups where " + FilterExpression + " order by ShiftGroupCode";
                     }
                     else
                     {
@@ -659,7 +659,7 @@ namespace ralroNor.Data_Access_Layler
                 case "MultiShiftGroup":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select MultiShiftGroupId as Id, MultiShiftGroupSName as Name From MultiShiftGroups order by MultiShiftGroupSName where " + FilterExpression;
+                        strQuery = "Select MultiShiftGroupId as Id, MultiShiftGroupSName as Name From MultiShiftGroups where " + FilterExpression + " order by MultiShiftGroupSName";
                     }
                     else
                     {
@@ -682,7 +682,7 @@ namespace ralroNor.Data_Access_Layler
                 case "MultiShift":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) order by MultiShiftId where " + FilterExpression;
+                        strQuery = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) and " + FilterExpression + " order by MultiShiftId";
                     }
                     else
                     {
@@ -762,7 +762,7 @@ namespace ralroNor.Data_Access_Layler
                     case "ShiftRoster":
                     if (FilterExpression != "")
                     {
-                        strQuery = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + FilterExpression;
+                        strQuery = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + FilterExpression + " order by ShiftRotationMasterName";
                     }
                     else
                     {
@@ -896,7 +896,7 @@ namespace ralroNor.Data_Access_Layler
                     if (ConditionString != "")
                     {
 
-                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' order by ShiftCode where " + ConditionString;
+                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' and " + ConditionString + " order by ShiftCode";
                     }
                     else
                     {
@@ -907,7 +907,7 @@ namespace ralroNor.Data_Access_Layler
                 case "HolidayGroup":
                     if (ConditionString != "")
                     {
-                        strQuery = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups order by HolidayGroupName where " + ConditionString;
+                        strQuery = "Select HolidayGroupId as Id, HolidayGroupName as Name From HolidayGroups where " + ConditionString + " order by HolidayGroupName";
                     }
                     else
                     {
@@ -1120,7 +1120,7 @@ namespace ralroNor.Data_Access_Layler
                 case "Employee":
                     if (ConditionString != "")
                     {
-                        strQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + ConditionString;
+                        strQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and " + ConditionString + " order by EmployeeName";
                     }
                     else
                     {
@@ -1130,7 +1130,7 @@ namespace ralroNor.Data_Access_Layler
                 case "EmployeeSalarySheet":
                     if (EntityFilterExpression != "")
                     {
-                        strQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + EntityFilterExpression;
+                        strQuery = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and " + EntityFilterExpression + " order by EmployeeName";
                     }
                     else
                     {
@@ -1236,7 +1236,7 @@ namespace ralroNor.Data_Access_Layler
                     if (ConditionString != "")
                     {
 
-                        strQuery = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + ConditionString;
+                        strQuery = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + ConditionString + " order by ShiftRotationMasterName";
                     }
                     else
                     {
@@ -1272,7 +1272,7 @@ namespace ralroNor.Data_Access_Layler
                     if (ConditionString != "")
                     {
 
-                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' order by ShiftCode where " + ConditionString;
+                        strQuery = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and ShiftScheduleType='Flexible' and " + ConditionString + " order by ShiftCode";
                     }
                     else
                     {
