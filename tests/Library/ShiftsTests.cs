@@ -1,0 +1,119 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using ralroNor.ClassObj;
+using ralroNor.Data_Access_Layler;
+using Xunit;
+
+namespace eTimeMate.Tests.Library
+{
+    public class ShiftsTests
+    {
+        static readonly Random random = new Random();
+
+        // A date no other test uses: holidays and shifts are looked up by date.
+        static DateTime Day() { lock (random) return new DateTime(2200 + random.Next(700), 1 + random.Next(12), 1 + random.Next(20)); }
+
+        static Hashtable Holiday(int id, string name, DateTime date, int company, string group)
+        {
+            return new Hashtable { { "HolidayId", id }, { "HolidayName", name }, { "HolidayDate", date.ToString("yyyy-MM-dd") }, { "CompanyId", company },
+                { "HolidayGroupCode", group }, { "HolidayType", "Public" }, { "Description", "" }, { "RecordStatus", 1 } };
+        }
+
+        [Fact]
+        public void HolidaysAndHolidayGroupsAreKept()
+        {
+            string u = OrgDb.Unique();
+            DateTime day = Day();
+            HolidayManagement holidays = new HolidayManagement();
+            Assert.Equal("Holiday Added Successfully.", holidays.AddorEditHoliday(Holiday(0, "Founders" + u, day, 1, "West" + u), ""));
+            Assert.Equal("Holiday Added Successfully.", holidays.AddorEditHoliday(Holiday(0, "Harvest" + u, day.AddDays(3), 1, "West" + u), ""));
+            Assert.Equal("Holiday Name is already exists for this company.", holidays.AddorEditHoliday(Holiday(0, "Founders" + u, day, 1, "West" + u), ""));
+            Assert.Equal("Please enter the HolidayName.", holidays.validateHoliday(Holiday(0, " ", day, 1, "")));
+            int group = Convert.ToInt32(OrgDb.Scalar("SELECT HolidayGroupId FROM HolidayGroups WHERE HolidayGroupCode=?", "West" + u));
+            Holiday read = holidays.GetHolidayDetailsByHolidayDate(day.ToString("yyyy-MM-dd"));
+            Assert.Equal(new object[] { "Founders" + u, 1, group }, new object[] { read.HolidayName, read.CompanyId, holidays.GetHolidayDetails(read.HolidayId).HolidayGroupId });
+            Hashtable renamed = Holiday(read.HolidayId, "Foundation" + u, day, 1, "");
+            renamed.Remove("HolidayGroupCode");
+            Assert.Equal("Holiday Updated Successfully.", holidays.AddorEditHoliday(renamed, "HolidayId=" + read.HolidayId));
+            Assert.Equal("Foundation" + u, holidays.GetHolidayDetails(read.HolidayId).HolidayName);
+
+            holidays.ImportHoliday(Holiday(0, "Imported" + u, day.AddDays(3), 1, "West" + u), "");
+            Assert.Equal("Imported" + u, OrgDb.Scalar("SELECT HolidayName FROM Holidays WHERE HolidayGroupId=? AND HolidayDate=?", group, day.AddDays(3)));
+            Assert.Equal(2L, OrgDb.Scalar("SELECT COUNT(*) FROM Holidays WHERE HolidayGroupId=?", group));
+
+            OrgDb.Insert("INSERT INTO EmployeeLeaveEntries(LeaveTypeId, LeaveDate) VALUES(1, ?)", day);
+            Assert.Equal("Employee Restricted Holiday is exists for this Restricted Holiday, You cannot delete", holidays.DeleteHoliday(read.HolidayId, "Restricted", day.ToString("yyyy-MM-dd")));
+            Assert.Equal("Holiday Deleted Successfully.", holidays.DeleteHoliday(read.HolidayId, "Public", day.ToString("yyyy-MM-dd")));
+            Assert.Equal("Del_Foundation" + u, holidays.GetHolidayDetails(read.HolidayId).HolidayName);
+
+            HolidayGroupManagement groups = new HolidayGroupManagement();
+            Assert.Equal("HolidayGroup Added Successfully.", groups.AddorEditHolidayGroup(new Hashtable { { "HolidayGroupId", 0 }, { "HolidayGroupCode", "East" + u }, { "HolidayGroupName", "East side" }, { "Description", "e" } }, ""));
+            Assert.Equal("HolidayGroup Name is already exists", groups.AddorEditHolidayGroup(new Hashtable { { "HolidayGroupId", 0 }, { "HolidayGroupCode", "East" + u }, { "HolidayGroupName", "Again" } }, ""));
+            Assert.Equal("Please enter the Holiday Group Name.", groups.validateHolidayGroup(new Hashtable { { "HolidayGroupId", 0 }, { "HolidayGroupCode", "N" + u }, { "HolidayGroupName", "" } }));
+            int east = Convert.ToInt32(OrgDb.Scalar("SELECT HolidayGroupId FROM HolidayGroups WHERE HolidayGroupCode=?", "East" + u));
+            Assert.Equal("HolidayGroup Updated Successfully.", groups.AddorEditHolidayGroup(new Hashtable { { "HolidayGroupId", east }, { "HolidayGroupCode", "East" + u }, { "HolidayGroupName", "Eastern" } }, "HolidayGroupId=" + east));
+            Assert.Equal("Eastern", groups.GetHolidayGroupDetails(east).HolidayGroupName);
+            Assert.Equal("Holidays exists in this HolidayGroup, You can not delete", groups.DeleteHolidayGroup(group));
+            Assert.Equal("HolidayGroup Deleted Successfully.", groups.DeleteHolidayGroup(east));
+            Assert.Equal("", groups.GetHolidayGroupDetails(east).HolidayGroupCode ?? "");
+        }
+    
+        static Hashtable LeaveType(int id, string name, string code, string yearlyLimit)
+        {
+            string from = DateTime.Now.Year + "-01-01";
+            return new Hashtable { { "LeaveTypeId", id }, { "LeaveTypeName", name }, { "LeaveTypeCode", code }, { "CarryForwardLimit", "5" }, { "YearlyLimit", yearlyLimit },
+                { "AllotOnMonthDay", "1" }, { "AllotmentType", "Yearly" }, { "AllotFrom", "Joining" }, { "IncreaseLeaveBy", "0" }, { "EmploymentCompleted", "0" },
+                { "AvailFrom", "Joining" }, { "AvailAfterDaysEmployment", "0" }, { "LeaveTypeEffFrom", from }, { "LeaveTypeEffFromUpdated", from }, { "IsAllowNegativeBalance", 0 }, { "RecordStatus", 1 } };
+        }
+
+        [Fact]
+        public void LeaveTypesKeepHistoryAndTheirAllotmentRules()
+        {
+            string u = OrgDb.Unique();
+            int year = DateTime.Now.Year;
+            LeaveTypeManagement leaveTypes = new LeaveTypeManagement();
+            Assert.Equal("LeaveType Added Successfully.", leaveTypes.AddorEditLeaveType(LeaveType(0, "Casual" + u, "C" + u, "12"), ""));
+            Assert.Equal("LeaveType Added Successfully.", leaveTypes.AddorEditLeaveTypeForLeaveCycle(LeaveType(0, "Sick" + u, "S" + u, "8"), ""));
+            Assert.Equal("Leave Type Code is already exists", leaveTypes.AddorEditLeaveType(LeaveType(0, "Other" + u, "C" + u, "1"), ""));
+            Assert.Equal("Leave Type Name is already exists", leaveTypes.validateLeaveType(LeaveType(0, "Sick" + u, "X" + u, "1")));
+            Assert.Equal("Please enter the YearlyLimit.", leaveTypes.validateLeaveType(LeaveType(0, "New" + u, "N" + u, " ")));
+            int casual = Convert.ToInt32(leaveTypes.GetLeaveTypeIdByLeaveTypeCode("C" + u));
+            int sick = Convert.ToInt32(leaveTypes.GetLeaveTypeIdByLeaveTypeCode("S" + u));
+            Assert.Equal(year + "-01-01", Convert.ToDateTime(OrgDb.Scalar("SELECT LastLeaveCreditedOn FROM LeaveTypes WHERE LeaveTypeId=?", casual)).ToString("yyyy-MM-dd"));
+
+            Assert.Equal("LeaveType Updated Successfully.", leaveTypes.AddorEditLeaveType(LeaveType(casual, "Casual" + u, "C" + u, "15"), "LeaveTypeId=" + casual));
+            Assert.Equal("15", leaveTypes.GetLeaveTypeDetails(casual).YearlyLimit);
+            Assert.Contains("YearlyLimit -15", (string)OrgDb.Scalar("SELECT LeaveTypeDetails FROM LeaveTypeHistory WHERE LeaveTypeId=?", casual));
+
+            int employee = OrgDb.Employee(u, 0, 0, 0);
+            OrgDb.Insert("INSERT INTO EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveBalance, LeaveYear) VALUES(?, ?, 8, ?)", employee, sick, year);
+            OrgDb.Insert("INSERT INTO EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveBalance, LeaveYear) VALUES(?, ?, 12, ?)", employee, casual, year);
+            OrgDb.Insert("INSERT INTO EmpAutoLeaveAllotHistory(EmployeeId, LeaveTypeId, AutoAllotedOn) VALUES(?, ?, NOW())", employee, sick);
+            Assert.Equal("LeaveType Updated Successfully.", leaveTypes.AddorEditLeaveTypeForLeaveCycle(LeaveType(sick, "Sick" + u, "S" + u, "10"), "LeaveTypeId=" + sick));
+            Assert.Equal(0L, OrgDb.Scalar("SELECT COUNT(*) FROM EmployeesLeavesBalance WHERE LeaveTypeId=?", sick));
+            Assert.Equal(0L, OrgDb.Scalar("SELECT COUNT(*) FROM EmpAutoLeaveAllotHistory WHERE LeaveTypeId=?", sick));
+            Assert.Equal(1L, OrgDb.Scalar("SELECT COUNT(*) FROM LeaveTypeHistory WHERE LeaveTypeId=?", sick));
+
+            leaveTypes.AdjustYearlyLimit("3", casual.ToString());
+            Assert.Equal(15.0, OrgDb.Scalar("SELECT LeaveBalance FROM EmployeesLeavesBalance WHERE EmployeeId=? AND LeaveTypeId=?", employee, casual));
+            leaveTypes.UpdateLeaveAllotmentByCateGory(new System.Collections.Generic.List<LeaveType> {
+                new LeaveType { CategoryId = 7, YearlyLimit = "10", CarryForwardLimit = 2 }, new LeaveType { CategoryId = 8, YearlyLimit = "20", IsLossOfPay = 1 } }, casual.ToString());
+            Assert.Equal(0L, OrgDb.Scalar("SELECT COUNT(*) FROM EmployeesLeavesBalance WHERE LeaveTypeId=?", casual));
+            Assert.Equal(30.0, Convert.ToDouble(OrgDb.Scalar("SELECT SUM(YearlyLimit) FROM LeaveAllotmentByCategoryId WHERE LeaveTypeId=?", casual)));
+            OrgDb.Insert("INSERT INTO EmployeeLeaveManualEntry(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited) VALUES(?, ?, NOW(), ?, 4)", employee, sick, year + "-01-01");
+            leaveTypes.AddorEditLeaveTypeForLeaveCycleForRestrictedHoliday(sick.ToString());
+            Assert.Equal(4.0, OrgDb.Scalar("SELECT LeaveBalance FROM EmployeesLeavesBalance WHERE EmployeeId=? AND LeaveTypeId=? AND LeaveYear=?", employee, sick, year));
+
+            OrgDb.Insert("INSERT INTO EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate) VALUES(?, ?, NOW())", employee, sick);
+            Assert.Equal("Employee leave entry exists for this LeaveType, You can not delete", leaveTypes.DeleteLeaveType(sick));
+            OrgDb.Insert("INSERT INTO Categories(CategorySName, DeductLateByLeaveType2, RecordStatus) VALUES(?, ?, 1)", "L" + u, casual);
+            Assert.Equal("This LeaveType is exists in Category Details, You can not delete", leaveTypes.DeleteLeaveType(casual));
+            leaveTypes.AddorEditLeaveType(LeaveType(0, "Spare" + u, "P" + u, "1"), "");
+            int spare = Convert.ToInt32(leaveTypes.GetLeaveTypeIdByLeaveTypeCode("P" + u));
+            Assert.Equal("Leave Type Deleted Successfully.", leaveTypes.DeleteLeaveType(spare));
+            Assert.Equal("Del_Spare" + u, OrgDb.Scalar("SELECT LeaveTypeName FROM LeaveTypes WHERE LeaveTypeId=? AND RecordStatus=0", spare));
+        }
+    }
+}
