@@ -115,5 +115,90 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Leave Type Deleted Successfully.", leaveTypes.DeleteLeaveType(spare));
             Assert.Equal("Del_Spare" + u, OrgDb.Scalar("SELECT LeaveTypeName FROM LeaveTypes WHERE LeaveTypeId=? AND RecordStatus=0", spare));
         }
+    
+        static Hashtable Shift(int id, string name, string code, string begin, string end, int break1, string break1Begin, string break1End)
+        {
+            return new Hashtable { { "ShiftId", id }, { "ShiftName", name }, { "ShiftCode", code }, { "BeginTime", begin }, { "EndTime", end }, { "ShiftType", "Day" },
+                { "ShiftScheduleType", "Fixed" }, { "Break1", break1 }, { "Break1BeginTime", break1Begin }, { "Break1EndTime", break1End }, { "Break1Duration", break1 * 30 },
+                { "Break2", 0 }, { "Break2BeginTime", "00:00" }, { "Break2EndTime", "00:00" }, { "Break2Duration", 0 }, { "IsGraceTimeApplicable", 1 }, { "GraceTime", "10" },
+                { "IsPartialDayApplicable", 0 }, { "PunchBeginDuration", 120 }, { "PunchEndDuration", 240 }, { "ShiftDuration", 540 }, { "RecordStatus", 1 } };
+        }
+
+        [Fact]
+        public void ShiftsAndShiftGroupsAreKept()
+        {
+            string u = OrgDb.Unique();
+            ShiftManagement shifts = new ShiftManagement();
+            Assert.Equal("Shift Added Successfully.", shifts.AddorEditShift(Shift(0, "Morning" + u, "M" + u, "06:00", "14:00", 0, "00:00", "00:00"), ""));
+            Assert.Equal("Shift Added Successfully.", shifts.AddorEditShift(Shift(0, "General" + u, "G" + u, "09:00", "18:00", 1, "13:00", "13:30"), ""));
+            Assert.Equal("Shift Code is already exists", shifts.AddorEditShift(Shift(0, "Early" + u, "M" + u, "05:00", "13:00", 0, "00:00", "00:00"), ""));
+            Assert.Equal("Shift Name is already exists", shifts.validateShift(Shift(0, "Morning" + u, "X" + u, "05:00", "13:00", 0, "00:00", "00:00")));
+            Assert.Equal("Break1 Begin Time should be between Shift Begin Time and Shift End Time", shifts.validateShift(Shift(0, "Late" + u, "L" + u, "09:00", "18:00", 1, "08:00", "08:30")));
+            Assert.Equal("Please enter the BeginTime.", shifts.validateShift(Shift(0, "Late" + u, "L" + u, "", "18:00", 0, "00:00", "00:00")));
+            int morning = Convert.ToInt32(shifts.GetShiftIdByShiftCode("M" + u));
+            int general = Convert.ToInt32(shifts.GetShiftIdByShiftCode("G" + u));
+            Assert.Equal("Shift Updated Successfully.", shifts.AddorEditShift(Shift(morning, "Morning" + u, "M" + u, "06:00", "15:00", 0, "00:00", "00:00"), "ShiftId=" + morning));
+            Shift read = shifts.GetShiftDetails(morning);
+            Assert.Equal(new[] { "06:00", "15:00", "Morning" + u }, new[] { read.BeginTime, read.EndTime, read.ShiftName });
+            Assert.Equal(30, shifts.GetShiftDetails(general).Break1Duration);
+            Assert.Equal(240, shifts.GetPunchEndDurationByShiftId(morning));
+            Assert.Equal(120, shifts.GetBeginBeforedDurationByShiftId(morning));
+
+            OrgDb.Insert("INSERT INTO DepartmentShifts(DepartmentId, ShiftId, Shiftdate) VALUES(0, ?, ?)", general, Day());
+            Assert.Equal("Department Shift exists for this shift, You can not delete", shifts.DeleteShift(general));
+            Assert.Equal("Shift Deleted Successfully.", shifts.DeleteShift(morning));
+            Assert.Equal(0.0, Convert.ToDouble(OrgDb.Scalar("SELECT RecordStatus FROM Shifts WHERE ShiftId=?", morning)));
+
+            ShiftGroupManagement groups = new ShiftGroupManagement();
+            Assert.Equal("ShiftGroup Added Successfully.", groups.AddorEditShiftGroup(new Hashtable { { "ShiftGroupId", 0 }, { "ShiftGroupCode", "Auto" + u }, { "ShiftGroupName", "Auto shifts" }, { "Description", "" }, { "ShiftIds", morning + "," + general } }, ""));
+            Assert.Equal("ShiftGroup Added Successfully.", groups.AddorEditShiftGroup(new Hashtable { { "ShiftGroupId", 0 }, { "ShiftGroupCode", "Day" + u }, { "ShiftGroupName", "Day shifts" }, { "Description", "" }, { "ShiftIds", general.ToString() } }, ""));
+            Assert.Equal("ShiftGroup Name is already exists", groups.AddorEditShiftGroup(new Hashtable { { "ShiftGroupId", 0 }, { "ShiftGroupCode", "Auto" + u }, { "ShiftGroupName", "Again" } }, ""));
+            Assert.Equal("Please enter the Shift Group Name.", groups.validateShiftGroup(new Hashtable { { "ShiftGroupId", 0 }, { "ShiftGroupCode", "Q" + u }, { "ShiftGroupName", " " } }));
+            int auto = Convert.ToInt32(OrgDb.Scalar("SELECT ShiftGroupId FROM ShiftGroups WHERE ShiftGroupCode=?", "Auto" + u));
+            int day = Convert.ToInt32(OrgDb.Scalar("SELECT ShiftGroupId FROM ShiftGroups WHERE ShiftGroupCode=?", "Day" + u));
+            Assert.Equal("ShiftGroup Updated Successfully.", groups.AddorEditShiftGroup(new Hashtable { { "ShiftGroupId", auto }, { "ShiftGroupCode", "Auto" + u }, { "ShiftGroupName", "Rotating" }, { "ShiftIds", general.ToString() } }, "ShiftGroupId=" + auto));
+            Assert.Equal(new[] { "Rotating", general.ToString() }, new[] { groups.GetShiftGroupDetails(auto).ShiftGroupName, groups.GetShiftGroupDetails(auto).ShiftIds });
+            int employee = OrgDb.Employee(u, 0, 0, 0);
+            OrgDb.Scalar("UPDATE Employees SET ShiftGroupId=? WHERE EmployeeId=?", auto, employee);
+            Assert.Equal("Employees exists in this ShiftGroup, You can not delete", groups.DeleteShiftGroup(auto));
+            Assert.Equal("ShiftGroup Deleted Successfully.", groups.DeleteShiftGroup(day));
+            Assert.Null(groups.GetShiftGroupDetails(day).ShiftGroupCode);
+        }
+    
+        static Hashtable Roster(int id, string name, int shiftId)
+        {
+            Hashtable roster = new Hashtable { { "ShiftRotationMasterId", id }, { "ShiftRotationMasterName", name }, { "BeginDay", "1" }, { "EndDay", "31" },
+                { "SHIFTROTATIONTYPE", "Weekly" }, { "WeeklyOff1", 1 }, { "WeeklyOff2", 0 }, { "WeeklyOff1Day", "Sunday" }, { "WeeklyOff2Day", "" }, { "WeeklyOff2Occurrence", "" } };
+            foreach (string day in new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" }) roster.Add(day + "ShiftId", shiftId);
+            for (int i = 1; i <= 31; i++) roster.Add("ShiftId" + i, shiftId);
+            return roster;
+        }
+
+        [Fact]
+        public void ShiftRostersKeepTheirDatedShifts()
+        {
+            string u = OrgDb.Unique();
+            DateTime day = Day();
+            ShiftRosterManagement rosters = new ShiftRosterManagement();
+            System.Collections.ArrayList dates = new System.Collections.ArrayList { day.ToString("yyyy-MM-dd"), day.AddDays(1).ToString("yyyy-MM-dd") };
+            Assert.Equal("Shift Roster Saved Successfully.", rosters.AddorEditShiftRotationMaster(Roster(0, "Rota" + u, 1), "", dates, new System.Collections.ArrayList { 1, 2 }));
+            Assert.Equal("Shift Roster Saved Successfully.", rosters.AddorEditShiftRotationMaster(Roster(0, "Spare" + u, 1), "", new System.Collections.ArrayList(), new System.Collections.ArrayList()));
+            Assert.Equal("Shift Roster is already exists", rosters.AddorEditShiftRotationMaster(Roster(0, "Rota" + u, 1), "", dates, new System.Collections.ArrayList { 1, 2 }));
+            Assert.Equal("Please enter the ShiftRoster Name.", rosters.validateShiftRotationMaster(Roster(0, "", 1)));
+            int rota = Convert.ToInt32(OrgDb.Scalar("SELECT ShiftRotationMasterId FROM ShiftRoster WHERE ShiftRotationMasterName=?", "Rota" + u));
+            Assert.Equal("Shift Roster Saved Successfully.", rosters.AddorEditShiftRotationMaster(Roster(rota, "Rota" + u, 3), "ShiftRotationMasterId=" + rota, dates, new System.Collections.ArrayList { 3, 4 }));
+            rosters.AddShiftRosterShift(rota.ToString(), day.AddDays(2).ToString("yyyy-MM-dd"), "1");
+            Assert.Equal(8, Convert.ToInt32(OrgDb.Scalar("SELECT SUM(ShiftId) FROM ShiftRosterShifts WHERE ShiftRotationMasterId=?", rota)));
+            Assert.Equal(4, Convert.ToInt32(OrgDb.Scalar("SELECT ShiftId FROM ShiftRosterShifts WHERE ShiftRotationMasterId=? AND ShiftDate=?", rota, day.AddDays(1))));
+            ShiftRoster read = rosters.GetShiftRosterDetails(rota);
+            Assert.Equal(new object[] { "Rota" + u, 3, 3, "Sunday" }, new object[] { read.ShiftRotationMasterName, read.MondayShiftId, read.ShiftId31, read.WeeklyOff1Day });
+
+            int employee = OrgDb.Employee(u, 0, 0, 0);
+            OrgDb.Scalar("UPDATE Employees SET ShiftRotationMasterId=? WHERE EmployeeId=?", rota, employee);
+            Assert.Equal("This Shift Roster is assigned to employees, you cannot delete.", rosters.DeleteShiftRoster(rota));
+            OrgDb.Scalar("UPDATE Employees SET ShiftRotationMasterId=0 WHERE EmployeeId=?", employee);
+            Assert.Equal("Shift Roster Deleted Successfully.", rosters.DeleteShiftRoster(rota));
+            Assert.Equal(0L, OrgDb.Scalar("SELECT COUNT(*) FROM ShiftRosterShifts WHERE ShiftRotationMasterId=?", rota));
+        }
     }
 }
