@@ -452,6 +452,7 @@ CREATE TABLE DepartmentShifts (
   DepartmentId INT NULL,
   Shiftdate DATETIME NULL,
   ShiftId INT NULL,
+  ShiftType VARCHAR(50) NULL,
   LastModifiedDate DATETIME NULL,
   LastModifiedBy VARCHAR(50) NULL
 );

@@ -200,5 +200,42 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Shift Roster Deleted Successfully.", rosters.DeleteShiftRoster(rota));
             Assert.Equal(0L, OrgDb.Scalar("SELECT COUNT(*) FROM ShiftRosterShifts WHERE ShiftRotationMasterId=?", rota));
         }
+    
+        [Fact]
+        public void SingleShiftsAreAssignedToDepartmentsAndEmployeesByDate()
+        {
+            string u = OrgDb.Unique();
+            DateTime day = Day();
+            int department = OrgDb.Insert("INSERT INTO Departments(DepartmentSName, RecordStatus) VALUES(?, 1)", "D" + u);
+            DepartmentShiftManagement departmentShifts = new DepartmentShiftManagement();
+            departmentShifts.AssignDepartmentShift(new Hashtable { { "DepartmentId", department }, { "ShiftId", 1 }, { "Shiftdate", day.ToString("yyyy-MM-dd") }, { "ShiftType", "Day" } }, "");
+            departmentShifts.AssignDepartmentShift(new Hashtable { { "DepartmentId", department }, { "ShiftId", 2 }, { "Shiftdate", day.AddDays(1).ToString("yyyy-MM-dd") }, { "ShiftType", "Day" } }, "");
+            departmentShifts.AssignDepartmentShift(new Hashtable { { "DepartmentId", department }, { "ShiftId", 3 }, { "Shiftdate", day.ToString("yyyy-MM-dd") }, { "ShiftType", "Night" } }, "");
+            Assert.Equal(2L, OrgDb.Scalar("SELECT COUNT(*) FROM DepartmentShifts WHERE DepartmentId=?", department));
+            int first = Convert.ToInt32(OrgDb.Scalar("SELECT DepartmentShiftId FROM DepartmentShifts WHERE DepartmentId=? AND Shiftdate=?", department, day));
+            DepartmentShift read = departmentShifts.GetDepartmentShiftDetails(first);
+            Assert.Equal(new object[] { 3, department, "Night" }, new object[] { read.ShiftId, read.DepartmentId, read.ShiftType });
+            departmentShifts.DeleteDepartmentShift(first);
+            Assert.Equal(1L, OrgDb.Scalar("SELECT COUNT(*) FROM DepartmentShifts WHERE DepartmentId=?", department));
+
+            int a = OrgDb.Employee(u, 0, 0, department), b = OrgDb.Employee(u + "b", 0, 0, department);
+            EmployeeShiftManagement employeeShifts = new EmployeeShiftManagement();
+            employeeShifts.AssignEmployeeShift(new EmployeeShift { EmployeeIds = new System.Collections.ArrayList { a.ToString(), b.ToString() }, ShiftId = 1,
+                Shiftdate = day.ToString("yyyy-MM-dd"), ToDate = day.AddDays(9).ToString("yyyy-MM-dd"), ShiftType = "Day", LastModifiedBy = "admin" }, "");
+            employeeShifts.AssignEmployeeShift(new EmployeeShift { EmployeeIds = new System.Collections.ArrayList { a.ToString() }, ShiftId = 2,
+                Shiftdate = day.AddDays(3).ToString("yyyy-MM-dd"), ToDate = day.AddDays(4).ToString("yyyy-MM-dd"), ShiftType = "Day", LastModifiedBy = "admin" }, "");
+            DataTable spans = new DataGridManagement().getDataGridRecordsWithSQL("select ShiftId, Shiftdate, ToDate from EmployeeShift where EmployeeId=" + a + " order by Shiftdate");
+            Assert.Equal(new[] { "1:0-2", "2:3-4", "1:5-9" }, spans.Rows.Cast<DataRow>().Select(r => r["ShiftId"] + ":" + ((DateTime)r["Shiftdate"] - day).Days + "-" + ((DateTime)r["ToDate"] - day).Days));
+            Assert.Equal(1L, OrgDb.Scalar("SELECT COUNT(*) FROM EmployeeShift WHERE EmployeeId=?", b));
+
+            int latest = Convert.ToInt32(OrgDb.Scalar("SELECT EmployeeShiftId FROM EmployeeShift WHERE EmployeeId=? AND ShiftId=2", a));
+            EmployeeShift one = employeeShifts.GetEmployeeShiftDetails(latest);
+            Assert.Equal(new object[] { 2, "Emp" + u, day.AddDays(3) }, new object[] { one.ShiftId, one.EmployeeName, Convert.ToDateTime(one.Shiftdate) });
+            Assert.Equal(day.AddDays(5), Convert.ToDateTime(employeeShifts.GetEmployeeShiftDetailsByEmployeeId(a).Shiftdate));
+            employeeShifts.CheckEmployeeShift(new EmployeeShift { EmployeeId = a, Shiftdate = day.AddDays(2).ToString("yyyy-MM-dd"), ToDate = day.AddDays(6).ToString("yyyy-MM-dd") });
+            Assert.Equal(2L, OrgDb.Scalar("SELECT COUNT(*) FROM EmployeeShift WHERE EmployeeId=?", a));
+            employeeShifts.DeleteEmployeeShift(Convert.ToInt64(OrgDb.Scalar("SELECT EmployeeShiftId FROM EmployeeShift WHERE EmployeeId=?", b)));
+            Assert.Equal(0L, OrgDb.Scalar("SELECT COUNT(*) FROM EmployeeShift WHERE EmployeeId=?", b));
+        }
     }
 }
