@@ -2762,6 +2762,9 @@ INSERT INTO Shifts(ShiftId,ShiftName,ShiftCode,ShiftType,BeginTime,EndTime,Shift
 INSERT INTO LeaveTypes(LeaveTypeId,LeaveTypeName,LeaveTypeCode,Description,RecordStatus,IsAllowNegativeBalance,IsProrated,MaxNegativeBalance,YearlyLimit,CarryForwardLimit,IsLossOfPay,IsLeaveEncashment) VALUES
 (1,'Restricted Holiday','RH','Restricted Holiday',1,0,0,0,0,0,0,0),
 (2,'Comp Off','COFF','Compensatory Off',1,0,0,0,0,0,0,0);
+-- The allotment settings the upgrade step writes to every leave type (LoginManagement.7.cs:318): the leave-balance
+-- code of a new employee (DeviceManagement.AddDeviceLogs) reads LeaveTypeEffFrom and LastLeaveCreditedOn as dates.
+UPDATE LeaveTypes SET AllotOnMonthDay='1',AllotmentType='Yearly',AllotFrom='JoiningDate',AllotAfterDaysEmployment=0,IncreaseLeaveBy=0,EmploymentCompleted=0,AvailFrom='JoiningDate',AvailAfterDaysEmployment=0,LastLeaveCreditedOn=MAKEDATE(YEAR(CURDATE()),1),LeaveTypeEffFrom='2015-01-01',GraceDaysForConfirmation=0,GraceDaysEmploymentCompleted=0;
 
 -- MasterSettings: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,BackupDays,CDiffDaySBeginInTime,ChpredayshiftForNS,ClutureTimeZoneId,CompOffEntryReport,CompOffprovision,CustomizeReport,Duration_LateBy_EarlyByInMins,EmployeeAdvance,EmployeeArrear,EmployeeBonus,EmployeeDetailsReport,EmployeeGratuity,EmployeeLeaveEncashment,EmployeeLoan,EmployeeReimbrusment,EmployeeVOLPF,ExportToExcel,FlatFileFormat,GenerateMemo,IsAddUserInDevice,IsAttShowHeader,IsAutoBackUp,IsAutoGenerateEmpCode,IsAutoShift,IsBackgroundLeaveRunning,IsBiometricAttendance,IsCheckAttRecalculation,IsDeluserMaAsDeorResi,IsDeviceCodeSame,IsFixedShift,IsGenerateCompanyWise,IsIncludeManagerInCC,IsLockAttendance,IsMasterClient,IsNewUserInDefault,IsResignEmpNotPFor,IsSDNameInPRecords,IsSendRealTimeMail,IsShowDailyCustomReport1,IsShowDailyCustomReport2,IsShowDailyCustomReport3,IsShowMonthlyCustomReport1,IsShowMonthlyCustomReport2,IsShowMonthlyCustomReport3,IsSingleAttTable,IsTheoriticalSalaryHeadsWorking,IsUploadDBFrmCmd,IsUsePushDataCollectorService,LabourWelfarFundProvision,LeaveCreditDay,LeaveEntryReport,LeaveSummaryReport,MinDiffBetweenTwoPunch,MultiShift,NotPresentDays,ODAPPLIEDBEFOREDAYS,OutDoorEntryReport,ProfessionalTax,PunchBeginDuration,QuarterDayLeaveDuration,RandomCheckReport,RestrictedHolidayLimit,RestrictedHolidayprovision,RestrictedHolidayReport,ShiftRoster,SMSprovision,WeeklyAttendance,WeeklyOffHolidayPresentReport,YearlySummaryReport,IsAlphaNumericEmployeeCode) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
@@ -2841,3 +2844,7 @@ Update ExcelDeviceLogs_Report set Field10='False$LogDate$LogDateTime',Field11='F
 -- ExcelDeviceLogs_Report: the '$$' suffix LoginManagement.4.cs:367 appends to Field1..Field10 (written with || for MariaDB).
 UPDATE ExcelDeviceLogs_Report SET Field1=Field1||'$$',Field2=Field2||'$$',Field3=Field3||'$$',Field4=Field4||'$$',Field5=Field5||'$$',Field6=Field6||'$$',Field7=Field7||'$$',Field8=Field8||'$$',Field9=Field9||'$$',Field10=Field10||'$$';
 
+
+-- SystemUsers: one administrator for the web sign-in (web/SignIn.aspx): login admin, password admin123,
+-- stored as CommonFunction.Encrypt("admin123"), as UserManagement stores passwords.
+INSERT INTO SystemUsers (LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus, LastLogin) VALUES ('admin', 'N0Ol56K3sWBeD64jtMaziw==', 'Administrator', 1, 1, '');
