@@ -1489,10 +1489,10 @@ CREATE TABLE MessageLogs (
   DownloadDate DATETIME NULL,
   EmployeeCode VARCHAR(50) NULL,
   IsSuccess INT NULL,
-  LogDate DATETIME NULL,
-  MessageText VARCHAR(50) NULL,
+  LogDate VARCHAR(50) NULL,
+  MessageText VARCHAR(500) NULL,
   SMSLogMobileNumber VARCHAR(50) NULL,
-  Status VARCHAR(50) NULL
+  Status VARCHAR(500) NULL
 );
 
 CREATE TABLE MultiShiftAttendanceLogs (
@@ -2776,6 +2776,9 @@ INSERT INTO DeviceSettings(DownloadInterval,IsAutoClearLogs,IsAutoDownLoading,Is
 
 -- PartnerDetails: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO PartnerDetails() VALUES();
+
+-- PRoll_WeeklySettings: the single row GetWeeklySettingsDetails reads and UpdateSettings updates (its columns are NOT NULL in the code's DDL)
+INSERT INTO PRoll_WeeklySettings(IsWeekly,FirstWeekMinDuration,FirstWeekMaxDuration,FirstWeekLOPDays,SecondWeekMinDuration,SecondWeekMaxDuration,SecondWeekLOPDays,ThirdWeekMinDuration,ThirdWeekMaxDuration,ThirdWeekLOPDays,FourthWeekMinDuration,FourthWeekMaxDuration,FourthWeekLOPDays,FifthWeekMinDuration,FifthWeekMaxDuration,FifthWeekLOPDays,FirstWeekConsiderWeeklyOffHolidayWork,SecondWeekConsiderWeeklyOffHolidayWork,ThirdWeekConsiderWeeklyOffHolidayWork,FourthWeekConsiderWeeklyOffHolidayWork,FifthWeekConsiderWeeklyOffHolidayWork) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
 
 -- MasterSettings: the values the upgrade steps write into the row, in their order (LoginManagement*.cs),
 -- then the version string the steps compare (the 8.6 step is the last), the trial column's initial constant

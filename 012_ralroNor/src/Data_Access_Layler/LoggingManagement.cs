@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.OleDb;
 using ralroNor.ClassObj;
 using System.Net;
@@ -30,7 +31,7 @@ namespace ralroNor.Data_Access_Layler
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.IP))
                 {
 
-             socket.Connect("8.8.8.8", 65530);
+             socket.Connect(ConfigurationManager.AppSettings["GetIPProbeAddress"], 65530);
                     IPEndPoint endPoint = socket.LocalEndPoint as IPEndPoint;
                     sIPAddress = endPoint.Address.ToString();
                     hostName = Dns.GetHostName();
