@@ -161,7 +161,7 @@ namespace eTimeMate.Tests.Library
             Assert.Null(eTimeMate.DatabaseGlobal.objOleDbConnection);
             new MessageLogManagement().AddMessageLog("BK" + Tag, "2026-03-04", "backup marker", "ok", 1, "1");
             Assert.Equal("SQL Server", db.GetDatabaseType());
-            Assert.Contains("Initial Catalog=" + Database + ";", db.GetConnectionStringSQLClient());
+            Assert.Contains("Initial Catalog=" + SettingsDevicesSql.Database + ";", db.GetConnectionStringSQLClient());
             db.ShrinkDatabase();
             string path = Path.Combine(Path.GetTempPath(), "etm-backup-" + Tag + ".sql");
             db.BackupSQLServerDatabase(path);

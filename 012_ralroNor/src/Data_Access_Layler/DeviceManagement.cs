@@ -1121,7 +1121,7 @@ namespace ralroNor.Data_Access_Layler
                 eTime_ExecuteNonQuery(strSQL);
 
                 // Insert the Attendance Log into the new collection
-                condition = "DeviceLogs_" + Convert.ToDateTime(NewLogDateTime).Month.ToString() + "_" + Convert.ToDateTime(NewLogDateTime).Year.ToString();
+                condition = (DatabaseType == "SQL Server" ? "dbo." : "") + "DeviceLogs_" + Convert.ToDateTime(NewLogDateTime).Month.ToString() + "_" + Convert.ToDateTime(NewLogDateTime).Year.ToString();
                 strSQL = generateInsertCommand(condition, objHashtable);
                 eTime_ExecuteNonQuery(strSQL);
             }
@@ -1899,7 +1899,7 @@ namespace ralroNor.Data_Access_Layler
         {
 
             string strSQL;
-            strSQL = "Delete from DeviceLogs where " + FilterExpression + "and LogDate between '" + DateTimeFromDate + "' and '" + DateTimeToDate + "'";
+            strSQL = "Delete from DeviceLogs where " + FilterExpression + "and LogDate between '" + DateTimeFromDate.ToString("yyyy-MM-dd HH:mm:ss") + "' and '" + DateTimeToDate.ToString("yyyy-MM-dd HH:mm:ss") + "'";
             eTime_ExecuteNonQuery(strSQL);
             // Delete in the month-wise tables as well
             AttendanceLogManagement objAttendanceLogManagement;

@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using ralroNor.ClassObj;
+using ralroNor.Data_Access_Layler;
+using Xunit;
+using static eTimeMate.Tests.Library.SettingsDevicesSql;
+
+namespace eTimeMate.Tests.Library
+{
+    public class DevicesTests
+    {
+        static int seq;
+        readonly string tag = (DateTime.Now.Ticks / 1000 % 1000000).ToString() + (++seq);
+
+        static Hashtable Device(string id, string name, string serial, string ip, string direction = "System Direction(In\\Out Device)")
+        {
+            return new Hashtable { { "DeviceId", id }, { "DeviceFName", name + " gate" }, { "DeviceSName", name }, { "SerialNumber", serial }, { "DeviceDirection", direction },
+                { "ConnectionType", "Tcp/IP" }, { "IpAddress", ip }, { "CommKey", "0" }, { "DeviceType", "Attendance" }, { "IsRealTime", "0" } };
+        }
+
+        static Hashtable Imported(string name, string serial)
+        {
+            Hashtable device = Device("0", name, serial, "127.0.0.9");
+            device.Remove("DeviceId");
+            return device;
+        }
+
+        static string AddDevice(string name, string serial, string direction = "System Direction(In\\Out Device)")
+        {
+            Assert.Equal("Device Added Successfully.", new DeviceManagement().AddorEditDevice(Device("0", name, serial, "127.0.0.5", direction), "", ""));
+            return new DeviceManagement().GetDeviceIdByDeviceSName(name);
+        }
+
+        static Hashtable Punch(string deviceId, string user, string logDate, string direction = "in")
+        {
+            return new Hashtable { { "DownloadDate", "2026-04-30 20:00:00" }, { "DeviceId", deviceId }, { "UserId", user }, { "LogDate", logDate },
+                { "Direction", direction }, { "AttDirection", direction }, { "StatusCode", "0" }, { "WorkCode", "0" }, { "VerificationMode", "1" }, { "SMSFlag", "0" }, { "IsApproved", "1" } };
+        }
+
+        // Devices are added, edited, found by id, serial number and name, pinged, and deleted.
+        [Fact]
+        public void DevicesAreRegisteredEditedWatchedAndDeleted()
+        {
+            var devices = new DeviceManagement();
+            string id1 = AddDevice("Gate" + tag, "SN" + tag), id2 = AddDevice("Dock" + tag, "SD" + tag);
+            Assert.Equal("Device Name is already exists", devices.AddorEditDevice(Device("0", "Gate" + tag, "SX" + tag, "127.0.0.6"), "", ""));
+            Assert.Equal("Please enter the DeviceSName.", devices.AddorEditDevice(Device("0", " ", "SY" + tag, "127.0.0.6"), "", ""));
+            Hashtable edit = Device(id1, "Gate" + tag, "SN" + tag, "127.0.0.7", "In Device");
+            Assert.Equal("Device Updated Successfully.", devices.AddorEditDevice(edit, "System Direction(In\\Out Device)", "DeviceId=" + id1));
+            Device byId = devices.GetDeviceDetails(Convert.ToInt32(id1));
+            Assert.Equal(("127.0.0.7", "In Device", "SN" + tag), (byId.IpAddress, byId.DeviceDirection, byId.SerialNumber));
+            Assert.Equal("Dock" + tag, devices.GetDeviceDetailsbySerialNumber("SD" + tag).DeviceSName);
+            Assert.Equal(id2, devices.GetDeviceDetailsByDeviceSName("Dock" + tag).DeviceId.ToString());
+            Assert.True(devices.IsDeviceExists("SN" + tag) && devices.IsPushDeviceExists("SD" + tag) && !devices.IsPushDeviceExists("NO" + tag));
+
+            devices.UpdateDeviceIPAddress(id2, "127.0.0.8");
+            devices.UpdateDeviceLastPing("SD" + tag);
+            devices.UpdatePushDeviceTransactionStamp("SD" + tag, "9001");
+            devices.UpdatePushDeviceOPStamp("SD" + tag, "9002");
+            devices.UpdateDeviceLastPingAndDeviceInfo("SD" + tag, "FW=1.2");
+            devices.AddDeviceOperationLogs(4, "2026-04-01 10:00:00", "SD" + tag);
+            devices.AddDeviceOperationLogs(4, "2026-04-01 10:00:00", "SD" + tag);
+            DataRow row = Table("select IpAddress,TransactionStamp,OpStamp,DeviceInfo,LastPing from Devices where DeviceId=?", id2).Rows[0];
+            Assert.Equal("127.0.0.8|9001|9002|FW=1.2", string.Join("|", row.ItemArray.Take(4)));
+            Assert.True((DateTime.Now - Convert.ToDateTime(row["LastPing"])).TotalMinutes < 5);
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from DeviceOperationLogs where SerialNumber=?", "SD" + tag)));
+
+            Assert.Equal("Device Updated Successfully.", devices.ImportDevice(Imported("Dock" + tag, "SD" + tag)));
+            Assert.Equal("Device Added Successfully.", devices.ImportDevice(Imported("Yard" + tag, "SI" + tag)));
+            Assert.Equal("127.0.0.9", devices.GetDeviceDetails(Convert.ToInt32(id2)).IpAddress);
+
+            devices.AddDeviceLogs(Punch(id1, "U" + tag, DateTime.Now.ToString("yyyy-MM-dd 08:00:00")), false);
+            Assert.Equal("Device Logs exists for this device, You can not delete", devices.DeleteDevice(Convert.ToInt32(id1)));
+            Assert.Equal("Device Deleted Successfully.", devices.DeleteDevice(Convert.ToInt32(id2)));
+            Assert.Equal("Device Deleted Successfully.", devices.DeleteDeviceBySerialNumber("SI" + tag));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from Devices where SerialNumber in (?,?)", "SD" + tag, "SI" + tag)));
+        }
+
+        // Commands are queued one by one and in bulk, handed to the device while pending, and their
+        // results recorded.
+        [Fact]
+        public void DeviceCommandsAreQueuedHandedOutAndCompleted()
+        {
+            var devices = new DeviceManagement();
+            string serial = "CQ" + tag;
+            Assert.Equal("Device Command Added Successfully.", devices.AddDeviceCommand(new Hashtable { { "Title", "Reboot" }, { "DeviceCommand", "REBOOT" },
+                { "SerialNumber", serial }, { "Status", "Pending" }, { "CreationDate", "2026-04-02 09:00:00" }, { "ExecutionDate", "1900-01-01" } }, ""));
+            devices.InsertDeviceCommand("Clear", "CLEAR LOG", serial, "Pending", "2026-04-02 09:01:00", "1900-01-01");
+            var bulk = new DataTable();
+            foreach (string c in new[] { "Title", "DeviceCommand", "SerialNumber", "Status" }) bulk.Columns.Add(c, typeof(string));
+            bulk.Columns.Add("CreationDate", typeof(DateTime)); bulk.Columns.Add("ExecutionDate", typeof(DateTime));
+            bulk.Rows.Add("Upload User 7", "DATA UPDATE USERINFO PIN=7\tName=Asha", serial, "Pending", DateTime.Now, new DateTime(1900, 1, 1));
+            bulk.Rows.Add("Upload User 8", "DATA UPDATE USERINFO PIN=8\tName=Ravi", "OTHER" + tag, "Pending", DateTime.Now, new DateTime(1900, 1, 1));
+            var map = new Hashtable(); foreach (DataColumn c in bulk.Columns) map.Add(c.ColumnName, c.ColumnName);
+            devices.AddDeviceCommandBulkInsert(bulk, "DeviceCommands", map);
+
+            DataTable pending = devices.GetDeviceCommandDataTable(serial);
+            Assert.Equal(new[] { "Reboot", "Clear", "Upload User 7" }, pending.Rows.Cast<DataRow>().Select(r => r["Title"].ToString()));
+            string[] ids = pending.Rows.Cast<DataRow>().Select(r => r["DeviceCommandId"].ToString()).ToArray();
+            Assert.Equal("C:" + ids[0] + ":REBOOT\nC:" + ids[1] + ":CLEAR LOG\nC:" + ids[2] + ":DATA UPDATE USERINFO PIN=7\tName=Asha\n", devices.GetDeviceCommand(serial));
+            devices.UpdateDeviceCommandStatus(ids[0], "Success", serial, "0");
+            devices.UpdateDeviceCommandStatusOnly(ids[1], "Failed", serial, "-1");
+            devices.DeleteDeviceCommand(Convert.ToInt64(ids[2]));
+            Assert.Equal("", devices.GetDeviceCommand(serial));
+            Assert.Equal("Success:0,Failed:-1", Scalar("select group_concat(concat(Status,':',ReturnValue) order by DeviceCommandId) from DeviceCommands where SerialNumber=?", serial));
+        }
+
+        // Downloaded punches go to the month's table (made on first use) once each, and a
+        // user unknown to the database becomes an employee; they can then be moved and deleted.
+        [Fact]
+        public void PunchesAreStoredInTheMonthTableAndCorrected()
+        {
+            var devices = new DeviceManagement();
+            string dev = AddDevice("Punch" + tag, "SP" + tag), user = "P" + tag, table = "DeviceLogs_7_2031";
+            devices.AddDeviceLogs(Punch(dev, user, "2031-07-01 09:00:00"), 0);
+            devices.AddDeviceLogs(Punch(dev, user, "2031-07-01 18:00:00", "out"), 0);
+            devices.AddDeviceLogs(Punch(dev, user, "2031-07-01 18:00:00", "out"), 0);
+            Assert.Equal("09:00|in,18:00|out", Scalar("select group_concat(concat(date_format(LogDate,'%H:%i'),'|',AttDirection) order by LogDate) from " + table + " where UserId=?", user));
+            Assert.Equal("Working|" + user, Scalar("select concat(Status,'|',EmployeeCode) from Employees where EmployeeCodeInDevice=?", user));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from EmployeesAudit where EmployeeCodeInDevice=?", user)));
+            Assert.Equal(new DateTime(2031, 7, 1, 18, 0, 0), Convert.ToDateTime(devices.GetDeviceDetails(Convert.ToInt32(dev)).LastLogDownloadDate));
+
+            devices.AddDeviceLogs(Punch(dev, "Q" + tag, "2031-07-02 09:00:00"), false);
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from Employees where EmployeeCodeInDevice=?", "Q" + tag)));
+            devices.UpdateDeviceLogs(Punch(dev, user, "2031-08-01 09:05:00"), user, "2031-08-01 09:05:00", "2031-07-01 09:00:00");
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from " + table + " where UserId=?", user)));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from DeviceLogs_8_2031 where UserId=?", user)));
+            devices.AddESSDeviceLogs(Punch(dev, user, "2031-07-03 10:00:00"));
+            devices.UpdateESSDeviceLogs(user, "2031-07-03 10:00:00", "0");
+            Assert.Equal(0, Convert.ToInt32(Scalar("select IsApproved from " + table + " where UserId=? and LogDate='2031-07-03 10:00:00'", user)));
+            devices.DeleteDeviceLogs("DeviceLogs.UserId='" + user + "'", new DateTime(2031, 7, 1), new DateTime(2031, 7, 31));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from " + table + " where UserId=?", user)));
+        }
+    }
+}
