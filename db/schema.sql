@@ -1491,10 +1491,10 @@ CREATE TABLE MessageLogs (
   DownloadDate DATETIME NULL,
   EmployeeCode VARCHAR(50) NULL,
   IsSuccess INT NULL,
-  LogDate DATETIME NULL,
-  MessageText VARCHAR(50) NULL,
+  LogDate VARCHAR(50) NULL,
+  MessageText VARCHAR(500) NULL,
   SMSLogMobileNumber VARCHAR(50) NULL,
-  Status VARCHAR(50) NULL
+  Status VARCHAR(500) NULL
 );
 
 CREATE TABLE MultiShiftAttendanceLogs (
@@ -2784,6 +2784,9 @@ INSERT INTO PartnerDetails() VALUES();
 
 -- LMSUserLogin: the single row that SaveLMSLogin and SaveLMSFirsttimeLogin update
 INSERT INTO LMSUserLogin() VALUES();
+
+-- PRoll_WeeklySettings: the single row GetWeeklySettingsDetails reads and UpdateSettings updates (its columns are NOT NULL in the code's DDL)
+INSERT INTO PRoll_WeeklySettings(IsWeekly,FirstWeekMinDuration,FirstWeekMaxDuration,FirstWeekLOPDays,SecondWeekMinDuration,SecondWeekMaxDuration,SecondWeekLOPDays,ThirdWeekMinDuration,ThirdWeekMaxDuration,ThirdWeekLOPDays,FourthWeekMinDuration,FourthWeekMaxDuration,FourthWeekLOPDays,FifthWeekMinDuration,FifthWeekMaxDuration,FifthWeekLOPDays,FirstWeekConsiderWeeklyOffHolidayWork,SecondWeekConsiderWeeklyOffHolidayWork,ThirdWeekConsiderWeeklyOffHolidayWork,FourthWeekConsiderWeeklyOffHolidayWork,FifthWeekConsiderWeeklyOffHolidayWork) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
 
 -- MasterSettings: the values the upgrade steps write into the row, in their order (LoginManagement*.cs),
 -- then the version string the steps compare (the 8.6 step is the last), the trial column's initial constant
