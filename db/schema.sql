@@ -1365,7 +1365,7 @@ CREATE TABLE MasterSettings (
   AppExpiredOn DATETIME NULL,
   AppPhysicalPath VARCHAR(200) NULL,
   AttendanceLockOn INT NULL,
-  ATTENDANCEYEARSTARTON DATETIME NULL,
+  ATTENDANCEYEARSTARTON VARCHAR(50) NULL, -- text: the attendance engines split it at '-' (CalculateAttendance.2.cs:192)
   AutoBackuppath VARCHAR(255) NULL,
   BackupDays INT NULL,
   CalcAutoShiftAsPer VARCHAR(50) NULL,
@@ -2761,6 +2761,8 @@ INSERT INTO Shifts(ShiftId,ShiftName,ShiftCode,ShiftType,BeginTime,EndTime,Shift
 INSERT INTO LeaveTypes(LeaveTypeId,LeaveTypeName,LeaveTypeCode,Description,RecordStatus,IsAllowNegativeBalance,IsProrated,MaxNegativeBalance,YearlyLimit,CarryForwardLimit,IsLossOfPay,IsLeaveEncashment) VALUES
 (1,'Restricted Holiday','RH','Restricted Holiday',1,0,0,0,0,0,0,0),
 (2,'Comp Off','COFF','Compensatory Off',1,0,0,0,0,0,0,0);
+-- the allotment values LoginManagement.7.cs:318 writes into every leave type (adding an employee reads them)
+UPDATE LeaveTypes SET AllotOnMonthDay='1',AllotmentType='Yearly',IsLeaveEncashment=0,LeaveEncashmentMinBalance=0,IsLossOfPay=0,AllotFrom='JoiningDate',AllotAfterDaysEmployment=0,IncreaseLeaveBy=0,EmploymentCompleted=0,AvailFrom='JoiningDate',AvailAfterDaysEmployment=0,LastLeaveCreditedOn='2024-01-01',LeaveTypeEffFrom='2015-01-01',GraceDaysForConfirmation=0,GraceDaysEmploymentCompleted=0;
 
 -- MasterSettings: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,BackupDays,CDiffDaySBeginInTime,ChpredayshiftForNS,ClutureTimeZoneId,CompOffEntryReport,CompOffprovision,CustomizeReport,Duration_LateBy_EarlyByInMins,EmployeeAdvance,EmployeeArrear,EmployeeBonus,EmployeeDetailsReport,EmployeeGratuity,EmployeeLeaveEncashment,EmployeeLoan,EmployeeReimbrusment,EmployeeVOLPF,ExportToExcel,FlatFileFormat,GenerateMemo,IsAddUserInDevice,IsAttShowHeader,IsAutoBackUp,IsAutoGenerateEmpCode,IsAutoShift,IsBackgroundLeaveRunning,IsBiometricAttendance,IsCheckAttRecalculation,IsDeluserMaAsDeorResi,IsDeviceCodeSame,IsFixedShift,IsGenerateCompanyWise,IsIncludeManagerInCC,IsLockAttendance,IsMasterClient,IsNewUserInDefault,IsResignEmpNotPFor,IsSDNameInPRecords,IsSendRealTimeMail,IsShowDailyCustomReport1,IsShowDailyCustomReport2,IsShowDailyCustomReport3,IsShowMonthlyCustomReport1,IsShowMonthlyCustomReport2,IsShowMonthlyCustomReport3,IsSingleAttTable,IsTheoriticalSalaryHeadsWorking,IsUploadDBFrmCmd,IsUsePushDataCollectorService,LabourWelfarFundProvision,LeaveCreditDay,LeaveEntryReport,LeaveSummaryReport,MinDiffBetweenTwoPunch,MultiShift,NotPresentDays,ODAPPLIEDBEFOREDAYS,OutDoorEntryReport,ProfessionalTax,PunchBeginDuration,QuarterDayLeaveDuration,RandomCheckReport,RestrictedHolidayLimit,RestrictedHolidayprovision,RestrictedHolidayReport,ShiftRoster,SMSprovision,WeeklyAttendance,WeeklyOffHolidayPresentReport,YearlySummaryReport,IsAlphaNumericEmployeeCode) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);

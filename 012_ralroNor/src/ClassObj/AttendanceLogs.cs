@@ -3,6 +3,8 @@ using System.Collections.Generic;
 
 namespace ralroNor.ClassObj
 {
+    // Its texts start empty (LeaveStatus, a number, at "0"): the attendance calculation appends to them and
+    // reads them without null checks.
     public class AttendanceLogs
     {
         private double _Absent;
@@ -12,7 +14,7 @@ namespace ralroNor.ClassObj
             get { return _Absent; }
             set { _Absent = value; }
         }
-        private string _ApplicableSession;
+        private string _ApplicableSession = "";
 
         public string ApplicableSession
         {
@@ -26,7 +28,7 @@ namespace ralroNor.ClassObj
             get { return _AttCalculationPunch; }
             set { _AttCalculationPunch = value; }
         }
-        private string _AttendanceDate;
+        private string _AttendanceDate = "";
 
         public string AttendanceDate
         {
@@ -40,7 +42,7 @@ namespace ralroNor.ClassObj
             get { return _AttendanceLogId; }
             set { _AttendanceLogId = value; }
         }
-        private string _BeginTime;
+        private string _BeginTime = "";
 
         public string BeginTime
         {
@@ -75,14 +77,14 @@ namespace ralroNor.ClassObj
             get { return _DeductedBreakDuration; }
             set { _DeductedBreakDuration = value; }
         }
-        private string _DetailedStatus;
+        private string _DetailedStatus = "";
 
         public string DetailedStatus
         {
             get { return _DetailedStatus; }
             set { _DetailedStatus = value; }
         }
-        private string _DetailedStatusCode;
+        private string _DetailedStatusCode = "";
 
         public string DetailedStatusCode
         {
@@ -110,7 +112,7 @@ namespace ralroNor.ClassObj
             get { return _EarlyByAdjustment; }
             set { _EarlyByAdjustment = value; }
         }
-        private string _EarlyComingInHHMM;
+        private string _EarlyComingInHHMM = "";
 
         public string EarlyComingInHHMM
         {
@@ -124,7 +126,7 @@ namespace ralroNor.ClassObj
             get { return _EmployeeId; }
             set { _EmployeeId = value; }
         }
-        private string _EndTime;
+        private string _EndTime = "";
 
         public string EndTime
         {
@@ -145,14 +147,14 @@ namespace ralroNor.ClassObj
             get { return _InDeviceId; }
             set { _InDeviceId = value; }
         }
-        private string _InTime;
+        private string _InTime = "";
 
         public string InTime
         {
             get { return _InTime; }
             set { _InTime = value; }
         }
-        private string _InTimeDateTime;
+        private string _InTimeDateTime = "";
 
         public string InTimeDateTime
         {
@@ -222,7 +224,7 @@ namespace ralroNor.ClassObj
             get { return _LateComEarlygoingAdjustment; }
             set { _LateComEarlygoingAdjustment = value; }
         }
-        private string _LateGoingInHHMM;
+        private string _LateGoingInHHMM = "";
 
         public string LateGoingInHHMM
         {
@@ -236,21 +238,21 @@ namespace ralroNor.ClassObj
             get { return _LeaveDuration; }
             set { _LeaveDuration = value; }
         }
-        private string _LeaveRemarks;
+        private string _LeaveRemarks = "";
 
         public string LeaveRemarks
         {
             get { return _LeaveRemarks; }
             set { _LeaveRemarks = value; }
         }
-        private string _LeaveStatus;
+        private string _LeaveStatus = "0";
 
         public string LeaveStatus
         {
             get { return _LeaveStatus; }
             set { _LeaveStatus = value; }
         }
-        private string _LeaveType;
+        private string _LeaveType = "";
 
         public string LeaveType
         {
@@ -285,21 +287,21 @@ namespace ralroNor.ClassObj
             get { return _OutDeviceId; }
             set { _OutDeviceId = value; }
         }
-        private string _OutDoorType;
+        private string _OutDoorType = "";
 
         public string OutDoorType
         {
             get { return _OutDoorType; }
             set { _OutDoorType = value; }
         }
-        private string _OutTime;
+        private string _OutTime = "";
 
         public string OutTime
         {
             get { return _OutTime; }
             set { _OutTime = value; }
         }
-        private string _OutTimeDateTime;
+        private string _OutTimeDateTime = "";
 
         public string OutTimeDateTime
         {
@@ -341,63 +343,63 @@ namespace ralroNor.ClassObj
             get { return _Present; }
             set { _Present = value; }
         }
-        private string _PreserveRemarks;
+        private string _PreserveRemarks = "";
 
         public string PreserveRemarks
         {
             get { return _PreserveRemarks; }
             set { _PreserveRemarks = value; }
         }
-        private string _PunchDevicesName;
+        private string _PunchDevicesName = "";
 
         public string PunchDevicesName
         {
             get { return _PunchDevicesName; }
             set { _PunchDevicesName = value; }
         }
-        private string _PunchDirections;
+        private string _PunchDirections = "";
 
         public string PunchDirections
         {
             get { return _PunchDirections; }
             set { _PunchDirections = value; }
         }
-        private string _PunchRecords;
+        private string _PunchRecords = "";
 
         public string PunchRecords
         {
             get { return _PunchRecords; }
             set { _PunchRecords = value; }
         }
-        private string _P1Status;
+        private string _P1Status = "";
 
         public string P1Status
         {
             get { return _P1Status; }
             set { _P1Status = value; }
         }
-        private string _P2Status;
+        private string _P2Status = "";
 
         public string P2Status
         {
             get { return _P2Status; }
             set { _P2Status = value; }
         }
-        private string _P3Status;
+        private string _P3Status = "";
 
         public string P3Status
         {
             get { return _P3Status; }
             set { _P3Status = value; }
         }
-        private string _Remarks;
+        private string _Remarks = "";
 
         public string Remarks
         {
             get { return _Remarks; }
             set { _Remarks = value; }
         }
-        private string _ReportPunchRecords;
+        private string _ReportPunchRecords = "";
 
         public string ReportPunchRecords
         {
@@ -425,28 +427,28 @@ namespace ralroNor.ClassObj
             get { return _SpecialOffDuration; }
             set { _SpecialOffDuration = value; }
         }
-        private string _SpecialOffRemark;
+        private string _SpecialOffRemark = "";
 
         public string SpecialOffRemark
         {
             get { return _SpecialOffRemark; }
             set { _SpecialOffRemark = value; }
         }
-        private string _SpecialOffType;
+        private string _SpecialOffType = "";
 
         public string SpecialOffType
         {
             get { return _SpecialOffType; }
             set { _SpecialOffType = value; }
         }
-        private string _Status;
+        private string _Status = "";
 
         public string Status
         {
             get { return _Status; }
             set { _Status = value; }
         }
-        private string _StatusCode;
+        private string _StatusCode = "";
 
         public string StatusCode
         {
@@ -460,7 +462,7 @@ namespace ralroNor.ClassObj
             get { return _TotalDuration; }
             set { _TotalDuration = value; }
         }
-        private string _TotalDurationInHHMM;
+        private string _TotalDurationInHHMM = "";
 
         public string TotalDurationInHHMM
         {

@@ -44,7 +44,7 @@ namespace ralroNor.Data_Access_Layler
         {
             string strSQL = "Delete from PRoll_Month where PayrollMonthId=" + PayrollMonthId.ToString();
             eTime_ExecuteNonQuery(strSQL);
-            return "Department Month Successfully.";
+            return "Month Deleted Successfully.";
         }
         
         public bool IsAttendanceLocked(string FromDate,string ToDate)

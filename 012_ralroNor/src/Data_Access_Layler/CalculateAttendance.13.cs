@@ -63,6 +63,8 @@ namespace ralroNor.Data_Access_Layler
                     attenLogID = System.Convert.ToInt64(dr["AttendanceLogId"]);
                 if (dr["OverTimeE"] != null)
                     overtimeE = System.Convert.ToInt16(dr["OverTimeE"]);
+                if (dr["IsOverTimeOverride"] != DBNull.Value)
+                    overtime1 = System.Convert.ToInt16(dr["IsOverTimeOverride"]);
 
                 if (Convert.ToBoolean(overtime1))
                     objAttendanceLogs.OverTimeE = overtimeE;

@@ -519,7 +519,7 @@ namespace ralroNor.Data_Access_Layler
                     {
                         // The punches are sorted first, so that each punch is compared with the
                         // one just before it in time. With no rows, the table is left as it is.
-                        DataRow[] drTempDevLogsInOut = Employee_DeviceLogsDetails.Select("", "LogDateTime");
+                        DataRow[] drTempDevLogsInOut = Employee_DeviceLogsDetails.Select("", "LogDate");
                         if (drTempDevLogsInOut.Length > 0)
                         {
                             Employee_DeviceLogsDetails = new DataTable();
@@ -548,7 +548,7 @@ namespace ralroNor.Data_Access_Layler
                                 // dropped, because each is at most 2 minutes after 09:00.
                                 if (App_MasterSettings_MinDiffBetweenTwoPunch >= dDiff)
                                 {
-                                    Employee_DeviceLogsDetails.Rows[i].Delete();
+                                    Employee_DeviceLogsDetails.Rows.RemoveAt(i);
                                     i--;
                                 }
                             }

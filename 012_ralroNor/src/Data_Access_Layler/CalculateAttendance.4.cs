@@ -592,7 +592,7 @@ namespace ralroNor.Data_Access_Layler
                     }
                     // The view is rebuilt over the edited table so later steps see the inferred
                     // directions.
-                    objAttCalculationPunchDataView = Local_DeviceLogsDetails.AsDataView();
+                    objAttCalculationPunchDataView = new DataView(Local_DeviceLogsDetails);
                 }
 
                 PunchDirections = "";
