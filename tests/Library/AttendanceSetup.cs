@@ -45,17 +45,18 @@ namespace eTimeMate.Tests.Library
             DeviceId = Id("select DeviceId from Devices where SerialNumber=?", "SN" + Suffix);
         }
 
-        // An employee of the company, department and category, working the shift from..to.
+        // An employee of the company, department and category, working the shift from..to
+        // (a multi-shift employee, when from is null, gets no single shift).
         public string Employee(string code, string from, string to, string joined = "2020-01-01")
         {
             string message = new EmployeeManagement().AddorEditEmployee(new Hashtable { { "EmployeeId", 0 }, { "EmployeeName", "Emp " + code },
                 { "EmployeeCode", code }, { "EmployeeCodeInDevice", code }, { "UIDNo", "" }, { "LoginName", "" }, { "Gender", "Male" },
                 { "DOJ", joined }, { "DOC", joined }, { "DOR", "3000-01-01" }, { "LeaveCreditFromDate", "2020-01-01" },
-                { "Status", "Working" }, { "EmployementType", "Permanent" }, { "ShiftType", "Single Shift in a Day" }, { "ShiftRotationMasterId", 0 },
+                { "Status", "Working" }, { "EmployementType", "Permanent" }, { "ShiftType", from == null ? "Multiple Shifts in a Day" : "Single Shift in a Day" }, { "ShiftRotationMasterId", 0 },
                 { "CompanyId", CompanyId }, { "DepartmentId", DepartmentId }, { "CategoryId", CategoryId }, { "RecordStatus", 1 } }, "", "");
             if (message != "Employee Added Successfully.") throw new InvalidOperationException(message);
             string id = Id("select EmployeeId from Employees where EmployeeCode=?", code).ToString();
-            new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { EmployeeIds = new ArrayList { id }, ShiftId = ShiftId,
+            if (from != null) new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { EmployeeIds = new ArrayList { id }, ShiftId = ShiftId,
                 Shiftdate = from, ToDate = to, ShiftType = "Single Shift in a Day", LastModifiedBy = "test" }, "");
             return id;
         }
@@ -73,7 +74,9 @@ namespace eTimeMate.Tests.Library
 
         // The library reads BaseDirectory + "DatabaseSettings.txt"; Mono's test domain gives the
         // directory without the closing separator that .NET Framework gives, so it is added first.
-        static AttendanceSetup()
+        static AttendanceSetup() { UseTestDirectory(); }
+
+        public static void UseTestDirectory()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             if (dir.EndsWith(Path.DirectorySeparatorChar.ToString())) return;

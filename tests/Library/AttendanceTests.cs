@@ -9,6 +9,8 @@ namespace eTimeMate.Tests.Library
     // The week 8..14 March 2027 (Monday..Sunday), a 09:00-18:00 shift, Sunday weekly off.
     public class AttendanceTests
     {
+        static AttendanceTests() { AttendanceSetup.UseTestDirectory(); }
+
         const string From = "2027-03-08 00:00:01", To = "2027-03-14 23:59:59";
 
         // Grace 10 minutes; under 5 hours is half a day, under 2 hours absent; overtime from the shift end to the out punch.

@@ -51,7 +51,7 @@ namespace ralroNor.Data_Access_Layler
             App_Category_CalculateHalfForLessWorkDurationMins = (CategoryDetailsRow["CHalfForLessDMins"] == DBNull.Value ? 0 : Convert.ToInt32(CategoryDetailsRow["CHalfForLessDMins"]));
             App_Category_IsCalculateAbsentWorkdurationisLessThan = (CategoryDetailsRow["IsCAbsentDisLessThan"] != DBNull.Value && Convert.ToBoolean(CategoryDetailsRow["IsCAbsentDisLessThan"]) == true);
             App_Category_CalculateAbsentWorkdurationisLessThanMins = (CategoryDetailsRow["CAbsentDisLessThanMins"] == DBNull.Value ? 0 : Convert.ToInt32(CategoryDetailsRow["CAbsentDisLessThanMins"]));
-            App_Category_IsCalculateHalfForLessWorkDuration_PartialDay = (CategoryDetailsRow["IsDeductBreakHourFromD"] != DBNull.Value && Convert.ToBoolean(CategoryDetailsRow["IsDeductBreakHourFromD"]) == true);
+            App_Category_IsCalculateHalfForLessWorkDuration_PartialDay = (CategoryDetailsRow["IsCHalfForLessD_P"] != DBNull.Value && Convert.ToBoolean(CategoryDetailsRow["IsCHalfForLessD_P"]) == true);
             App_Category_CalculateHalfForLessWorkDurationMins_PartialDay = (CategoryDetailsRow["CHalfForLessDMins_P"] == DBNull.Value ? 0 : Convert.ToInt32(CategoryDetailsRow["CHalfForLessDMins_P"]));
             App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay = (CategoryDetailsRow["IsCAbsentDisLessThan_P"] != DBNull.Value && Convert.ToBoolean(CategoryDetailsRow["IsCAbsentDisLessThan_P"]) == true);
             App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay = (CategoryDetailsRow["CAbsentDisLessThanMins_P"] == DBNull.Value ? 0 : Convert.ToInt32(CategoryDetailsRow["CAbsentDisLessThanMins_P"]));

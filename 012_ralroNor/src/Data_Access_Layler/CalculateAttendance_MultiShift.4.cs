@@ -244,7 +244,7 @@ namespace ralroNor.Data_Access_Layler
             // The view now sits over Local_DeviceLogsDetails, so deletes through it remove rows
             // from that table. Each ToTable call below produces a fresh copy that reflects earlier
             // deletions.
-            objAttCalculationPunchDataView = Local_DeviceLogsDetails.AsDataView();
+            objAttCalculationPunchDataView = new DataView(Local_DeviceLogsDetails);
             string sPunchRecords = "";
             string sPunchDirections = "";
             string sPunchDevicesName = "";
