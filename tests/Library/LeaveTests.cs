@@ -13,13 +13,23 @@ namespace eTimeMate.Tests.Library
         int LeaveType(bool allowNegative = false)
         {
             string code = sfx + (allowNegative ? "N" : "P");
-            HrSql.Run("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, RecordStatus) values (?, ?, ?, '2020-01-01', 1)", code, "Leave " + code, allowNegative ? 1 : 0);
+            // With the allotment settings that the program writes into every leave type (db/schema.sql).
+            HrSql.Run("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, RecordStatus, AllotOnMonthDay, AllotmentType, IsLeaveEncashment, LeaveEncashmentMinBalance, IsLossOfPay, AllotFrom, AllotAfterDaysEmployment, IncreaseLeaveBy, EmploymentCompleted, AvailFrom, AvailAfterDaysEmployment, LastLeaveCreditedOn, GraceDaysForConfirmation, GraceDaysEmploymentCompleted)"
+                + " values (?, ?, ?, '2020-01-01', 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, '2020-01-01', 0, 0)", code, "Leave " + code, allowNegative ? 1 : 0);
             return Convert.ToInt32(HrSql.Scalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=?", code));
         }
 
+        int category;
+
+        // An employee in a category of this test's own, with no weekly offs.
         int Employee(string code)
         {
-            HrSql.Run("insert into Employees(EmployeeCode, EmployeeName, CompanyId, DepartmentId, CategoryId, HolidayGroup, Status, RecordStatus) values (?, ?, 1, 1, 1, 1, 'Working', 1)", sfx + code, "Name " + code);
+            if (category == 0)
+            {
+                HrSql.Run("insert into Categories(CategoryName, CategorySName, IsWeeklyOff1, IsWeeklyOff2) values (?, ?, 0, 0)", sfx + "C", sfx + "C");
+                category = Convert.ToInt32(HrSql.Scalar("select CategoryId from Categories where CategorySName=?", sfx + "C"));
+            }
+            HrSql.Run("insert into Employees(EmployeeCode, EmployeeName, CompanyId, DepartmentId, CategoryId, HolidayGroup, Status, RecordStatus) values (?, ?, 1, 1, ?, 1, 'Working', 1)", sfx + code, "Name " + code, category);
             return Convert.ToInt32(HrSql.Scalar("select EmployeeId from Employees where EmployeeCode=?", sfx + code));
         }
 
