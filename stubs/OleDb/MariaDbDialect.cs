@@ -6,6 +6,8 @@
 //   string + string           -> string || string (only where one side is a string: a literal,
 //                                CHAR(..), a cast to a character type, or another such chain)
 //   dbo.X                     -> X
+//   x LIKE '..[%]..'          -> x LIKE '..\%..' ESCAPE '\' (a pattern literal holding [ or \: its
+//                                one-character classes [c] match c, a backslash matches itself)
 //   CREATE TABLE: IDENTITY(1,1) -> AUTO_INCREMENT with a key, ntext -> LONGTEXT
 //   CREATE [UNIQUE] [NON]CLUSTERED INDEX ... INCLUDE (..) WITH (.., IGNORE_DUP_KEY = ON, ..)
 //                             -> CREATE [UNIQUE] INDEX ...; IGNORE_DUP_KEY is kept as the index
@@ -241,6 +243,7 @@ namespace System.Data.OleDb
             }
             RewriteTop(t);
             RewriteConcat(t);
+            RewriteLike(t);
             st.Sql = Join(t);
             return st;
         }
@@ -376,6 +379,41 @@ namespace System.Data.OleDb
                         changed = true;
                     }
                 }
+            }
+        }
+
+        // SQL Server's LIKE takes [c] as the character c (so code writes [%], [_], [[] for literal
+        // wildcards) and a backslash as itself; MariaDB has no [..] classes and escapes with a
+        // backslash. A pattern literal with other classes (sets, ranges) is left as it is.
+        static void RewriteLike(List<Token> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                int p = NextSig(t, i);
+                if (!t[i].Is("like") || p >= t.Count || t[p].Kind != Kind.Str) continue;
+                int after = NextSig(t, p);
+                if (after < t.Count && (t[after].Is("+") || t[after].Text == "||" || t[after].Is("escape"))) continue;
+                int quote = t[p].Text.IndexOf('\'');
+                string pattern = t[p].Text.Substring(quote + 1, t[p].Text.Length - quote - 2).Replace("''", "'");
+                if (pattern.IndexOf('[') < 0 && pattern.IndexOf('\\') < 0) continue;
+                var sb = new StringBuilder();
+                int k = 0;
+                for (; k < pattern.Length; k++)
+                {
+                    char c = pattern[k];
+                    if (c == '[')
+                    {
+                        if (k + 2 >= pattern.Length || pattern[k + 2] != ']' || pattern[k + 1] == '^') break;
+                        c = pattern[k + 1];
+                        k += 2;
+                        if (c == '%' || c == '_') sb.Append('\\');
+                    }
+                    if (c == '\\') sb.Append('\\');
+                    sb.Append(c);
+                }
+                if (k < pattern.Length) continue;
+                t[p] = new Token(Kind.Str, t[p].Text.Substring(0, quote + 1) + sb.ToString().Replace("'", "''") + "'");
+                t.Insert(p + 1, new Token(Kind.Word, " ESCAPE '\\'"));
             }
         }
 
