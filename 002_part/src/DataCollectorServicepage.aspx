@@ -60,6 +60,7 @@
             <tr>
                 <td>Field Separator</td>
                 <td><asp:DropDownList ID="drp_FieldSeparator" runat="server">
+                <asp:ListItem Value="None">None</asp:ListItem>
                 <asp:ListItem Value="Comma">Comma</asp:ListItem>
                 <asp:ListItem Value="Tab">Tab</asp:ListItem>
                 <asp:ListItem Value="Space">Space</asp:ListItem>
@@ -119,6 +120,7 @@
             <tr>
                 <td>Field Separator</td>
                 <td><asp:DropDownList ID="drp_AttFieldSeparator" runat="server">
+                <asp:ListItem Value="None">None</asp:ListItem>
                 <asp:ListItem Value="Comma">Comma</asp:ListItem>
                 <asp:ListItem Value="Tab">Tab</asp:ListItem>
                 <asp:ListItem Value="Space">Space</asp:ListItem>

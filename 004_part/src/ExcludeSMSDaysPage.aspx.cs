@@ -91,7 +91,7 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
             // The stored form is "yyyy-MM-dd," repeated, e.g. "2024-01-05,2024-01-07,". The
             // replace only matches a date with a comma on both sides, so the first entry is never
             // removed and duplicates of it stay.
-            Excludedays = Excludedays.Replace("," + (dtFormat) + ",", "");
+            Excludedays = Excludedays.Replace("," + (dtFormat) + ",", ",");
             Excludedays += (dtFormat) + ",";
         }
         ExcludeDays = Excludedays;
@@ -147,13 +147,13 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
         {
             DateTime date = Convert.ToDateTime(item.GetDataKeyValue("ExcludeDays"));
             string dtFormat = date.ToString("yyyy-MM-dd");
-            Excludedays = Excludedays.Replace("," + (dtFormat) + ",", "");
+            Excludedays = Excludedays.Replace("," + (dtFormat) + ",", ",");
             Excludedays += (dtFormat) + ",";
         }
         foreach (GridDataItem item in Grid_ExludeSMSDays.SelectedItems)
         {
             String dtFormat = Convert.ToDateTime(item.GetDataKeyValue("ExcludeDays")).ToString("yyyy-MM-dd");
-            SelExcludedays = SelExcludedays.Replace("," + (dtFormat) + ",", "");
+            SelExcludedays = SelExcludedays.Replace("," + (dtFormat) + ",", ",");
             SelExcludedays += (dtFormat) + ",";
         }
 
@@ -196,7 +196,7 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
             {
                 DateTime date = Convert.ToDateTime(item.GetDataKeyValue("ExcludeDays"));
                 string dtFormat = date.ToString("yyyy-MM-dd");
-                Excludedays = Excludedays.Replace("," + (dtFormat) + ",", "");
+                Excludedays = Excludedays.Replace("," + (dtFormat) + ",", ",");
                 Excludedays += (dtFormat) + ",";
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -27,18 +28,19 @@ namespace eTimeMate.Tests.Web
             return Send((HttpWebRequest)WebRequest.Create(BaseUrl + page), null);
         }
 
-        /// <summary>Posts the last page's hidden fields plus the given fields (a button's name and text clicks it).</summary>
-        public string PostBack(string page, IDictionary<string, string> fields)
+        /// <summary>Posts the last page's hidden fields plus the given fields (a button's name and text clicks it;
+        /// a name given twice, such as two ticked rows, is posted twice).</summary>
+        public string PostBack(string page, IEnumerable<KeyValuePair<string, string>> fields)
         {
-            var form = new Dictionary<string, string>();
+            var form = new List<KeyValuePair<string, string>>();
             foreach (Match m in Regex.Matches(Html ?? "", "<input type=\"hidden\" name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
             {
-                form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+                if (!fields.Any(field => field.Key == m.Groups[1].Value))
+                {
+                    form.Add(new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
+                }
             }
-            foreach (var field in fields)
-            {
-                form[field.Key] = field.Value;
-            }
+            form.AddRange(fields);
             var body = new StringBuilder();
             foreach (var field in form)
             {

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace eTimeMate.Tests.Web
+{
+    /// <summary>Pages 002 (the data collector service's settings) and 004 (the days without SMS) in the running site.</summary>
+    public class DataCollectorSettingsTests
+    {
+        const string Settings = "DataCollectorServicepage.aspx", Days = "ExcludeSMSDaysPage.aspx";
+
+        // The index on the page of the device grid's row with this serial number.
+        static string Row(string html, string serial)
+        {
+            return Regex.Match(html, "name=\"Grid_Devices\\$sel\" value=\"(\\d+)\"[^>]*/></td><td>[^<]*</td><td>" + serial + "<").Groups[1].Value;
+        }
+
+        static string Selected(string html, string list)
+        {
+            return Regex.Match(Regex.Match(html, "<select name=\"" + list + "\".*?</select>", RegexOptions.Singleline).Value, "selected=\"selected\" value=\"([^\"]*)\"").Groups[1].Value;
+        }
+
+        static object Stored(string column) { return SiteDb.Scalar("select " + column + " from DataCollectorService"); }
+
+        static string[] ExcludedDays(string html) { return Regex.Matches(html, "<td>(\\d{4}-\\d\\d-\\d\\d)</td>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray(); }
+
+        // The given fields and a tick for each of the given device rows.
+        static List<KeyValuePair<string, string>> Form(Dictionary<string, string> fields, params string[] rows)
+        {
+            return fields.Concat(rows.Select(row => new KeyValuePair<string, string>("Grid_Devices$sel", row))).ToList();
+        }
+
+        [Fact]
+        public void SavesTheTickedDevicesAndTheSettingsAndLoadsThemAgain()
+        {
+            string u = SiteDb.Unique();
+            int a = SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate A", "GA", "A" + u);
+            SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate B", "GB", "B" + u);
+            int c = SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate C", "GC", "C" + u);
+
+            var web = new WebSession();
+            web.Get(Settings);
+            web.PostBack(Settings, Form(new Dictionary<string, string>
+            {
+                { "Chk_IsExportLogs", "on" }, { "txt_Interval", "15" }, { "Dtp_DeviceLogsSchedule", "14:30" }, { "lnk_LastDownloadDate", "2024-03-07" },
+                { "drp_FieldSeparator", "Tab" }, { "txt_ExportDeviceLogPath", "/tmp/logs" + u }, { "Chk_IsCollectAttendanceLogs", "on" },
+                { "dtp_AttendanceLogsTime", "06:15" }, { "drp_AttFieldSeparator", "Space" }, { "Chk_IsFirstInSMS", "on" }, { "dtp_FirstInSMS", "10:05" },
+                { "lnk_FirstInSMSLastRun", "2024-03-05" }, { "Chk_IsAllInoutSMS", "on" }, { "txt_AllInOutSMS", "30" }, { "Chk_SendAbsentMail", "on" },
+                { "Dtp_SendAbsentMail", "12:00" }, { "btn_Save", "Save" }
+            }, Row(web.Html, "A" + u), Row(web.Html, "C" + u)));
+            Assert.Contains("DataCollectorService Settings Saved Successfully", web.Html);
+
+            Assert.Equal(a + "," + c + ",", Stored("CheckedDeviceIds"));
+            Assert.Equal(new object[] { 1, "15", "14:30", "2024-03-07", "Tab", "Space", "06:15", 1, "10:05", new DateTime(2024, 3, 5), 30, 1, "12:00", 0 },
+                SiteDb.Table("select IsExportLogs, DeviceLogsInterval, DeviceLogsScheduledTime, DeviceLogsLastRun, FieldSeparator, AttFieldSeparator, SendAttLogSchedule, SendSMSIsFirstIn, " +
+                    "SendSMSFirstInScheduledTime, SendSMSForFirstInLastRun, SendSMSInterval, SendMailAbsent, SendMailAbsentSchTime, SendSMSIsLastOut from DataCollectorService").Rows[0].ItemArray);
+
+            web.Get(Settings);
+            Assert.Matches("value=\"" + Row(web.Html, "A" + u) + "\" checked=\"checked\"", web.Html);
+            Assert.Matches("value=\"" + Row(web.Html, "C" + u) + "\" checked=\"checked\"", web.Html);
+            Assert.DoesNotMatch("value=\"" + Row(web.Html, "B" + u) + "\" checked=\"checked\"", web.Html);
+            Assert.Contains("value=\"/tmp/logs" + u + "\" name=\"txt_ExportDeviceLogPath\"", web.Html);
+            Assert.Equal("Tab", Selected(web.Html, "drp_FieldSeparator"));
+        }
+
+        [Fact]
+        public void LoadSelectsTheStoredSeparatorsNoneIncluded()
+        {
+            SiteDb.Scalar("update DataCollectorService set FieldSeparator=?, AttFieldSeparator=?", "None", "Comma");
+            var web = new WebSession();
+            web.Get(Settings);
+            Assert.Equal("None", Selected(web.Html, "drp_FieldSeparator"));
+            Assert.Equal("Comma", Selected(web.Html, "drp_AttFieldSeparator"));
+        }
+
+        [Fact]
+        public void AnSmsIntervalThatIsNoNumberSavesNothing()
+        {
+            string u = SiteDb.Unique();
+            SiteDb.Scalar("update DataCollectorService set DeviceLogsInterval=?", u);
+            var web = new WebSession();
+            web.Get(Settings);
+            web.PostBack(Settings, new Dictionary<string, string> { { "txt_Interval", "20" }, { "txt_AllInOutSMS", "half hour" }, { "btn_Save", "Save" } });
+            Assert.Equal(500, web.Status);
+            Assert.Equal(u, Stored("DeviceLogsInterval"));
+        }
+
+        [Fact]
+        public void KeepsTheExcludedDaysAndTheFlags()
+        {
+            SiteDb.Scalar("update ExcludeSMSDays set ExcludeDays=?", "");
+            var web = new WebSession();
+            web.Get(Days);
+            web.PostBack(Days, new Dictionary<string, string> { { "dtp_ExcludeDate", "2031-12-25" }, { "RadButton2", "Add" } });
+            web.PostBack(Days, new Dictionary<string, string> { { "dtp_ExcludeDate", "2032-01-01" }, { "RadButton2", "Add" } });
+            Assert.Equal(new[] { "2031-12-25", "2032-01-01" }, ExcludedDays(web.Html));
+            web.PostBack(Days, new Dictionary<string, string> { { "chk_FirstIn", "on" }, { "chk_NoPunch", "on" }, { "btn_Close", "Save" } });
+            Assert.Contains("<div class=\"rad-alert-text\">Saved Successfully</div>", web.Html);
+            Assert.Equal(new object[] { "2031-12-25,2032-01-01,", 1, 0, 1, 0 },
+                SiteDb.Table("select ExcludeDays, IsFirstIn, IsLastOut, IsNoPunch, IsAllInOut from ExcludeSMSDays").Rows[0].ItemArray);
+
+            web.Get(Days);
+            Assert.Equal(new[] { "2031-12-25", "2032-01-01" }, ExcludedDays(web.Html));
+            Assert.Contains("name=\"chk_FirstIn\" checked=\"checked\"", web.Html);
+            web.PostBack(Days, new Dictionary<string, string> { { "Grid_ExludeSMSDays$sel", "0" }, { "RadButton1", "Delete" } });
+            Assert.Contains("<div class=\"rad-alert-text\">Deleted Successfully</div>", web.Html);
+            Assert.Equal(new[] { "2032-01-01" }, ExcludedDays(web.Html));
+            Assert.Equal("2032-01-01,", SiteDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
+        }
+
+        [Fact]
+        public void ADayAddedAgainIsKeptOnceAndNoDateAddsNothing()
+        {
+            SiteDb.Scalar("update ExcludeSMSDays set ExcludeDays=?", "2033-05-01,2033-05-02,");
+            var web = new WebSession();
+            web.Get(Days);
+            web.PostBack(Days, new Dictionary<string, string> { { "dtp_ExcludeDate", "2033-05-02" }, { "RadButton2", "Add" } });
+            web.PostBack(Days, new Dictionary<string, string> { { "btn_Close", "Save" } });
+            Assert.Equal("2033-05-01,2033-05-02,", SiteDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
+
+            web.Get(Days);
+            web.PostBack(Days, new Dictionary<string, string> { { "dtp_ExcludeDate", "" }, { "RadButton2", "Add" } });
+            Assert.Equal(500, web.Status);
+            Assert.Equal("2033-05-01,2033-05-02,", SiteDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
+        }
+    }
+}
