@@ -452,6 +452,7 @@ CREATE TABLE DepartmentShifts (
   DepartmentId INT NULL,
   Shiftdate DATETIME NULL,
   ShiftId INT NULL,
+  ShiftType VARCHAR(50) NULL,
   LastModifiedDate DATETIME NULL,
   LastModifiedBy VARCHAR(50) NULL
 );
@@ -1336,7 +1337,8 @@ CREATE TABLE LeaveTypes (
 CREATE TABLE LMSUserLogin (
   FirstTimeLogin DATETIME NULL,
   LMSPassword VARCHAR(255) NULL,
-  UserName VARCHAR(255) NULL
+  UserName VARCHAR(255) NULL,
+  LMSLoginURL VARCHAR(255) NULL
 );
 
 CREATE TABLE Locations (
@@ -1489,10 +1491,10 @@ CREATE TABLE MessageLogs (
   DownloadDate DATETIME NULL,
   EmployeeCode VARCHAR(50) NULL,
   IsSuccess INT NULL,
-  LogDate DATETIME NULL,
-  MessageText VARCHAR(50) NULL,
+  LogDate VARCHAR(50) NULL,
+  MessageText VARCHAR(500) NULL,
   SMSLogMobileNumber VARCHAR(50) NULL,
-  Status VARCHAR(50) NULL
+  Status VARCHAR(500) NULL
 );
 
 CREATE TABLE MultiShiftAttendanceLogs (
@@ -2779,6 +2781,12 @@ INSERT INTO DeviceSettings(DownloadInterval,IsAutoClearLogs,IsAutoDownLoading,Is
 
 -- PartnerDetails: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO PartnerDetails() VALUES();
+
+-- LMSUserLogin: the single row that SaveLMSLogin and SaveLMSFirsttimeLogin update
+INSERT INTO LMSUserLogin() VALUES();
+
+-- PRoll_WeeklySettings: the single row GetWeeklySettingsDetails reads and UpdateSettings updates (its columns are NOT NULL in the code's DDL)
+INSERT INTO PRoll_WeeklySettings(IsWeekly,FirstWeekMinDuration,FirstWeekMaxDuration,FirstWeekLOPDays,SecondWeekMinDuration,SecondWeekMaxDuration,SecondWeekLOPDays,ThirdWeekMinDuration,ThirdWeekMaxDuration,ThirdWeekLOPDays,FourthWeekMinDuration,FourthWeekMaxDuration,FourthWeekLOPDays,FifthWeekMinDuration,FifthWeekMaxDuration,FifthWeekLOPDays,FirstWeekConsiderWeeklyOffHolidayWork,SecondWeekConsiderWeeklyOffHolidayWork,ThirdWeekConsiderWeeklyOffHolidayWork,FourthWeekConsiderWeeklyOffHolidayWork,FifthWeekConsiderWeeklyOffHolidayWork) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
 
 -- MasterSettings: the values the upgrade steps write into the row, in their order (LoginManagement*.cs),
 -- then the version string the steps compare (the 8.6 step is the last), the trial column's initial constant
