@@ -48,14 +48,14 @@ namespace eTimeMate.Tests.Web
                 { "drp_FieldSeparator", "Tab" }, { "txt_ExportDeviceLogPath", "/tmp/logs" + u }, { "Chk_IsCollectAttendanceLogs", "on" },
                 { "dtp_AttendanceLogsTime", "06:15" }, { "drp_AttFieldSeparator", "Space" }, { "Chk_IsFirstInSMS", "on" }, { "dtp_FirstInSMS", "10:05" },
                 { "lnk_FirstInSMSLastRun", "2024-03-05" }, { "Chk_IsAllInoutSMS", "on" }, { "txt_AllInOutSMS", "30" }, { "Chk_SendAbsentMail", "on" },
-                { "Dtp_SendAbsentMail", "12:00" }, { "btn_Save", "Save" }
+                { "Dtp_SendAbsentMail", "12:00" }, { "Chk_IsEarlyBySMS", "on" }, { "dtp_EarlyBySMS", "17:45" }, { "btn_Save", "Save" }
             }, Row(web.Html, "A" + u), Row(web.Html, "C" + u)));
             Assert.Contains("DataCollectorService Settings Saved Successfully", web.Html);
 
             Assert.Equal(a + "," + c + ",", Stored("CheckedDeviceIds"));
-            Assert.Equal(new object[] { 1, "15", "14:30", "2024-03-07", "Tab", "Space", "06:15", 1, "10:05", new DateTime(2024, 3, 5), 30, 1, "12:00", 0 },
+            Assert.Equal(new object[] { 1, "15", "14:30", "2024-03-07", "Tab", "Space", "06:15", 1, "10:05", new DateTime(2024, 3, 5), 30, 1, "12:00", 0, 1, "17:45" },
                 SiteDb.Table("select IsExportLogs, DeviceLogsInterval, DeviceLogsScheduledTime, DeviceLogsLastRun, FieldSeparator, AttFieldSeparator, SendAttLogSchedule, SendSMSIsFirstIn, " +
-                    "SendSMSFirstInScheduledTime, SendSMSForFirstInLastRun, SendSMSInterval, SendMailAbsent, SendMailAbsentSchTime, SendSMSIsLastOut from DataCollectorService").Rows[0].ItemArray);
+                    "SendSMSFirstInScheduledTime, SendSMSForFirstInLastRun, SendSMSInterval, SendMailAbsent, SendMailAbsentSchTime, SendSMSIsLastOut, SendSMSIsEarlyBy, SendSMSEarlyByScheduledTime from DataCollectorService").Rows[0].ItemArray);
 
             web.Get(Settings);
             Assert.Matches("value=\"" + Row(web.Html, "A" + u) + "\" checked=\"checked\"", web.Html);
@@ -63,6 +63,7 @@ namespace eTimeMate.Tests.Web
             Assert.DoesNotMatch("value=\"" + Row(web.Html, "B" + u) + "\" checked=\"checked\"", web.Html);
             Assert.Contains("value=\"/tmp/logs" + u + "\" name=\"txt_ExportDeviceLogPath\"", web.Html);
             Assert.Equal("Tab", Selected(web.Html, "drp_FieldSeparator"));
+            Assert.Contains("checked=\"checked\"", Regex.Match(web.Html, "<input[^>]*name=\"Chk_IsEarlyBySMS\"[^>]*>").Value);
         }
 
         [Fact]
