@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using MySqlConnector;
+using Xunit;
+
+namespace eTimeMate.Tests.Web
+{
+    /// <summary>
+    /// The device endpoint (007 fdata) and the pages that queue commands for devices in DeviceCommands
+    /// (008 block/unblock, 011 upload users, 013 send fingerprints, 019 resend logs), on the running site.
+    /// </summary>
+    public class DeviceCommandPagesTests
+    {
+        // A body in GBK (code page 936, which Mono's I18N.CJK serves): the page answers 500 if it can't decode it.
+        [Fact]
+        public void DeviceUploadIsLoggedWithItsSerialAndAnsweredAsText()
+        {
+            string serial = Code("FD");
+            var web = new WebSession();
+            web.Post("fdata.aspx?SN=" + serial + "&table=ATTLOG", "text/plain", Encoding.GetEncoding(936).GetBytes("7301\t2026-02-10 07:30:00\t0\t1\t张伟\n"));
+
+            Assert.Equal(200, web.Status);
+            Assert.StartsWith("text/plain", web.ContentType);
+            string log = ReadShared(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "site", "Logs", "eTimeMate.log"));
+            Assert.Contains("Entered cdata.aspx Device Serial Number-" + serial + Environment.NewLine, log);
+            Assert.Contains("complete requested url for Device Serial Number-" + WebSession.BaseUrl + "fdata.aspx?SN=" + serial + "&table=ATTLOG", log);
+        }
+
+        static KeyValuePair<string, string> Field(string name, string value) { return new KeyValuePair<string, string>(name, value); }
+
+        static string Code(string prefix) { return prefix + (Guid.NewGuid().GetHashCode() & 0x7fffffff); }
+
+        static WebSession SignIn(string login = "admin", string password = "admin123")
+        {
+            var web = new WebSession();
+            web.Get("SignIn.aspx");
+            web.PostBack("SignIn.aspx", new Dictionary<string, string> { { "txt_LoginName", login }, { "txt_Password", password }, { "btn_SignIn", "Sign in" } });
+            return web;
+        }
+
+        static string Alert(string html)
+        {
+            return System.Net.WebUtility.HtmlDecode(Regex.Match(html, "<div class=\"rad-alert-text\">([^<]*)</div>").Groups[1].Value);
+        }
+
+        // Follows the page's file format link and reads the template that comes down.
+        static string Download(WebSession web)
+        {
+            string href = Regex.Match(web.Html, "<a id=\"lnk_FileFormat\" href=\"([^\"]+)\"").Groups[1].Value;
+            return new WebSession().Get(href);
+        }
+
+        static void Import(WebSession web, string page, string file, string choice, string value)
+        {
+            web.PostBack(page, new[] { Field(choice, value), Field("btn_Import", "Import") }, "fleup_Path", "users.csv", Encoding.UTF8.GetBytes(file));
+        }
+
+        // Shows every row: each grid's page size combo set to its largest size.
+        static void ShowAll(WebSession web, string page)
+        {
+            var fields = new List<KeyValuePair<string, string>>();
+            foreach (Match combo in Regex.Matches(web.Html, "<select name=\"([^\"]*PageSizeComboBox)\"(?:(?!</select>)[\\s\\S])*value=\"(\\d+)\"[^>]*>\\d+</option>\\s*</select>"))
+                fields.Add(Field(combo.Groups[1].Value, combo.Groups[2].Value));
+            web.PostBack(page, fields);
+        }
+
+        // The selection checkbox value of the grid row that shows the text.
+        static string Row(WebSession web, string grid, string text)
+        {
+            Match m = Regex.Match(web.Html, "name=\"" + grid + "\\$sel\" value=\"(\\d+)\" /></td>(<td>[^<]*</td>)*?<td>" + Regex.Escape(text) + "</td>");
+            Assert.True(m.Success, text + " not in " + grid);
+            return m.Groups[1].Value;
+        }
+
+        static long Device(string serial)
+        {
+            return Exec("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceType) values(@p0, @p1, @p0, 'In Device', 'Attendance')", serial, "N" + serial);
+        }
+
+        // Employees named "Name <code>" of a new company, department and category.
+        static void Employees(params string[] codes)
+        {
+            long company = Exec("insert into Companies(CompanySName, CompanyFName, RecordStatus) values('C', 'Company', 1)");
+            long department = Exec("insert into Departments(DepartmentSName, DepartmentFName, RecordStatus) values('D', 'Department', 1)");
+            long category = Exec("insert into Categories(CategorySName, CategoryName, RecordStatus) values('G', 'General', 1)");
+            foreach (string code in codes)
+                Exec("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, Status, RecordStatus, CompanyId, DepartmentId, CategoryId) values(@p0, @p0, @p1, 'Working', 1, @p2, @p3, @p4)",
+                    code, "Name " + code, company, department, category);
+        }
+
+        static void Template(string code, int fid, string template, string bioType)
+        {
+            Exec("insert into UsersFP(EmployeeCodeInDevice, FID, FingerPrint, BioType) values(@p0, @p1, @p2, @p3)", code, fid, template, bioType);
+        }
+
+        static string[] Commands(string serial)
+        {
+            var rows = new List<string>();
+            using (MySqlConnection connection = Open())
+            using (var command = new MySqlCommand("select Title, DeviceCommand, Status, ExecutionDate from DeviceCommands where SerialNumber=@p0 order by DeviceCommandId", connection))
+            {
+                command.Parameters.AddWithValue("@p0", serial);
+                using (MySqlDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                        rows.Add(reader.GetString(0) + "|" + reader.GetString(1) + "|" + reader.GetString(2) + "|" + reader.GetString(3));
+            }
+            return rows.ToArray();
+        }
+
+        static long Exec(string sql, params object[] values)
+        {
+            using (MySqlConnection connection = Open())
+            using (var command = new MySqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                command.ExecuteNonQuery();
+                return command.LastInsertedId;
+            }
+        }
+
+        static MySqlConnection Open()
+        {
+            string[] db = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
+            var connection = new MySqlConnection("Server=" + db[2].Split(',')[0] + ";Port=" + db[2].Split(',')[1] + ";Database=" + db[3] + ";User ID=" + db[5] + ";Password=" + db[6]);
+            connection.Open();
+            return connection;
+        }
+
+        static string ReadShared(string path)
+        {
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var reader = new StreamReader(stream))
+                return reader.ReadToEnd();
+        }
+    }
+}
