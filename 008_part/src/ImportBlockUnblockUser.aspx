@@ -13,7 +13,7 @@
         <telerik:RadAjaxManager ID="RadAjaxManager1" runat="server" />
         <telerik:RadAjaxLoadingPanel ID="RadAjaxLoadingPanel1" runat="server" />
         <telerik:RadWindow ID="ImportDialog" runat="server" Title="Block/UnBlock Users">
-            <asp:HyperLink ID="lnk_FileFormat" runat="server" Text="File format: EmployeeCodeInDevice,Name,SerialNumber" />
+            <asp:HyperLink ID="lnk_FileFormat" runat="server" NavigateUrl="ImportBlockUnblockUser.csv" Text="File format: EmployeeCodeInDevice,Name,SerialNumber" />
             <br />
             <telerik:RadAsyncUpload ID="fleup_Path" runat="server" />
             <asp:DropDownList ID="drp_BlockStatus" runat="server">

@@ -85,7 +85,7 @@ public partial class ImportBlockUnblockUser : System.Web.UI.Page
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
         string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
-        script += "}";
+        script += "}f();";
 
         ScriptManager.RegisterStartupScript(Page, Page.GetType(), "ShowRadWindow", script, true);
     }

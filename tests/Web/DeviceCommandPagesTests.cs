@@ -30,6 +30,24 @@ namespace eTimeMate.Tests.Web
             Assert.Contains("complete requested url for Device Serial Number-" + WebSession.BaseUrl + "fdata.aspx?SN=" + serial + "&table=ATTLOG", log);
         }
 
+        [Fact]
+        public void BlockThenUnblockQueuesAUserInfoCommandPerLineOfTheTemplate()
+        {
+            string a = Code("BA"), b = Code("BB");
+            var web = new WebSession();
+            web.Get("ImportBlockUnblockUser.aspx");
+            string template = Download(web);
+            Assert.Equal("EmployeeCodeInDevice,Name,SerialNumber\r\n", template);
+
+            Import(web, "ImportBlockUnblockUser.aspx", template + "701,Asha Rao," + a + "\r\n702,Vikram Shah," + b + "\r\n\r\n", "drp_BlockStatus", "Block");
+            Assert.Contains("imported successfully.", Alert(web.Html));
+            Import(web, "ImportBlockUnblockUser.aspx", template + "702,Vikram Shah," + b + "\n", "drp_BlockStatus", "UnBlock");
+
+            Assert.Equal(new[] { "Block User Asha Rao|DATA UPDATE USERINFO PIN=701\tName=Asha Rao\tGrp=5|Pending|1900-01-01" }, Commands(a));
+            Assert.Equal(new[] { "Block User Vikram Shah|DATA UPDATE USERINFO PIN=702\tName=Vikram Shah\tGrp=5|Pending|1900-01-01",
+                "UnBlock User Vikram Shah|DATA UPDATE USERINFO PIN=702\tName=Vikram Shah\tGrp=1|Pending|1900-01-01" }, Commands(b));
+        }
+
         static KeyValuePair<string, string> Field(string name, string value) { return new KeyValuePair<string, string>(name, value); }
 
         static string Code(string prefix) { return prefix + (Guid.NewGuid().GetHashCode() & 0x7fffffff); }
