@@ -94,7 +94,7 @@ public partial class UploadUserstoDevice : System.Web.UI.Page
 
         DataTable dtCompanies = objDm.getDataGridRecords("Company", "", "", "");
         DataTable dtDepartments = objDm.getDataGridRecords("CompanyDepartment", "", "", "");
-        dtEmployeeSource = dtEmployeeSource.AsEnumerable().Skip(StartIndex).Take(EndIndex).CopyToDataTable();
+        dtEmployeeSource = dtEmployeeSource.Rows.Count > StartIndex ? dtEmployeeSource.AsEnumerable().Skip(StartIndex).Take(EndIndex).CopyToDataTable() : dtEmployeeSource.Clone();
 
         DataTable dtEmployee = new DataTable();
         dtEmployee.Columns.Add("EmployeeCodeInDevice");

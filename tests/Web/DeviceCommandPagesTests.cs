@@ -48,6 +48,62 @@ namespace eTimeMate.Tests.Web
                 "UnBlock User Vikram Shah|DATA UPDATE USERINFO PIN=702\tName=Vikram Shah\tGrp=1|Pending|1900-01-01" }, Commands(b));
         }
 
+        [Fact]
+        public void UploadUsersQueuesUserInfoCardFingerprintsAndFaceForEachPickedDevice()
+        {
+            string d1 = Code("UA"), d2 = Code("UB"), e1 = Code(""), e2 = Code("");
+            Device(d1); Device(d2);
+            Employees(e1, e2);
+            Exec("insert into EmployeesBio(EmployeeCodeInDevice, EmployeeName, Privilege, BioPassword, CardNumber) values(@p0, 'X', 0, '', '12345678'), (@p1, 'Y', 1, '4321', '')", e1, e2);
+            Template(e1, 0, "TPL-A0", "FP"); Template(e1, 6, "TPL-A6", null); Template(e2, 50, "FACE-B", "Face");
+
+            WebSession web = SignIn();
+            web.Get("UploadUserstoDevice.aspx");
+            ShowAll(web, "UploadUserstoDevice.aspx");
+            web.PostBack("UploadUserstoDevice.aspx", new[] { Field("Grid_Device$sel", Row(web, "Grid_Device", d1)), Field("Grid_Device$sel", Row(web, "Grid_Device", d2)),
+                Field("Grid_Users$sel", Row(web, "Grid_Users", e1)), Field("Grid_Users$sel", Row(web, "Grid_Users", e2)),
+                Field("chk_IsCard", "on"), Field("chk_IsFinger", "on"), Field("chk_Face", "on"), Field("btn_Upload", "Upload") });
+
+            Assert.Equal("Command has been submitted to Device Successfully.", Alert(web.Html));
+            foreach (string serial in new[] { d1, d2 })
+            {
+                Assert.Equal(new[] {
+                    "Upload User Name " + e1 + "|DATA UPDATE USERINFO PIN=" + e1 + "\tName=Name " + e1 + "\tPri=0\tCard=[4e61bc0000]",
+                    "Upload User Name " + e1 + " Fingerprint|DATA UPDATE FINGERTMP PIN=" + e1 + "\tFID=0\tTMP=TPL-A0",
+                    "Upload User Name " + e1 + " Fingerprint|DATA UPDATE FINGERTMP PIN=" + e1 + "\tFID=6\tTMP=TPL-A6",
+                    "Upload User Name " + e2 + "|DATA UPDATE USERINFO PIN=" + e2 + "\tName=Name " + e2 + "\tPri=1\tPasswd=4321",
+                    "Upload User Name " + e2 + " Face|DATA UPDATE FACE PIN=" + e2 + "\tFID=50\tTMP=FACE-B" },
+                    Commands(serial).Select(c => string.Join("|", c.Split('|').Take(2))).ToArray());
+            }
+        }
+
+        // 011 wants a device and an employee; a user whose companies have no employees gets an empty grid.
+        [Fact]
+        public void UploadUsersWantsADeviceAndAnEmployeeAndListsNoEmployeesForAnEmptyCompany()
+        {
+            string serial = Code("UC"), e1 = Code("");
+            Device(serial);
+            Employees(e1);
+            WebSession web = SignIn();
+            web.Get("UploadUserstoDevice.aspx");
+            ShowAll(web, "UploadUserstoDevice.aspx");
+            string device = Row(web, "Grid_Device", serial), employee = Row(web, "Grid_Users", e1);
+            web.PostBack("UploadUserstoDevice.aspx", new[] { Field("Grid_Users$sel", employee), Field("btn_Upload", "Upload") });
+            Assert.Equal("Please select atleast one Device.", Alert(web.Html));
+            web.PostBack("UploadUserstoDevice.aspx", new[] { Field("Grid_Device$sel", device), Field("btn_Upload", "Upload") });
+            Assert.Equal("Please select atleast one Employee.", Alert(web.Html));
+            Assert.Empty(Commands(serial));
+
+            string login = Code("clerk");
+            long company = Exec("insert into Companies(CompanySName, CompanyFName, RecordStatus) values(@p0, @p0, 1)", login);
+            long user = Exec("insert into SystemUsers(LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus, LastLogin) values(@p0, @p1, 'Clerk', 0, 1, '')", login, ralroNor.CommonFunction.Encrypt("pw"));
+            Exec("insert into UserCompanies(CompanyId, UserId) values(@p0, @p1)", company, user);
+            web = SignIn(login, "pw");
+            web.Get("UploadUserstoDevice.aspx");
+            Assert.Equal(200, web.Status);
+            Assert.Contains("0 items in 1 pages", web.Html);
+        }
+
         static KeyValuePair<string, string> Field(string name, string value) { return new KeyValuePair<string, string>(name, value); }
 
         static string Code(string prefix) { return prefix + (Guid.NewGuid().GetHashCode() & 0x7fffffff); }
