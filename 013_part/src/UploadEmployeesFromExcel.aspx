@@ -13,7 +13,7 @@
         <telerik:RadAjaxLoadingPanel ID="RadAjaxLoadingPanel1" runat="server" />
         <telerik:RadScriptBlock ID="RadScriptBlock1" runat="server" />
         <telerik:RadWindow ID="ImportDialog" runat="server" Title="Upload Employee Fingerprints to Device">
-            <asp:HyperLink ID="lnk_FileFormat" runat="server" Text="File format: EmployeeCodeInDevice (one a line)" />
+            <asp:HyperLink ID="lnk_FileFormat" runat="server" NavigateUrl="UploadEmployeesFromExcel.csv" Text="File format: EmployeeCodeInDevice (one a line)" />
             <br />
             Device <asp:DropDownList ID="drp_Device" runat="server" />
             <telerik:RadAsyncUpload ID="fleup_Path" runat="server" />

@@ -182,7 +182,7 @@ public partial class UploadEmployeesFromExcel : System.Web.UI.Page
 
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close();";           
+        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close();}f();";           
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", script, true);
     }
 }

@@ -77,6 +77,26 @@ namespace eTimeMate.Tests.Web
             }
         }
 
+        [Fact]
+        public void SendFingerprintsQueuesTheStoredTemplatesOfTheListedEmployeesForThePickedDevice()
+        {
+            string serial = Code("FP"), e1 = Code(""), e2 = Code(""), e3 = Code("");
+            long device = Device(serial);
+            Template(e1, 0, "TPL-1-0", "FP"); Template(e1, 3, "TPL-1-3", "FP"); Template(e2, 5, "TPL-2-5", null); Template(e3, 1, "TPL-3-1", "FP");
+
+            WebSession web = SignIn();
+            web.Get("UploadEmployeesFromExcel.aspx");
+            string template = Download(web);
+            Assert.Equal("EmployeeCodeInDevice,\r\n", template);
+            Import(web, "UploadEmployeesFromExcel.aspx", template + e1 + "\r\n" + e2 + "\r\n", "drp_Device", device.ToString());
+
+            Assert.Contains("Imported Successfully.", Alert(web.Html));
+            Assert.Equal(new[] {
+                "Upload User " + e1 + " Fingerprint|DATA UPDATE FINGERTMP PIN=" + e1 + "\tFID=0\tTMP=TPL-1-0|Pending|1900-01-01",
+                "Upload User " + e1 + " Fingerprint|DATA UPDATE FINGERTMP PIN=" + e1 + "\tFID=3\tTMP=TPL-1-3|Pending|1900-01-01",
+                "Upload User " + e2 + " Fingerprint|DATA UPDATE FINGERTMP PIN=" + e2 + "\tFID=5\tTMP=TPL-2-5|Pending|1900-01-01" }, Commands(serial));
+        }
+
         // 011 wants a device and an employee; a user whose companies have no employees gets an empty grid.
         [Fact]
         public void UploadUsersWantsADeviceAndAnEmployeeAndListsNoEmployeesForAnEmptyCompany()
@@ -102,6 +122,22 @@ namespace eTimeMate.Tests.Web
             web.Get("UploadUserstoDevice.aspx");
             Assert.Equal(200, web.Status);
             Assert.Contains("0 items in 1 pages", web.Html);
+        }
+
+        // 008 and 013 do nothing without a file; their Close answers a script that closes the dialog.
+        [Fact]
+        public void ImportsWithoutAFileQueueNothingAndCloseClosesTheDialog()
+        {
+            foreach (string page in new[] { "ImportBlockUnblockUser.aspx", "UploadEmployeesFromExcel.aspx" })
+            {
+                WebSession web = SignIn();
+                web.Get(page);
+                web.PostBack(page, new[] { Field("btn_Import", "Import") }, "fleup_Path", "", new byte[0]);
+                Assert.Equal(200, web.Status);
+                Assert.DoesNotContain("rad-alert", web.Html);
+                web.PostBack(page, new[] { Field("btn_Close", "Close") });
+                Assert.Matches("function f\\(\\)\\{\\$find\\(\"ImportDialog\"\\)\\.close\\(\\); ?\\}f\\(\\);", web.Html);
+            }
         }
 
         static KeyValuePair<string, string> Field(string name, string value) { return new KeyValuePair<string, string>(name, value); }
