@@ -34,7 +34,7 @@ public partial class DownloadAttLogsByEmployeeCode : System.Web.UI.Page
     private void LoadEmployeeDeviceCode()
     {
         ListManagement objList = new ListManagement();
-        objList.GetItems_ComboBox("EmployeeDeviceCode", drp_EmployeeDeviceCode, "EmployeeCodeInDevice='1'", true);
+        objList.GetItems_ComboBox("EmployeeDeviceCode", drp_EmployeeDeviceCode, "", true);
     }
     #endregion
     #region Button Event

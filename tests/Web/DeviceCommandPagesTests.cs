@@ -97,6 +97,53 @@ namespace eTimeMate.Tests.Web
                 "Upload User " + e2 + " Fingerprint|DATA UPDATE FINGERTMP PIN=" + e2 + "\tFID=5\tTMP=TPL-2-5|Pending|1900-01-01" }, Commands(serial));
         }
 
+        [Fact]
+        public void ResendLogsQueuesAnAttLogQueryForEachPickedDeviceAndTheChosenEmployee()
+        {
+            string d1 = Code("RA"), d2 = Code("RB"), e1 = Code(""), e2 = Code("");
+            Device(d1); Device(d2);
+            Employees(e1, e2);
+            var web = new WebSession();
+            web.Get("DownloadAttLogsByEmployeeCode.aspx");
+            ShowAll(web, "DownloadAttLogsByEmployeeCode.aspx");
+            string employee = Regex.Match(web.Html, "<option value=\"(\\d+)\">Name " + e2 + "-" + e2 + "</option>").Groups[1].Value;
+            web.PostBack("DownloadAttLogsByEmployeeCode.aspx", new[] { Field("dtp_FromDate", "2026-03-01"), Field("dtp_ToDate", "2026-03-05"),
+                Field("drp_EmployeeDeviceCode", employee), Field("Grid_Device$sel", Row(web, "Grid_Device", d1)), Field("Grid_Device$sel", Row(web, "Grid_Device", d2)),
+                Field("btn_DownloadLogs", "Download Logs") });
+
+            Assert.Equal("Command has been submitted to Device Successfully.", Alert(web.Html));
+            foreach (string serial in new[] { d1, d2 })
+            {
+                Assert.Equal(new[] { "Download Att logs for Device-N" + serial + " and Employee-" + e2
+                    + "|DATA QUERY ATTLOG PIN=" + e2 + "\t StartTime=2026-03-01  00:00\tEndTime=2026-03-05  23:59|Pending|1900-01-01" }, Commands(serial));
+            }
+        }
+
+        // 019 checks its dates and devices before it queues anything.
+        [Fact]
+        public void ResendLogsRefusesMissingDatesAFromAfterToAndNoDevice()
+        {
+            string serial = Code("RC");
+            Device(serial);
+            var web = new WebSession();
+            web.Get("DownloadAttLogsByEmployeeCode.aspx");
+            ShowAll(web, "DownloadAttLogsByEmployeeCode.aspx");
+            string row = Row(web, "Grid_Device", serial);
+            var tries = new[] {
+                new { From = "", To = "2026-03-05", Row = row, Message = "Please Select FromDate." },
+                new { From = "2026-03-01", To = "", Row = row, Message = "Please select ToDate." },
+                new { From = "2026-03-06", To = "2026-03-05", Row = row, Message = "From Date should not be greater than To Date." },
+                new { From = "2026-03-01", To = "2026-03-05", Row = (string)null, Message = "Please select atleast one Device." } };
+            foreach (var t in tries)
+            {
+                var fields = new List<KeyValuePair<string, string>> { Field("dtp_FromDate", t.From), Field("dtp_ToDate", t.To), Field("drp_EmployeeDeviceCode", "0"), Field("btn_DownloadLogs", "Download Logs") };
+                if (t.Row != null) fields.Add(Field("Grid_Device$sel", t.Row));
+                web.PostBack("DownloadAttLogsByEmployeeCode.aspx", fields);
+                Assert.Equal(t.Message, Alert(web.Html));
+            }
+            Assert.Empty(Commands(serial));
+        }
+
         // 011 wants a device and an employee; a user whose companies have no employees gets an empty grid.
         [Fact]
         public void UploadUsersWantsADeviceAndAnEmployeeAndListsNoEmployeesForAnEmptyCompany()
