@@ -452,6 +452,7 @@ CREATE TABLE DepartmentShifts (
   DepartmentId INT NULL,
   Shiftdate DATETIME NULL,
   ShiftId INT NULL,
+  ShiftType VARCHAR(50) NULL,
   LastModifiedDate DATETIME NULL,
   LastModifiedBy VARCHAR(50) NULL
 );
@@ -1336,7 +1337,8 @@ CREATE TABLE LeaveTypes (
 CREATE TABLE LMSUserLogin (
   FirstTimeLogin DATETIME NULL,
   LMSPassword VARCHAR(255) NULL,
-  UserName VARCHAR(255) NULL
+  UserName VARCHAR(255) NULL,
+  LMSLoginURL VARCHAR(255) NULL
 );
 
 CREATE TABLE Locations (
@@ -1365,7 +1367,7 @@ CREATE TABLE MasterSettings (
   AppExpiredOn DATETIME NULL,
   AppPhysicalPath VARCHAR(200) NULL,
   AttendanceLockOn INT NULL,
-  ATTENDANCEYEARSTARTON DATETIME NULL,
+  ATTENDANCEYEARSTARTON VARCHAR(50) NULL, -- text: the attendance engines split it at '-' (CalculateAttendance.2.cs:192)
   AutoBackuppath VARCHAR(255) NULL,
   BackupDays INT NULL,
   CalcAutoShiftAsPer VARCHAR(50) NULL,
@@ -1489,10 +1491,10 @@ CREATE TABLE MessageLogs (
   DownloadDate DATETIME NULL,
   EmployeeCode VARCHAR(50) NULL,
   IsSuccess INT NULL,
-  LogDate DATETIME NULL,
-  MessageText VARCHAR(50) NULL,
+  LogDate VARCHAR(50) NULL,
+  MessageText VARCHAR(500) NULL,
   SMSLogMobileNumber VARCHAR(50) NULL,
-  Status VARCHAR(50) NULL
+  Status VARCHAR(500) NULL
 );
 
 CREATE TABLE MultiShiftAttendanceLogs (
@@ -2763,7 +2765,7 @@ INSERT INTO LeaveTypes(LeaveTypeId,LeaveTypeName,LeaveTypeCode,Description,Recor
 (2,'Comp Off','COFF','Compensatory Off',1,0,0,0,0,0,0,0);
 -- The allotment settings the upgrade step writes to every leave type (LoginManagement.7.cs:318): the leave-balance
 -- code of a new employee (DeviceManagement.AddDeviceLogs) reads LeaveTypeEffFrom and LastLeaveCreditedOn as dates.
-UPDATE LeaveTypes SET AllotOnMonthDay='1',AllotmentType='Yearly',AllotFrom='JoiningDate',AllotAfterDaysEmployment=0,IncreaseLeaveBy=0,EmploymentCompleted=0,AvailFrom='JoiningDate',AvailAfterDaysEmployment=0,LastLeaveCreditedOn=MAKEDATE(YEAR(CURDATE()),1),LeaveTypeEffFrom='2015-01-01',GraceDaysForConfirmation=0,GraceDaysEmploymentCompleted=0;
+UPDATE LeaveTypes SET AllotOnMonthDay='1',AllotmentType='Yearly',IsLeaveEncashment=0,LeaveEncashmentMinBalance=0,IsLossOfPay=0,AllotFrom='JoiningDate',AllotAfterDaysEmployment=0,IncreaseLeaveBy=0,EmploymentCompleted=0,AvailFrom='JoiningDate',AvailAfterDaysEmployment=0,LastLeaveCreditedOn=MAKEDATE(YEAR(CURDATE()),1),LeaveTypeEffFrom='2015-01-01',GraceDaysForConfirmation=0,GraceDaysEmploymentCompleted=0;
 
 -- MasterSettings: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,BackupDays,CDiffDaySBeginInTime,ChpredayshiftForNS,ClutureTimeZoneId,CompOffEntryReport,CompOffprovision,CustomizeReport,Duration_LateBy_EarlyByInMins,EmployeeAdvance,EmployeeArrear,EmployeeBonus,EmployeeDetailsReport,EmployeeGratuity,EmployeeLeaveEncashment,EmployeeLoan,EmployeeReimbrusment,EmployeeVOLPF,ExportToExcel,FlatFileFormat,GenerateMemo,IsAddUserInDevice,IsAttShowHeader,IsAutoBackUp,IsAutoGenerateEmpCode,IsAutoShift,IsBackgroundLeaveRunning,IsBiometricAttendance,IsCheckAttRecalculation,IsDeluserMaAsDeorResi,IsDeviceCodeSame,IsFixedShift,IsGenerateCompanyWise,IsIncludeManagerInCC,IsLockAttendance,IsMasterClient,IsNewUserInDefault,IsResignEmpNotPFor,IsSDNameInPRecords,IsSendRealTimeMail,IsShowDailyCustomReport1,IsShowDailyCustomReport2,IsShowDailyCustomReport3,IsShowMonthlyCustomReport1,IsShowMonthlyCustomReport2,IsShowMonthlyCustomReport3,IsSingleAttTable,IsTheoriticalSalaryHeadsWorking,IsUploadDBFrmCmd,IsUsePushDataCollectorService,LabourWelfarFundProvision,LeaveCreditDay,LeaveEntryReport,LeaveSummaryReport,MinDiffBetweenTwoPunch,MultiShift,NotPresentDays,ODAPPLIEDBEFOREDAYS,OutDoorEntryReport,ProfessionalTax,PunchBeginDuration,QuarterDayLeaveDuration,RandomCheckReport,RestrictedHolidayLimit,RestrictedHolidayprovision,RestrictedHolidayReport,ShiftRoster,SMSprovision,WeeklyAttendance,WeeklyOffHolidayPresentReport,YearlySummaryReport,IsAlphaNumericEmployeeCode) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
@@ -2779,6 +2781,12 @@ INSERT INTO DeviceSettings(DownloadInterval,IsAutoClearLogs,IsAutoDownLoading,Is
 
 -- PartnerDetails: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO PartnerDetails() VALUES();
+
+-- LMSUserLogin: the single row that SaveLMSLogin and SaveLMSFirsttimeLogin update
+INSERT INTO LMSUserLogin() VALUES();
+
+-- PRoll_WeeklySettings: the single row GetWeeklySettingsDetails reads and UpdateSettings updates (its columns are NOT NULL in the code's DDL)
+INSERT INTO PRoll_WeeklySettings(IsWeekly,FirstWeekMinDuration,FirstWeekMaxDuration,FirstWeekLOPDays,SecondWeekMinDuration,SecondWeekMaxDuration,SecondWeekLOPDays,ThirdWeekMinDuration,ThirdWeekMaxDuration,ThirdWeekLOPDays,FourthWeekMinDuration,FourthWeekMaxDuration,FourthWeekLOPDays,FifthWeekMinDuration,FifthWeekMaxDuration,FifthWeekLOPDays,FirstWeekConsiderWeeklyOffHolidayWork,SecondWeekConsiderWeeklyOffHolidayWork,ThirdWeekConsiderWeeklyOffHolidayWork,FourthWeekConsiderWeeklyOffHolidayWork,FifthWeekConsiderWeeklyOffHolidayWork) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
 
 -- MasterSettings: the values the upgrade steps write into the row, in their order (LoginManagement*.cs),
 -- then the version string the steps compare (the 8.6 step is the last), the trial column's initial constant
