@@ -714,8 +714,8 @@ namespace WindowsService1
                         {
                             log.Info("Error-" + EX.Message);
                         }
-                        // StrReport now holds only the last record, and ReportStr is the full
-                        // day's text with its header.
+                        // SB holds the day's records, and ReportStr is the full day's text with
+                        // its header.
                         ReportStr = ReportHeader + SB.ToString();
 
                         if (IsValidDateTimeFormat)
@@ -754,7 +754,7 @@ namespace WindowsService1
                             // FilePath and use the header-less text.
                             if (WriteHeaderRow)
                             {
-                                File.AppendAllText(FilePath, StrReport);
+                                File.AppendAllText(FilePath, SB.ToString());
                             }
                             else
                             {
@@ -767,7 +767,7 @@ namespace WindowsService1
                             if (WriteHeaderRow)
                             {
 
-                                File.WriteAllText(FilePath, StrReport);
+                                File.AppendAllText(FilePath, SB.ToString());
                             }
                             else
                             {

@@ -1,0 +1,306 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using ralroNor.ClassObj;
+using ralroNor.Data_Access_Layler;
+using Xunit;
+
+namespace eTimeMate.Tests.Service
+{
+    // The device-log job of a started service's tick (collect, export, FTP, parallel database),
+    // with the settings saved as page 002 saves them. Each test has its own devices, employees and
+    // days (counted back from today), so none reads another's punches.
+    [Collection("Database")]
+    public class CollectTests
+    {
+        static readonly DateTime Today = DateTime.Today;
+
+        [Fact]
+        public void PunchOfAnUnknownDeviceUserCreatesTheEmployee()
+        {
+            DateTime day = Today.AddDays(-50);
+            string id = DeviceJobs.Device("127.0.0.41", "Collect41", day.AddHours(8), "7491," + Stamp(day.AddHours(8.5)) + ",1,0,0", "7491," + Stamp(day.AddHours(17)) + ",1,1,0");
+            string[] log = DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.CheckedDeviceIds = id + ","; });
+
+            Assert.Contains(log, m => m.Contains("Collect41 2 new logs stored."));
+            DataRow employee = new DataGridManagement().getDataGridRecords("Employees", "EmployeeCodeInDevice='7491'", "", "").Rows[0];
+            Assert.Equal("7491", employee["EmployeeCode"].ToString());
+            Assert.Equal(new[] { "in", "out" }, DeviceLogs(day, id).Select(r => r["AttDirection"].ToString()).ToArray());
+        }
+
+        [Fact]
+        public void DoorControllerEventsAreStoredAsTheirDoorsLogs()
+        {
+            DateTime day = Today.AddDays(-45);
+            string doorA = DeviceJobs.AddDevice("CtlDoorA", "127.0.0.46"), doorB = DeviceJobs.AddDevice("CtlDoorB", "127.0.0.47");
+            DeviceJobs.Parallel("create table if not exists acc_transaction (pin varchar(20), event_time datetime, reader_state varchar(5), event_point_name varchar(50), event_name varchar(50))");
+            DeviceJobs.Parallel("delete from acc_transaction");
+            DeviceJobs.Forget("7451", day);
+            DeviceJobs.Forget("7452", day);
+            foreach (object[] e in new[] {
+                new object[] { "7451", day.AddHours(9), "0", "CtlDoorA", "Normal Punch Open" }, new object[] { "7451", day.AddHours(18), "1", "CtlDoorA", "Normal Punch Open" },
+                new object[] { "7452", day.AddHours(9.5), "0", "CtlDoorB", "Normal Punch Open" }, new object[] { "7452", day.AddHours(10), "0", "CtlDoorB", "Door Opened" },
+                new object[] { "0", day.AddHours(11), "0", "CtlDoorA", "Normal Punch Open" }, new object[] { "7453", day.AddHours(12), "0", "NoSuchDoor", "Normal Punch Open" } })
+                DeviceJobs.Parallel("insert into acc_transaction values (@p0, @p1, @p2, @p3, @p4)", e);
+            string[] db = DeviceJobs.DatabaseSettings();
+            DeviceJobs.Sql("update FetchControllerLogs set IsFetchContLogs=1, DatabaseType='SQL Server', Authentication='SQL Server Authentication', DatabaseServer=@p0, DatabaseName=@p1, UserName=@p2, DatabasePassword=@p3, event_nameExcluded='Door Opened'",
+                db[2], db[3] + "_parallel", db[5], db[6]);
+            string[] log = DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.CheckedDeviceIds = ""; });
+            DeviceJobs.Sql("update FetchControllerLogs set IsFetchContLogs=0");
+
+            Assert.Contains(log, m => m.Contains("InsertControllerLogs End, 3 new logs stored."));
+            Assert.Equal(new[] { "7451 in", "7451 out" }, DeviceLogs(day, doorA).Select(r => r["EmployeeCode"] + " " + r["AttDirection"]).ToArray());
+            Assert.Equal(new[] { "7452 in" }, DeviceLogs(day, doorB).Select(r => r["EmployeeCode"] + " " + r["AttDirection"]).ToArray());
+        }
+
+        [Fact]
+        public void LogsAreExportedOneFileADayIntoEachExportFolder()
+        {
+            DateTime day = Today.AddDays(-40);
+            string id = DeviceJobs.Device("127.0.0.42", "Collect42", day, "7421," + Stamp(day.AddHours(9)) + ",1,0,0", "7422," + Stamp(day.AddHours(9.25)) + ",1,0,0",
+                "7421," + Stamp(day.AddHours(18)) + ",1,1,0", "7421," + Stamp(day.AddDays(1).AddHours(8.75)) + ",1,0,0");
+            DeviceJobs.AddEmployee("7421", "Meera Iyer");
+            DeviceJobs.AddEmployee("7422", "Rahul Das");
+            string folder = DeviceJobs.Folder("export42"), missing = Path.Combine(folder, "second");
+            CustomizeFormat(0, "yyyyMMdd");
+            DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.IsExportLogs = 1; s.CheckedDeviceIds = id + ","; s.DeviceLogsLastRun = day.ToString("yyyy-MM-dd"); s.ExportDevicelogsPath = folder + ";" + missing; });
+
+            foreach (string dir in new[] { folder, missing })
+            {
+                Assert.Equal(Lines("007421,09:00,IN", "007421,18:00,OUT", "007422,09:15,IN"), File.ReadAllText(Path.Combine(dir, "DL" + day.ToString("yyyyMMdd") + ".csv")));
+                Assert.Equal(Lines("007421,08:45,IN"), File.ReadAllText(Path.Combine(dir, "DL" + day.AddDays(1).ToString("yyyyMMdd") + ".csv")));
+            }
+        }
+
+        [Fact]
+        public void ExportWithAFixedFileNameGathersEveryDayIntoOneFile()
+        {
+            DateTime day = Today.AddDays(-4);
+            string id = DeviceJobs.Device("127.0.0.43", "Collect43", day, "7431," + Stamp(day.AddHours(9)) + ",1,0,0", "7431," + Stamp(day.AddDays(1).AddHours(9.5)) + ",1,0,0",
+                "7432," + Stamp(day.AddDays(1).AddHours(10)) + ",1,0,0");
+            string folder = DeviceJobs.Folder("export43");
+            CustomizeFormat(0, "'Punches'");
+            DeviceJobs.Sql("update CustomizeFormatSettings set DataField2Format='dd HH:mm'");
+            DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.IsExportLogs = 1; s.CheckedDeviceIds = id + ","; s.DeviceLogsLastRun = day.ToString("yyyy-MM-dd"); s.ExportDevicelogsPath = folder; });
+
+            string[] lines = File.ReadAllLines(Path.Combine(folder, "DLPunches.csv"));
+            Assert.Equal(new[] { "Code,Time,Dir", "007431," + day.ToString("dd") + " 09:00,IN", "007431," + day.AddDays(1).ToString("dd") + " 09:30,IN", "007432," + day.AddDays(1).ToString("dd") + " 10:00,IN" },
+                lines.Where(l => l.StartsWith("Code") || l.StartsWith("00743")).ToArray());
+        }
+
+        [Fact]
+        public void PunchesAfterTheLastExportGoIntoOneFileUploadedByFtpOverTheOldOne()
+        {
+            DateTime day = Today.AddDays(-2);
+            string id = DeviceJobs.Device("127.0.0.44", "Collect44", day, "7441," + Stamp(day.AddHours(7)) + ",1,0,0", "7441," + Stamp(day.AddHours(13)) + ",1,1,0",
+                "7442," + Stamp(day.AddDays(1).AddHours(9)) + ",1,0,0");
+            string folder = DeviceJobs.Folder("export44"), remote = DeviceJobs.Folder("ftp44");
+            string fileName = "DL" + DateTime.Now.ToString("yyyyMMdd") + ".csv";
+            File.WriteAllText(Path.Combine(remote, fileName), "yesterday's file\r\n");
+            CustomizeFormat(1, "yyyyMMdd");
+            DeviceJobs.Sql("update CustomizeFormatSettings set LastLogDownloadDate=@p0", day.AddHours(12));
+            int port = DeviceJobs.FreePort();
+            using (Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -u etm -P secret -w -d " + remote) { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                DeviceJobs.WaitForPort(port);
+                string[] log = DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.IsExportLogs = 1; s.CheckedDeviceIds = id + ","; s.ExportDevicelogsPath = folder; s.IsFTPUpload = 1; s.FTPDeviceLogsPath = "127.0.0.1:" + port; s.FTPUserName = "etm"; s.FTPPassword = "secret"; });
+                ftp.Kill();
+                Assert.Contains(log, m => m.Contains("FTP Upload End"));
+            }
+
+            string exported = File.ReadAllText(Path.Combine(folder, fileName));
+            Assert.Contains("007441,13:00,OUT\r\n007442,09:00,IN\r\n", exported);
+            Assert.DoesNotContain("007441,07:00", exported);
+            Assert.Equal(exported, File.ReadAllText(Path.Combine(remote, fileName)));
+            Assert.True(new SettingsManagement().GetCustomizeFormatSettingsReportDetails().LastLogDownloadDate.CompareTo(day.AddDays(1).AddHours(9).ToString("yyyy-MM-dd HH:mm:ss")) >= 0);
+        }
+
+        [Fact]
+        public void EachNewPunchIsCopiedOnceToTheParallelDatabase()
+        {
+            DateTime day = Today.AddDays(-48);
+            string id = DeviceJobs.Device("127.0.0.45", "Collect45", day, "7481," + Stamp(day.AddHours(9)) + ",1,0,0", "7482," + Stamp(day.AddHours(9.5)) + ",1,0,0",
+                "7481," + Stamp(day.AddHours(18)) + ",1,1,0");
+            DeviceJobs.AddEmployee("7481", "Kavya Nair");
+            DeviceJobs.AddEmployee("7482", "Arjun Mehta");
+            DeviceJobs.Sql("insert into EmployeesBio(EmployeeCodeInDevice, EmployeeName, CardNumber, DeviceId) values ('7481', 'Kavya Nair', '990481', @p0)", id);
+            DeviceJobs.Parallel("create table if not exists PunchCopy (UserCode varchar(20), EmpCode varchar(20), PunchTime datetime, CardNo varchar(20), Door varchar(50), Dir varchar(10))");
+            DeviceJobs.Parallel("delete from PunchCopy where UserCode like '748%'");
+            DeviceJobs.Parallel("insert into PunchCopy values ('7481', '7481', @p0, '990481', 'Collect45', 'IN')", day.AddHours(9));
+            string[] db = DeviceJobs.DatabaseSettings();
+            DeviceJobs.Sql("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=1, Authentication='SQL Server Authentication', DatabaseServer=@p0, DatabaseName=@p1, UserName=@p2, DatabasePassword=@p3, TableNameMappedField='PunchCopy',"
+                + " EmployeeCodeMappedField='UserCode', EmpCodeFieldName='EmpCode', LogDateTimeMappedField='PunchTime', RFIDMappedField='CardNo', DeviceNameMappedField='Door', PunchDirectionMappedField='Dir', PunchDirectionInName='IN', PunchDirectionOutName='OUT',"
+                + " LogDateMappedField='', LogTimeMappedField='', DeviceIdMappedField='', WorkCodeMappedField='', DownloadDateMappedField='', ReservedField1MappedField='', ReservedField2MappedField='', ReservedField3MappedField='',"
+                + " LogDateFormat='', LogTimeFormat='', LogDateTimeFormat='', DownloadDateFormat='', IsEmpDeviceCodeUnique=1, IsLogDateTimeUnique=1", db[2], db[3] + "_parallel", db[5], db[6]);
+            DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.CheckedDeviceIds = id + ","; });
+            DeviceJobs.Sql("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=0");
+
+            Assert.Equal(new[] { "7481 7481 09:00 990481 Collect45 IN", "7482 7482 09:30  Collect45 IN", "7481 7481 18:00 990481 Collect45 OUT" },
+                DeviceJobs.ParallelRows("select UserCode, EmpCode, date_format(PunchTime, '%H:%i'), CardNo, Door, Dir from PunchCopy where UserCode like '748%' order by PunchTime"));
+        }
+
+        // The header ends in CRLF; the records in the system's line end (StringBuilder.AppendLine).
+        static string Lines(params string[] records)
+        {
+            return "Code,Time,Dir\r\n" + string.Concat(records.Select(r => r + Environment.NewLine));
+        }
+
+        static string Stamp(DateTime time)
+        {
+            return time.ToString("yyyy-MM-dd HH:mm:ss");
+        }
+
+        static DataRow[] DeviceLogs(DateTime day, string deviceId)
+        {
+            string d = day.ToString("yyyy-MM-dd");
+            return new DataGridManagement().getDataGridRecords("DeviceLog", "LogDate between #" + d + " 00:00# and #" + d + " 23:59:59#", d, d).Select("DeviceId=" + deviceId, "LogDate");
+        }
+
+        // Device code padded to 6, time, direction as IN/OUT, comma separated, with a header; file
+        // names DL<FileNameFormat>.csv.
+        static void CustomizeFormat(int createFileLastDownload, string fileNameFormat)
+        {
+            DeviceJobs.Sql("update CustomizeFormatSettings set IsEtimeTrackLiteFormat=1, CreateFileLastDownload=@p0, FileNameFormat=@p1, IsPrefix=1, PrefixText='DL', FileExtension='csv', FieldSeparator='Comma', ShowHeader=1, IsCoFirstLatPunch=0,"
+                + " DataField1='EmployeeCodeInDevice', DataField1Format='6', DataField1Header='Code', DataField2='LogDate', DataField2Format='HH:mm', DataField2Header='Time', DataField3='Direction', DataField3Header='Dir', InText='IN', OutText='OUT',"
+                + " DataField4='None', DataField5='None', DataField6='None', DataField7='None', DataField8='None', DataField9='None', DataField1PrefixText='', DataField2PrefixText='', DataField3PrefixText='', DataField4PrefixText='',"
+                + " DataField5PrefixText='', DataField6PrefixText='', DataField7PrefixText='', DataField8PrefixText='', DataField9PrefixText='', EmpCodeSuffixText='', EmpDCodeSuffixText=''", createFileLastDownload, fileNameFormat);
+        }
+    }
+
+    // Shared by the service tests of the device jobs: stand-in devices, rows, and one tick of the
+    // started service with the DataCollectorService settings saved as page 002 saves them.
+    internal static class DeviceJobs
+    {
+        internal static string[] DatabaseSettings()
+        {
+            return File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
+        }
+
+        // A stand-in device at ip (port 4370) with the given punch lines, registered as name; its
+        // last download is lastDownload.
+        internal static string Device(string ip, string name, DateTime lastDownload, params string[] punches)
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn", ip + "_4370");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "punches.csv"), "EnrollNumber,LogDate,VerifyMode,InOutMode,WorkCode\n" + string.Join("\n", punches) + "\n");
+            foreach (string[] punch in punches.Select(p => p.Split(','))) { Forget(punch[0], Convert.ToDateTime(punch[1])); }
+            string id = AddDevice(name, ip);
+            new DeviceManagement().UpdateDeviceLastLogDownloadDate(id, lastDownload.ToString("yyyy-MM-dd HH:mm:ss"));
+            return id;
+        }
+
+        // A punch stored by an earlier run of a test would be skipped as a duplicate.
+        internal static void Forget(string code, DateTime date)
+        {
+            try { Sql("delete from DeviceLogs_" + date.Month + "_" + date.Year + " where UserId=@p0", code); } catch (MySqlConnector.MySqlException) { }
+        }
+
+        internal static string AddDevice(string name, string ip)
+        {
+            Sql("delete from Devices where DeviceSName=@p0", name);
+            Hashtable device = new Hashtable
+            {
+                { "DeviceId", "0" }, { "DeviceFName", name }, { "DeviceSName", name }, { "SerialNumber", name },
+                { "DeviceDirection", "System Direction(In\\Out Device)" }, { "ConnectionType", "Tcp/IP" },
+                { "IpAddress", ip }, { "CommKey", "0" }, { "DeviceType", "Attendance" },
+            };
+            new DeviceManagement().AddorEditDevice(device, "", "");
+            return new DeviceManagement().GetDeviceIdByDeviceSName(name);
+        }
+
+        internal static void AddEmployee(string code, string name)
+        {
+            Sql("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, Status, RecordStatus, CompanyId, DepartmentId, CategoryId)"
+                + " select @p0, @p0, @p1, 'Working', 1, 1, 1, 1 from dual where not exists (select 1 from Employees where EmployeeCodeInDevice = @p0)", code, name);
+        }
+
+        internal static string Folder(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "etm-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        internal static void Sql(string sql, params object[] values) { Run(DatabaseSettings()[3], sql, values, null); }
+
+        internal static void Parallel(string sql, params object[] values) { Run(DatabaseSettings()[3] + "_parallel", sql, values, null); }
+
+        internal static string[] ParallelRows(string sql)
+        {
+            List<string> rows = new List<string>();
+            Run(DatabaseSettings()[3] + "_parallel", sql, new object[0], rows);
+            return rows.ToArray();
+        }
+
+        static void Run(string database, string sql, object[] values, List<string> rows)
+        {
+            string[] db = DatabaseSettings();
+            using (var connection = new MySqlConnector.MySqlConnection("Server=" + db[2].Split(',')[0] + ";Port=" + db[2].Split(',')[1] + ";Database=" + database + ";User ID=" + db[5] + ";Password=" + db[6]))
+            using (var command = new MySqlConnector.MySqlCommand(sql, connection))
+            {
+                connection.Open();
+                for (int i = 0; i < values.Length; i++) { command.Parameters.AddWithValue("@p" + i, values[i]); }
+                if (rows == null) { command.ExecuteNonQuery(); return; }
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read()) { rows.Add(string.Join(" ", Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader.GetValue(i))))); }
+            }
+        }
+
+        // Saves the settings as page 002 does (every device-log switch off, the interval job due),
+        // starts the service, runs one tick and stops; gives the log messages of the tick. The
+        // switches are put back off afterwards.
+        internal static string[] Tick(Action<DataCollectorService> settings)
+        {
+            SettingsManagement management = new SettingsManagement();
+            DataCollectorService before = management.GetDataCollectorServiceDetails(), changed = management.GetDataCollectorServiceDetails();
+            before.IsCollectDeviceLogs = changed.IsCollectDeviceLogs = 0; before.IsExportLogs = changed.IsExportLogs = 0; before.IsFTPUpload = changed.IsFTPUpload = 0;
+            changed.DeviceLogsInterval = "1"; changed.DeviceLogsLastRun = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            settings(changed);
+            management.SaveDataCollectorServiceDetails(changed);
+            var log = new log4net.Appender.MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(log);
+            try
+            {
+                var service = new WindowsService1.Service1();
+                Call(service, "OnStart", new object[] { new string[0] });
+                Call(service, "OnStop");
+                Call(service, "timer1_Elapsed", null, null);
+            }
+            finally
+            {
+                management.SaveDataCollectorServiceDetails(before);
+            }
+            return log.GetEvents().Select(e => e.RenderedMessage).ToArray();
+        }
+
+        internal static void Call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        internal static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        internal static void WaitForPort(int port)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", port)) { return; } }
+                catch (SocketException) { System.Threading.Thread.Sleep(100); }
+            }
+        }
+    }
+}
