@@ -105,8 +105,8 @@ namespace WindowsService1
                         string DeviceName = objTDeviceDetail.DeviceSName;
                         string CommKey = objTDeviceDetail.CommKey;
 
-                        // An empty key is treated as "0", which means no communication password is
-                        // set before connecting.
+                        // An empty key is treated as "0", which means the device has no
+                        // communication password.
                         if (string.IsNullOrWhiteSpace(CommKey))
                         {
                             CommKey = "0";
@@ -116,11 +116,9 @@ namespace WindowsService1
                             log.Info("{" + DateTime.Now + "}IPAddress-Device -" + DeviceName + " - " + IpAddress);
                             log.Info("{" + DateTime.Now + "}CommKey-Device -" + DeviceName + " - " + CommKey);
                             // The password must be set before Connect_Net for the device to accept
-                            // the connection. The same CZKEM object is reused for every device.
-                            if (CommKey != "" && CommKey != "0")
-                            {
-                                objZKeeper.SetCommPassword(Convert.ToInt32(CommKey));
-                            }
+                            // the connection. The same CZKEM object is reused for every device, so
+                            // "0" (no password) is set too.
+                            objZKeeper.SetCommPassword(Convert.ToInt32(CommKey));
                             log.Info("{" + DateTime.Now + "}CommKey-Device set successfully.");
 
                             // 4370 is the usual network port of these devices.
@@ -138,6 +136,7 @@ namespace WindowsService1
                                 // RefreshData is called with machine number 1 once the download
                                 // has finished.
                                 objZKeeper.RefreshData(1);
+                                objZKeeper.Disconnect();
                             }
                             else
                             {

@@ -17,8 +17,8 @@ namespace WindowsService1
         {
             IsDownloadLogsRunning = true;
 
-            // One SDK instance is shared by every device in the loop below, and it is never
-            // disconnected between devices.
+            // One SDK instance is shared by every device in the loop below, and it is
+            // disconnected after each device.
             zkemkeeper.CZKEMClass ax_torrania = new zkemkeeper.CZKEMClass();
 
             log.Info("{" + DateTime.Now + "}Collect SyncEmployeeBio Started.");
@@ -58,8 +58,8 @@ namespace WindowsService1
                         string DeviceDirection = dev.DeviceDirection;
                         string LastLogDownloadDate = dev.LastLogDownloadDate;
                         string ipAddress = dev.IpAddress; string DeviceSName = dev.DeviceSName; string Commkey = dev.CommKey;
-                        // "0" stands for no communication key, and the password is only set when a
-                        // real key is present.
+                        // "0" stands for no communication key; it is set too, so that a keyless
+                        // device does not get the key of the device before it.
                         if (string.IsNullOrWhiteSpace(Commkey)) { Commkey = "0"; }
 
                         if (ipAddress.Trim() != "")
@@ -70,7 +70,7 @@ namespace WindowsService1
 
                             // The key must be numeric, because Convert.ToInt32 throws on any other
                             // text.
-                            if (Commkey != "" && Commkey != "0") { ax_torrania.SetCommPassword(Convert.ToInt32(Commkey)); }
+                            ax_torrania.SetCommPassword(Convert.ToInt32(Commkey));
                             log.Info("{" + DateTime.Now + "}CommKey-Device set successfully.");
 
 
@@ -82,6 +82,7 @@ namespace WindowsService1
                                 DownloadUsers(DeviceId, DeviceSName, ax_torrania);
                                 log.Info("{" + DateTime.Now + "}SyncEmployeeBio-Device -" + DeviceSName + " Users Downloaded Completed.");
                                 ax_torrania.RefreshData(1);
+                                ax_torrania.Disconnect();
                             }
                             else
                             {
@@ -136,7 +137,7 @@ namespace WindowsService1
                 catch (Exception)
                 { }
                 // A command is only queued for devices that pinged within the last two days.
-                if (ralroNor.CommonFunction.DateDiff_int(ralroNor.DateInterval.Day, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), PingDate.ToString("yyyy-MM-dd HH:mm:ss")) <= 2)
+                if (ralroNor.CommonFunction.DateDiff_int(ralroNor.DateInterval.Day, PingDate.ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) <= 2)
                 {
                     htthread.Add("Title", Title);
                     htthread.Add("DeviceCommand", deviceCommand);
@@ -268,8 +269,8 @@ namespace WindowsService1
                     }
                 }
             }
-            // Only the date is kept here, while the reset job stores a full timestamp.
-            SaveLastRunSettings("SyncEmpBioLastRun", DateTime.Now.ToString("yyyy-MM-dd"));
+            // The time is kept too: the tick counts the interval's minutes from it.
+            SaveLastRunSettings("SyncEmpBioLastRun", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
         }
         public void AddUsersBioForWeb(string EmployeeCodeInDevice, string EmployeeName, string Password, string CardNumber,
             string BioVersion, int Privilege, int bioId, string Bio, int DeviceId

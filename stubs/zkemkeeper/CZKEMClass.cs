@@ -67,6 +67,11 @@ namespace zkemkeeper
             return true;
         }
 
+        public void Disconnect()
+        {
+            deviceFolder = null;
+        }
+
         public bool RefreshData(int dwMachineNumber)
         {
             return deviceFolder != null;

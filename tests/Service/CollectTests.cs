@@ -36,6 +36,21 @@ namespace eTimeMate.Tests.Service
         }
 
         [Fact]
+        public void AKeylessDeviceAfterAKeyedOneIsReadWithoutTheOthersKey()
+        {
+            DateTime day = Today.AddDays(-52);
+            string keyed = DeviceJobs.Device("127.0.0.48", "Collect48", day, "7471," + Stamp(day.AddHours(8)) + ",1,0,0");
+            string keyless = DeviceJobs.Device("127.0.0.49", "Collect49", day, "7472," + Stamp(day.AddHours(9)) + ",1,0,0");
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn", "127.0.0.48_4370", "options.txt"), "CommKey=2468\n");
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn", "127.0.0.49_4370", "options.txt"), "CommKey=0\n");
+            DeviceJobs.Sql("update Devices set CommKey='2468' where DeviceId=@p0", keyed);
+            string[] log = DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.CheckedDeviceIds = keyed + "," + keyless + ","; });
+
+            Assert.Contains(log, m => m.Contains("Collect48 1 new logs stored."));
+            Assert.Contains(log, m => m.Contains("Collect49 1 new logs stored."));
+        }
+
+        [Fact]
         public void DoorControllerEventsAreStoredAsTheirDoorsLogs()
         {
             DateTime day = Today.AddDays(-45);
@@ -236,6 +251,13 @@ namespace eTimeMate.Tests.Service
         {
             List<string> rows = new List<string>();
             Run(DatabaseSettings()[3] + "_parallel", sql, new object[0], rows);
+            return rows.ToArray();
+        }
+
+        internal static string[] Rows(string sql, params object[] values)
+        {
+            List<string> rows = new List<string>();
+            Run(DatabaseSettings()[3], sql, values, rows);
             return rows.ToArray();
         }
 

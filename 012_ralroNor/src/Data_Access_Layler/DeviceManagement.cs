@@ -2025,6 +2025,7 @@ namespace ralroNor.Data_Access_Layler
                 + "','" + objHashtable["CardNumber"].ToString() + "','" + objHashtable["DeviceId"].ToString()
                 + "','9','0',' ')";
             eTime_ExecuteNonQuery(condition);
+        }
             condition = "Select 1 from UsersFP where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString()
                 + "' and DeviceId=" + objHashtable["DeviceId"].ToString()
                  + " and FID='" + objHashtable["BioId"].ToString() + "'";
@@ -2038,7 +2039,6 @@ namespace ralroNor.Data_Access_Layler
                 + objHashtable["Bio"].ToString() + "'," + objHashtable["DeviceId"].ToString() + ")";
                 eTime_ExecuteNonQuery(condition);
             }
-        }
         }
         #endregion
 
