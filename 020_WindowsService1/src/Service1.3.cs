@@ -105,8 +105,8 @@ namespace WindowsService1
                         string DeviceName = objTDeviceDetail.DeviceSName;
                         string CommKey = objTDeviceDetail.CommKey;
 
-                        // An empty key is treated as "0", which means no communication password is
-                        // set before connecting.
+                        // An empty key is treated as "0", which means the device has no
+                        // communication password.
                         if (string.IsNullOrWhiteSpace(CommKey))
                         {
                             CommKey = "0";
@@ -116,11 +116,9 @@ namespace WindowsService1
                             log.Info("{" + DateTime.Now + "}IPAddress-Device -" + DeviceName + " - " + IpAddress);
                             log.Info("{" + DateTime.Now + "}CommKey-Device -" + DeviceName + " - " + CommKey);
                             // The password must be set before Connect_Net for the device to accept
-                            // the connection. The same CZKEM object is reused for every device.
-                            if (CommKey != "" && CommKey != "0")
-                            {
-                                objZKeeper.SetCommPassword(Convert.ToInt32(CommKey));
-                            }
+                            // the connection. The same CZKEM object is reused for every device, so
+                            // "0" (no password) is set too.
+                            objZKeeper.SetCommPassword(Convert.ToInt32(CommKey));
                             log.Info("{" + DateTime.Now + "}CommKey-Device set successfully.");
 
                             // 4370 is the usual network port of these devices.
@@ -138,6 +136,7 @@ namespace WindowsService1
                                 // RefreshData is called with machine number 1 once the download
                                 // has finished.
                                 objZKeeper.RefreshData(1);
+                                objZKeeper.Disconnect();
                             }
                             else
                             {
@@ -714,8 +713,8 @@ namespace WindowsService1
                         {
                             log.Info("Error-" + EX.Message);
                         }
-                        // StrReport now holds only the last record, and ReportStr is the full
-                        // day's text with its header.
+                        // SB holds the day's records, and ReportStr is the full day's text with
+                        // its header.
                         ReportStr = ReportHeader + SB.ToString();
 
                         if (IsValidDateTimeFormat)
@@ -754,7 +753,7 @@ namespace WindowsService1
                             // FilePath and use the header-less text.
                             if (WriteHeaderRow)
                             {
-                                File.AppendAllText(FilePath, StrReport);
+                                File.AppendAllText(FilePath, SB.ToString());
                             }
                             else
                             {
@@ -767,7 +766,7 @@ namespace WindowsService1
                             if (WriteHeaderRow)
                             {
 
-                                File.WriteAllText(FilePath, StrReport);
+                                File.AppendAllText(FilePath, SB.ToString());
                             }
                             else
                             {
