@@ -15,9 +15,7 @@ namespace ralroNor.Data_Access_Layler
         /// </summary>
         public string AddorEditUser(Hashtable objHashtable, string FilterExpression, ArrayList CompanyIds, ArrayList PermissionIds)
         {
-            // Convert.ToInt16 limits UserId to 32767. A larger id overflows before anything is
-            // saved.
-            int UserId = Convert.ToInt16(objHashtable["UserId"]);
+            int UserId = Convert.ToInt32(objHashtable["UserId"]);
             string ret = validateUser(objHashtable);
             LoggingManagement objLoggingManagement = new LoggingManagement();
             string qry = "";
@@ -33,7 +31,7 @@ namespace ralroNor.Data_Access_Layler
                 // so the stored password stays unchanged.
                 if (objHashtable["LoginPassword"].ToString() != "")
                     objHashtable["LoginPassword"] = CommonFunction.Encrypt(objHashtable["LoginPassword"].ToString());
-                if (Convert.ToInt16(objHashtable["UserId"]) > 0)
+                if (Convert.ToInt32(objHashtable["UserId"]) > 0)
                 {
                     objHashtable.Remove("UserId");
                     if (objHashtable["LoginPassword"].ToString() == "")
@@ -56,7 +54,7 @@ namespace ralroNor.Data_Access_Layler
                 if (UserId == 0)
                 {
                     qry = "SELECT UserId from SystemUsers where LoginName='" + objHashtable["LoginName"].ToString().Replace("'", "''") + "'";
-                    UserId = Convert.ToInt16(eTime_ExecuteScalar(qry));
+                    UserId = Convert.ToInt32(eTime_ExecuteScalar(qry));
                 }
                 string qry1 = string.Empty;
                 foreach (string companyid in CompanyIds)
