@@ -1,0 +1,114 @@
+using System;
+using System.Collections;
+using System.Data;
+using ralroNor;
+using ralroNor.ClassObj;
+using ralroNor.Data_Access_Layler;
+using Xunit;
+
+namespace eTimeMate.Tests.Library
+{
+    public class EmployeesTests
+    {
+        static EmployeesTests() { PeopleSql.EndBaseDirectoryWithSeparator(); }
+
+        // A company, department and category of this test's own, by short name "X" + suffix.
+        static int[] Org(string s)
+        {
+            PeopleSql.Execute("insert into Companies(CompanySName,CompanyFName,RecordStatus) values(?,?,1)", "Co" + s, "Company " + s);
+            PeopleSql.Execute("insert into Departments(DepartmentSName,DepartmentFName,RecordStatus) values(?,?,1)", "Dep" + s, "Department " + s);
+            PeopleSql.Execute("insert into Categories(CategorySName,CategoryName,RecordStatus) values(?,?,1)", "Cat" + s, "Category " + s);
+            return new[] {
+                Convert.ToInt32(PeopleSql.Scalar("select CompanyId from Companies where CompanySName=?", "Co" + s)),
+                Convert.ToInt32(PeopleSql.Scalar("select DepartmentId from Departments where DepartmentSName=?", "Dep" + s)),
+                Convert.ToInt32(PeopleSql.Scalar("select CategoryId from Categories where CategorySName=?", "Cat" + s)) };
+        }
+
+        static Hashtable Employee(int id, string code, string name, int[] org)
+        {
+            Hashtable h = new Hashtable();
+            h["EmployeeId"] = id; h["EmployeeCode"] = code; h["EmployeeName"] = name; h["EmployeeCodeInDevice"] = code;
+            h["CompanyId"] = org[0]; h["DepartmentId"] = org[1]; h["CategoryId"] = org[2];
+            h["Designation"] = "Clerk"; h["Location"] = "Pune"; h["Grade"] = "G1"; h["Team"] = "T1"; h["EmployementType"] = "Permanent";
+            h["Gender"] = "Male"; h["DOJ"] = "2025-04-01"; h["DOC"] = "2025-10-01"; h["DOR"] = "3000-01-01"; h["DOB"] = "1990-05-06";
+            h["Status"] = "Working"; h["LoginName"] = ""; h["UIDNo"] = ""; h["LeaveCreditFromDate"] = "3000-01-01";
+            h["RecordStatus"] = 1; h["ShiftType"] = "Single Shift in a Day";
+            return h;
+        }
+
+        static int IdOf(string code)
+        {
+            return Convert.ToInt32(PeopleSql.Scalar("select EmployeeId from Employees where EmployeeCode=?", code));
+        }
+
+        [Fact]
+        public void EmployeesAreAddedEditedReadAndDeletedWithAuditAndHistory()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s);
+            EmployeeManagement em = new EmployeeManagement();
+            Assert.Equal("Employee Added Successfully.", em.AddorEditEmployee(Employee(0, "A" + s, "Asha", org), "", ""));
+            Assert.Equal("Employee Added Successfully.", em.AddorEditEmployee(Employee(0, "B" + s, "Bala", org), "", ""));
+            Assert.Equal("Employee Code is already exists", em.AddorEditEmployee(Employee(0, "A" + s, "Again", org), "", ""));
+            int a = IdOf("A" + s);
+            Assert.True(em.IsEmployeeCodeExists("B" + s));
+            Assert.False(em.IsEmployeeCodeExists("C" + s));
+
+            Hashtable edit = Employee(a, "A" + s, "Asha Rao", org);
+            edit["Designation"] = "Officer";
+            Assert.Equal("Employee Updated Successfully.", em.AddorEditEmployee(edit, "EmployeeId=" + a, "A" + s));
+            Employee read = em.GetEmployeeDetails(a);
+            Assert.Equal("Asha Rao", read.EmployeeName);
+            Assert.Equal("Officer", read.Designation);
+            Assert.Equal("2025-10-01", read.DOC);
+            Assert.Equal(org[0], read.CompanyId);
+            Assert.Equal("Asha Rao", em.GetEmployeeDetailsByEmployeeCode("A" + s).EmployeeName);
+            Assert.Equal("Co" + s, em.GetEmployeeDetailWithCompanyDepartment(a).CompanySName);
+            Assert.Equal(2L, PeopleSql.Scalar("select count(*) from EmployeesAudit where EmployeeId=?", a));
+            Assert.Contains("EmployeeName -Asha Rao", (string)PeopleSql.Scalar("select EmployeeDetails from EmployeeHistory where EmployeeId=?", a));
+
+            Hashtable other = new Hashtable { { "EmployeeId", a }, { "FatherName", "Ravi" }, { "BloodGroup", "O+" } };
+            em.UpdateEmployeeOtherDetails(other, "EmployeeId=" + a);
+            Assert.Equal("Ravi", em.GetEmployeeDetails(a).FatherName);
+
+            Assert.Equal("Employee Deleted Successfully.", em.DeleteEmployee(a, "A" + s));
+            Assert.False(em.IsEmployeeCodeExists("A" + s));
+            Assert.Equal("Del_A" + s, PeopleSql.Scalar("select EmployeeCode from Employees where EmployeeId=? and RecordStatus=0", a));
+            Assert.True(em.IsEmployeeCodeExists("B" + s));
+        }
+
+        [Fact]
+        public void EmployeeValidationRefusesBadInput()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s);
+            EmployeeManagement em = new EmployeeManagement();
+            Hashtable h = Employee(0, "V" + s, " ", org);
+            Assert.Equal("Please enter the Employee Name.", em.validateEmployee(h));
+            h = Employee(0, "V" + s, "Vani", org); h["DOC"] = "2025-03-01";
+            Assert.Equal("Date of Confirmation should be greater than or equal to Date of Joining.", em.validateEmployee(h));
+            h = Employee(0, "V" + s, "Vani", org); h["Status"] = "Resigned"; h["DOR"] = DateTime.Now.AddDays(5).ToString("yyyy-MM-dd");
+            Assert.Equal("If status is resigned then Employee DOR should be less than Current Date", em.validateEmployee(h));
+            h = Employee(0, "V" + s, "Vani", org); h["UIDNo"] = "12345678901234567";
+            Assert.Equal("UID No Should not be more than 16 digit.", em.validateEmployee(h));
+            em.AddorEditEmployee(Employee(0, "V" + s, "Vani", org), "", "");
+            h = Employee(0, "W" + s, "Wasim", org); h["EmployeeCodeInDevice"] = "V" + s;
+            Assert.Equal("Device Code is already exists", em.validateEmployee(h));
+        }
+
+        [Fact]
+        public void GenerateNewCodeFollowsTheCompanyPrefixAndLength()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s);
+            PeopleSql.Execute("update Companies set IsAutoGenerateEmpCode=1,EmpCodePrefix='E',Prefix='0',Length=5 where CompanyId=?", org[0]);
+            EmployeeManagement em = new EmployeeManagement();
+            Hashtable h = Employee(0, "E41" + s, "Esha", org); h["StringCode"] = "E"; h["NumericCode"] = 41;
+            em.AddorEditEmployee(h, "", "");
+            h = Employee(0, "E7" + s, "Emil", org); h["StringCode"] = "E"; h["NumericCode"] = 7;
+            em.AddorEditEmployee(h, "", "");
+            Assert.Equal("E00042", em.GenerateNewCode(org[0]));
+            Assert.Equal("", em.GenerateNewCode(Org(s + "n")[0]));
+        }
+    }
+}
