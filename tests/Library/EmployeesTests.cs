@@ -110,5 +110,63 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("E00042", em.GenerateNewCode(org[0]));
             Assert.Equal("", em.GenerateNewCode(Org(s + "n")[0]));
         }
+
+        static Hashtable Import(string code, string name, string s)
+        {
+            Hashtable h = new Hashtable();
+            h["EmployeeCode"] = code; h["EmployeeName"] = name; h["EmployeeCodeInDevice"] = code;
+            h["Company"] = "ICo" + s; h["Department"] = "IDep" + s; h["Category"] = "ICat" + s; h["Location"] = "Nashik"; h["Designation"] = "Fitter";
+            h["Grade"] = "G2"; h["Team"] = "Night"; h["EmployementType"] = "Contract"; h["Gender"] = "Female"; h["Status"] = "Working";
+            h["DOJ"] = "2025-01-10"; h["DOC"] = "2025-07-10"; h["DOR"] = "3000-01-01"; h["DOB"] = "1992-02-03";
+            h["LoginName"] = ""; h["UIDNo"] = ""; h["PANNo"] = "PAN" + code; h["VoterIdNo"] = ""; h["CardNumber"] = "";
+            h["HolidayGroupCode"] = "HG" + s; h["ShiftGroupCode"] = "SG" + s; h["ReportingManagerList"] = "";
+            return h;
+        }
+
+        static string Line(string csv, string start)
+        {
+            foreach (string line in csv.Split('\n'))
+                if (line.StartsWith(start)) return line.TrimEnd('\r');
+            return null;
+        }
+
+        [Fact]
+        public void EmployeesAndOtherDetailsAreImportedAndExported()
+        {
+            string s = PeopleSql.Suffix();
+            EmployeeManagement em = new EmployeeManagement();
+            em.ImportEmployee(Import("M" + s, "Meera", s), "");
+            Hashtable n = Import("N" + s, "Nitin", s); n["CardNumber"] = "778899"; n["ReportingManagerList"] = "M" + s;
+            em.ImportEmployee(n, "");
+            Hashtable blank = Import(" ", "Nobody", s);
+            em.ImportEmployee(blank, "");
+            Assert.Equal(0L, PeopleSql.Scalar("select count(*) from Employees where EmployeeName='Nobody'"));
+            int m = IdOf("M" + s), nId = IdOf("N" + s);
+            Employee read = em.GetEmployeeDetails(nId);
+            Assert.Equal(new object[] { "Nitin", "Female", "Fitter", "2025-07-10", "PANN" + s }, new object[] { read.EmployeeName, read.Gender, read.Designation, read.DOC, read.PANNo });
+            Assert.Equal("ICo" + s, em.GetEmployeeDetailWithCompanyDepartment(nId).CompanySName);
+            Assert.Equal("778899", em.getRFID("N" + s));
+            Assert.Equal(m.ToString(), em.GetEmployeeReportingManager2(nId.ToString()));
+
+            Hashtable again = Import("M" + s, "Meera Iyer", s); again["Company"] = "ICo2" + s;
+            em.ImportEmployee(again, "");
+            Assert.Equal(m, IdOf("M" + s));
+            Assert.Equal("Meera Iyer", em.GetEmployeeDetails(m).EmployeeName);
+            Assert.Equal("ICo2" + s, em.GetEmployeeDetailWithCompanyDepartment(m).CompanySName);
+
+            Assert.True(em.ImportEmployeeOtherDetails(new Hashtable { { "EmployeeCode", "M" + s }, { "FatherName", "Kiran" }, { "ContactNo", "98450" } }));
+            Assert.True(em.ImportEmployeeOtherDetails_SpecialCharacter(new Hashtable { { "EmployeeCode", "N" + s }, { "MotherName", "D'Souza" } }));
+            Assert.False(em.ImportEmployeeOtherDetails(new Hashtable { { "EmployeeCode", "X" + s }, { "FatherName", "None" } }));
+            Assert.Equal("D'Souza", em.GetEmployeeDetails(nId).MotherName);
+
+            string details = em.ExportEmployeeDetails();
+            Assert.StartsWith("EmployeeCode,EmployeeName,DeviceCode,Company", details);
+            Assert.Equal("N" + s + ",Nitin,N" + s + ",ICo" + s + ",IDep" + s + ",Nashik,Fitter,G2,Night,ICat" + s + ",Contract,Female,2025-01-10,2025-07-10,1992-02-03,, ,778899,,PANN" + s + ",,Working,3000-01-01,HG" + s + ",SG" + s + ",M" + s + ";,,",
+                Line(details, "N" + s + ","));
+            Assert.Equal("M" + s + ",Kiran,,,,98450,", Line(em.ExportEmployeeOtherDetails(), "M" + s + ",").Substring(0, ("M" + s + ",Kiran,,,,98450,").Length));
+            DataRow other = em.ExportEmployeeOtherDetailsDatatable().Select("EmployeeCode='N" + s + "'")[0];
+            Assert.Equal("D'Souza", other["MotherName"]);
+            Assert.Equal("N" + s + ",Nitin,M" + s + ";,Meera Iyer;", Line(em.ExportEmployeeReportingManagerDetails(), "N" + s + ","));
+        }
     }
 }

@@ -1366,7 +1366,7 @@ namespace ralroNor.Data_Access_Layler
                         Data = Data + (ShiftGroupCode != 0 ? objShiftGroupManagement.GetShiftGroupDetails(ShiftGroupCode).ShiftGroupCode.Replace("'", "").Replace(",", "") : "") + ",";
 
                     }
-                    string strReportTo = dr["ReportTo"] == DBNull.Value ? "" : dr["ReportTo"].ToString().Trim();
+                    string strReportTo = GetReportToIds(dr["EmployeeId"].ToString());
                     string strCode = "";
                     foreach (string id in strReportTo.Split(','))
                     {

@@ -1446,7 +1446,7 @@ namespace eTimeMate
                 if (DatabaseType == "MS Access" && Isdt)
                     objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
                 else
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value.ToString());
             }
 
             foreach (object objItem in objFilterHashtable)
@@ -1460,7 +1460,7 @@ namespace eTimeMate
                 if (DatabaseType == "MS Access" && Isdt)
                     objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
                 else
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value.ToString());
             }
 
             objOleDbCommand.ExecuteNonQuery();
