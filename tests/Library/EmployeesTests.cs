@@ -168,5 +168,69 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("D'Souza", other["MotherName"]);
             Assert.Equal("N" + s + ",Nitin,M" + s + ";,Meera Iyer;", Line(em.ExportEmployeeReportingManagerDetails(), "N" + s + ","));
         }
+
+        // Adds employees with codes prefix + suffix through the library and returns their ids.
+        static int[] Staff(string s, int[] org, params string[] prefixes)
+        {
+            EmployeeManagement em = new EmployeeManagement();
+            int[] ids = new int[prefixes.Length];
+            for (int i = 0; i < prefixes.Length; i++)
+            {
+                Assert.Equal("Employee Added Successfully.", em.AddorEditEmployee(Employee(0, prefixes[i] + s, "Name " + prefixes[i], org), "", ""));
+                ids[i] = IdOf(prefixes[i] + s);
+            }
+            return ids;
+        }
+
+        [Fact]
+        public void ReportingManagersAreImportedListedAndRemoved()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s);
+            int[] id = Staff(s, org, "R1", "R2", "R3", "R4");
+            EmployeeManagement em = new EmployeeManagement();
+            em.ImportReportingManager(" R3" + s, "R1" + s + ";R2" + s + ";");
+            em.ImportReportingManager("R9" + s, "R1" + s);
+            em.UpdateEmployeeReportingManager(id[3].ToString(), id[0].ToString(), true);
+            em.UpdateEmployeeReportingManager(id[3].ToString(), id[0].ToString(), true);
+            Assert.Equal(id[2] + "," + id[3] + ",", em.GetReportingEmployeesByManagerId(id[0].ToString()));
+            Assert.Equal(id[2] + ",", em.GetReportingEmployeesByManagerId(id[1].ToString()));
+
+            em.DeleteEmployeeReportingManager(id[2].ToString(), id[0].ToString());
+            Assert.Equal(id[1].ToString(), em.GetEmployeeReportingManager2(id[2].ToString()));
+            Assert.Equal("", em.GetEmployeeReportingManager2(id[1].ToString()));
+            PeopleSql.Execute("update Employees set Status='Resigned' where EmployeeId=?", id[3]);
+            Assert.Equal("", em.GetReportingEmployeesByManagerId(id[0].ToString()));
+
+            em.UpdateEmployeeOtherDetails(new Hashtable { { "ReportTo", "," + id[0] + "," } }, "EmployeeId=" + id[1]);
+            Assert.Equal("," + id[0] + ",", em.GetEmployeeReportingManager(id[1].ToString()));
+        }
+
+        [Fact]
+        public void TransfersKeepTheFormerPostAndMoveTheEmployee()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s), to = Org(s + "t");
+            int[] id = Staff(s, org, "T1", "T2");
+            EmployeeManagement em = new EmployeeManagement();
+            Hashtable move = new Hashtable { { "EmployeeId", id[0].ToString() }, { "CompanyId", to[0].ToString() }, { "CategoryId", to[2].ToString() }, { "DepartmentId", to[1].ToString() }, { "Designation", "Manager" }, { "Location", "Goa" }, { "EffectiveFrom", "2026-03-10" } };
+            Assert.Equal("Employee Transfered Successfully", em.TransferAndEditEmployee(move));
+            Employee now = em.GetEmployeeDetails(id[0]);
+            Assert.Equal(new object[] { to[0], to[1], "Manager", "Goa" }, new object[] { now.CompanyId, now.DepartmentId, now.Designation, now.Location });
+
+            Employee before = em.GetTransferedEmployeeByEmployeeId(id[0].ToString(), "2026-03-01");
+            Assert.Equal(new object[] { "Co" + s, "Dep" + s, "Clerk", "Pune" }, new object[] { before.CompanySName, before.DepartmentSName, before.Designation, before.Location });
+            Employee after = em.GetTransferedEmployeeByEmployeeCode("T1" + s, "2026-04-01");
+            Assert.Equal(new object[] { "Co" + s + "t", "Cat" + s + "t", "Manager", "Name T1" }, new object[] { after.CompanySName, after.CategorySName, after.Designation, after.EmployeeName });
+            Assert.Null(em.GetTransferedEmployeeByEmployeeId(id[0].ToString(), "2026-02-27").CompanySName);
+            Assert.Null(em.GetTransferedEmployeeByEmployeeId(id[1].ToString(), "2026-04-01").CompanySName);
+
+            move["EmployeeId"] = id[0].ToString(); move["Location"] = "Agra"; move["EffectiveFrom"] = "2026-05-01";
+            em.TransferAndEditEmployee(move);
+            Assert.Equal(3L, PeopleSql.Scalar("select count(*) from EmployeeTransfer where EmployeeId=?", id[0]));
+            object last = PeopleSql.Scalar("select EmployeeTransferId from EmployeeTransfer where EmployeeId=? and Location='Agra'", id[0]);
+            em.DeleteEmployeeTransfer(last.ToString());
+            Assert.Equal("Goa", em.GetTransferedEmployeeByEmployeeId(id[0].ToString(), "2026-06-01").Location);
+        }
     }
 }
