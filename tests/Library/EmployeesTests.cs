@@ -232,5 +232,45 @@ namespace eTimeMate.Tests.Library
             em.DeleteEmployeeTransfer(last.ToString());
             Assert.Equal("Goa", em.GetTransferedEmployeeByEmployeeId(id[0].ToString(), "2026-06-01").Location);
         }
+
+        [Fact]
+        public void FamilyMembersDocumentsAndTrainingAreKept()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s);
+            int e = Staff(s, org, "F1")[0];
+            EmployeeFamilyMemberManagement fm = new EmployeeFamilyMemberManagement();
+            Hashtable member = new Hashtable { { "EmployeeFamilyMemberId", 0 }, { "EmployeeId", e }, { "Name", "Lata" + s }, { "Relationship", "Mother" }, { "IsNominated", 1 }, { "IsDependent", 1 }, { "IsCoveredUnderMediclaim", 0 }, { "DateOfBirth", "1960-01-02" }, { "Gender", "Female" } };
+            Assert.Equal("EmployeeFamilyMember Saved Successfully.", fm.AddorEditEmployeeFamilyMember(member, ""));
+            fm.AddorEditEmployeeFamilyMember(new Hashtable { { "EmployeeFamilyMemberId", 0 }, { "EmployeeId", e }, { "Name", "Raj" + s }, { "Relationship", "Son" }, { "IsNominated", 0 }, { "IsDependent", 1 }, { "IsCoveredUnderMediclaim", 1 } }, "");
+            int lata = Convert.ToInt32(PeopleSql.Scalar("select EmployeeFamilyMemberId from EmployeeFamilyMember where Name=?", "Lata" + s));
+            fm.AddorEditEmployeeFamilyMember(new Hashtable { { "EmployeeFamilyMemberId", lata }, { "EmployeeId", e }, { "Profession", "Teacher" } }, "EmployeeFamilyMemberId=" + lata);
+            EmployeeFamilyMember read = fm.GetEmployeeFamilyMemberDetails(lata);
+            Assert.Equal(new object[] { e, "Mother", 1, 0, "Teacher", "1960-01-02" }, new object[] { read.EmployeeId, read.Relationship, read.IsNominated, read.IsCoveredUnderMediclaim, read.Profession, read.DateOfBirth });
+            Assert.Equal("EmployeeFamilyMember Deleted Successfully.", fm.DeleteEmployeeFamilyMember(lata));
+            Assert.Equal(1L, PeopleSql.Scalar("select count(*) from EmployeeFamilyMember where EmployeeId=?", e));
+
+            EmployeeManagement em = new EmployeeManagement();
+            string passport = em.AddEditDocument(new Hashtable { { "EmployeeId", e }, { "DocumentTitle", "Passport" }, { "Extension", ".pdf" }, { "UploadedDate", "2026-03-02 10:00:01" } });
+            string offer = em.AddEditDocument(new Hashtable { { "EmployeeId", e }, { "DocumentTitle", "Offer" }, { "Extension", ".doc" }, { "UploadedDate", "2026-03-02 10:00:02" } });
+            Assert.Equal("Offer", PeopleSql.Scalar("select DocumentTitle from EmployeeDocuments where EmployeeDocumentId=?", Convert.ToInt32(offer)));
+            em.DeleteDocument(passport);
+            Assert.Equal(offer, PeopleSql.Scalar("select EmployeeDocumentId from EmployeeDocuments where EmployeeId=?", e).ToString());
+
+            TrainingManagement tm = new TrainingManagement();
+            Hashtable course = new Hashtable { { "TrainingId", 0 }, { "CourseName", "Safety" + s }, { "TrainingTime", "10:00" }, { "Location", "Hall" }, { "DateSchedule", "2026-03-20" }, { "CompanyId", org[0] }, { "CoordinatorId", e }, { "Status", "Planned" }, { "Description", "" } };
+            Assert.Equal("Training Saved Successfully.", tm.AddorEditTraining((Hashtable)course.Clone(), ""));
+            Assert.Equal("Training Name is already exists on the Schedule Date.", tm.AddorEditTraining((Hashtable)course.Clone(), ""));
+            course["DateSchedule"] = "2026-04-20";
+            Assert.Equal("Training Saved Successfully.", tm.AddorEditTraining((Hashtable)course.Clone(), ""));
+            course["Location"] = " ";
+            Assert.Equal("Please enter the Training Location.", tm.AddorEditTraining(course, ""));
+            int t = Convert.ToInt32(PeopleSql.Scalar("select TrainingId from Training where CourseName=? and DateSchedule='2026-03-20'", "Safety" + s));
+            Assert.Equal("Training Assigned Successfully.", tm.AddorEditEmployeeTraining(new Hashtable { { "EmployeeTrainingId", 0 }, { "TrainingId", t }, { "EmployeeId", e }, { "Status", "Assigned" } }, ""));
+            Training tr = tm.GetTrainingDetails(t);
+            Assert.Equal(new object[] { "Safety" + s, new DateTime(2026, 3, 20), org[0], e }, new object[] { tr.CourseName, Convert.ToDateTime(tr.DateSchedule), tr.CompanyId, tr.CoordinatorId });
+            Assert.Equal("Training Deleted Successfully.", tm.DeleteTraining(t));
+            Assert.Equal(0L, PeopleSql.Scalar("select count(*) from EmployeeTraining where TrainingId=?", t));
+        }
     }
 }
