@@ -272,5 +272,62 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Training Deleted Successfully.", tm.DeleteTraining(t));
             Assert.Equal(0L, PeopleSql.Scalar("select count(*) from EmployeeTraining where TrainingId=?", t));
         }
+
+        [Fact]
+        public void BulkHousekeepingMendsEveryEmployeeRow()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s);
+            int[] id = Staff(s, org, "HK", "HM", "HN");
+            EmployeeManagement em = new EmployeeManagement();
+            PeopleSql.Execute("update Employees set EmployeeCode=?,DOR='1900-01-01',ExitInterviewDate=null,ReportTo=?,LeaveCreditFromDate='3000-01-01',DOJ='2025-04-17' where EmployeeId=?", "HK" + s + "Z42", "," + id[1] + "," + id[2] + ",", id[0]);
+            PeopleSql.Execute("update Employees set Status='Resigned',DOR='1900-01-01' where EmployeeId=?", id[1]);
+            PeopleSql.Execute("update MasterSettings set IsAutoGenerateEmpCode=1,LeaveCreditDay=5");
+            PeopleSql.Execute("insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,AllotFrom,RecordStatus) values(?,'LD','LeaveDate',0)", "LeaveDay" + s);
+            try
+            {
+                em.SegregateEmployeeCode();
+                em.UpdateEmployeeDOR();
+                em.MigrateReportingManagerToNewTable();
+                em.SetEmployeeLeaveDay();
+                em.UpdatePhotoAndDocRepositary();
+            }
+            finally
+            {
+                PeopleSql.Execute("update MasterSettings set IsAutoGenerateEmpCode=0,LeaveCreditDay=0");
+                PeopleSql.Execute("delete from LeaveTypes where LeaveTypeName=?", "LeaveDay" + s);
+            }
+            DataRow hk = PeopleSql.Table("select StringCode,NumericCode,DOR,ExitInterviewDate,LeaveCreditFromDate from Employees where EmployeeId=?", id[0]).Rows[0];
+            Assert.Equal(new object[] { "HK" + s + "Z", 42 }, new object[] { hk["StringCode"], hk["NumericCode"] });
+            Assert.Equal(new DateTime(3000, 1, 1), hk["DOR"]);
+            Assert.Equal(new DateTime(3000, 1, 1), hk["ExitInterviewDate"]);
+            Assert.Equal(new DateTime(2025, 4, 5), hk["LeaveCreditFromDate"]);
+            Assert.Equal(new DateTime(1900, 1, 1), PeopleSql.Scalar("select DOR from Employees where EmployeeId=?", id[1]));
+            Assert.Equal(2L, PeopleSql.Scalar("select count(*) from EmployeeReportingManagers where EmployeeId=?", id[0]));
+            Assert.Equal(AppDomain.CurrentDomain.BaseDirectory + "Employee Photos", PeopleSql.Scalar("select EmployeePhotoRepository from MasterSettings"));
+
+            int mark = new Random().Next(1000000, int.MaxValue);
+            PeopleSql.Execute("insert into PRoll_ActualEmployeePF_ESI_PT_Deductions(PTGroupRateId,SupplementaryVOLPF,OneTimeTax) values(?,null,12.5)", mark);
+            em.ConvertNullToZeroForPayroll();
+            DataRow pay = PeopleSql.Table("select SupplementaryVOLPF,OneTimeTax,SupplementaryEmployeePFAmount from PRoll_ActualEmployeePF_ESI_PT_Deductions where PTGroupRateId=?", mark).Rows[0];
+            Assert.Equal(new object[] { 0.0, 12.5, 0.0 }, pay.ItemArray);
+        }
+
+        [Fact]
+        public void EmployeesAbsentForTheSetDaysAreResigned()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s);
+            int[] id = Staff(s, org, "AA", "AB");
+            for (int d = 1; d <= 3; d++)
+                foreach (int e in id)
+                    PeopleSql.Execute("insert into AttendanceLogs(EmployeeId,AttendanceDate,Absent,Present,ShiftId,InDeviceId,OutDeviceId) values(?,?,?,?,2,1,1)", e, DateTime.Today.AddDays(-d), e == id[0] ? 1 : 0, e == id[0] ? 0 : 1);
+            PeopleSql.Execute("update MasterSettings set IsResignEmpNotPFor=1,NotPresentDays=3");
+            try { new EmployeeManagement().ResignEmployeeNotPresentForNNoDays(); }
+            finally { PeopleSql.Execute("update MasterSettings set IsResignEmpNotPFor=0,NotPresentDays=0"); }
+            Assert.Equal("Resigned", PeopleSql.Scalar("select Status from Employees where EmployeeId=?", id[0]));
+            Assert.Equal(DateTime.Today, PeopleSql.Scalar("select DOR from Employees where EmployeeId=?", id[0]));
+            Assert.Equal("Working", PeopleSql.Scalar("select Status from Employees where EmployeeId=?", id[1]));
+        }
     }
 }

@@ -24,7 +24,7 @@ namespace eTimeMate.Tests.Library
             string[] s = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt");
             string[] hostPort = s[2].Trim().Split(',');
             return "Server=" + hostPort[0] + ";Port=" + (hostPort.Length > 1 ? hostPort[1] : "3306") + ";Database=" + s[3].Trim()
-                + ";User ID=" + s[5].Trim() + ";Password=" + s[6].Trim() + ";AllowZeroDateTime=true";
+                + ";User ID=" + s[5].Trim() + ";Password=" + s[6].Trim();
         }
 
         static MySqlCommand Command(MySqlConnection cn, string sql, object[] values)
