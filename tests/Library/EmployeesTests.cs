@@ -251,8 +251,9 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(1L, PeopleSql.Scalar("select count(*) from EmployeeFamilyMember where EmployeeId=?", e));
 
             EmployeeManagement em = new EmployeeManagement();
-            string passport = em.AddEditDocument(new Hashtable { { "EmployeeId", e }, { "DocumentTitle", "Passport" }, { "Extension", ".pdf" }, { "UploadedDate", "2026-03-02 10:00:01" } });
-            string offer = em.AddEditDocument(new Hashtable { { "EmployeeId", e }, { "DocumentTitle", "Offer" }, { "Extension", ".doc" }, { "UploadedDate", "2026-03-02 10:00:02" } });
+            DateTime at = new DateTime(2001, 1, 1).AddSeconds(new Random().Next());
+            string passport = em.AddEditDocument(new Hashtable { { "EmployeeId", e }, { "DocumentTitle", "Passport" }, { "Extension", ".pdf" }, { "UploadedDate", at.ToString("yyyy-MM-dd HH:mm:ss") } });
+            string offer = em.AddEditDocument(new Hashtable { { "EmployeeId", e }, { "DocumentTitle", "Offer" }, { "Extension", ".doc" }, { "UploadedDate", at.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss") } });
             Assert.Equal("Offer", PeopleSql.Scalar("select DocumentTitle from EmployeeDocuments where EmployeeDocumentId=?", Convert.ToInt32(offer)));
             em.DeleteDocument(passport);
             Assert.Equal(offer, PeopleSql.Scalar("select EmployeeDocumentId from EmployeeDocuments where EmployeeId=?", e).ToString());
