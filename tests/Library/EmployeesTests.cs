@@ -330,5 +330,60 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(DateTime.Today, PeopleSql.Scalar("select DOR from Employees where EmployeeId=?", id[0]));
             Assert.Equal("Working", PeopleSql.Scalar("select Status from Employees where EmployeeId=?", id[1]));
         }
+
+        [Fact]
+        public void EmployeeLookUpsAndIdListsFollowTheFilter()
+        {
+            string s = PeopleSql.Suffix();
+            int[] org = Org(s);
+            EmployeeManagement em = new EmployeeManagement();
+            int active = em.GetActiveEmployeeCount();
+            Hashtable h = Employee(0, "LA" + s, "Lalit", org); h["Email"] = "la@example.test"; h["LoginName"] = "la" + s; h["ContactNo"] = "98111"; h["CTakeUnlimitedLe"] = 1;
+            em.AddorEditEmployee(h, "", "");
+            h = Employee(0, "LB" + s, "Lina", org); h["ShiftType"] = "Multiple Shifts in a Day"; h["EmployeeCodeInDevice"] = "LBD" + s;
+            em.AddorEditEmployee(h, "", "");
+            int[] id = Staff(s, org, "LC");
+            int a = IdOf("LA" + s), b = IdOf("LB" + s), c = id[0];
+            Assert.Equal(active + 3, em.GetActiveEmployeeCount());
+            em.DeleteEmployee(c, "LC" + s);
+            string dep = "DepartmentId=" + org[1];
+
+            string e = "", d = "", codes = "";
+            em.GetEmployeeIdsDepartmentIds(dep, ref e, ref d);
+            Assert.Equal(new[] { a + ",", org[1] + "," }, new[] { e, d });
+            e = ""; d = "";
+            em.GetEmployeeIdsDepartmentIds("Departments." + dep, ref e, ref d, ref codes);
+            Assert.Equal(new[] { a + ",", "'LA" + s + "',", org[1] + "," }, new[] { e, codes, d });
+            e = "";
+            em.GetEmployeeIdsDepartmentIds_MultiShift(dep, ref e, ref d);
+            Assert.Equal(b + ",", e);
+            string all = a + "," + b + ",";
+            e = ""; em.GetEmployeeIdsDepartmentIds_ForAll(dep, ref e, ref d); Assert.Equal(all, e);
+            e = ""; em.GetEmployeeIdsDepartmentIds_EmployeeLeaveSummary(dep, ref e, ref d); Assert.Equal(all, e);
+            e = ""; em.GetEmployeeIdsDepartmentIdsForLeave(dep, ref e, ref d); Assert.Equal(all, e);
+            e = ""; em.GetEmployeeIds(dep, ref e); Assert.Equal(all, e);
+            Assert.Equal(new[] { a.ToString(), b.ToString() }, em.GetDistinctEmployeewithFilterIds(dep).ToArray());
+            Assert.Equal(new[] { "LA" + s, "LBD" + s }, em.GetDistinctEmployeeCodeInDeviceswithFilterIds(" and " + dep).ToArray());
+            Assert.Contains(b.ToString(), em.GetDistinctEmployeeIds());
+            Assert.DoesNotContain(c.ToString(), em.GetDistinctEmployeeIds());
+            Assert.Contains("LB" + s, em.GetDistinctEmployeeCodes());
+
+            Assert.Equal(b.ToString(), em.GetEmployeeIdByEmployeeCode("LB" + s));
+            Assert.Equal("", em.GetEmployeeIdByEmployeeCode("LC" + s));
+            Assert.Equal(b.ToString(), em.GetEmployeeIdByEmployeeCodeInDevice("LBD" + s));
+            Assert.Equal("LBD" + s, em.GetEmployeeCodeInDeviceByEmployeeCode("LB" + s));
+            Assert.Equal("LA" + s, em.GetEmployeeCodeByEmployeeId(a.ToString()));
+            Assert.Equal("0", em.GetEmployeeCodeByEmployeeId("0"));
+            Assert.Equal("'LA" + s + "','LB" + s + "',", em.GetEmployeeCodesByEmployeeIds(a + "," + b));
+            Assert.Equal("la@example.test", em.GetEmployeeeMailByEmployeeId(a.ToString()));
+            Assert.Equal("la@example.test", em.GetEmployeeeMailByLogin("la" + s));
+            Assert.Equal("98111", em.GetEmployeeContactNumberByEmployeeCode("LA" + s));
+            Assert.True(em.IsCTakeUnlimitedLe(a.ToString()));
+            Assert.False(em.IsCTakeUnlimitedLe(b.ToString()));
+
+            PeopleSql.Execute("update Categories set IsWeeklyOff1=1,WeeklyOff1Day='Sunday',IsWeeklyOff2=1,WeeklyOff2Day='Saturday',WeeklyOff2days='2,4,' where CategoryId=?", org[2]);
+            DataRow wo = em.WeeklyOff1AndWeeklyOff2Day(a.ToString()).Rows[0];
+            Assert.Equal(new object[] { "Sunday", "Saturday", "2,4," }, new object[] { wo["WeeklyOff1Day"], wo["WeeklyOff2Day"], wo["WeeklyOff2days"] });
+        }
     }
 }
