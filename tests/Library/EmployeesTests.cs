@@ -64,6 +64,8 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(org[0], read.CompanyId);
             Assert.Equal("Asha Rao", em.GetEmployeeDetailsByEmployeeCode("A" + s).EmployeeName);
             Assert.Equal("Co" + s, em.GetEmployeeDetailWithCompanyDepartment(a).CompanySName);
+            EmployeeAllDetails joined = em.GetEmployeeInnerJoinDetailsByEmployeeId(a);
+            Assert.Equal(new object[] { "T1", "Cat" + s, "Dep" + s }, new object[] { joined.Team, joined.CategorySName, joined.DepartmentSName });
             Assert.Equal(2L, PeopleSql.Scalar("select count(*) from EmployeesAudit where EmployeeId=?", a));
             Assert.Contains("EmployeeName -Asha Rao", (string)PeopleSql.Scalar("select EmployeeDetails from EmployeeHistory where EmployeeId=?", a));
 
