@@ -452,6 +452,7 @@ CREATE TABLE DepartmentShifts (
   DepartmentId INT NULL,
   Shiftdate DATETIME NULL,
   ShiftId INT NULL,
+  ShiftType VARCHAR(50) NULL,
   LastModifiedDate DATETIME NULL,
   LastModifiedBy VARCHAR(50) NULL
 );
@@ -1336,7 +1337,8 @@ CREATE TABLE LeaveTypes (
 CREATE TABLE LMSUserLogin (
   FirstTimeLogin DATETIME NULL,
   LMSPassword VARCHAR(255) NULL,
-  UserName VARCHAR(255) NULL
+  UserName VARCHAR(255) NULL,
+  LMSLoginURL VARCHAR(255) NULL
 );
 
 CREATE TABLE Locations (
@@ -1365,7 +1367,7 @@ CREATE TABLE MasterSettings (
   AppExpiredOn DATETIME NULL,
   AppPhysicalPath VARCHAR(200) NULL,
   AttendanceLockOn INT NULL,
-  ATTENDANCEYEARSTARTON DATETIME NULL,
+  ATTENDANCEYEARSTARTON VARCHAR(50) NULL, -- text: the attendance engines split it at '-' (CalculateAttendance.2.cs:192)
   AutoBackuppath VARCHAR(255) NULL,
   BackupDays INT NULL,
   CalcAutoShiftAsPer VARCHAR(50) NULL,
@@ -1489,10 +1491,10 @@ CREATE TABLE MessageLogs (
   DownloadDate DATETIME NULL,
   EmployeeCode VARCHAR(50) NULL,
   IsSuccess INT NULL,
-  LogDate DATETIME NULL,
-  MessageText VARCHAR(50) NULL,
+  LogDate VARCHAR(50) NULL,
+  MessageText VARCHAR(500) NULL,
   SMSLogMobileNumber VARCHAR(50) NULL,
-  Status VARCHAR(50) NULL
+  Status VARCHAR(500) NULL
 );
 
 CREATE TABLE MultiShiftAttendanceLogs (
@@ -2761,9 +2763,11 @@ INSERT INTO Shifts(ShiftId,ShiftName,ShiftCode,ShiftType,BeginTime,EndTime,Shift
 INSERT INTO LeaveTypes(LeaveTypeId,LeaveTypeName,LeaveTypeCode,Description,RecordStatus,IsAllowNegativeBalance,IsProrated,MaxNegativeBalance,YearlyLimit,CarryForwardLimit,IsLossOfPay,IsLeaveEncashment) VALUES
 (1,'Restricted Holiday','RH','Restricted Holiday',1,0,0,0,0,0,0,0),
 (2,'Comp Off','COFF','Compensatory Off',1,0,0,0,0,0,0,0);
--- Both are made for all genders (LoginManagement.cs); the leave-cycle step then sets every leave type to
--- yearly allotment from the joining date, credited last on January 1 of the current year (LoginManagement.7.cs:318).
-UPDATE LeaveTypes SET Gender='All',AllotOnMonthDay='1',AllotmentType='Yearly',IsLeaveEncashment=0,LeaveEncashmentMinBalance=0,IsLossOfPay=0,AllotFrom='JoiningDate',AllotAfterDaysEmployment=0,IncreaseLeaveBy=0,EmploymentCompleted=0,AvailFrom='JoiningDate',AvailAfterDaysEmployment=0,LastLeaveCreditedOn=MAKEDATE(YEAR(CURDATE()),1),LeaveTypeEffFrom='2015-01-01',GraceDaysForConfirmation=0,GraceDaysEmploymentCompleted=0;
+-- The allotment settings the upgrade step writes to every leave type (LoginManagement.7.cs:318): the leave-balance
+-- code of a new employee (DeviceManagement.AddDeviceLogs) reads LeaveTypeEffFrom and LastLeaveCreditedOn as dates.
+UPDATE LeaveTypes SET AllotOnMonthDay='1',AllotmentType='Yearly',IsLeaveEncashment=0,LeaveEncashmentMinBalance=0,IsLossOfPay=0,AllotFrom='JoiningDate',AllotAfterDaysEmployment=0,IncreaseLeaveBy=0,EmploymentCompleted=0,AvailFrom='JoiningDate',AvailAfterDaysEmployment=0,LastLeaveCreditedOn=MAKEDATE(YEAR(CURDATE()),1),LeaveTypeEffFrom='2015-01-01',GraceDaysForConfirmation=0,GraceDaysEmploymentCompleted=0;
+-- Both reserved leave types are made for all genders (LoginManagement.cs:344/349).
+UPDATE LeaveTypes SET Gender='All';
 
 -- MasterSettings: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,BackupDays,CDiffDaySBeginInTime,ChpredayshiftForNS,ClutureTimeZoneId,CompOffEntryReport,CompOffprovision,CustomizeReport,Duration_LateBy_EarlyByInMins,EmployeeAdvance,EmployeeArrear,EmployeeBonus,EmployeeDetailsReport,EmployeeGratuity,EmployeeLeaveEncashment,EmployeeLoan,EmployeeReimbrusment,EmployeeVOLPF,ExportToExcel,FlatFileFormat,GenerateMemo,IsAddUserInDevice,IsAttShowHeader,IsAutoBackUp,IsAutoGenerateEmpCode,IsAutoShift,IsBackgroundLeaveRunning,IsBiometricAttendance,IsCheckAttRecalculation,IsDeluserMaAsDeorResi,IsDeviceCodeSame,IsFixedShift,IsGenerateCompanyWise,IsIncludeManagerInCC,IsLockAttendance,IsMasterClient,IsNewUserInDefault,IsResignEmpNotPFor,IsSDNameInPRecords,IsSendRealTimeMail,IsShowDailyCustomReport1,IsShowDailyCustomReport2,IsShowDailyCustomReport3,IsShowMonthlyCustomReport1,IsShowMonthlyCustomReport2,IsShowMonthlyCustomReport3,IsSingleAttTable,IsTheoriticalSalaryHeadsWorking,IsUploadDBFrmCmd,IsUsePushDataCollectorService,LabourWelfarFundProvision,LeaveCreditDay,LeaveEntryReport,LeaveSummaryReport,MinDiffBetweenTwoPunch,MultiShift,NotPresentDays,ODAPPLIEDBEFOREDAYS,OutDoorEntryReport,ProfessionalTax,PunchBeginDuration,QuarterDayLeaveDuration,RandomCheckReport,RestrictedHolidayLimit,RestrictedHolidayprovision,RestrictedHolidayReport,ShiftRoster,SMSprovision,WeeklyAttendance,WeeklyOffHolidayPresentReport,YearlySummaryReport,IsAlphaNumericEmployeeCode) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
@@ -2779,6 +2783,12 @@ INSERT INTO DeviceSettings(DownloadInterval,IsAutoClearLogs,IsAutoDownLoading,Is
 
 -- PartnerDetails: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO PartnerDetails() VALUES();
+
+-- LMSUserLogin: the single row that SaveLMSLogin and SaveLMSFirsttimeLogin update
+INSERT INTO LMSUserLogin() VALUES();
+
+-- PRoll_WeeklySettings: the single row GetWeeklySettingsDetails reads and UpdateSettings updates (its columns are NOT NULL in the code's DDL)
+INSERT INTO PRoll_WeeklySettings(IsWeekly,FirstWeekMinDuration,FirstWeekMaxDuration,FirstWeekLOPDays,SecondWeekMinDuration,SecondWeekMaxDuration,SecondWeekLOPDays,ThirdWeekMinDuration,ThirdWeekMaxDuration,ThirdWeekLOPDays,FourthWeekMinDuration,FourthWeekMaxDuration,FourthWeekLOPDays,FifthWeekMinDuration,FifthWeekMaxDuration,FifthWeekLOPDays,FirstWeekConsiderWeeklyOffHolidayWork,SecondWeekConsiderWeeklyOffHolidayWork,ThirdWeekConsiderWeeklyOffHolidayWork,FourthWeekConsiderWeeklyOffHolidayWork,FifthWeekConsiderWeeklyOffHolidayWork) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
 
 -- MasterSettings: the values the upgrade steps write into the row, in their order (LoginManagement*.cs),
 -- then the version string the steps compare (the 8.6 step is the last), the trial column's initial constant
@@ -2843,3 +2853,7 @@ Update ExcelDeviceLogs_Report set Field10='False$LogDate$LogDateTime',Field11='F
 -- ExcelDeviceLogs_Report: the '$$' suffix LoginManagement.4.cs:367 appends to Field1..Field10 (written with || for MariaDB).
 UPDATE ExcelDeviceLogs_Report SET Field1=Field1||'$$',Field2=Field2||'$$',Field3=Field3||'$$',Field4=Field4||'$$',Field5=Field5||'$$',Field6=Field6||'$$',Field7=Field7||'$$',Field8=Field8||'$$',Field9=Field9||'$$',Field10=Field10||'$$';
 
+
+-- SystemUsers: one administrator for the web sign-in (web/SignIn.aspx): login admin, password admin123,
+-- stored as CommonFunction.Encrypt("admin123"), as UserManagement stores passwords.
+INSERT INTO SystemUsers (LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus, LastLogin) VALUES ('admin', 'N0Ol56K3sWBeD64jtMaziw==', 'Administrator', 1, 1, '');

@@ -10,8 +10,6 @@ namespace eTimeMate.Tests.Library
 {
     public class EmployeesTests
     {
-        static EmployeesTests() { PeopleSql.EndBaseDirectoryWithSeparator(); }
-
         // A company, department and category of this test's own, by short name "X" + suffix.
         static int[] Org(string s)
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using MySqlConnector;
 
 namespace eTimeMate.Tests.Library
@@ -9,16 +8,6 @@ namespace eTimeMate.Tests.Library
     // Reads and writes rows behind the library's back, on the database DatabaseSettings.txt names.
     static class PeopleSql
     {
-        // The library reads BaseDirectory + "DatabaseSettings.txt"; .NET Framework ends BaseDirectory
-        // with a separator, Mono's test domain does not, so the test classes add it before any call.
-        public static void EndBaseDirectoryWithSeparator()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            if (dir.EndsWith(Path.DirectorySeparatorChar.ToString())) return;
-            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain, null);
-            setup.ApplicationBase = dir + Path.DirectorySeparatorChar;
-        }
-
         static string ConnectionString()
         {
             string[] s = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt");

@@ -9,8 +9,6 @@ namespace eTimeMate.Tests.Library
 {
     public class UsersTests
     {
-        static UsersTests() { PeopleSql.EndBaseDirectoryWithSeparator(); }
-
         static Hashtable User(int userId, string name, string password, int isAdmin)
         {
             Hashtable h = new Hashtable();
