@@ -15,7 +15,7 @@ namespace eTimeMate.Tests.Library
         {
             PeopleSql.Execute("insert into Companies(CompanySName,CompanyFName,RecordStatus) values(?,?,1)", "Co" + s, "Company " + s);
             PeopleSql.Execute("insert into Departments(DepartmentSName,DepartmentFName,RecordStatus) values(?,?,1)", "Dep" + s, "Department " + s);
-            PeopleSql.Execute("insert into Categories(CategorySName,CategoryName,RecordStatus) values(?,?,1)", "Cat" + s, "Category " + s);
+            PeopleSql.Execute("insert into Categories(CategorySName,CategoryName,IsWeeklyOff1,IsWeeklyOff2,RecordStatus) values(?,?,0,0,1)", "Cat" + s, "Category " + s);
             return new[] {
                 Convert.ToInt32(PeopleSql.Scalar("select CompanyId from Companies where CompanySName=?", "Co" + s)),
                 Convert.ToInt32(PeopleSql.Scalar("select DepartmentId from Departments where DepartmentSName=?", "Dep" + s)),
