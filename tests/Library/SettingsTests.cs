@@ -67,7 +67,7 @@ namespace eTimeMate.Tests.Library
                 Assert.Equal((1, "etimemate_parallel", "0"), (parallel.IsParallelDatabaseExport, parallel.DatabaseName, parallel.EmployeeCodeLength));
 
                 s.UpdateSettingsScaler("CustomizeFormatSettings", "LastLogDownloadDate", "'2026-03-02 10:20:30'");
-                s.UpdateSettings(new Hashtable { { "PrefixText", "PX" + Tag } }, "CustomizeFormatSettings");
+                s.UpdateSettings(new Hashtable { { "PrefixText", "PX" + Tag }, { "DataField1", "EmployeeCode" } }, "CustomizeFormatSettings");
                 CustomizeFormatSettingsReport format = s.GetCustomizeFormatSettingsReportDetails();
                 Assert.Equal(("PX" + Tag, "2026-03-02 10:20:30", "EmployeeCode"), (format.PrefixText, format.LastLogDownloadDate, format.DataField1));
                 Assert.Equal("PX" + Tag, s.GetSettingsScaler("CustomizeFormatSettings", "PrefixText"));
