@@ -19,9 +19,9 @@ namespace WindowsService1 {
         #region BackgroundWorker_AttendanceLogs
 
         /// <summary>
-        /// Runs one full pass: recalculates attendance for every employee over the window from the
-        /// stored last run up to today, writes one report file per day, uploads each file by FTP
-        /// when enabled, and finally records the new last-run time.
+        /// Runs one full pass: recalculates attendance for every single-shift employee over the
+        /// window from the stored last run up to today, writes one report file per day, uploads
+        /// each file by FTP when enabled, and finally records the new last-run time.
         /// </summary>
         private void backgroundWorker_AttendanceLogs_DoWork() {
             Data_Access_Layler.SettingsManagement oDbMaster = new Data_Access_Layler.SettingsManagement();
@@ -79,10 +79,11 @@ namespace WindowsService1 {
             Data_Access_Layler.CalculateAttendance oClaAtt = new Data_Access_Layler.CalculateAttendance(value, value1, departmentIds, employeeIds, designationIds);
 
             List<string> tblEmployeeIds = new List<string>();
-            tblEmployeeIds = objEmp.GetDistinctEmployeeIds();
+            tblEmployeeIds = employeeIds.Split(',').ToList();
 
-            // Attendance is recalculated for each employee before any file is built, so the daily
-            // reports read freshly calculated rows; empty ids are skipped.
+            // Attendance is recalculated for each single-shift employee the calculator was built
+            // for, before any file is built, so the daily reports read freshly calculated rows;
+            // empty ids are skipped.
             foreach (string EmployeeId in tblEmployeeIds)
             {
                 if (EmployeeId != "")

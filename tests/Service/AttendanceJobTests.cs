@@ -1,0 +1,83 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using eTimeMate.Tests.Library;
+using ralroNor.ClassObj;
+using ralroNor.Data_Access_Layler;
+using Xunit;
+
+namespace eTimeMate.Tests.Service
+{
+    // The attendance job of the started service's tick, due since a last run days back: a company's
+    // 09:00-18:00 shift with no weekly off, whose category drops a tap repeated within 2 minutes.
+    [Collection("Database")]
+    public class AttendanceJobTests
+    {
+        static string Day(int days) { return DateTime.Now.Date.AddDays(days).ToString("yyyy-MM-dd"); }
+
+        static AttendanceSetup Setup()
+        {
+            return new AttendanceSetup(new Hashtable { { "IsWeeklyOff1", 0 }, { "MinDiffBetweenTwoPunch", 2 } });
+        }
+
+        // A single-shift employee A (a repeated tap on the first day), B (no punch on the second),
+        // and a multi-shift employee M: the single-shift days are calculated into the month tables,
+        // M is left to the multi-shift calculation, and the last run moves on to today.
+        [Fact]
+        public void TickRecalculatesSingleShiftAttendanceFromTheLastRun()
+        {
+            var s = Setup();
+            string a = s.Employee("A" + s.Suffix, Day(-10), Day(10)), b = s.Employee("B" + s.Suffix, Day(-10), Day(10)), m = s.Employee("M" + s.Suffix, null, null);
+            s.Punches("A" + s.Suffix, Day(-3) + " 09:02 in", Day(-3) + " 09:03 out", Day(-3) + " 18:00 out", Day(-2) + " 09:30 in", Day(-2) + " 17:00 out");
+            s.Punches("B" + s.Suffix, Day(-3) + " 08:55 in", Day(-3) + " 18:00 out");
+            s.Punches("M" + s.Suffix, Day(-3) + " 09:00 in", Day(-3) + " 18:00 out");
+            string[] log = Tick(Day(-3), "", "Comma", "txt");
+
+            Assert.Contains(log, l => l.Contains("Collect and Export Attendance Logs End"));
+            Assert.Equal(new object[] { "09:02:00", "18:00:00", 538, "P" }, Row("InTime,OutTime,Duration,StatusCode", a, Day(-3)));
+            Assert.Equal(new object[] { 450, 30, 60, "P" }, Row("Duration,LateBy,EarlyBy,StatusCode", a, Day(-2)));
+            Assert.Equal(new object[] { 540, "P" }, Row("Duration,StatusCode", b, Day(-3)));
+            Assert.Equal(new object[] { "A" }, Row("StatusCode", b, Day(-2)));
+            Assert.Null(Row("StatusCode", m, Day(-3)));
+            Assert.Equal(DateTime.Now.Date, Convert.ToDateTime(new SettingsManagement().GetDataCollectorServiceDetails().SendAttLogLastRun).Date);
+        }
+
+        // The columns of an employee's day in that month's AttendanceLogs_M_YYYY table, or null.
+        static object[] Row(string columns, string employeeId, string date)
+        {
+            DateTime d = Convert.ToDateTime(date);
+            object[] values = columns.Split(',').Select(c => AttendanceSetup.Scalar("select " + c + " from AttendanceLogs_" + d.Month + "_" + d.Year + " where EmployeeId=? and AttendanceDate=?", employeeId, date)).ToArray();
+            return values[0] == null ? null : values.Select(v => v is string ? v : (object)Convert.ToInt32(v)).ToArray();
+        }
+
+        // Saves the attendance-log settings as page 002 does, runs one tick of the started service
+        // and switches the job off again; returns what the service logged.
+        static string[] Tick(string lastRun, string exportPath, string separator, string extension)
+        {
+            var settings = new SettingsManagement();
+            DataCollectorService service = settings.GetDataCollectorServiceDetails();
+            service.IsCollectDeviceLogs = 0; service.IsExportLogs = 0; service.IsFTPUpload = 0;
+            service.SendAttendanceLogs = 1; service.SendAttLogSchedule = "00:00"; service.SendAttLogLastRun = lastRun;
+            service.ExportAttlogsPath = exportPath; service.AttFieldSeparator = separator; service.AttFileExtension = extension;
+            service.AttFileNameFormat = "yyyy-MM-dd"; service.AttIsPrefix = 1; service.AttPrefixText = "Att_";
+            settings.SaveDataCollectorServiceDetails(service);
+            var log = new log4net.Appender.MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(log);
+            try
+            {
+                object tick = new WindowsService1.Service1();
+                foreach (var call in new[] { Tuple.Create("OnStart", new object[] { new string[0] }), Tuple.Create("OnStop", new object[0]), Tuple.Create("timer1_Elapsed", new object[] { null, null }) })
+                    tick.GetType().GetMethod(call.Item1, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tick, call.Item2);
+            }
+            finally
+            {
+                service = settings.GetDataCollectorServiceDetails();
+                service.SendAttendanceLogs = 0;
+                settings.SaveDataCollectorServiceDetails(service);
+            }
+            return log.GetEvents().Select(e => e.RenderedMessage).ToArray();
+        }
+    }
+}
