@@ -36,23 +36,23 @@ CREATE TABLE AttendanceLogs (
   DetailedStatus VARCHAR(500) NULL,
   DetailedStatusCode VARCHAR(500) NULL,
   Duration DOUBLE NULL,
-  EarlyBy DOUBLE NULL,
+  EarlyBy INT NULL,
   EarlyByAdjustment INT NULL,
   EarlyComingInHHMM VARCHAR(50) NULL,
   EmployeeId INT NULL,
   EndTime VARCHAR(50) NULL,
   Holiday INT NULL,
-  InDeviceId INT NULL,
+  InDeviceId VARCHAR(255) NULL,
   InTime VARCHAR(255) NULL,
   InTimeDateTime DATETIME NULL,
   IsOnCompOff INT NULL,
-  IsOnLeave TINYINT(1) NULL,
+  IsOnLeave INT NULL,
   IsOnRestrictedHoliday INT NULL,
   IsonSpecialOff INT NULL,
   IsOverTimeOverride INT NULL,
   IsPartialDay INT NULL,
   IsPreverseOverTimeOverride INT NULL,
-  LateBy DOUBLE NULL,
+  LateBy INT NULL,
   LateByAdjustment INT NULL,
   LateComEarlygoingAdjustment INT NULL,
   LateGoingInHHMM VARCHAR(50) NULL,
@@ -61,9 +61,9 @@ CREATE TABLE AttendanceLogs (
   LeaveStatus DOUBLE NULL,
   LeaveType VARCHAR(50) NULL,
   LeaveTypeId INT NULL,
-  MissedInPunch DOUBLE NULL,
-  MissedOutPunch DOUBLE NULL,
-  OutDeviceId INT NULL,
+  MissedInPunch INT NULL,
+  MissedOutPunch INT NULL,
+  OutDeviceId VARCHAR(255) NULL,
   OutTime VARCHAR(255) NULL,
   OutTimeDateTime DATETIME NULL,
   OverTime INT NULL,
@@ -2750,6 +2750,12 @@ INSERT INTO Devices(DeviceId,DeviceFName,DeviceSName,DeviceDirection,SerialNumbe
 (3,'System Entry','SYS','In/Out','SYS','Attendance','',0,0,0,0,0,'1900-01-01'),
 (4,'System Entry Out','SE','In/Out','SE','Attendance','',0,0,0,0,0,'1900-01-01'),
 (5,'Manual Entry','ME','In/Out','ME','Attendance','',0,0,0,0,0,'1900-01-01');
+-- Device 0 is the in/out device of a day without the punch (an absent day's row, the missing out punch): the
+-- attendance reports' view (vw_AttCalculation_AttendanceLogs) joins every row's InDeviceId and OutDeviceId to Devices.
+SET SESSION sql_mode='MSSQL,NO_BACKSLASH_ESCAPES,NO_AUTO_VALUE_ON_ZERO';
+INSERT INTO Devices(DeviceId,DeviceFName,DeviceSName,DeviceDirection,SerialNumber,DeviceType,DeviceInfo,MasterDeviceId,CompanyId,DownloadedLogCount,IsRealTime,IsFaceDevice,LastLogDownloadDate) VALUES
+(0,'No Device','','In/Out','','Attendance','',0,0,0,0,0,'1900-01-01');
+SET SESSION sql_mode='MSSQL,NO_BACKSLASH_ESCAPES';
 
 -- Shifts 1..4 are reserved (lists skip ShiftId>4 / not in(2,3,4)): 1 weekly off, 2 the fixed shift of
 -- MasterSettings, 3 comp-off / out-door day, 4 holiday (CalculateAttendance.5/6/10.cs).

@@ -226,7 +226,9 @@ namespace WindowsService1
         /// </summary>
         private void StringBuilderToXLS(string FilePath, string FileText)
         {
+            // The setting names the separator (Comma, Tab, Space) or is the separator text itself.
             string FieldSeparator = new Data_Access_Layler.SettingsManagement().GetDataCollectorServiceDetails().AttFieldSeparator;
+            FieldSeparator = FieldSeparator == "Comma" ? "," : FieldSeparator == "Tab" ? "\t" : FieldSeparator == "Space" ? " " : FieldSeparator;
             StringBuilder SB = new StringBuilder();
             SB.AppendLine("<?xml version=\"1.0\"?>");
             SB.AppendLine("<?mso-application progid=\"Excel.Sheet\"?>");

@@ -17,6 +17,8 @@ namespace eTimeMate.Tests.Service
     {
         static string Day(int days) { return DateTime.Now.Date.AddDays(days).ToString("yyyy-MM-dd"); }
 
+        static string Date(int days) { return DateTime.Now.Date.AddDays(days).ToString("dd-MMM-yyyy"); }
+
         static AttendanceSetup Setup()
         {
             return new AttendanceSetup(new Hashtable { { "IsWeeklyOff1", 0 }, { "MinDiffBetweenTwoPunch", 2 } });
@@ -41,6 +43,70 @@ namespace eTimeMate.Tests.Service
             Assert.Equal(new object[] { 540, "P" }, Row("Duration,StatusCode", b, Day(-3)));
             Assert.Equal(new object[] { "A" }, Row("StatusCode", b, Day(-2)));
             Assert.Null(Row("StatusCode", m, Day(-3)));
+            Assert.Equal(DateTime.Now.Date, Convert.ToDateTime(new SettingsManagement().GetDataCollectorServiceDetails().SendAttLogLastRun).Date);
+        }
+
+        // The report from the last run to today, one file a day named by prefix, file name format
+        // and extension: the layout's enabled fields in order under their captions, tab separated,
+        // durations as hours and minutes; a comma typed into a name is dropped to keep the columns.
+        [Fact]
+        public void TickExportsTheAttendanceReportOneFileADay()
+        {
+            var s = Setup();
+            string a = s.Employee("A" + s.Suffix, Day(-10), Day(10)), b = s.Employee("B" + s.Suffix, Day(-10), Day(10));
+            AttendanceSetup.Scalar("update Employees set EmployeeName=? where EmployeeId=?", "Rao, Asha", a);
+            s.Punches("A" + s.Suffix, Day(-2) + " 09:30 in", Day(-2) + " 17:00 out", Day(-1) + " 09:00 in", Day(-1) + " 18:00 out");
+            s.Punches("B" + s.Suffix, Day(-2) + " 08:55 in", Day(-2) + " 18:00 out");
+            string dir = Path.Combine(Path.GetTempPath(), "AttExport" + s.Suffix);
+            Directory.CreateDirectory(dir);
+            Tick(Day(-2), dir, "Tab", "txt");
+
+            Assert.Equal(new[] { Day(-2), Day(-1), Day(0) }.Select(d => "Att_" + d + ".txt"), Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+            string[] first = File.ReadAllLines(Path.Combine(dir, "Att_" + Day(-2) + ".txt")), second = File.ReadAllLines(Path.Combine(dir, "Att_" + Day(-1) + ".txt"));
+            Assert.Equal("Attendance Date\tEmployee Code\tEmployee Name\tDepartment\tShift Code\tBegin Time\tEnd Time\tIn Time\tOut Time\tDuration\tLateBy\tEarlyBy"
+                + "\tOver Time\tAtt Status\tStatus Code\tEmployee Device Code", first[0]);
+            string sa = "A" + s.Suffix + "\tRao Asha\tD" + s.Suffix + "\tG" + s.Suffix + "\t09:00\t18:00\t", sb = "B" + s.Suffix + "\tEmp B" + s.Suffix + "\tD" + s.Suffix + "\tG" + s.Suffix + "\t09:00\t18:00\t";
+            Assert.Contains(Date(-2) + "\t" + sa + "09:30:00\t17:00:00\t07:30\t00:30\t01:00\t0\tPresent\tP\tA" + s.Suffix, first);
+            Assert.Contains(Date(-1) + "\t" + sa + "09:00:00\t18:00:00\t09:00\t00:00\t00:00\t0\tPresent\tP\tA" + s.Suffix, second);
+            Assert.Contains(Date(-1) + "\t" + sb + "\t\t00:00\t00:00\t00:00\t0\tAbsent\tA\tB" + s.Suffix, second);
+        }
+
+        // With a single attendance table the results land in AttendanceLogs; an extension naming
+        // a spreadsheet writes the report as Excel's XML, a cell a field.
+        [Fact]
+        public void SingleTableAndSpreadsheetReport()
+        {
+            var s = Setup();
+            string a = s.Employee("A" + s.Suffix, Day(-10), Day(10));
+            s.Punches("A" + s.Suffix, Day(-2) + " 09:10 in", Day(-2) + " 18:00 out");
+            string dir = Path.Combine(Path.GetTempPath(), "AttExport" + s.Suffix);
+            Directory.CreateDirectory(dir);
+            AttendanceSetup.Scalar("update MasterSettings set IsSingleAttTable=?", 1);
+            try { Tick(Day(-2), dir, "Tab", "xls"); }
+            finally { AttendanceSetup.Scalar("update MasterSettings set IsSingleAttTable=?", 0); }
+
+            Assert.Equal(530, Convert.ToInt32(AttendanceSetup.Scalar("select Duration from AttendanceLogs where EmployeeId=? and AttendanceDate=?", a, Day(-2))));
+            Assert.Null(Row("Duration", a, Day(-2)));
+            string xml = File.ReadAllText(Path.Combine(dir, "Att_" + Day(-2) + ".xls"));
+            Assert.Contains("<Row><Cell><Data ss:Type=\"String\">" + Date(-2) + "</Data></Cell><Cell><Data ss:Type=\"String\">A" + s.Suffix + "</Data></Cell>", xml);
+            Assert.Contains("<Data ss:Type=\"String\">08:50</Data></Cell><Cell><Data ss:Type=\"String\">00:10</Data>", xml);
+        }
+
+        // The job waits while its last run is a day old. A day whose file can't be written is
+        // logged and skipped, the other days are written and the last run moves on.
+        [Fact]
+        public void NotDueYetAndADayThatCannotBeWritten()
+        {
+            var s = Setup();
+            string dir = Path.Combine(Path.GetTempPath(), "AttExport" + s.Suffix);
+            Directory.CreateDirectory(Path.Combine(dir, "Att_" + Day(-1) + ".txt"));
+            string[] log = Tick(Day(-1), dir, "Comma", "txt");
+            Assert.DoesNotContain(log, l => l.Contains("Attendance Logs Started"));
+            Assert.Equal(Convert.ToDateTime(Day(-1)), Convert.ToDateTime(new SettingsManagement().GetDataCollectorServiceDetails().SendAttLogLastRun));
+
+            log = Tick(Day(-2), dir, "Comma", "txt");
+            Assert.Contains(log, l => l.Contains("Error Export to Excel AttendanceLogs"));
+            Assert.True(File.Exists(Path.Combine(dir, "Att_" + Day(-2) + ".txt")) && File.Exists(Path.Combine(dir, "Att_" + Day(0) + ".txt")));
             Assert.Equal(DateTime.Now.Date, Convert.ToDateTime(new SettingsManagement().GetDataCollectorServiceDetails().SendAttLogLastRun).Date);
         }
 
