@@ -133,5 +133,22 @@ namespace eTimeMate.Tests.Library
             devices.DeleteDeviceLogs("DeviceLogs.UserId='" + user + "'", new DateTime(2031, 7, 1), new DateTime(2031, 7, 31));
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from " + table + " where UserId=?", user)));
         }
+
+        // Punches left in DeviceLogs move, field by field, into the tables of their months, made on
+        // first use; a punch the month's table already has is dropped, and DeviceLogs is emptied.
+        [Fact]
+        public void PunchesMoveIntoTheTablesOfTheirMonths()
+        {
+            string user = "M" + tag;
+            const string insert = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection,StatusCode,WorkCode,Duration,Remarks,SMSFlag,VerificationMode,IsApproved) values(?,7,?,?,'in',?,?,'0','0',?,?,0,?,?)";
+            Exec(insert, "2041-03-31 20:00:00", user, "2041-03-31 09:00:00", "in", "out", 30, "o'clock", "1", 1);
+            Exec(insert, "2041-05-01 20:00:00", user, "2041-05-01 18:00:00", "out", null, null, null, null, null);
+            Exec(insert, "2041-05-02 20:00:00", user, "2041-05-01 18:00:00", "out", null, null, null, null, null);
+            new MigrationManagement().TransferLogstoMonthWiseTable();
+            Assert.Equal("2041-03-31 20:00:00|7|09:00|in|in|out|30|o'clock|1|1", Scalar("select concat_ws('|',DownloadDate,DeviceId,date_format(LogDate,'%H:%i'),Direction,AttDirection,AlternateAttDirection,Duration,Remarks,VerificationMode,IsApproved) from DeviceLogs_3_2041 where UserId=?", user));
+            Assert.Equal("2041-05-01 20:00:00|out|", Scalar("select group_concat(concat_ws('|',DownloadDate,AttDirection,ifnull(Duration,''))) from DeviceLogs_5_2041 where UserId=?", user));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from DeviceLogs where UserId=?", user)));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from information_schema.tables where table_schema=database() and table_name='devicelogs_4_2041'")));
+        }
     }
 }

@@ -83,7 +83,8 @@ namespace ralroNor.Data_Access_Layler
 
                             foreach (DataRow row in dtFormBackedUPTable.Rows)
                             {
-                                strSQLCmd = "Insert into " + DestinationTableName + " select TOP 1 '" + row["DownloadDate"] + "'," + row["DeviceId"] + ",'" + Convert.ToString(row["UserId"]).Replace("'", "''") + "', '" + row["LogDate"] + "', '" + Convert.ToString(row["Direction"]).Replace("'", "''") + "','" + Convert.ToString(row["AlternateAttDirection"]).Replace("'", "''") + "', '" + Convert.ToString(row["AttDirection"]).Replace("'", "''") + "','" + Convert.ToString(row["StatusCode"]).Replace("'", "''") + "', '" + Convert.ToString(row["WorkCode"]).Replace("'", "''") + "'," + row["Duration"] + ",'" + Convert.ToString(row["Remarks"]).Replace("'", "''") + "','" + row["SMSFlag"] + "', " + row["VerificationMode"] + ", " + row["IsApproved"] + " from DeviceLogs where LogDate between #" + strdate_1 + "# and #" + strdate_2 + "#";
+                                // The columns are named in the order of the values; dates go as yyyy-MM-dd HH:mm:ss and an empty value as null.
+                                strSQLCmd = "Insert into " + DestinationTableName + " (DownloadDate, DeviceId, UserId, LogDate, Direction, AlternateAttDirection, AttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved) select TOP 1 '" + Convert.ToDateTime(row["DownloadDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "'," + row["DeviceId"] + ",'" + Convert.ToString(row["UserId"]).Replace("'", "''") + "', '" + Convert.ToDateTime(row["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "', '" + Convert.ToString(row["Direction"]).Replace("'", "''") + "','" + Convert.ToString(row["AlternateAttDirection"]).Replace("'", "''") + "', '" + Convert.ToString(row["AttDirection"]).Replace("'", "''") + "','" + Convert.ToString(row["StatusCode"]).Replace("'", "''") + "', '" + Convert.ToString(row["WorkCode"]).Replace("'", "''") + "'," + NullIfEmpty(row["Duration"]) + ",'" + Convert.ToString(row["Remarks"]).Replace("'", "''") + "','" + row["SMSFlag"] + "', " + NullIfEmpty(row["VerificationMode"]) + ", " + NullIfEmpty(row["IsApproved"]) + " from DeviceLogs where LogDate between #" + strdate_1 + "# and #" + strdate_2 + "#";
                                 eTime_ExecuteNonQuery(strSQLCmd);
                             }
                             // Runs after the copy loop for the month; deleting first would lose
@@ -98,5 +99,9 @@ namespace ralroNor.Data_Access_Layler
             }
         }
 
+        static string NullIfEmpty(object value)
+        {
+            return Convert.ToString(value) == "" ? "null" : "'" + Convert.ToString(value).Replace("'", "''") + "'";
+        }
     }
 }
