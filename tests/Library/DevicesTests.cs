@@ -150,5 +150,98 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from DeviceLogs where UserId=?", user)));
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from information_schema.tables where table_schema=database() and table_name='devicelogs_4_2041'")));
         }
+
+        static Hashtable Bio(string user, int deviceId, int bioId, string template)
+        {
+            return new Hashtable { { "EmployeeCodeInDevice", user }, { "EmployeeName", "" }, { "BioPassword", "" }, { "CardNumber", "0" }, { "BioVersion", "10" },
+                { "BioId", bioId }, { "Bio", template }, { "Privilege", 0 }, { "DeviceId", deviceId } };
+        }
+
+        // A device's users come in as the service reads them: a new user becomes an employee, each
+        // fingerprint is kept once, and a user with none is kept without one; the page reads them back.
+        [Fact]
+        public void UsersAndFingerprintsReadFromADeviceAreStored()
+        {
+            var devices = new DeviceManagement();
+            string user = "B" + tag, bare = "C" + tag;
+            foreach (Hashtable bio in new[] { Bio(user, 7, 0, "TPL-A"), Bio(user, 7, 1, "TPL-B"), Bio(user, 7, 1, "TPL-B"), Bio(bare, 7, -1, "") })
+                devices.AddEmployeeBioForWeb(bio);
+            Assert.Equal("1|1", Scalar("select concat(EmployeeAddedFromService,'|',count(*)) from Employees where EmployeeCodeInDevice=?", user));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from EmployeesBio where EmployeeCodeInDevice=? and DeviceId=7", user)));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from UsersFP where EmployeeCodeInDevice=?", bare)));
+            string ids = "", templates = "";
+            new EmployeeManagement().GetEmployeeTemplates(user, ref ids, ref templates);
+            Assert.Equal(("0$1$", "TPL-A$" + Environment.NewLine + "TPL-B$" + Environment.NewLine), (ids, templates));
+        }
+
+        // Backups replace a template of the same id and drop a pending one; the sensor, card and push
+        // forms add a row or update the one there; push users are kept per device.
+        [Fact]
+        public void TemplatesCardsAndPushUsersReplaceTheirOwnRows()
+        {
+            var devices = new DeviceManagement();
+            string user = "T" + tag, card = "K" + tag, push = "H" + tag, dev = AddDevice("Bio" + tag, "SB" + tag);
+            devices.AddEmployeeCardDetails(user, "111");
+            devices.AddEmployeeBio(Bio(user, 7, 0, "OLD"));
+            devices.AddEmployeeBio(Bio(user, 7, 0, "NEW"));
+            devices.AddEmployeeBio(Bio(user, 7, 1, "TWO"));
+            Assert.Equal("0:NEW,1:TWO", Scalar("select group_concat(concat(BioId,':',Bio) order by BioId) from EmployeesBio where EmployeeCodeInDevice=?", user));
+            Assert.Equal(user, Scalar("select EmployeeName from Employees where EmployeeCodeInDevice=?", user));
+            devices.AddEmployeeFingerPrintFromSensor(user, "10", "2", "S1");
+            devices.AddEmployeeFingerPrintFromSensor(user, "10", "2", "S2");
+            Assert.Equal("S2", Scalar("select group_concat(Bio) from EmployeesBio where EmployeeCodeInDevice=? and BioId=2", user));
+
+            devices.AddEmployeeCardDetails(card, "222");
+            devices.AddEmployeeCardDetails(card, "333");
+            devices.AddEmployeeBioPasswordandCardDetails(card, "9", "444", "2");
+            Assert.Equal("444", new EmployeeManagement().getRFID(card));
+            Assert.Equal("", new EmployeeManagement().getRFID("none" + tag));
+            Assert.Equal("9|2|1", Scalar("select concat(BioPassword,'|',RFIDIssuedNoOfTimes,'|',count(*)) from EmployeesBio where EmployeeCodeInDevice=?", card));
+
+            foreach (string name in new[] { "Old name", "New name" })
+                devices.AddPushEmployeeBioBasicInformation(new Hashtable { { "EmployeeCodeInDevice", push }, { "EmployeeName", name }, { "Privilege", 0 }, { "BioPassword", "" }, { "CardNumber", "5" }, { "DeviceId", dev } });
+            devices.AddSlaveDevicePushEmployeeBioBasicInformation(new Hashtable { { "EmployeeCodeInDevice", push }, { "EmployeeName", "Slave" }, { "DeviceId", 99 } });
+            Assert.Equal("New name,Slave", Scalar("select group_concat(EmployeeName order by DeviceId) from EmployeesBio where EmployeeCodeInDevice=?", push));
+            Assert.Equal("Old name", Scalar("select EmployeeName from Employees where EmployeeCodeInDevice=?", push));
+            foreach (string t in new[] { "F1", "F2" })
+                devices.AddPushEmployeeBioFingerPrintInformation(new Hashtable { { "EmployeeCodeInDevice", push }, { "BioVersion", "10" }, { "FID", 3 }, { "FingerPrint", t }, { "DeviceId", dev } });
+            devices.AddPushEmployeeBioFaceInformation(new Hashtable { { "EmployeeCodeInDevice", push }, { "BioVersion", "7" }, { "FID", 50 }, { "FingerPrint", "FACE" }, { "DeviceId", dev }, { "BioType", "Face" } });
+            string ids = "", fps = "", faceIds = "", faces = "";
+            new EmployeeManagement().GetEmployeeTemplates(push, ref ids, ref fps);
+            new EmployeeManagement().GetEmployeeTemplatesFace(push, ref faceIds, ref faces);
+            Assert.Equal("3$|F2$|50$|FACE$", string.Join("|", ids, fps.Trim(), faceIds, faces.Trim()));
+        }
+
+        // A changed device code follows the user's bio rows, templates and this month's punches;
+        // a user is queued for upload to the company's devices when the setting says so; deletes
+        // take a user's rows off one device or all.
+        [Fact]
+        public void DeviceCodeChangesUploadsAndDeletesFollowTheUser()
+        {
+            var devices = new DeviceManagement();
+            string dev = AddDevice("Up" + tag, "SU" + tag), old = "O" + tag, now = "N" + tag;
+            devices.AddEmployeeBioForWeb(Bio(old, 7, 0, "T0"));
+            devices.AddDeviceLogs(Punch(dev, old, DateTime.Now.ToString("yyyy-MM-dd 07:00:00")), 0);
+            new EmployeeManagement().UpdateEmployeeDeviceCode(old, now);
+            Assert.Equal("1|1|1", Scalar("select concat((select count(*) from EmployeesBio where EmployeeCodeInDevice=?),'|',(select count(*) from UsersFP where EmployeeCodeInDevice=?),'|',(select count(*) from DeviceLogs_" + DateTime.Now.ToString("M_yyyy") + " where UserId=?))", now, now, now));
+
+            devices.AddEmployeeCardDetails(now, "777");
+            Exec("update Employees set EmployeeCodeInDevice=?, CompanyId=1 where EmployeeCodeInDevice=?", now, old);
+            Exec("update Devices set CompanyId=1 where DeviceId=?", dev);
+            int employeeId = Convert.ToInt32(Scalar("select EmployeeId from Employees where EmployeeCodeInDevice=?", now));
+            using (Keep("MasterSettings"))
+            {
+                new EmployeeManagement().AddEmployeeInDevice(employeeId);
+                Exec("update MasterSettings set IsAddUserInDevice=1");
+                new EmployeeManagement().AddEmployeeInDevice(employeeId);
+            }
+            Assert.Equal("DATA UPDATE USERINFO PIN=" + now + "\tName=" + old + "\tCard=777", Scalar("select group_concat(DeviceCommand) from DeviceCommands where SerialNumber=?", "SU" + tag));
+
+            devices.AddEmployeeBioForWeb(Bio(now, 8, 1, "T1"));
+            devices.DeleteEmployeeBioUserFpsByEmployeeCodeInDevice(now, "7");
+            Assert.Equal("8|0", Scalar("select concat(group_concat(DeviceId),'|',(select count(*) from UsersFP where EmployeeCodeInDevice=?)) from EmployeesBio where EmployeeCodeInDevice=?", now, now));
+            devices.DeleteEmployeeBioUserFpsByEmpCodeInDevice(now);
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeesBio where EmployeeCodeInDevice=?", now)));
+        }
     }
 }

@@ -2025,6 +2025,8 @@ namespace ralroNor.Data_Access_Layler
                 + "','" + objHashtable["CardNumber"].ToString() + "','" + objHashtable["DeviceId"].ToString()
                 + "','9','0',' ')";
             eTime_ExecuteNonQuery(condition);
+        }
+        // Each fingerprint of the user is kept, not only the one that came with the new user.
             condition = "Select 1 from UsersFP where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString()
                 + "' and DeviceId=" + objHashtable["DeviceId"].ToString()
                  + " and FID='" + objHashtable["BioId"].ToString() + "'";
@@ -2038,7 +2040,6 @@ namespace ralroNor.Data_Access_Layler
                 + objHashtable["Bio"].ToString() + "'," + objHashtable["DeviceId"].ToString() + ")";
                 eTime_ExecuteNonQuery(condition);
             }
-        }
         }
         #endregion
 
