@@ -243,5 +243,30 @@ namespace eTimeMate.Tests.Library
             devices.DeleteEmployeeBioUserFpsByEmpCodeInDevice(now);
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeesBio where EmployeeCodeInDevice=?", now)));
         }
+
+        // With the export on, each punch is copied once into the mapped table of the second database
+        // (SQL Server settings, reached through OleDb), codes padded and directions renamed.
+        [Fact]
+        public void PunchesAreCopiedToTheParallelDatabase()
+        {
+            string[] db = System.IO.File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt");
+            string table = db[3] + "_parallel.Punch" + tag;
+            Exec("create table " + table + "(EmpCode varchar(20), PunchDate datetime, PunchTime varchar(8), PunchAt datetime, Terminal varchar(50), TerminalId varchar(10), Dir varchar(5), Downloaded datetime, Site varchar(10))");
+            var devices = new DeviceManagement();
+            using (Keep("ParallelDatabaseExportDetails"))
+            {
+                devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
+                Exec("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=1, DatabaseType='SQL Server', Authentication='SQL Server Authentication', DatabaseServer=?, DatabaseName=?, UserName=?, DatabasePassword=?, "
+                    + "TableNameMappedField=?, EmployeeCodeMappedField='EmpCode', IsEmployeeCodePrefix=1, EmployeeCodeLength='5', EmployeeCodePrefixText='0', LogDateMappedField='PunchDate', LogDateFormat='', LogTimeMappedField='PunchTime', LogTimeFormat='HH:mm', "
+                    + "LogDateTimeMappedField='PunchAt', LogDateTimeFormat='', DeviceNameMappedField='Terminal', DeviceIdMappedField='TerminalId', DeviceIdPrefixText='0', DeviceIdPrefixLength=3, PunchDirectionMappedField='Dir', PunchDirectionInName='IN', PunchDirectionOutName='OUT', "
+                    + "DownloadDateMappedField='Downloaded', DownloadDateFormat='', ReservedField1MappedField='Site', ReservedField1MappedFieldValue='HQ', IsEmpDeviceCodeUnique=1, IsLogDateTimeUnique=1", db[2], db[3] + "_parallel", db[5], db[6], "Punch" + tag);
+                devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
+                devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
+                devices.InsertParallelDatabaseLogs("42", "2042-01-05 18:40:00", "", "out", "0", "12", "Dock");
+            }
+            Assert.Equal("00041|2042-01-05 00:00:00|09:15|2042-01-05 09:15:00|Gate|007|IN|HQ,00042|2042-01-05 00:00:00|18:40|2042-01-05 18:40:00|Dock|012|OUT|HQ",
+                Scalar("select group_concat(concat_ws('|',EmpCode,PunchDate,PunchTime,PunchAt,Terminal,TerminalId,Dir,Site) order by PunchAt) from " + table));
+            Assert.True((DateTime.Now - Convert.ToDateTime(Scalar("select max(Downloaded) from " + table))).TotalMinutes < 5);
+        }
     }
 }
