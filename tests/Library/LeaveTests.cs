@@ -13,7 +13,7 @@ namespace eTimeMate.Tests.Library
         int LeaveType(bool allowNegative = false)
         {
             string code = sfx + (allowNegative ? "N" : "P");
-            HrSql.Run("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, RecordStatus) values (?, ?, ?, '2020-01-01', 1)", code, "Leave " + code, allowNegative ? 1 : 0);
+            HrSql.Run("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, LastLeaveCreditedOn, RecordStatus) values (?, ?, ?, '2020-01-01', '2020-01-01', 1)", code, "Leave " + code, allowNegative ? 1 : 0);
             return Convert.ToInt32(HrSql.Scalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=?", code));
         }
 
@@ -121,6 +121,8 @@ namespace eTimeMate.Tests.Library
         {
             int type = LeaveType();
             int a = Employee("A");
+            HrSql.Run("insert into Categories(CategoryName, CategorySName, IsWeeklyOff1, IsWeeklyOff2) values (?, ?, 0, 0)", sfx, sfx);
+            HrSql.Run("update Employees set CategoryId=(select CategoryId from Categories where CategorySName=?) where EmployeeId=?", sfx, a);
             int year = DateTime.Now.Year;
             Balance(a, type, 1, year - 1);
             Balance(a, type, 5, year);
@@ -291,6 +293,39 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(1, leave.GetEmployeeAvailedLeaveCountFromDate(a.ToString(), type.ToString(), "2038-02-01"));
             Assert.Equal(2, leave.GetReportingEmployeesAppliedLeaveCount(a + "," + b, "") - leave.GetReportingEmployeesAppliedLeaveCount("0", ""));
             Assert.Equal(0, leave.GetEmployeeLeaveEntryCountByYear(b.ToString(), type.ToString(), "2038"));
+        }
+
+        // A monthly type made as the leave-type master makes it, from 1 January, its limit given each month.
+        int MonthlyLeaveType()
+        {
+            string from = DateTime.Now.Year + "-01-01";
+            Assert.Equal("LeaveType Added Successfully.", new LeaveTypeManagement().AddorEditLeaveType(new Hashtable { { "LeaveTypeId", 0 }, { "LeaveTypeName", "Monthly " + sfx }, { "LeaveTypeCode", sfx + "M" },
+                { "CarryForwardLimit", "5" }, { "YearlyLimit", "1" }, { "AllotOnMonthDay", "1" }, { "AllotmentType", "Monthly" }, { "AllotFrom", "JoiningDate" }, { "IncreaseLeaveBy", "0" }, { "EmploymentCompleted", "0" },
+                { "AvailFrom", "Joining" }, { "AvailAfterDaysEmployment", "0" }, { "LeaveTypeEffFrom", from }, { "LeaveTypeEffFromUpdated", from }, { "IsAllowNegativeBalance", 0 }, { "Gender", "All" }, { "RecordStatus", 1 } }, ""));
+            return Convert.ToInt32(HrSql.Scalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=?", sfx + "M"));
+        }
+
+        int Joined(string code, string doj)
+        {
+            int id = Employee(code);
+            HrSql.Run("update Employees set DOJ=?, DOC=?, Gender='Male' where EmployeeId=?", doj, doj, id);
+            return id;
+        }
+
+        // The periodic credit gives each employee every month due since the later of 1 January and
+        // joining, once; an employee with no joining date gets nothing and stops no one else.
+        [Fact]
+        public void PeriodicCreditGivesEachDueMonthOnce()
+        {
+            int type = MonthlyLeaveType(), year = DateTime.Now.Year;
+            int a = Joined("A", "2020-03-01"), b = Joined("B", DateTime.Now.ToString("yyyy-MM-01")), c = Employee("C");
+            EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
+            leave.CreditEmployeeLeaveBalance();
+            leave.CreditEmployeeLeaveBalance();
+            Assert.Equal(DateTime.Now.Month, BalanceOf(a, type, year));
+            Assert.Equal(1, BalanceOf(b, type, year));
+            Assert.Equal(0, HrSql.Count("select count(*) from EmployeesLeavesBalance where EmployeeId=? and LeaveTypeId=?", c, type));
+            Assert.Equal(0, Convert.ToInt32(HrSql.Scalar("select IsBackgroundLeaveRunning from MasterSettings")));
         }
     }
 }
