@@ -327,5 +327,60 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(0, HrSql.Count("select count(*) from EmployeesLeavesBalance where EmployeeId=? and LeaveTypeId=?", c, type));
             Assert.Equal(0, Convert.ToInt32(HrSql.Scalar("select IsBackgroundLeaveRunning from MasterSettings")));
         }
+
+        // One employee's catch-up credit for one type starts after the type's last credit, and for
+        // all types from there on, once; a balance is set for several at once; the employees the
+        // service added get their leave from the year's start, once.
+        [Fact]
+        public void BalancesAreCaughtUpSetAndAllottedToEmployeesFromTheService()
+        {
+            int type = MonthlyLeaveType(), plain = LeaveType(), year = DateTime.Now.Year;
+            int a = Joined("A", "2020-03-01"), b = Joined("B", "2020-03-01");
+            EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
+            leave.UpdateEmployeeLeaveBalanceByEmployeeIdLeaveTypeId(b.ToString(), new DateTime(2020, 3, 1), new DateTime(2020, 3, 1), "Male", type);
+            leave.UpdateEmployeeLeaveBalanceByEmployeeId(a.ToString(), new DateTime(2020, 3, 1), new DateTime(2020, 3, 1), "Male");
+            leave.UpdateEmployeeLeaveBalanceByEmployeeId(a.ToString(), new DateTime(2020, 3, 1), new DateTime(2020, 3, 1), "Male");
+            Assert.Equal(DateTime.Now.Month - 1, BalanceOf(b, type, year));
+            Assert.Equal(1, BalanceOf(a, type, year));
+
+            Balance(a, plain, 1, year);
+            leave.UpdateEmployeeLeaveBalanceByEmployeeIds(a + "," + b, plain.ToString(), 4.5, year.ToString());
+            Assert.Equal(4.5, BalanceOf(a, plain, year));
+            Assert.Equal(4.5, BalanceOf(b, plain, year));
+            Assert.Throws<FormatException>(() => leave.UpdateEmployeeLeaveBalanceByEmployeeIds(a + ",," + b, plain.ToString(), 2, year.ToString()));
+            Assert.Equal(2, BalanceOf(a, plain, year));
+            Assert.Equal(4.5, BalanceOf(b, plain, year));
+
+            string device = "S" + sfx;
+            new DeviceManagement().AddEmployeeBioForWeb(new Hashtable { { "EmployeeCodeInDevice", device }, { "EmployeeName", "" }, { "BioPassword", "" }, { "CardNumber", "0" }, { "BioVersion", "10" }, { "BioId", -1 }, { "Bio", "" }, { "Privilege", 0 }, { "DeviceId", 7 } });
+            int s = Convert.ToInt32(HrSql.Scalar("select EmployeeId from Employees where EmployeeCodeInDevice=?", device));
+            new DeviceManagement().AllotLeaveForEmployeeAddedFromService();
+            new DeviceManagement().AllotLeaveForEmployeeAddedFromService();
+            Assert.Equal(DateTime.Now.Month, BalanceOf(s, type, year));
+            Assert.Equal(0, HrSql.Count("select EmployeeAddedFromService from Employees where EmployeeId=?", s));
+        }
+
+        // Deleting an auto-deducted entry gives its days back; other entries stay.
+        [Fact]
+        public void AutoDeductedEntriesAreDeletedWithTheirDaysGivenBack()
+        {
+            int type = LeaveType();
+            int a = Employee("A"), b = Employee("B");
+            EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
+            foreach (int id in new[] { a, b })
+            {
+                Balance(id, type, 10, 2039);
+                leave.AssignEmployeeLeaveEntry(Entry(type, "2039-02-01", "2039-02-02", id), "");
+                leave.AssignEmployeeLeaveEntry(Entry(type, "2039-02-10", "2039-02-10", id), "");
+            }
+            HrSql.Run("update EmployeeLeaveEntries set IsAutoDeduct=1 where EmployeeId in (?, ?) and LeaveDate='2039-02-01'", a, b);
+            leave.DeleteEmployeeLeaveEntryofAutoDeduction(a.ToString(), "2039-02-01");
+            leave.DeleteEmployeeLeaveEntryofAutoDeduction(a.ToString(), "2039-02-10");
+            Assert.Equal(9, BalanceOf(a, type, 2039));
+            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=?", a));
+            leave.DeleteEmployeeLeaveEntryofAutoDeductionBetweenDates(a + "," + b, "2039-01-01", "2039-03-31");
+            Assert.Equal(9, BalanceOf(b, type, 2039));
+            Assert.Equal("2039-02-10", Convert.ToDateTime(HrSql.Scalar("select group_concat(LeaveDate) from EmployeeLeaveEntries where EmployeeId=?", b)).ToString("yyyy-MM-dd"));
+        }
     }
 }
