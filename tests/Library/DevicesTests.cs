@@ -133,5 +133,140 @@ namespace eTimeMate.Tests.Library
             devices.DeleteDeviceLogs("DeviceLogs.UserId='" + user + "'", new DateTime(2031, 7, 1), new DateTime(2031, 7, 31));
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from " + table + " where UserId=?", user)));
         }
+
+        // Punches left in DeviceLogs move, field by field, into the tables of their months, made on
+        // first use; a punch the month's table already has is dropped, and DeviceLogs is emptied.
+        [Fact]
+        public void PunchesMoveIntoTheTablesOfTheirMonths()
+        {
+            string user = "M" + tag;
+            const string insert = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection,StatusCode,WorkCode,Duration,Remarks,SMSFlag,VerificationMode,IsApproved) values(?,7,?,?,'in',?,?,'0','0',?,?,0,?,?)";
+            Exec(insert, "2041-03-31 20:00:00", user, "2041-03-31 09:00:00", "in", "out", 30, "o'clock", "1", 1);
+            Exec(insert, "2041-05-01 20:00:00", user, "2041-05-01 18:00:00", "out", null, null, null, null, null);
+            Exec(insert, "2041-05-02 20:00:00", user, "2041-05-01 18:00:00", "out", null, null, null, null, null);
+            new MigrationManagement().TransferLogstoMonthWiseTable();
+            Assert.Equal("2041-03-31 20:00:00|7|09:00|in|in|out|30|o'clock|1|1", Scalar("select concat_ws('|',DownloadDate,DeviceId,date_format(LogDate,'%H:%i'),Direction,AttDirection,AlternateAttDirection,Duration,Remarks,VerificationMode,IsApproved) from DeviceLogs_3_2041 where UserId=?", user));
+            Assert.Equal("2041-05-01 20:00:00|out|", Scalar("select group_concat(concat_ws('|',DownloadDate,AttDirection,ifnull(Duration,''))) from DeviceLogs_5_2041 where UserId=?", user));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from DeviceLogs where UserId=?", user)));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from information_schema.tables where table_schema=database() and table_name='devicelogs_4_2041'")));
+        }
+
+        static Hashtable Bio(string user, int deviceId, int bioId, string template)
+        {
+            return new Hashtable { { "EmployeeCodeInDevice", user }, { "EmployeeName", "" }, { "BioPassword", "" }, { "CardNumber", "0" }, { "BioVersion", "10" },
+                { "BioId", bioId }, { "Bio", template }, { "Privilege", 0 }, { "DeviceId", deviceId } };
+        }
+
+        // A device's users come in as the service reads them: a new user becomes an employee, each
+        // fingerprint is kept once, and a user with none is kept without one; the page reads them back.
+        [Fact]
+        public void UsersAndFingerprintsReadFromADeviceAreStored()
+        {
+            var devices = new DeviceManagement();
+            string user = "B" + tag, bare = "C" + tag;
+            foreach (Hashtable bio in new[] { Bio(user, 7, 0, "TPL-A"), Bio(user, 7, 1, "TPL-B"), Bio(user, 7, 1, "TPL-B"), Bio(bare, 7, -1, "") })
+                devices.AddEmployeeBioForWeb(bio);
+            Assert.Equal("1|1", Scalar("select concat(EmployeeAddedFromService,'|',count(*)) from Employees where EmployeeCodeInDevice=?", user));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from EmployeesBio where EmployeeCodeInDevice=? and DeviceId=7", user)));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from UsersFP where EmployeeCodeInDevice=?", bare)));
+            string ids = "", templates = "";
+            new EmployeeManagement().GetEmployeeTemplates(user, ref ids, ref templates);
+            Assert.Equal(("0$1$", "TPL-A$" + Environment.NewLine + "TPL-B$" + Environment.NewLine), (ids, templates));
+        }
+
+        // Backups replace a template of the same id and drop a pending one; the sensor, card and push
+        // forms add a row or update the one there; push users are kept per device.
+        [Fact]
+        public void TemplatesCardsAndPushUsersReplaceTheirOwnRows()
+        {
+            var devices = new DeviceManagement();
+            string user = "T" + tag, card = "K" + tag, push = "H" + tag, dev = AddDevice("Bio" + tag, "SB" + tag);
+            devices.AddEmployeeCardDetails(user, "111");
+            devices.AddEmployeeBio(Bio(user, 7, 0, "OLD"));
+            devices.AddEmployeeBio(Bio(user, 7, 0, "NEW"));
+            devices.AddEmployeeBio(Bio(user, 7, 1, "TWO"));
+            Assert.Equal("0:NEW,1:TWO", Scalar("select group_concat(concat(BioId,':',Bio) order by BioId) from EmployeesBio where EmployeeCodeInDevice=?", user));
+            Assert.Equal(user, Scalar("select EmployeeName from Employees where EmployeeCodeInDevice=?", user));
+            devices.AddEmployeeFingerPrintFromSensor(user, "10", "2", "S1");
+            devices.AddEmployeeFingerPrintFromSensor(user, "10", "2", "S2");
+            Assert.Equal("S2", Scalar("select group_concat(Bio) from EmployeesBio where EmployeeCodeInDevice=? and BioId=2", user));
+
+            devices.AddEmployeeCardDetails(card, "222");
+            devices.AddEmployeeCardDetails(card, "333");
+            devices.AddEmployeeBioPasswordandCardDetails(card, "9", "444", "2");
+            Assert.Equal("444", new EmployeeManagement().getRFID(card));
+            Assert.Equal("", new EmployeeManagement().getRFID("none" + tag));
+            Assert.Equal("9|2|1", Scalar("select concat(BioPassword,'|',RFIDIssuedNoOfTimes,'|',count(*)) from EmployeesBio where EmployeeCodeInDevice=?", card));
+
+            foreach (string name in new[] { "Old name", "New name" })
+                devices.AddPushEmployeeBioBasicInformation(new Hashtable { { "EmployeeCodeInDevice", push }, { "EmployeeName", name }, { "Privilege", 0 }, { "BioPassword", "" }, { "CardNumber", "5" }, { "DeviceId", dev } });
+            devices.AddSlaveDevicePushEmployeeBioBasicInformation(new Hashtable { { "EmployeeCodeInDevice", push }, { "EmployeeName", "Slave" }, { "DeviceId", 99 } });
+            Assert.Equal("New name,Slave", Scalar("select group_concat(EmployeeName order by DeviceId) from EmployeesBio where EmployeeCodeInDevice=?", push));
+            Assert.Equal("Old name", Scalar("select EmployeeName from Employees where EmployeeCodeInDevice=?", push));
+            foreach (string t in new[] { "F1", "F2" })
+                devices.AddPushEmployeeBioFingerPrintInformation(new Hashtable { { "EmployeeCodeInDevice", push }, { "BioVersion", "10" }, { "FID", 3 }, { "FingerPrint", t }, { "DeviceId", dev } });
+            devices.AddPushEmployeeBioFaceInformation(new Hashtable { { "EmployeeCodeInDevice", push }, { "BioVersion", "7" }, { "FID", 50 }, { "FingerPrint", "FACE" }, { "DeviceId", dev }, { "BioType", "Face" } });
+            string ids = "", fps = "", faceIds = "", faces = "";
+            new EmployeeManagement().GetEmployeeTemplates(push, ref ids, ref fps);
+            new EmployeeManagement().GetEmployeeTemplatesFace(push, ref faceIds, ref faces);
+            Assert.Equal("3$|F2$|50$|FACE$", string.Join("|", ids, fps.Trim(), faceIds, faces.Trim()));
+        }
+
+        // A changed device code follows the user's bio rows, templates and this month's punches;
+        // a user is queued for upload to the company's devices when the setting says so; deletes
+        // take a user's rows off one device or all.
+        [Fact]
+        public void DeviceCodeChangesUploadsAndDeletesFollowTheUser()
+        {
+            var devices = new DeviceManagement();
+            string dev = AddDevice("Up" + tag, "SU" + tag), old = "O" + tag, now = "N" + tag;
+            devices.AddEmployeeBioForWeb(Bio(old, 7, 0, "T0"));
+            devices.AddDeviceLogs(Punch(dev, old, DateTime.Now.ToString("yyyy-MM-dd 07:00:00")), 0);
+            new EmployeeManagement().UpdateEmployeeDeviceCode(old, now);
+            Assert.Equal("1|1|1", Scalar("select concat((select count(*) from EmployeesBio where EmployeeCodeInDevice=?),'|',(select count(*) from UsersFP where EmployeeCodeInDevice=?),'|',(select count(*) from DeviceLogs_" + DateTime.Now.ToString("M_yyyy") + " where UserId=?))", now, now, now));
+
+            devices.AddEmployeeCardDetails(now, "777");
+            Exec("update Employees set EmployeeCodeInDevice=?, CompanyId=1 where EmployeeCodeInDevice=?", now, old);
+            Exec("update Devices set CompanyId=1 where DeviceId=?", dev);
+            int employeeId = Convert.ToInt32(Scalar("select EmployeeId from Employees where EmployeeCodeInDevice=?", now));
+            using (Keep("MasterSettings"))
+            {
+                new EmployeeManagement().AddEmployeeInDevice(employeeId);
+                Exec("update MasterSettings set IsAddUserInDevice=1");
+                new EmployeeManagement().AddEmployeeInDevice(employeeId);
+            }
+            Assert.Equal("DATA UPDATE USERINFO PIN=" + now + "\tName=" + old + "\tCard=777", Scalar("select group_concat(DeviceCommand) from DeviceCommands where SerialNumber=?", "SU" + tag));
+
+            devices.AddEmployeeBioForWeb(Bio(now, 8, 1, "T1"));
+            devices.DeleteEmployeeBioUserFpsByEmployeeCodeInDevice(now, "7");
+            Assert.Equal("8|0", Scalar("select concat(group_concat(DeviceId),'|',(select count(*) from UsersFP where EmployeeCodeInDevice=?)) from EmployeesBio where EmployeeCodeInDevice=?", now, now));
+            devices.DeleteEmployeeBioUserFpsByEmpCodeInDevice(now);
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeesBio where EmployeeCodeInDevice=?", now)));
+        }
+
+        // With the export on, each punch is copied once into the mapped table of the second database
+        // (SQL Server settings, reached through OleDb), codes padded and directions renamed.
+        [Fact]
+        public void PunchesAreCopiedToTheParallelDatabase()
+        {
+            string[] db = System.IO.File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt");
+            string table = db[3] + "_parallel.Punch" + tag;
+            Exec("create table " + table + "(EmpCode varchar(20), PunchDate datetime, PunchTime varchar(8), PunchAt datetime, Terminal varchar(50), TerminalId varchar(10), Dir varchar(5), Downloaded datetime, Site varchar(10))");
+            var devices = new DeviceManagement();
+            using (Keep("ParallelDatabaseExportDetails"))
+            {
+                devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
+                Exec("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=1, DatabaseType='SQL Server', Authentication='SQL Server Authentication', DatabaseServer=?, DatabaseName=?, UserName=?, DatabasePassword=?, "
+                    + "TableNameMappedField=?, EmployeeCodeMappedField='EmpCode', IsEmployeeCodePrefix=1, EmployeeCodeLength='5', EmployeeCodePrefixText='0', LogDateMappedField='PunchDate', LogDateFormat='', LogTimeMappedField='PunchTime', LogTimeFormat='HH:mm', "
+                    + "LogDateTimeMappedField='PunchAt', LogDateTimeFormat='', DeviceNameMappedField='Terminal', DeviceIdMappedField='TerminalId', DeviceIdPrefixText='0', DeviceIdPrefixLength=3, PunchDirectionMappedField='Dir', PunchDirectionInName='IN', PunchDirectionOutName='OUT', "
+                    + "DownloadDateMappedField='Downloaded', DownloadDateFormat='', ReservedField1MappedField='Site', ReservedField1MappedFieldValue='HQ', IsEmpDeviceCodeUnique=1, IsLogDateTimeUnique=1", db[2], db[3] + "_parallel", db[5], db[6], "Punch" + tag);
+                devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
+                devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
+                devices.InsertParallelDatabaseLogs("42", "2042-01-05 18:40:00", "", "out", "0", "12", "Dock");
+            }
+            Assert.Equal("00041|2042-01-05 00:00:00|09:15|2042-01-05 09:15:00|Gate|007|IN|HQ,00042|2042-01-05 00:00:00|18:40|2042-01-05 18:40:00|Dock|012|OUT|HQ",
+                Scalar("select group_concat(concat_ws('|',EmpCode,PunchDate,PunchTime,PunchAt,Terminal,TerminalId,Dir,Site) order by PunchAt) from " + table));
+            Assert.True((DateTime.Now - Convert.ToDateTime(Scalar("select max(Downloaded) from " + table))).TotalMinutes < 5);
+        }
     }
 }

@@ -2026,6 +2026,7 @@ namespace ralroNor.Data_Access_Layler
                 + "','9','0',' ')";
             eTime_ExecuteNonQuery(condition);
         }
+        // Each fingerprint of the user is kept, not only the one that came with the new user.
             condition = "Select 1 from UsersFP where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString()
                 + "' and DeviceId=" + objHashtable["DeviceId"].ToString()
                  + " and FID='" + objHashtable["BioId"].ToString() + "'";
