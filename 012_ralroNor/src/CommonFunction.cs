@@ -18,8 +18,10 @@ namespace ralroNor
     {
         /// <summary>
         /// Counts the interval boundaries crossed from startDate to endDate: 23:59 to 00:01 the
-        /// next day is 2 minutes and 1 day. PreciseDay gives the exact span in days. Negative when
-        /// endDate is earlier.
+        /// next day is 2 minutes. Day counts the days begun (23:59 to 00:01 is 1 day, 09:00 to
+        /// 09:01 the next day is 2), so the service's daily jobs, which run when the days since
+        /// their last slot are more than 1, run once a day. PreciseDay gives the exact span in
+        /// days. Negative when endDate is earlier.
         /// </summary>
         public static double DateDiff(DateInterval interval, DateTime startDate, DateTime endDate)
         {
@@ -32,7 +34,7 @@ namespace ralroNor
                 case DateInterval.Hour:
                     return Math.Floor(endDate.Ticks / (double)TimeSpan.TicksPerHour) - Math.Floor(startDate.Ticks / (double)TimeSpan.TicksPerHour);
                 case DateInterval.Day:
-                    return (endDate.Date - startDate.Date).Days;
+                    return Math.Ceiling((endDate - startDate).TotalDays);
                 case DateInterval.PreciseDay:
                     return (endDate - startDate).TotalDays;
                 case DateInterval.Month:

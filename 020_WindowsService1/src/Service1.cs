@@ -298,9 +298,10 @@ namespace WindowsService1
                                 DateTime SendSMSForFirstInLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForFirstInLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSFirstInScheduledTime);
                                 DateTime SendSMSForLastOutLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForLastOutLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSLastOutScheduledTime);
                                 DateTime SendSMSForNoPunchLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForNoPunchLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSNoPunchScheduledTime);
-                                // Unlike the other comparisons, all-in-out uses the raw all-in-out
-                                // last-run timestamp, with no scheduled time of day added.
-                                DateTime SendSMSForAllInOutLastRunToCompare = Convert.ToDateTime(objDataCollectorService2.SendSMSForAllInOutLastRun.Replace("Last Run at ", ""));
+                                // Unlike the other comparisons, all-in-out uses its last-run
+                                // timestamp plus its interval (SendSMSInterval minutes), with no
+                                // scheduled time of day added.
+                                DateTime SendSMSForAllInOutLastRunToCompare = Convert.ToDateTime(objDataCollectorService2.SendSMSForAllInOutLastRun.Replace("Last Run at ", "")).AddMinutes(objDataCollectorService2.SendSMSInterval);
                                 DateTime CompareSendSMSForLateByLastRun = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSLateLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSLateByScheduledTime);
                                 DateTime CompareSendMailLateEarlyLastRun = Convert.ToDateTime(objDataCollectorService2.SendMailLateEarlyLastRun.Replace("Last Run at ", ""));
                                 DateTime CompareSendMailAbsentLastRun = Convert.ToDateTime(objDataCollectorService2.SendMailAbsentLastRun.Replace("Last Run at ", ""));
@@ -347,8 +348,8 @@ namespace WindowsService1
                                 if (Convert.ToBoolean(objDataCollectorService2.SendSMSAllInOut))
                                 {
                                     // All-in-out has no day-gap test. It fires whenever the
-                                    // current time is at or past the stored timestamp, which can
-                                    // be every tick.
+                                    // current time is at or past the last run plus the interval;
+                                    // an interval of 0 makes that every tick.
                                     if (System.DateTime.Now >= SendSMSForAllInOutLastRunToCompare)
                                     {
                                         SendDailySMS();
@@ -511,8 +512,8 @@ namespace WindowsService1
             if (Convert.ToBoolean(CollectorSettings.SendSMSAllInOut))
             {
                 // This mirrors the caller: there is no scheduled-time check and no day-gap test,
-                // only the timestamp comparison.
-                if (System.DateTime.Now >= SendSMSForAllInOutLastRunToCompare )
+                // only the comparison with the last run plus the interval.
+                if (System.DateTime.Now >= SendSMSForAllInOutLastRunToCompare.AddMinutes(CollectorSettings.SendSMSInterval))
                 {
                         log.Info("{" + System.DateTime.Now + "}AllInOut  Started.");
                         DateTime ToDate = SendSMSForAllInOutLastRunToCompare.Date;

@@ -1,0 +1,160 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using MySqlConnector;
+using ralroNor.ClassObj;
+using ralroNor.Data_Access_Layler;
+
+namespace eTimeMate.Tests.Service
+{
+    // Input for the SMS and mail jobs: an organisation, employees with phone and mail, punches,
+    // the collector settings as page 002 saves them, and one tick of the started service.
+    static class Messaging
+    {
+        public static DataTable Rows(string sql, params object[] values)
+        {
+            string[] s = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
+            using (var connection = new MySqlConnection("Server=" + s[2].Split(',')[0] + ";Port=" + s[2].Split(',')[1] + ";Database=" + s[3] + ";User ID=" + s[5] + ";Password=" + s[6]))
+            using (var command = new MySqlCommand(sql, connection))
+            {
+                connection.Open();
+                foreach (object value in values) command.Parameters.Add(new MySqlParameter { Value = value });
+                DataTable table = new DataTable();
+                using (var reader = command.ExecuteReader()) table.Load(reader);
+                return table;
+            }
+        }
+
+        // A company, department and category named after prefix (ids returned as "c,d,k").
+        public static int[] Organisation(string prefix)
+        {
+            Rows("insert into Companies(CompanySName, CompanyFName, RecordStatus) values(?, ?, 1)", prefix, prefix + " Ltd");
+            Rows("insert into Departments(DepartmentSName, DepartmentFName, RecordStatus) values(?, ?, 1)", prefix, prefix + " dept");
+            Rows("insert into Categories(CategorySName, CategoryName, RecordStatus) values(?, ?, 1)", prefix, prefix + " staff");
+            return new[] { Id("select CompanyId from Companies where CompanySName=?", prefix), Id("select DepartmentId from Departments where DepartmentSName=?", prefix),
+                Id("select CategoryId from Categories where CategorySName=?", prefix) };
+        }
+
+        public static string Employee(int[] org, string code, string name, string contactNo, string email = "")
+        {
+            Rows("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, ContactNo, Email, Status, RecordStatus, CompanyId, DepartmentId, CategoryId, DOJ, DOR)"
+                + " values(?, ?, ?, ?, ?, 'Working', 1, ?, ?, ?, '2020-01-01', '3000-01-01')", code, code, name, contactNo, email, org[0], org[1], org[2]);
+            return Id("select EmployeeId from Employees where EmployeeCode=?", code).ToString();
+        }
+
+        public static string Device(string name, string direction)
+        {
+            new DeviceManagement().AddorEditDevice(new Hashtable { { "DeviceId", "0" }, { "DeviceFName", name }, { "DeviceSName", name }, { "SerialNumber", name },
+                { "DeviceDirection", direction }, { "ConnectionType", "Tcp/IP" }, { "IpAddress", "127.0.0.1" }, { "CommKey", "0" }, { "DeviceType", "Attendance" } }, "", "");
+            return new DeviceManagement().GetDeviceIdByDeviceSName(name);
+        }
+
+        // A punch stored the way the service stores a device's punch (the month's DeviceLogs table).
+        public static void Punch(string deviceId, string code, DateTime at, string direction)
+        {
+            new DeviceManagement().AddDeviceLogs(new Hashtable { { "DownloadDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }, { "DeviceId", deviceId }, { "UserId", code },
+                { "LogDate", at.ToString("yyyy-MM-dd HH:mm:ss") }, { "Direction", direction }, { "AttDirection", direction }, { "WorkCode", "0" }, { "IsApproved", 1 } }, 0);
+        }
+
+        public static DataTable DeviceLogs(string code, DateTime day)
+        {
+            return Rows("select LogDate, SMSFlag from DeviceLogs_" + day.Month + "_" + day.Year + " where UserId=? and date(LogDate)=? order by LogDate", code, day.Date);
+        }
+
+        // Changes the collector settings the way page 002 saves them; Reset switches every job off.
+        public static void Collector(Action<DataCollectorService> change)
+        {
+            SettingsManagement settings = new SettingsManagement();
+            DataCollectorService collector = settings.GetDataCollectorServiceDetails();
+            change(collector);
+            settings.SaveDataCollectorServiceDetails(collector);
+        }
+
+        public static void Reset()
+        {
+            Collector(c => { c.SendSMSIsFirstIn = c.SendSMSIsLastOut = c.SendSMSIsNoPunches = c.SendSMSAllInOut = c.SendSMSIsLateBy = c.SendSMSIsEarlyBy = 0; c.SendMailLateEarly = c.SendMailAbsent = c.SendMailAll = 0; });
+            new SettingsManagement().UpdateSettings(new Hashtable { { "IsFirstIn", "0" }, { "IsLastOut", "0" }, { "IsNoPunch", "0" }, { "IsAllInOut", "0" }, { "ExcludeDays", "" } }, "ExcludeSMSDays");
+        }
+
+        // The gateway's settings row, pointed at gateway, with each job's template.
+        public static void SmsSettings(SmsGateway gateway, string text)
+        {
+            Rows("update SMSSettings set SMSURL=?, UserName='etm', SMSPassword=?, SenderId='ETMATE', SuccessStatusValue='Status=0,', FirstInText=?, LastOutText=?, AllInOutText=?, NoPunchesText=?, LateByText=?, EarlyByText=?",
+                gateway.Url + "send?user=$$UserName$$##pass=$$Password$$##from=$$SenderId$$##to=$$MobileNumber$$##text=$$MessageText$$", ralroNor.CommonFunction.Encrypt("gw-secret"),
+                "IN " + text, "OUT " + text, "ALL " + text, "NONE $$EmployeeCode$$ $$LogDate$$", "LATE " + text, "EARLY " + text);
+        }
+
+        // One tick of the started service; the log's messages.
+        public static string[] Tick()
+        {
+            var log = new log4net.Appender.MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(log);
+            var service = new WindowsService1.Service1();
+            Call(service, "OnStart", new object[] { new string[0] });
+            Call(service, "OnStop");
+            Call(service, "timer1_Elapsed", null, null);
+            return log.GetEvents().Select(e => e.RenderedMessage).ToArray();
+        }
+
+        static void Call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        static int Id(string sql, object value) { return Convert.ToInt32(Rows(sql, value).Rows[0][0]); }
+
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+    }
+
+    // The SMS gateway on 127.0.0.1: records each request's query and answers "invalid number" for
+    // the numbers in Invalid, else "Status=0,".
+    sealed class SmsGateway : IDisposable
+    {
+        readonly HttpListener listener = new HttpListener();
+        public readonly List<NameValueCollection> Requests = new List<NameValueCollection>();
+        public readonly HashSet<string> Invalid = new HashSet<string>();
+        public readonly string Url = "http://127.0.0.1:" + Messaging.FreePort() + "/";
+
+        public SmsGateway()
+        {
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); } catch (Exception) { return; }
+                    NameValueCollection query = context.Request.QueryString;
+                    lock (Requests) Requests.Add(query);
+                    byte[] reply = Encoding.UTF8.GetBytes(Invalid.Contains(query["to"]) ? "invalid number" : "Status=0,");
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public string[] Texts(params string[] numbers)
+        {
+            lock (Requests) return Requests.Where(q => numbers.Contains(q["to"])).Select(q => q["to"] + ": " + q["text"]).ToArray();
+        }
+
+        public void Dispose() { listener.Close(); }
+    }
+}
