@@ -213,9 +213,8 @@ namespace WindowsService1
             string strDepartmentId = "";
             string strCategoryId = "";
             AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
-            // The late-SMS last run is read here even when IsLateBy is false. The early-SMS value
-            // saved below is never read in this method.
-            DateTime dtLast = Convert.ToDateTime(objDataCollectorSettings.SendSMSLateLastRun.Replace("Last Run at ", ""));
+            // Each kind reads the last run it saves below.
+            DateTime dtLast = Convert.ToDateTime((IsLateBy ? objDataCollectorSettings.SendSMSLateLastRun : objDataCollectorSettings.SendSMSEarlyLastRun).Replace("Last Run at ", ""));
             DateTime dtToday = DateTime.Now.Date;
             dtLast = Convert.ToDateTime(dtLast);
             // Unlike the mail path, recalculation starts the day after the last run. If the last
@@ -244,22 +243,19 @@ namespace WindowsService1
                
                 {
                     {
-                       // This covers only the single day dtLast, which is the date part of the
-                       // stored last-run time.
-                       string strSql2 = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtLast.ToString("yyyy-MM-dd") + " 23:59:59# and LateBy>0 ";
+                       // This covers the days just recalculated, from the day after the last
+                       // run through today.
+                       string strSql2 = "AttendanceDate between #" + dtFrom.ToString("yyyy-MM-dd") + " 00:00# and #" + dtToday.ToString("yyyy-MM-dd") + " 23:59:59# and LateBy>0 ";
                         if (!IsLateBy)
                         {
-                            strSql2 = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtLast.ToString("yyyy-MM-dd") + " 23:59:59# and EarlyBy>0 ";
+                            strSql2 = "AttendanceDate between #" + dtFrom.ToString("yyyy-MM-dd") + " 00:00# and #" + dtToday.ToString("yyyy-MM-dd") + " 23:59:59# and EarlyBy>0 ";
                         }
-                        DataTable dtAttendanceLogs2; dtAttendanceLogs2 = objDataGridManagement.getDataGridRecords("AttendanceLogs", strSql2, dtLast.ToString("yyyy-MM-dd"), dtToday.ToString("yyyy-MM-dd"));
+                        DataTable dtAttendanceLogs2; dtAttendanceLogs2 = objDataGridManagement.getDataGridRecords("AttendanceLogs", strSql2, dtFrom.ToString("yyyy-MM-dd"), dtToday.ToString("yyyy-MM-dd"));
                         foreach (DataRow dr in dtEmps.Rows)
                         {
-                            DataRow drAl;
-                            // FirstOrDefault sends at most one SMS per employee even if several
-                            // logs match. An EmployeeCode containing a quote breaks the Select
-                            // expression.
-                            drAl = dtAttendanceLogs2.Select("EmployeeCode='" + dr["EmployeeCode"].ToString() + "'").FirstOrDefault();
-                            if (drAl != null)
+                            // One SMS for each of the employee's matching days. An EmployeeCode
+                            // containing a quote breaks the Select expression.
+                            foreach (DataRow drAl in dtAttendanceLogs2.Select("EmployeeCode='" + dr["EmployeeCode"].ToString() + "'", "AttendanceDate"))
                             {
                                 // An empty or DBNull flag counts as not sent. The null check never
                                 // catches DBNull because the ToString call before it has already
@@ -370,7 +366,7 @@ namespace WindowsService1
                         // The flag is overwritten for each number, so the last number's result
                         // wins. A send that throws leaves the flag unchanged, and the log is
                         // retried on the next run.
-                        objDeviceManagement.UpdateAttendanceLogSMSFlag(AttendanceLogId, flag);                        
+                        objDeviceManagement.UpdateAttendanceLogSMSFlag(AttendanceLogId, flag, Logdatetime.ToString("yyyy-MM-dd"));                        
 
                         log.Info("{" + DateTime.Now + "}" + MessageType + " for Employee-" + EmployeeCode + " for AttendanceDate-" + strLogDate+".");
                     }

@@ -368,6 +368,20 @@ namespace WindowsService1
                                     }
                                 }
 
+                                // The early-by SMS is started as the late-by one is, from its own
+                                // flag, time and last run.
+                                if (Convert.ToBoolean(objDataCollectorService2.SendSMSIsEarlyBy))
+                                {
+                                    if (System.DateTime.Now >= Convert.ToDateTime(objDataCollectorService2.SendSMSEarlyByScheduledTime))
+                                    {
+                                        DateTime LastRunDate1 = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSEarlyLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSEarlyByScheduledTime);
+                                        if (ralroNor.CommonFunction.DateDiff(ralroNor.DateInterval.Day, LastRunDate1, System.DateTime.Now) > 1)
+                                        {
+                                            SendSMSLateEarlyComing(false);
+                                        }
+                                    }
+                                }
+
                                 if (Convert.ToBoolean(objDataCollectorService2.SendMailLateEarly))
                                 {
                                     if (System.DateTime.Now >= Convert.ToDateTime(objDataCollectorService2.SendMailLateEarlySchTime))

@@ -7,7 +7,8 @@
 //                                CHAR(..), a cast to a character type, or another such chain)
 //   dbo.X                     -> X
 //   @@ServerName              -> @@hostname
-//   CREATE TABLE: IDENTITY(1,1) -> AUTO_INCREMENT with a key, ntext -> LONGTEXT
+//   CREATE TABLE: IDENTITY(1,1) -> AUTO_INCREMENT with a key, ntext -> LONGTEXT, float -> DOUBLE
+//                                (SQL Server's float is 8 bytes, MariaDB's 4)
 //   CREATE [UNIQUE] [NON]CLUSTERED INDEX ... INCLUDE (..) WITH (.., IGNORE_DUP_KEY = ON, ..)
 //                             -> CREATE [UNIQUE] INDEX ...; IGNORE_DUP_KEY is kept as the index
 //                                comment, and an INSERT into such a table becomes INSERT IGNORE, so
@@ -277,6 +278,7 @@ namespace System.Data.OleDb
             for (int i = 0; i < t.Count; i++)
             {
                 if (t[i].Is("ntext")) t[i] = new Token(Kind.Word, "LONGTEXT");
+                else if (t[i].Is("float")) t[i] = new Token(Kind.Word, "DOUBLE");
                 else if (t[i].Is("NONCLUSTERED") || t[i].Is("CLUSTERED")) t[i] = new Token(Kind.Space, "");
                 else if (t[i].Is("IDENTITY"))
                 {

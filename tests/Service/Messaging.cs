@@ -70,6 +70,26 @@ namespace eTimeMate.Tests.Service
             return Rows("select LogDate, SMSFlag from DeviceLogs_" + day.Month + "_" + day.Year + " where UserId=? and date(LogDate)=? order by LogDate", code, day.Date);
         }
 
+        // Attendance of the days from..to by the library's calculation: employees of a 09:00-18:00
+        // shift with 10 minutes' grace, no weekly off, each with the given phone and mail.
+        public static eTimeMate.Tests.Library.AttendanceSetup Shift()
+        {
+            return new eTimeMate.Tests.Library.AttendanceSetup(new Hashtable { { "GraceTimeForLateComing", 10 }, { "GracetimeForEarlyGoing", 10 }, { "IsWeeklyOff1", 0 } });
+        }
+
+        public static string Employee(eTimeMate.Tests.Library.AttendanceSetup setup, string code, string contactNo, string email = "")
+        {
+            string id = setup.Employee(code, DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"));
+            Rows("update Employees set ContactNo=?, Email=? where EmployeeId=?", contactNo, email, id);
+            return id;
+        }
+
+        public static object AttendanceColumn(string column, string employeeId, DateTime day)
+        {
+            DataTable rows = Rows("select " + column + " from AttendanceLogs_" + day.Month + "_" + day.Year + " where EmployeeId=? and AttendanceDate=?", employeeId, day);
+            return rows.Rows.Count == 0 ? null : rows.Rows[0][0];
+        }
+
         // Changes the collector settings the way page 002 saves them; Reset switches every job off.
         public static void Collector(Action<DataCollectorService> change)
         {
@@ -90,7 +110,7 @@ namespace eTimeMate.Tests.Service
         {
             Rows("update SMSSettings set SMSURL=?, UserName='etm', SMSPassword=?, SenderId='ETMATE', SuccessStatusValue='Status=0,', FirstInText=?, LastOutText=?, AllInOutText=?, NoPunchesText=?, LateByText=?, EarlyByText=?",
                 gateway.Url + "send?user=$$UserName$$##pass=$$Password$$##from=$$SenderId$$##to=$$MobileNumber$$##text=$$MessageText$$", ralroNor.CommonFunction.Encrypt("gw-secret"),
-                "IN " + text, "OUT " + text, "ALL " + text, "NONE $$EmployeeCode$$ $$LogDate$$", "LATE " + text, "EARLY " + text);
+                "IN " + text, "OUT " + text, "ALL " + text, "NONE $$EmployeeCode$$ $$LogDate$$", "LATE $$EmployeeCode$$ $$LogDate$$", "EARLY $$EmployeeCode$$ $$LogDate$$");
         }
 
         // One tick of the started service; the log's messages.

@@ -134,6 +134,52 @@ namespace eTimeMate.Tests.Service
                 .Rows.Cast<DataRow>().SelectMany(r => new object[] { r[0].ToString(), r[1], r[2] }).ToArray());
         }
 
+        // After recalculating the days since the last run, each day an employee came late is
+        // texted, and flagged in its month's attendance table; the last run's own day is not; an
+        // employee without a number is skipped; the next tick sends nothing.
+        [Fact]
+        public void LateByTextsEachLateDaySinceTheLastRun()
+        {
+            var s = Messaging.Shift();
+            DateTime d3 = DateTime.Today.AddDays(-3);
+            string late = Messaging.Employee(s, "LA" + s.Suffix, "900041"), onTime = Messaging.Employee(s, "LB" + s.Suffix, "900042");
+            Messaging.Employee(s, "LC" + s.Suffix, "");
+            s.Punches("LA" + s.Suffix, d3.ToString("yyyy-MM-dd") + " 09:50 in", D2.ToString("yyyy-MM-dd") + " 09:25 in", D2.ToString("yyyy-MM-dd") + " 18:00 out",
+                D1.ToString("yyyy-MM-dd") + " 09:40 in", D1.ToString("yyyy-MM-dd") + " 18:00 out");
+            s.Punches("LB" + s.Suffix, D2.ToString("yyyy-MM-dd") + " 09:05 in", D2.ToString("yyyy-MM-dd") + " 18:00 out", D1.ToString("yyyy-MM-dd") + " 08:55 in");
+            s.Punches("LC" + s.Suffix, D1.ToString("yyyy-MM-dd") + " 10:00 in", D1.ToString("yyyy-MM-dd") + " 18:00 out");
+            Messaging.Collector(c => { c.SendSMSIsLateBy = 1; c.SendSMSLateByScheduledTime = "00:00"; c.SendSMSLateLastRun = d3.ToString("yyyy-MM-dd"); });
+
+            string[] log = Messaging.Tick();
+            Messaging.Tick();
+
+            Assert.Equal(new[] { "900041: LATE LA" + s.Suffix + " " + D2.ToString("dd-MMM-yyyy"), "900041: LATE LA" + s.Suffix + " " + D1.ToString("dd-MMM-yyyy") }, gateway.Texts("900041", "900042"));
+            Assert.Equal(new object[] { 25, 1, 40, 1 }, new[] { D2, D1 }.SelectMany(d => new[] { Messaging.AttendanceColumn("LateBy", late, d), Messaging.AttendanceColumn("SMSFlag", late, d) }).ToArray());
+            Assert.Contains(log, m => m.Contains("LateBy for Employee-LC" + s.Suffix) && m.Contains("MobileNumber is Blank"));
+        }
+
+        // Started, as the late-by SMS is, from the flag, time and last run page 002 saves: each day
+        // an employee left early; a number the gateway calls invalid leaves its day unflagged;
+        // the run's own last run is saved and read back, the late-by one left as it was.
+        [Fact]
+        public void EarlyByTextsEachEarlyDayAndKeepsItsOwnLastRun()
+        {
+            var s = Messaging.Shift();
+            string early = Messaging.Employee(s, "EA" + s.Suffix, "900051"), refused = Messaging.Employee(s, "EB" + s.Suffix, "900052");
+            gateway.Invalid.Add("900052");
+            s.Punches("EA" + s.Suffix, D2.ToString("yyyy-MM-dd") + " 09:00 in", D2.ToString("yyyy-MM-dd") + " 17:30 out", D1.ToString("yyyy-MM-dd") + " 09:00 in", D1.ToString("yyyy-MM-dd") + " 16:00 out");
+            s.Punches("EB" + s.Suffix, D1.ToString("yyyy-MM-dd") + " 09:00 in", D1.ToString("yyyy-MM-dd") + " 17:00 out");
+            Messaging.Collector(c => { c.SendSMSIsEarlyBy = 1; c.SendSMSEarlyByScheduledTime = "00:00"; c.SendSMSEarlyLastRun = DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd"); c.SendSMSLateLastRun = "2020-01-01"; });
+
+            Messaging.Tick();
+
+            Assert.Equal(new[] { "900051: EARLY EA" + s.Suffix + " " + D2.ToString("dd-MMM-yyyy"), "900051: EARLY EA" + s.Suffix + " " + D1.ToString("dd-MMM-yyyy"),
+                "900052: EARLY EB" + s.Suffix + " " + D1.ToString("dd-MMM-yyyy") }, gateway.Texts("900051", "900052"));
+            Assert.Equal(new object[] { 1, 1, 0 }, new[] { Messaging.AttendanceColumn("SMSFlag", early, D2), Messaging.AttendanceColumn("SMSFlag", early, D1), Messaging.AttendanceColumn("SMSFlag", refused, D1) });
+            var collector = new SettingsManagement().GetDataCollectorServiceDetails();
+            Assert.Equal(new[] { DateTime.Today, new DateTime(2020, 1, 1) }, new[] { Convert.ToDateTime(collector.SendSMSEarlyLastRun).Date, Convert.ToDateTime(collector.SendSMSLateLastRun) });
+        }
+
         // The rules the daily jobs rest on: a job runs once the days since its last slot are more
         // than 1, which is the next day after the slot's time.
         [Fact]

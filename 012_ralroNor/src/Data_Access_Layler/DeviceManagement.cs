@@ -1192,10 +1192,26 @@ namespace ralroNor.Data_Access_Layler
         #endregion
 
         #region UpdateAttendanceLogSMSFlag
-        public void UpdateAttendanceLogSMSFlag(string AttendanceLogId, string SMSFlag)
+        public void UpdateAttendanceLogSMSFlag(string AttendanceLogId, string SMSFlag, string AttendanceDate = "")
         {
             string strSQL = "Update AttendanceLogs set SMSFlag=" + SMSFlag + " where AttendanceLogId=" + AttendanceLogId;
             eTime_ExecuteNonQuery(strSQL);
+            // The row may sit in its month's table, as the attendance calculation keeps it.
+            if (AttendanceDate != "")
+            {
+                try
+                {
+                    strSQL = "Update AttendanceLogs_" + Convert.ToDateTime(AttendanceDate).Month + "_" + Convert.ToDateTime(AttendanceDate).Year + " set SMSFlag=? where AttendanceLogId=?";
+                    System.Data.OleDb.OleDbCommand objCmd = new System.Data.OleDb.OleDbCommand(FilterCommand(strSQL), objOleDbConnection);
+                    objCmd.Parameters.AddWithValue("@SMSFlag", SMSFlag);
+                    objCmd.Parameters.AddWithValue("@AttendanceLogId", AttendanceLogId);
+                    objCmd.ExecuteNonQuery();
+                    objCmd.Dispose();
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
         #endregion
 

@@ -623,6 +623,9 @@ namespace ralroNor.Data_Access_Layler
                 objDataCollectorService.SendSMSIsLateBy = dr["SendSMSIsLateBy"] != DBNull.Value ? Convert.ToInt16(dr["SendSMSIsLateBy"]) : 0;
                 objDataCollectorService.SendSMSLateLastRun = dr["SendSMSLateLastRun"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(dr["SendSMSLateLastRun"]).ToString("yyyy-MM-dd HH:mm:ss");
                 objDataCollectorService.SendSMSLateByScheduledTime = dr["SendSMSLateByScheduledTime"] == DBNull.Value ? "00:00" : dr["SendSMSLateByScheduledTime"].ToString();
+                objDataCollectorService.SendSMSIsEarlyBy = dr["SendSMSIsEarlyBy"] != DBNull.Value ? Convert.ToInt16(dr["SendSMSIsEarlyBy"]) : 0;
+                objDataCollectorService.SendSMSEarlyLastRun = dr["SendSMSEarlyLastRun"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(dr["SendSMSEarlyLastRun"]).ToString("yyyy-MM-dd HH:mm:ss");
+                objDataCollectorService.SendSMSEarlyByScheduledTime = dr["SendSMSEarlyByScheduledTime"] == DBNull.Value ? "00:00" : dr["SendSMSEarlyByScheduledTime"].ToString();
 
                 
             }
@@ -765,6 +768,14 @@ namespace ralroNor.Data_Access_Layler
                                        "',AttIsPrefix='" + objDataCollectorService.AttIsPrefix +
                                        "'";
                 this.eTime_ExecuteNonQuery(strSQL);
+            }
+            // The early-by SMS settings, which the page sets beside the late-by ones.
+            using (OleDbCommand objOleDbCommand = new OleDbCommand("Update DataCollectorService set SendSMSIsEarlyBy=?,SendSMSEarlyByScheduledTime=?,SendSMSEarlyLastRun=?", objOleDbConnection))
+            {
+                objOleDbCommand.Parameters.AddWithValue("@SendSMSIsEarlyBy", objDataCollectorService.SendSMSIsEarlyBy);
+                objOleDbCommand.Parameters.AddWithValue("@SendSMSEarlyByScheduledTime", objDataCollectorService.SendSMSEarlyByScheduledTime ?? "00:00");
+                objOleDbCommand.Parameters.AddWithValue("@SendSMSEarlyLastRun", Convert.ToDateTime(objDataCollectorService.SendSMSEarlyLastRun));
+                objOleDbCommand.ExecuteNonQuery();
             }
         }
 
