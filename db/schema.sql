@@ -2753,6 +2753,11 @@ INSERT INTO Devices(DeviceId,DeviceFName,DeviceSName,DeviceDirection,SerialNumbe
 (3,'System Entry','SYS','In/Out','SYS','Attendance','',0,0,0,0,0,'1900-01-01'),
 (4,'System Entry Out','SE','In/Out','SE','Attendance','',0,0,0,0,0,'1900-01-01'),
 (5,'Manual Entry','ME','In/Out','ME','Attendance','',0,0,0,0,0,'1900-01-01');
+-- Device 0 is the in/out device of a day without punches (an absent day): the attendance views join
+-- AttendanceLogs.InDeviceId/OutDeviceId to Devices, so such days need it; lists skip it with 1..5.
+SET SESSION sql_mode=CONCAT(@@SESSION.sql_mode, ',NO_AUTO_VALUE_ON_ZERO');
+INSERT INTO Devices(DeviceId,DeviceFName,DeviceSName,DeviceDirection,SerialNumber,DeviceType,DeviceInfo,MasterDeviceId,CompanyId,DownloadedLogCount,IsRealTime,IsFaceDevice,LastLogDownloadDate) VALUES
+(0,'No Punch','','In/Out','NP','Attendance','',0,0,0,0,0,'1900-01-01');
 
 -- Shifts 1..4 are reserved (lists skip ShiftId>4 / not in(2,3,4)): 1 weekly off, 2 the fixed shift of
 -- MasterSettings, 3 comp-off / out-door day, 4 holiday (CalculateAttendance.5/6/10.cs).
@@ -2777,8 +2782,9 @@ INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,Ba
 -- gateway is an HTTP GET on this machine (the service fills the $$...$$ tokens, "##" becomes "&")
 INSERT INTO SMSSettings(IsAllInOutPunches,IsSMSRequired,SMSURL) VALUES(0,0,'http://127.0.0.1:8090/send?user=$$UserName$$##pass=$$Password$$##from=$$SenderId$$##to=$$MobileNumber$$##text=$$MessageText$$');
 
--- MailDetails: the single row; numeric settings start at 0, then the values the code sets
-INSERT INTO MailDetails(EnableSSL) VALUES(0);
+-- MailDetails: the single row; numeric settings start at 0, then the values the code sets; the
+-- SMTP server is on this machine
+INSERT INTO MailDetails(EnableSSL,SMTPHost,Port) VALUES(0,'127.0.0.1','2525');
 
 -- DeviceSettings: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO DeviceSettings(DownloadInterval,IsAutoClearLogs,IsAutoDownLoading,IsDownLoadingFromBegining,IsParallelDatabaseDownload) VALUES(0,0,0,0,0);

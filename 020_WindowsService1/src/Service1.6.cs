@@ -426,10 +426,9 @@ namespace WindowsService1
             ralroNor.ClassObj.MasterDetail objmasterallReport = objgSet.GetMasterSettingsDetails();
             log.Info("{" + DateTime.Now + "}SendMailToAllEmployees Details Fetched.");
             ralroNor.Data_Access_Layler.DataGridManagement objdatagrid = new ralroNor.Data_Access_Layler.DataGridManagement();
-            // The filter names only FromDate's day, while the range from FromDate to ToDate is
-            // passed separately. Rows for each day are then picked out of this one table in the
-            // loop below.
-            string StrsqlAttendanceLogs = "AttendanceDate between #" + FromDate.ToString("yyyy-MM-dd") + " 00:00# and #" + FromDate.ToString("yyyy-MM-dd") + " 23:59:59#";
+            // The filter covers FromDate through ToDate, as does the range passed separately. Rows
+            // for each day are then picked out of this one table in the loop below.
+            string StrsqlAttendanceLogs = "AttendanceDate between #" + FromDate.ToString("yyyy-MM-dd") + " 00:00# and #" + ToDate.ToString("yyyy-MM-dd") + " 23:59:59#";
             System.Data.DataTable objdatatableAll = objdatagrid.getDataGridRecords("AttendanceLogs", StrsqlAttendanceLogs, FromDate.ToString("yyyy-MM-dd"), ToDate.ToString("yyyy-MM-dd"));
             // FromDate is advanced in place, so after the loop it is one day past today. Later
             // code must not treat it as the start date.
@@ -480,7 +479,7 @@ namespace WindowsService1
             }
             //Save Last Send mail Run Status
             SaveLastRunSettings("SendMailAllLastRun", DateTime.Now.ToString("yyyy-MM-dd"));
-            log.Info("{" + DateTime.Now + "}SendMailToAbsentees End");
+            log.Info("{" + DateTime.Now + "}SendMailToAllEmployees End");
         }
 
         /// <summary>
@@ -524,7 +523,7 @@ namespace WindowsService1
             ralroNor.Data_Access_Layler.DataGridManagement objdatagrid = new ralroNor.Data_Access_Layler.DataGridManagement();
             // Compared with the all-employee mail, the only difference in the query is the
             // Absent=1 filter, which limits rows to absentees.
-            string StrsqlAttendanceLogs = "AttendanceDate between #" + FromDate.ToString("yyyy-MM-dd") + " 00:00# and #" + FromDate.ToString("yyyy-MM-dd") + " 23:59:59# and Absent=1 ";
+            string StrsqlAttendanceLogs = "AttendanceDate between #" + FromDate.ToString("yyyy-MM-dd") + " 00:00# and #" + ToDate.ToString("yyyy-MM-dd") + " 23:59:59# and Absent=1 ";
 
             System.Data.DataTable objdatatableAll = objdatagrid.getDataGridRecords("AttendanceLogs", StrsqlAttendanceLogs,FromDate.ToString("yyyy-MM-dd"),ToDate.ToString("yyyy-MM-dd"));
             for (; FromDate <= ToDate; FromDate = FromDate.AddDays(1))

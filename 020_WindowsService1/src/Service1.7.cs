@@ -83,16 +83,13 @@ namespace WindowsService1
                                 {
                                     {
 
-                                        // Both filters cover only the single day dtLast, because
-                                        // they are built before the loop moves dtLast forward.
-                                        // Later days in the loop find no rows unless
-                                        // getDataGridRecords widens the range from its date
-                                        // arguments.
-                                        string str = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtLast.ToString("yyyy-MM-dd") + " 23:59:59# and (LateBy>0 or EarlyBy>0) ";
+                                        // Both filters cover every day of the loop below, from
+                                        // dtLast through today; the loop picks each day's rows.
+                                        string str = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtToday.ToString("yyyy-MM-dd") + " 23:59:59# and (LateBy>0 or EarlyBy>0) ";
 
                                         DataTable dtAttendanceLogs2 = objDataGridManagement.getDataGridRecords("AttendanceLogs", str, dtLast.ToString("yyyy-MM-dd"), dtToday.ToString("yyyy-MM-dd"));
 
-                                        string strMissedPunch = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtLast.ToString("yyyy-MM-dd") + " 23:59:59# and (MissedOutPunch=1 or MissedInPunch=1) ";
+                                        string strMissedPunch = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtToday.ToString("yyyy-MM-dd") + " 23:59:59# and (MissedOutPunch=1 or MissedInPunch=1) ";
 
                                         DataTable dtAttendanceLogsMissedPunch = objDataGridManagement.getDataGridRecords("AttendanceLogs", strMissedPunch, dtLast.ToString("yyyy-MM-dd"), dtToday.ToString("yyyy-MM-dd"));
 
@@ -174,6 +171,9 @@ namespace WindowsService1
                                                     string strToMail = objLoginManagement.GetEmployeeeMailByEmployeeId(strEmpId);
                                                     string strMsg = "Attendance Date:-" + dtLast.ToString("dd-MMM-yyyy") + System.Environment.NewLine + objMaster.MemoMissedPunchText.Replace("$$EmployeeCode$$", strEmpCode).Replace("$$EmployeeName$$", strEmpName);
 
+                                                    // Employees without an email address are skipped,
+                                                    // as in the late/early mail.
+                                                    if (!string.IsNullOrWhiteSpace(strToMail))
                                                     CommonFunction.SendMail(objEmaildetail.email, objEmaildetail.SMTPHost, objEmaildetail.Port, Convert.ToBoolean(objEmaildetail.EnableSSL), objEmaildetail.SMTPUserName, objEmaildetail.SMTPPassword, strToMail, objMaster.MemoMissedPunchSubject.Replace("$$EmployeeCode$$", strEmpCode).Replace("$$EmployeeName$$", strEmpName), strMsg);
 
                                                 }

@@ -406,6 +406,20 @@ namespace WindowsService1
                                     }
                                 }
 
+                                // The mail to all employees is started as the absent mail is, from
+                                // its own flag, schedule and last run.
+                                if (Convert.ToBoolean(objDataCollectorService2.SendMailAll))
+                                {
+                                    if (System.DateTime.Now >= Convert.ToDateTime(objDataCollectorService2.SendMailAllSchedule))
+                                    {
+                                        DateTime LastRunDate1 = Convert.ToDateTime(objDataCollectorService2.SendMailAllLastRun.Replace("Last Run at ", ""));
+                                        if (ralroNor.CommonFunction.DateDiff(ralroNor.DateInterval.Day, LastRunDate1, System.DateTime.Now) > 1)
+                                        {
+                                            SendMailToAllEmployees();
+                                        }
+                                    }
+                                }
+
                                 IsSMSServiceRunning = false;
                             }
                             #endregion

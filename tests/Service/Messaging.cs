@@ -3,12 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using MySqlConnector;
 using ralroNor.ClassObj;
@@ -102,6 +104,7 @@ namespace eTimeMate.Tests.Service
         public static void Reset()
         {
             Collector(c => { c.SendSMSIsFirstIn = c.SendSMSIsLastOut = c.SendSMSIsNoPunches = c.SendSMSAllInOut = c.SendSMSIsLateBy = c.SendSMSIsEarlyBy = 0; c.SendMailLateEarly = c.SendMailAbsent = c.SendMailAll = 0; });
+            Rows("update DataCollectorService set SendMailAll=0");
             new SettingsManagement().UpdateSettings(new Hashtable { { "IsFirstIn", "0" }, { "IsLastOut", "0" }, { "IsNoPunch", "0" }, { "IsAllInOut", "0" }, { "ExcludeDays", "" } }, "ExcludeSMSDays");
         }
 
@@ -111,6 +114,15 @@ namespace eTimeMate.Tests.Service
             Rows("update SMSSettings set SMSURL=?, UserName='etm', SMSPassword=?, SenderId='ETMATE', SuccessStatusValue='Status=0,', FirstInText=?, LastOutText=?, AllInOutText=?, NoPunchesText=?, LateByText=?, EarlyByText=?",
                 gateway.Url + "send?user=$$UserName$$##pass=$$Password$$##from=$$SenderId$$##to=$$MobileNumber$$##text=$$MessageText$$", ralroNor.CommonFunction.Encrypt("gw-secret"),
                 "IN " + text, "OUT " + text, "ALL " + text, "NONE $$EmployeeCode$$ $$LogDate$$", "LATE $$EmployeeCode$$ $$LogDate$$", "EARLY $$EmployeeCode$$ $$LogDate$$");
+        }
+
+        // The mail settings row pointed at smtp, and the memo subjects and texts of the mail jobs.
+        public static void MailSettings(SmtpServer smtp)
+        {
+            Rows("update MailDetails set email='attendance@example.com', SMTPHost='127.0.0.1', Port=?, EnableSSL=0, SMTPUserName='', SMTPPassword=''", smtp.Port.ToString());
+            Rows("update MasterSettings set MemoLateEarlySubject='Late/early $$EmployeeCode$$', MemoLateEarlyText='$$EmployeeName$$ came late or left early',"
+                + " MemoMissedPunchSubject='Missed punch $$EmployeeCode$$', MemoMissedPunchText='$$EmployeeName$$ missed a punch', MemoAbsentSubject='Absent $$EmployeeCode$$',"
+                + " MemoAbsentText='$$EmployeeName$$ was absent', MemoAllEmpSubject='Attendance $$EmployeeCode$$', MemoAllEmpText='$$EmployeeName$$ in $$InTime$$ out $$OutTime$$'");
         }
 
         // One tick of the started service; the log's messages.
@@ -176,5 +188,54 @@ namespace eTimeMate.Tests.Service
         }
 
         public void Dispose() { listener.Close(); }
+    }
+
+    // Debian's aiosmtpd on 127.0.0.1, keeping each mail it receives in a maildir.
+    sealed class SmtpServer : IDisposable
+    {
+        readonly Process process;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "etm-smtp-" + Guid.NewGuid().ToString("N"));
+        // Below 32768: the absent and all-employee mails read the port as an Int16.
+        public readonly int Port = Enumerable.Range(0, 50).Select(i => new Random().Next(20000, 32000)).First(p => { try { var l = new TcpListener(IPAddress.Loopback, p); l.Start(); l.Stop(); return true; } catch (SocketException) { return false; } });
+
+        public SmtpServer()
+        {
+            process = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + Port + " -c aiosmtpd.handlers.Mailbox " + dir) { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", Port)) return; } catch (SocketException) { Thread.Sleep(100); }
+            }
+            throw new InvalidOperationException("aiosmtpd did not start");
+        }
+
+        // "to | subject | body" of each mail received for the addresses, in order.
+        public string[] Mails(params string[] addresses)
+        {
+            string newDir = Path.Combine(dir, "new");
+            if (!Directory.Exists(newDir)) return new string[0];
+            return Directory.GetFiles(newDir).Select(f => new System.Net.Mail.MailAddress(Header(File.ReadAllText(f), "To")).Address + " | " + Header(File.ReadAllText(f), "Subject") + " | " + Body(File.ReadAllText(f)))
+                .Where(m => addresses.Any(a => m.StartsWith(a + " |"))).OrderBy(m => m, StringComparer.Ordinal).ToArray();
+        }
+
+        static string Header(string mail, string name)
+        {
+            return Regex.Match(mail, "^" + name + @": (.*)$", RegexOptions.Multiline).Groups[1].Value.TrimEnd('\r');
+        }
+
+        static string Body(string mail)
+        {
+            string body = mail.Substring(mail.IndexOf("\n\n", StringComparison.Ordinal) + 2);
+            if (mail.Contains("Content-Transfer-Encoding: base64")) body = Encoding.UTF8.GetString(Convert.FromBase64String(body.Trim()));
+            else if (mail.Contains("Content-Transfer-Encoding: quoted-printable"))
+                body = Regex.Replace(body.Replace("=\n", "").Replace("=\r\n", ""), "=([0-9A-F]{2})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString());
+            return body.Replace("\r\n", "\n").Trim();
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
     }
 }
