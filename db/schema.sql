@@ -2780,7 +2780,7 @@ INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,Ba
 
 -- SMSSettings: the single row; numeric settings start at 0, then the values the code sets; the
 -- gateway is an HTTP GET on this machine (the service fills the $$...$$ tokens, "##" becomes "&")
-INSERT INTO SMSSettings(IsAllInOutPunches,IsSMSRequired,SMSURL) VALUES(0,0,'http://127.0.0.1:8090/send?user=$$UserName$$##pass=$$Password$$##from=$$SenderId$$##to=$$MobileNumber$$##text=$$MessageText$$');
+INSERT INTO SMSSettings(IsAllInOutPunches,IsSMSRequired,SMSURL) VALUES(0,0,'http://127.0.0.1:18090/send?user=$$UserName$$##pass=$$Password$$##from=$$SenderId$$##to=$$MobileNumber$$##text=$$MessageText$$');
 
 -- MailDetails: the single row; numeric settings start at 0, then the values the code sets; the
 -- SMTP server is on this machine
