@@ -2781,11 +2781,13 @@ UPDATE LeaveTypes SET Gender='All';
 -- MasterSettings: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,BackupDays,CDiffDaySBeginInTime,ChpredayshiftForNS,ClutureTimeZoneId,CompOffEntryReport,CompOffprovision,CustomizeReport,Duration_LateBy_EarlyByInMins,EmployeeAdvance,EmployeeArrear,EmployeeBonus,EmployeeDetailsReport,EmployeeGratuity,EmployeeLeaveEncashment,EmployeeLoan,EmployeeReimbrusment,EmployeeVOLPF,ExportToExcel,FlatFileFormat,GenerateMemo,IsAddUserInDevice,IsAttShowHeader,IsAutoBackUp,IsAutoGenerateEmpCode,IsAutoShift,IsBackgroundLeaveRunning,IsBiometricAttendance,IsCheckAttRecalculation,IsDeluserMaAsDeorResi,IsDeviceCodeSame,IsFixedShift,IsGenerateCompanyWise,IsIncludeManagerInCC,IsLockAttendance,IsMasterClient,IsNewUserInDefault,IsResignEmpNotPFor,IsSDNameInPRecords,IsSendRealTimeMail,IsShowDailyCustomReport1,IsShowDailyCustomReport2,IsShowDailyCustomReport3,IsShowMonthlyCustomReport1,IsShowMonthlyCustomReport2,IsShowMonthlyCustomReport3,IsSingleAttTable,IsTheoriticalSalaryHeadsWorking,IsUploadDBFrmCmd,IsUsePushDataCollectorService,LabourWelfarFundProvision,LeaveCreditDay,LeaveEntryReport,LeaveSummaryReport,MinDiffBetweenTwoPunch,MultiShift,NotPresentDays,ODAPPLIEDBEFOREDAYS,OutDoorEntryReport,ProfessionalTax,PunchBeginDuration,QuarterDayLeaveDuration,RandomCheckReport,RestrictedHolidayLimit,RestrictedHolidayprovision,RestrictedHolidayReport,ShiftRoster,SMSprovision,WeeklyAttendance,WeeklyOffHolidayPresentReport,YearlySummaryReport,IsAlphaNumericEmployeeCode) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);
 
--- SMSSettings: the single row; numeric settings start at 0, then the values the code sets
-INSERT INTO SMSSettings(IsAllInOutPunches,IsSMSRequired) VALUES(0,0);
+-- SMSSettings: the single row; numeric settings start at 0, then the values the code sets; the
+-- gateway is an HTTP GET on this machine (the service fills the $$...$$ tokens, "##" becomes "&")
+INSERT INTO SMSSettings(IsAllInOutPunches,IsSMSRequired,SMSURL) VALUES(0,0,'http://127.0.0.1:18090/send?user=$$UserName$$##pass=$$Password$$##from=$$SenderId$$##to=$$MobileNumber$$##text=$$MessageText$$');
 
--- MailDetails: the single row; numeric settings start at 0, then the values the code sets
-INSERT INTO MailDetails(EnableSSL) VALUES(0);
+-- MailDetails: the single row; numeric settings start at 0, then the values the code sets; the
+-- SMTP server is on this machine
+INSERT INTO MailDetails(EnableSSL,SMTPHost,Port) VALUES(0,'127.0.0.1','2525');
 
 -- DeviceSettings: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO DeviceSettings(DownloadInterval,IsAutoClearLogs,IsAutoDownLoading,IsDownLoadingFromBegining,IsParallelDatabaseDownload) VALUES(0,0,0,0,0);

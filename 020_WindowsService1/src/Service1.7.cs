@@ -83,16 +83,13 @@ namespace WindowsService1
                                 {
                                     {
 
-                                        // Both filters cover only the single day dtLast, because
-                                        // they are built before the loop moves dtLast forward.
-                                        // Later days in the loop find no rows unless
-                                        // getDataGridRecords widens the range from its date
-                                        // arguments.
-                                        string str = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtLast.ToString("yyyy-MM-dd") + " 23:59:59# and (LateBy>0 or EarlyBy>0) ";
+                                        // Both filters cover every day of the loop below, from
+                                        // dtLast through today; the loop picks each day's rows.
+                                        string str = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtToday.ToString("yyyy-MM-dd") + " 23:59:59# and (LateBy>0 or EarlyBy>0) ";
 
                                         DataTable dtAttendanceLogs2 = objDataGridManagement.getDataGridRecords("AttendanceLogs", str, dtLast.ToString("yyyy-MM-dd"), dtToday.ToString("yyyy-MM-dd"));
 
-                                        string strMissedPunch = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtLast.ToString("yyyy-MM-dd") + " 23:59:59# and (MissedOutPunch=1 or MissedInPunch=1) ";
+                                        string strMissedPunch = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtToday.ToString("yyyy-MM-dd") + " 23:59:59# and (MissedOutPunch=1 or MissedInPunch=1) ";
 
                                         DataTable dtAttendanceLogsMissedPunch = objDataGridManagement.getDataGridRecords("AttendanceLogs", strMissedPunch, dtLast.ToString("yyyy-MM-dd"), dtToday.ToString("yyyy-MM-dd"));
 
@@ -174,6 +171,9 @@ namespace WindowsService1
                                                     string strToMail = objLoginManagement.GetEmployeeeMailByEmployeeId(strEmpId);
                                                     string strMsg = "Attendance Date:-" + dtLast.ToString("dd-MMM-yyyy") + System.Environment.NewLine + objMaster.MemoMissedPunchText.Replace("$$EmployeeCode$$", strEmpCode).Replace("$$EmployeeName$$", strEmpName);
 
+                                                    // Employees without an email address are skipped,
+                                                    // as in the late/early mail.
+                                                    if (!string.IsNullOrWhiteSpace(strToMail))
                                                     CommonFunction.SendMail(objEmaildetail.email, objEmaildetail.SMTPHost, objEmaildetail.Port, Convert.ToBoolean(objEmaildetail.EnableSSL), objEmaildetail.SMTPUserName, objEmaildetail.SMTPPassword, strToMail, objMaster.MemoMissedPunchSubject.Replace("$$EmployeeCode$$", strEmpCode).Replace("$$EmployeeName$$", strEmpName), strMsg);
 
                                                 }
@@ -213,9 +213,8 @@ namespace WindowsService1
             string strDepartmentId = "";
             string strCategoryId = "";
             AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
-            // The late-SMS last run is read here even when IsLateBy is false. The early-SMS value
-            // saved below is never read in this method.
-            DateTime dtLast = Convert.ToDateTime(objDataCollectorSettings.SendSMSLateLastRun.Replace("Last Run at ", ""));
+            // Each kind reads the last run it saves below.
+            DateTime dtLast = Convert.ToDateTime((IsLateBy ? objDataCollectorSettings.SendSMSLateLastRun : objDataCollectorSettings.SendSMSEarlyLastRun).Replace("Last Run at ", ""));
             DateTime dtToday = DateTime.Now.Date;
             dtLast = Convert.ToDateTime(dtLast);
             // Unlike the mail path, recalculation starts the day after the last run. If the last
@@ -244,22 +243,19 @@ namespace WindowsService1
                
                 {
                     {
-                       // This covers only the single day dtLast, which is the date part of the
-                       // stored last-run time.
-                       string strSql2 = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtLast.ToString("yyyy-MM-dd") + " 23:59:59# and LateBy>0 ";
+                       // This covers the days just recalculated, from the day after the last
+                       // run through today.
+                       string strSql2 = "AttendanceDate between #" + dtFrom.ToString("yyyy-MM-dd") + " 00:00# and #" + dtToday.ToString("yyyy-MM-dd") + " 23:59:59# and LateBy>0 ";
                         if (!IsLateBy)
                         {
-                            strSql2 = "AttendanceDate between #" + dtLast.ToString("yyyy-MM-dd") + " 00:00# and #" + dtLast.ToString("yyyy-MM-dd") + " 23:59:59# and EarlyBy>0 ";
+                            strSql2 = "AttendanceDate between #" + dtFrom.ToString("yyyy-MM-dd") + " 00:00# and #" + dtToday.ToString("yyyy-MM-dd") + " 23:59:59# and EarlyBy>0 ";
                         }
-                        DataTable dtAttendanceLogs2; dtAttendanceLogs2 = objDataGridManagement.getDataGridRecords("AttendanceLogs", strSql2, dtLast.ToString("yyyy-MM-dd"), dtToday.ToString("yyyy-MM-dd"));
+                        DataTable dtAttendanceLogs2; dtAttendanceLogs2 = objDataGridManagement.getDataGridRecords("AttendanceLogs", strSql2, dtFrom.ToString("yyyy-MM-dd"), dtToday.ToString("yyyy-MM-dd"));
                         foreach (DataRow dr in dtEmps.Rows)
                         {
-                            DataRow drAl;
-                            // FirstOrDefault sends at most one SMS per employee even if several
-                            // logs match. An EmployeeCode containing a quote breaks the Select
-                            // expression.
-                            drAl = dtAttendanceLogs2.Select("EmployeeCode='" + dr["EmployeeCode"].ToString() + "'").FirstOrDefault();
-                            if (drAl != null)
+                            // One SMS for each of the employee's matching days. An EmployeeCode
+                            // containing a quote breaks the Select expression.
+                            foreach (DataRow drAl in dtAttendanceLogs2.Select("EmployeeCode='" + dr["EmployeeCode"].ToString() + "'", "AttendanceDate"))
                             {
                                 // An empty or DBNull flag counts as not sent. The null check never
                                 // catches DBNull because the ToString call before it has already
@@ -370,7 +366,7 @@ namespace WindowsService1
                         // The flag is overwritten for each number, so the last number's result
                         // wins. A send that throws leaves the flag unchanged, and the log is
                         // retried on the next run.
-                        objDeviceManagement.UpdateAttendanceLogSMSFlag(AttendanceLogId, flag);                        
+                        objDeviceManagement.UpdateAttendanceLogSMSFlag(AttendanceLogId, flag, Logdatetime.ToString("yyyy-MM-dd"));                        
 
                         log.Info("{" + DateTime.Now + "}" + MessageType + " for Employee-" + EmployeeCode + " for AttendanceDate-" + strLogDate+".");
                     }
