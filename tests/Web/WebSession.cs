@@ -21,6 +21,9 @@ namespace eTimeMate.Tests.Web
 
         public int Status { get; private set; }
         public string Html { get; private set; }
+        /// <summary>The last response's body as it came, and the file name a download names.</summary>
+        public byte[] Body { get; private set; }
+        public string FileName { get; private set; }
 
         public string Get(string page)
         {
@@ -71,10 +74,13 @@ namespace eTimeMate.Tests.Web
                 response = (HttpWebResponse)e.Response;
             }
             using (response)
-            using (var reader = new StreamReader(response.GetResponseStream()))
+            using (var buffer = new MemoryStream())
             {
+                response.GetResponseStream().CopyTo(buffer);
                 Status = (int)response.StatusCode;
-                Html = reader.ReadToEnd();
+                Body = buffer.ToArray();
+                Html = Encoding.UTF8.GetString(Body);
+                FileName = Regex.Match(response.Headers["Content-Disposition"] ?? "", "filename=\"?([^\"]*)").Groups[1].Value;
             }
             return Html;
         }
