@@ -13,7 +13,7 @@
         <telerik:RadAjaxManager ID="RadAjaxManager1" runat="server" />
         <telerik:RadAjaxLoadingPanel ID="RadAjaxLoadingPanel1" runat="server" />
         <telerik:RadWindow ID="ImportDialog" runat="server" Title="Import Reporting Manager">
-            <asp:HyperLink ID="lnk_FileFormat" runat="server" Text="File format: EmployeeCode,EmployeeName,ReportingManagerCode" />
+            <asp:HyperLink ID="lnk_FileFormat" runat="server" NavigateUrl="Import_Employee_Reporting.csv" Text="File format: EmployeeCode,EmployeeName,ReportingManagerCode" />
             <br />
             <asp:Label ID="Label1" runat="server" Text="File" />
             <telerik:RadAsyncUpload ID="fleup_Path" runat="server" />

@@ -34,8 +34,7 @@ public class ImportEmployeeReportingManager : System.Web.UI.Page
 
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        // The function f is only defined, never called, by this script.
-        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); }f();";
         Telerik.Web.UI.RadScriptManager.RegisterStartupScript(Page, Page.GetType(), "ShowRadWindow", script, true);
     }
 

@@ -21,6 +21,7 @@ namespace eTimeMate.Tests.Web
 
         public int Status { get; private set; }
         public string Html { get; private set; }
+        public string ContentType { get; private set; }
         /// <summary>The last response's body as it came, and the file name a download names.</summary>
         public byte[] Body { get; private set; }
         public string FileName { get; private set; }
@@ -30,27 +31,46 @@ namespace eTimeMate.Tests.Web
             return Send((HttpWebRequest)WebRequest.Create(BaseUrl + page), null);
         }
 
-        /// <summary>Posts the last page's hidden fields plus the given fields (a button's name and text clicks it).</summary>
-        public string PostBack(string page, IDictionary<string, string> fields)
+        /// <summary>Posts the last page's hidden fields plus the given fields (a button's name and text clicks it;
+        /// a name given twice posts both values). With a file it posts multipart/form-data, the file under fileField.</summary>
+        public string PostBack(string page, IEnumerable<KeyValuePair<string, string>> fields, string fileField = null, string fileName = null, byte[] file = null)
         {
-            var form = new Dictionary<string, string>();
+            var form = new List<KeyValuePair<string, string>>(fields);
             foreach (Match m in Regex.Matches(Html ?? "", "<input type=\"hidden\" name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
             {
-                form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-            }
-            foreach (var field in fields)
-            {
-                form[field.Key] = field.Value;
+                if (!form.Exists(f => f.Key == m.Groups[1].Value))
+                {
+                    form.Add(new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
+                }
             }
             var body = new StringBuilder();
+            if (fileField == null)
+            {
+                foreach (var field in form)
+                {
+                    body.Append(body.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value));
+                }
+                return Post(page, "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(body.ToString()));
+            }
+            string boundary = "----etm" + Guid.NewGuid().ToString("N");
             foreach (var field in form)
             {
-                body.Append(body.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value));
+                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
             }
+            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: text/csv\r\n\r\n");
+            var bytes = new List<byte>(Encoding.UTF8.GetBytes(body.ToString()));
+            bytes.AddRange(file);
+            bytes.AddRange(Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n"));
+            return Post(page, "multipart/form-data; boundary=" + boundary, bytes.ToArray());
+        }
+
+        /// <summary>Posts a raw body, as a device does.</summary>
+        public string Post(string page, string contentType, byte[] body)
+        {
             var request = (HttpWebRequest)WebRequest.Create(BaseUrl + page);
             request.Method = "POST";
-            request.ContentType = "application/x-www-form-urlencoded";
-            return Send(request, Encoding.UTF8.GetBytes(body.ToString()));
+            request.ContentType = contentType;
+            return Send(request, body);
         }
 
         private string Send(HttpWebRequest request, byte[] body)
@@ -78,6 +98,7 @@ namespace eTimeMate.Tests.Web
             {
                 response.GetResponseStream().CopyTo(buffer);
                 Status = (int)response.StatusCode;
+                ContentType = response.ContentType;
                 Body = buffer.ToArray();
                 Html = Encoding.UTF8.GetString(Body);
                 FileName = Regex.Match(response.Headers["Content-Disposition"] ?? "", "filename=\"?([^\"]*)").Groups[1].Value;
