@@ -427,6 +427,9 @@ CREATE TABLE DataCollectorService (
   SendSMSInterval INT NULL,
   SendSMSIsFirstIn INT NULL,
   SendSMSIsLastOut INT NULL,
+  SendSMSEarlyByScheduledTime VARCHAR(50) NULL,
+  SendSMSEarlyLastRun DATETIME NULL,
+  SendSMSIsEarlyBy INT NULL,
   SendSMSIsLateBy INT NULL,
   SendSMSIsNoPunches INT NULL,
   SendSMSLastOutScheduledTime VARCHAR(50) NULL,
@@ -1367,7 +1370,7 @@ CREATE TABLE MasterSettings (
   AppExpiredOn DATETIME NULL,
   AppPhysicalPath VARCHAR(200) NULL,
   AttendanceLockOn INT NULL,
-  ATTENDANCEYEARSTARTON DATETIME NULL,
+  ATTENDANCEYEARSTARTON VARCHAR(50) NULL, -- text: the attendance engines split it at '-' (CalculateAttendance.2.cs:192)
   AutoBackuppath VARCHAR(255) NULL,
   BackupDays INT NULL,
   CalcAutoShiftAsPer VARCHAR(50) NULL,
@@ -2765,7 +2768,7 @@ INSERT INTO LeaveTypes(LeaveTypeId,LeaveTypeName,LeaveTypeCode,Description,Recor
 (2,'Comp Off','COFF','Compensatory Off',1,0,0,0,0,0,0,0);
 -- The allotment settings the upgrade step writes to every leave type (LoginManagement.7.cs:318): the leave-balance
 -- code of a new employee (DeviceManagement.AddDeviceLogs) reads LeaveTypeEffFrom and LastLeaveCreditedOn as dates.
-UPDATE LeaveTypes SET AllotOnMonthDay='1',AllotmentType='Yearly',AllotFrom='JoiningDate',AllotAfterDaysEmployment=0,IncreaseLeaveBy=0,EmploymentCompleted=0,AvailFrom='JoiningDate',AvailAfterDaysEmployment=0,LastLeaveCreditedOn=MAKEDATE(YEAR(CURDATE()),1),LeaveTypeEffFrom='2015-01-01',GraceDaysForConfirmation=0,GraceDaysEmploymentCompleted=0;
+UPDATE LeaveTypes SET AllotOnMonthDay='1',AllotmentType='Yearly',IsLeaveEncashment=0,LeaveEncashmentMinBalance=0,IsLossOfPay=0,AllotFrom='JoiningDate',AllotAfterDaysEmployment=0,IncreaseLeaveBy=0,EmploymentCompleted=0,AvailFrom='JoiningDate',AvailAfterDaysEmployment=0,LastLeaveCreditedOn=MAKEDATE(YEAR(CURDATE()),1),LeaveTypeEffFrom='2015-01-01',GraceDaysForConfirmation=0,GraceDaysEmploymentCompleted=0;
 
 -- MasterSettings: the single row; numeric settings start at 0, then the values the code sets
 INSERT INTO MasterSettings(AbnormalityReport,AdvanceCategory,AttendanceLockOn,BackupDays,CDiffDaySBeginInTime,ChpredayshiftForNS,ClutureTimeZoneId,CompOffEntryReport,CompOffprovision,CustomizeReport,Duration_LateBy_EarlyByInMins,EmployeeAdvance,EmployeeArrear,EmployeeBonus,EmployeeDetailsReport,EmployeeGratuity,EmployeeLeaveEncashment,EmployeeLoan,EmployeeReimbrusment,EmployeeVOLPF,ExportToExcel,FlatFileFormat,GenerateMemo,IsAddUserInDevice,IsAttShowHeader,IsAutoBackUp,IsAutoGenerateEmpCode,IsAutoShift,IsBackgroundLeaveRunning,IsBiometricAttendance,IsCheckAttRecalculation,IsDeluserMaAsDeorResi,IsDeviceCodeSame,IsFixedShift,IsGenerateCompanyWise,IsIncludeManagerInCC,IsLockAttendance,IsMasterClient,IsNewUserInDefault,IsResignEmpNotPFor,IsSDNameInPRecords,IsSendRealTimeMail,IsShowDailyCustomReport1,IsShowDailyCustomReport2,IsShowDailyCustomReport3,IsShowMonthlyCustomReport1,IsShowMonthlyCustomReport2,IsShowMonthlyCustomReport3,IsSingleAttTable,IsTheoriticalSalaryHeadsWorking,IsUploadDBFrmCmd,IsUsePushDataCollectorService,LabourWelfarFundProvision,LeaveCreditDay,LeaveEntryReport,LeaveSummaryReport,MinDiffBetweenTwoPunch,MultiShift,NotPresentDays,ODAPPLIEDBEFOREDAYS,OutDoorEntryReport,ProfessionalTax,PunchBeginDuration,QuarterDayLeaveDuration,RandomCheckReport,RestrictedHolidayLimit,RestrictedHolidayprovision,RestrictedHolidayReport,ShiftRoster,SMSprovision,WeeklyAttendance,WeeklyOffHolidayPresentReport,YearlySummaryReport,IsAlphaNumericEmployeeCode) VALUES(0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -32,17 +33,18 @@ namespace eTimeMate.Tests.Web
         }
 
         /// <summary>Posts the last page's hidden fields plus the given fields (a button's name and text clicks it;
-        /// a name given twice posts both values). With a file it posts multipart/form-data, the file under fileField.</summary>
+        /// a name given twice, such as two ticked rows, is posted twice). With a file it posts multipart/form-data, the file under fileField.</summary>
         public string PostBack(string page, IEnumerable<KeyValuePair<string, string>> fields, string fileField = null, string fileName = null, byte[] file = null)
         {
-            var form = new List<KeyValuePair<string, string>>(fields);
+            var form = new List<KeyValuePair<string, string>>();
             foreach (Match m in Regex.Matches(Html ?? "", "<input type=\"hidden\" name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
             {
-                if (!form.Exists(f => f.Key == m.Groups[1].Value))
+                if (!fields.Any(field => field.Key == m.Groups[1].Value))
                 {
                     form.Add(new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
                 }
             }
+            form.AddRange(fields);
             var body = new StringBuilder();
             if (fileField == null)
             {
