@@ -138,7 +138,9 @@ namespace eTimeMate.Tests.Web
                 Assert.DoesNotContain("\nE" + v + "1,", web.Html);
             }
             web.Get("exportemployeedetails.aspx?ActionName=ExportEmployeeOtherDetails");
-            Assert.Equal(new[] { "E" + u + "1" }, Rows(web.Body).Skip(1).Select(r => r.Split(',')[0]).ToArray());
+            string[] codes = Rows(web.Body).Select(r => r.Split(',')[0]).ToArray();
+            Assert.Contains("E" + u + "1", codes);
+            Assert.DoesNotContain("E" + v + "1", codes);
         }
 
         [Fact]

@@ -55,8 +55,8 @@ namespace eTimeMate.Tests.Web
         // A day of attendance in the month's table, as the attendance calculation stores it.
         private static void Attendance(int[] ids, int employee, string date, string status, int minutes, string punches)
         {
-            OrgDb.Scalar("CREATE TABLE IF NOT EXISTS AttendanceLogs_3_2024 LIKE AttendanceLogs");
-            OrgDb.Insert("INSERT INTO AttendanceLogs_3_2024(AttendanceDate, EmployeeId, Status, Duration, PunchRecords, InDeviceId, OutDeviceId, ShiftId) VALUES(?, ?, ?, ?, ?, ?, ?, ?)",
+            OrgDb.Scalar("CREATE TABLE IF NOT EXISTS AttendanceLogs_3_2019 LIKE AttendanceLogs");
+            OrgDb.Insert("INSERT INTO AttendanceLogs_3_2019(AttendanceDate, EmployeeId, Status, Duration, PunchRecords, InDeviceId, OutDeviceId, ShiftId) VALUES(?, ?, ?, ?, ?, ?, ?, ?)",
                 date, ids[employee], status, minutes, punches, ids[2], ids[2], ids[3]);
         }
 
@@ -65,18 +65,18 @@ namespace eTimeMate.Tests.Web
         {
             string u = OrgDb.Unique();
             int[] ids = Employees(u);
-            Attendance(ids, 0, "2024-03-04", "Present", 510, "09:00(in),13:00(out),18:30(in),");
-            Attendance(ids, 1, "2024-03-04", "Present", 240, "10:00(in),14:00(out),");
-            Attendance(ids, 1, "2024-03-05", "Absent", 0, "");
+            Attendance(ids, 0, "2019-03-04", "Present", 510, "09:00(in),13:00(out),18:30(in),");
+            Attendance(ids, 1, "2019-03-04", "Present", 240, "10:00(in),14:00(out),");
+            Attendance(ids, 1, "2019-03-05", "Absent", 0, "");
             WebSession web = OpenMatrix();
 
-            Generate(web, "E" + u, "2024-03-04", "2024-03-05");
+            Generate(web, "E" + u, "2019-03-04", "2019-03-05");
 
             Assert.Equal("EmployeeDeviceLogs.csv", web.FileName);
             Assert.Equal("Depatment,Employee Code,EmployeeName,Date,Present/Absent,Duration,in,out,in,\n"
-                + "D" + u + ",E" + u + "1,Emp" + u + "1,2024-03-04,Present,08:30,09:00,13:00,18:30,\n"
-                + "D" + u + ",E" + u + "2,Emp" + u + "2,2024-03-04,Present,04:00,10:00,14:00,\n"
-                + "D" + u + ",E" + u + "2,Emp" + u + "2,2024-03-05,Absent,00:00,\n", web.Html);
+                + "D" + u + ",E" + u + "1,Emp" + u + "1,2019-03-04,Present,08:30,09:00,13:00,18:30,\n"
+                + "D" + u + ",E" + u + "2,Emp" + u + "2,2019-03-04,Present,04:00,10:00,14:00,\n"
+                + "D" + u + ",E" + u + "2,Emp" + u + "2,2019-03-05,Absent,00:00,\n", web.Html);
         }
 
         [Fact]
@@ -87,13 +87,13 @@ namespace eTimeMate.Tests.Web
             WebSession web = OpenMatrix();
 
             // CommonFunction.DateDiff counts 31 days from 1 March to 1 April: allowed; one more is not.
-            Generate(web, "E" + u, "2024-03-01", "2024-04-01");
+            Generate(web, "E" + u, "2019-03-01", "2019-04-01");
             Assert.Equal("EmployeeDeviceLogs.csv", web.FileName);
             web.Get("EmployeeSalaryRegister.aspx");
-            Assert.Contains("This report can be generated for maximum 31 days.", Generate(web, "E" + u, "2024-03-01", "2024-04-02"));
-            Assert.Contains("From Date should not be greater than To Date.", Generate(web, "E" + u, "2024-03-05", "2024-03-04"));
-            Assert.Contains("To Date should not be greater than Current Date.", Generate(web, "E" + u, "2024-03-05", "2999-01-01"));
-            Assert.Contains("No Employee exists", Generate(web, "N" + u, "2024-03-04", "2024-03-05"));
+            Assert.Contains("This report can be generated for maximum 31 days.", Generate(web, "E" + u, "2019-03-01", "2019-04-02"));
+            Assert.Contains("From Date should not be greater than To Date.", Generate(web, "E" + u, "2019-03-05", "2019-03-04"));
+            Assert.Contains("To Date should not be greater than Current Date.", Generate(web, "E" + u, "2019-03-05", "2999-01-01"));
+            Assert.Contains("No Employee exists", Generate(web, "N" + u, "2019-03-04", "2019-03-05"));
         }
     
         [Fact]
@@ -101,15 +101,15 @@ namespace eTimeMate.Tests.Web
         {
             string u = OrgDb.Unique(), v = OrgDb.Unique();
             int[] mine = Employees(u), other = Employees(v);
-            Attendance(mine, 0, "2024-03-06", "Present", 60, "09:00(in),10:00(out),");
-            Attendance(other, 0, "2024-03-06", "Present", 60, "09:00(in),10:00(out),");
+            Attendance(mine, 0, "2019-03-06", "Present", 60, "09:00(in),10:00(out),");
+            Attendance(other, 0, "2019-03-06", "Present", 60, "09:00(in),10:00(out),");
             int user = OrgDb.Insert("INSERT INTO SystemUsers(LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus) VALUES(?, ?, 'Operator', 0, 1)", "op" + u, ralroNor.CommonFunction.Encrypt("pw" + u));
             OrgDb.Scalar("INSERT INTO UserCompanies(UserId, CompanyId) VALUES(?, ?)", user, mine[4]);
             WebSession web = OpenMatrix("op" + u, "pw" + u);
 
             Assert.Contains(">C" + u + "</option>", web.Html);
             Assert.DoesNotContain(">C" + v + "</option>", web.Html);
-            Generate(web, "", "2024-03-06", "2024-03-06");
+            Generate(web, "", "2019-03-06", "2019-03-06");
             Assert.Contains(",E" + u + "1,", web.Html);
             Assert.DoesNotContain(",E" + v + "1,", web.Html);
         }
@@ -119,9 +119,9 @@ namespace eTimeMate.Tests.Web
         {
             string u = OrgDb.Unique();
             int[] ids = Employees(u);
-            Attendance(ids, 0, "2024-03-07", "Present", 60, "09:00(in),10:00(out),");
+            Attendance(ids, 0, "2019-03-07", "Present", 60, "09:00(in),10:00(out),");
             WebSession web = OpenMatrix();
-            Generate(web, "E" + u, "2024-03-07", "2024-03-07");
+            Generate(web, "E" + u, "2019-03-07", "2019-03-07");
             Assert.Equal("EmployeeDeviceLogs.csv", web.FileName);
 
             // The matrix is the only code here that prepares the viewer: it clears the stored report.
@@ -148,7 +148,7 @@ namespace eTimeMate.Tests.Web
             GlobalReportViewerClass.ReportDataSource3 = new ReportDataSource("DataSet3", days);
             GlobalReportViewerClass.objReportParameter = new ReportParameter("ReportType", "Department Wise");
             GlobalReportViewerClass.RpEmpCodeHeaderText = new ReportParameter("RpEmpCodeHeaderText", "Staff No");
-            GlobalReportViewerClass.objReportParameterList = new[] { new ReportParameter("FromDate", "2024-03-04") };
+            GlobalReportViewerClass.objReportParameterList = new[] { new ReportParameter("FromDate", "2019-03-04") };
             var page = new Reports_ReportViewer();
             var viewer = new ReportViewer();
             typeof(Reports_ReportViewer).GetField("ReportViewer1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, viewer);
@@ -157,7 +157,7 @@ namespace eTimeMate.Tests.Web
 
             string mime, encoding, extension; string[] streams; Warning[] warnings;
             Assert.Equal("<div class=\"report\"><h2 class=\"report-name\">MultiShiftWeeklyPresentAbsentCountReport</h2>"
-                + "<table class=\"report-parameters\"><tr><th>FromDate</th><td>2024-03-04</td></tr><tr><th>ReportType</th><td>Department Wise</td></tr><tr><th>RpEmpCodeHeaderText</th><td>Staff No</td></tr></table>"
+                + "<table class=\"report-parameters\"><tr><th>FromDate</th><td>2019-03-04</td></tr><tr><th>ReportType</th><td>Department Wise</td></tr><tr><th>RpEmpCodeHeaderText</th><td>Staff No</td></tr></table>"
                 + "<table class=\"report-data\" data-name=\"DataSet1\"><caption>DataSet1</caption><tr><th>EmployeeCode</th><th>Present</th></tr><tr><td>E1</td><td>3</td></tr><tr><td>E2</td><td>5</td></tr></table>"
                 + "<table class=\"report-data\" data-name=\"DataSet2\"><caption>DataSet2</caption><tr><th>EmployeeCode</th><th>Present</th></tr><tr><td>E2</td><td>5</td></tr></table></div>",
                 Encoding.UTF8.GetString(viewer.LocalReport.Render("HTML", null, out mime, out encoding, out extension, out streams, out warnings)));
