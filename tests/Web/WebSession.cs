@@ -22,6 +22,9 @@ namespace eTimeMate.Tests.Web
         public int Status { get; private set; }
         public string Html { get; private set; }
         public string ContentType { get; private set; }
+        /// <summary>The last response's body as it came, and the file name a download names.</summary>
+        public byte[] Body { get; private set; }
+        public string FileName { get; private set; }
 
         public string Get(string page)
         {
@@ -29,7 +32,7 @@ namespace eTimeMate.Tests.Web
         }
 
         /// <summary>Posts the last page's hidden fields plus the given fields (a button's name and text clicks it;
-        /// a name given twice posts both values). With a file it posts multipart/form-data, the file under fileField.</summary>
+        /// a name given twice, such as two ticked rows, is posted twice). With a file it posts multipart/form-data, the file under fileField.</summary>
         public string PostBack(string page, IEnumerable<KeyValuePair<string, string>> fields, string fileField = null, string fileName = null, byte[] file = null)
         {
             var form = new List<KeyValuePair<string, string>>(fields);
@@ -91,11 +94,14 @@ namespace eTimeMate.Tests.Web
                 response = (HttpWebResponse)e.Response;
             }
             using (response)
-            using (var reader = new StreamReader(response.GetResponseStream()))
+            using (var buffer = new MemoryStream())
             {
+                response.GetResponseStream().CopyTo(buffer);
                 Status = (int)response.StatusCode;
                 ContentType = response.ContentType;
-                Html = reader.ReadToEnd();
+                Body = buffer.ToArray();
+                Html = Encoding.UTF8.GetString(Body);
+                FileName = Regex.Match(response.Headers["Content-Disposition"] ?? "", "filename=\"?([^\"]*)").Groups[1].Value;
             }
             return Html;
         }
