@@ -303,6 +303,140 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(0, leave.GetEmployeeLeaveEntryCountByYear(b.ToString(), type.ToString(), "2038"));
         }
 
+        // A location whose leave work-flow has one level for each role group given (the members'
+        // employee ids), made through the masters.
+        int[] WorkFlowLocation(params string[] members)
+        {
+            int[] groups = new int[3];
+            for (int i = 0; i < members.Length; i++)
+            {
+                Assert.Equal("Saved Successfully.", new RoleGroupManagement().AddRoleGroup("0", sfx + "G" + i, "level " + (i + 1), members[i]));
+                groups[i] = Convert.ToInt32(HrSql.Scalar("select RoleGroupId from RoleGroup where RoleGroupName=?", sfx + "G" + i));
+            }
+            new DefineWorkFlowManagement().AddorEditWorkFlow(new ApprovalWorkFlow { WorkFlowName = sfx, WorkFlowDescription = "", RoleGroup1Id = groups[0], RoleGroup2Id = groups[1], RoleGroup3Id = groups[2], EntityType = "Leave" });
+            new EmployeeManagement().AddLocation(sfx, sfx, "", HrSql.Scalar("select ApprovalWorkFlowId from ApprovalWorkFlow where WorkFlowName=?", sfx).ToString(), "0", "0");
+            return groups;
+        }
+
+        static void At(string location, params int[] employeeIds)
+        {
+            foreach (int id in employeeIds)
+                HrSql.Run("update Employees set Location=? where EmployeeId=?", location, id);
+        }
+
+        static EmployeeLeaveEntry Applied(int leaveTypeId, string from, string to, params int[] employeeIds)
+        {
+            EmployeeLeaveEntry entry = Entry(leaveTypeId, from, to, employeeIds);
+            entry.IsApproved = 0;
+            entry.LeaveApplicationStatus = "Applied";
+            return entry;
+        }
+
+        static string Levels(int employeeId, string from)
+        {
+            return Convert.ToString(HrSql.Scalar("select group_concat(concat(RoleGroupId, ':', IsApproved) order by RoleGroupId) from EmployeeLeaveEntryApprovals where EmployeeId=? and LeaveFromDate=?", employeeId, from));
+        }
+
+        [Fact]
+        public void AssignEmployeeLeaveEntryForMultiApprovalOpensALevelPerRoleGroupForPostedLeave()
+        {
+            int type = LeaveType(true);
+            int a = Employee("A"), b = Employee("B"), m = Employee("M");
+            int[] g = WorkFlowLocation(m.ToString(), m.ToString());
+            At(sfx, a, b);
+            EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
+            EmployeeLeaveEntry entry = Applied(type, "2040-02-03", "2040-02-05", a, b);
+            leave.AssignEmployeeLeaveEntry(entry, "");
+            leave.AssignEmployeeLeaveEntryForMultiApproval(entry);
+            foreach (int id in new[] { a, b })
+            {
+                Assert.Equal(g[0] + ":0," + g[1] + ":0", Levels(id, "2040-02-03"));
+                Assert.Equal(2, HrSql.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId=? and LeaveTypeId=? and ToDate='2040-02-05'", id, type));
+            }
+        }
+
+        [Fact]
+        public void AssignEmployeeLeaveEntryForMultiApprovalUpdateMovesTheLevelsAndApprovesThoseOfTheGroupsTheEmployeeIsIn()
+        {
+            int type = LeaveType(true);
+            int a = Employee("A"), b = Employee("B"), m = Employee("M");
+            int[] g = WorkFlowLocation(a.ToString(), m + "," + b);
+            At(sfx, a, b);
+            EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
+            EmployeeLeaveEntry entry = Applied(type, "2041-02-03", "2041-02-05", a, b);
+            leave.AssignEmployeeLeaveEntry(entry, "");
+            leave.AssignEmployeeLeaveEntryForMultiApproval(entry);
+
+            EmployeeLeaveEntry approved = Entry(type, "2041-02-04", "2041-02-06", a, b);
+            approved.OlderFromDate = "2041-02-03";
+            approved.OlderToDate = "2041-02-05";
+            leave.AssignEmployeeLeaveEntryForMultiApprovalUpdate(approved);
+            Assert.Equal(g[0] + ":1," + g[1] + ":0", Levels(a, "2041-02-04"));
+            Assert.Equal(g[0] + ":0," + g[1] + ":1", Levels(b, "2041-02-04"));
+            Assert.Equal(4, HrSql.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId in (?, ?) and ToDate='2041-02-06'", a, b));
+        }
+
+        [Fact]
+        public void CheckEmployeeLeaveEntryMultiAprovalMakesRoomForTheRequestedDays()
+        {
+            int type = LeaveType();
+            int a = Employee("A");
+            Balance(a, type, 20, 2042);
+            EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
+            leave.AssignEmployeeLeaveEntry(Entry(type, "2042-03-01", "2042-03-05", a), "");
+            leave.AssignEmployeeLeaveEntry(Entry(type, "2042-03-07", "2042-03-08", a), "");
+            leave.AssignEmployeeLeaveEntry(Entry(type, "2042-03-10", "2042-03-13", a), "");
+            object inside = HrSql.Scalar("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2042-03-07'", a);
+            HrSql.Run("insert into EmployeeLeaveEntryApprovals(EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveFromDate, LeaveToDate, LeaveDate, ToDate, LeaveStatus, RoleGroupId, IsApproved) values (?, ?, ?, '2042-03-07', '2042-03-08', '2042-03-07', '2042-03-08', '1', 1, 1)", inside, a, type);
+            Assert.Equal(9, BalanceOf(a, type, 2042));
+
+            EmployeeLeaveEntry entry = Entry(type, "2042-03-04", "2042-03-11", a);
+            entry.EmployeeId = a;
+            leave.CheckEmployeeLeaveEntryMultiAproval(entry);
+            Assert.Equal("2042-03-01,2042-03-03|2042-03-12,2042-03-13", HrSql.Scalar("select group_concat(concat(date(LeaveDate), ',', date(ToDate)) order by LeaveDate separator '|') from EmployeeLeaveEntries where EmployeeId=?", a));
+            Assert.Equal(13, BalanceOf(a, type, 2042));
+        }
+
+        // Levels open only for posted leave of employees whose location has a work-flow, once; a
+        // level of a group the employee is in is approved with the leave; a bad date is refused.
+        // The check splits a covering entry and drops an unapproved one without credit.
+        [Fact]
+        public void MultiApprovalLevelsFollowTheWorkFlowAndTheCheckSplitsAndDropsEntries()
+        {
+            int type = LeaveType(true);
+            int a = Employee("A"), b = Employee("B"), c = Employee("C"), m = Employee("M");
+            int[] g = WorkFlowLocation(a.ToString(), m.ToString());
+            At(sfx, a, b);
+            EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
+            leave.AssignEmployeeLeaveEntry(Entry(type, "2043-02-03", "2043-02-04", a, c), "");
+            EmployeeLeaveEntry entry = Entry(type, "2043-02-03", "2043-02-04", a, b, c);
+            leave.AssignEmployeeLeaveEntryForMultiApproval(entry);
+            leave.AssignEmployeeLeaveEntryForMultiApproval(entry);
+            Assert.Equal(g[0] + ":1," + g[1] + ":0", Levels(a, "2043-02-03"));
+            Assert.Equal(0, HrSql.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId in (?, ?)", b, c));
+            Assert.Throws<FormatException>(() => leave.AssignEmployeeLeaveEntryForMultiApproval(Entry(type, "2043-02-31", "2043-03-01", a)));
+
+            EmployeeLeaveEntry declined = Entry(type, "2043-02-03", "2043-02-04", a);
+            declined.IsApproved = 0;
+            HrSql.Run("update EmployeeLeaveEntryApprovals set IsApproved=0 where EmployeeId=?", a);
+            leave.AssignEmployeeLeaveEntryForMultiApprovalUpdate(declined);
+            Assert.Equal(g[0] + ":0," + g[1] + ":0", Levels(a, "2043-02-03"));
+
+            int plain = LeaveType();
+            Balance(b, plain, 40, 2043);
+            leave.AssignEmployeeLeaveEntry(Entry(plain, "2043-03-01", "2043-03-31", b), "");
+            leave.AssignEmployeeLeaveEntry(Applied(plain, "2043-04-02", "2043-04-03", b), "");
+            HrSql.Run("insert into EmployeeLeaveEntryApprovals(EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveFromDate, LeaveToDate, LeaveDate, ToDate, LeaveStatus, RoleGroupId, IsApproved) select EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveDate, ToDate, LeaveStatus, ?, 0 from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2043-04-02'", g[1], b);
+            foreach (string[] days in new[] { new[] { "2043-03-04", "2043-03-11" }, new[] { "2043-04-01", "2043-04-05" } })
+            {
+                EmployeeLeaveEntry request = Entry(plain, days[0], days[1], b);
+                request.EmployeeId = b;
+                leave.CheckEmployeeLeaveEntryMultiAproval(request);
+            }
+            Assert.Equal("2043-03-01,2043-03-03|2043-03-12,2043-03-31", HrSql.Scalar("select group_concat(concat(date(LeaveDate), ',', date(ToDate)) order by LeaveDate separator '|') from EmployeeLeaveEntries where EmployeeId=?", b));
+            Assert.Equal(17, BalanceOf(b, plain, 2043));
+        }
+
         // A monthly type made as the leave-type master makes it, from 1 January, its limit given each month.
         int MonthlyLeaveType()
         {

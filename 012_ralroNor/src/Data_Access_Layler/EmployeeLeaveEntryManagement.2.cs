@@ -27,6 +27,7 @@ namespace ralroNor.Data_Access_Layler
                     {
                         strSql = "Update EmployeeLeaveEntryApprovals set LeaveFromDate=#" + objEmployeeLeaveEntry.LeaveDate + "#,ToDate=#" + objEmployeeLeaveEntry.ToDate + "'"
                                   + "  where  EmployeeId=" + employeeid + " and LeaveFromDate=#" + objEmployeeLeaveEntry.OlderFromDate + "# and ToDate=#" + objEmployeeLeaveEntry.OlderToDate + "#";
+                        eTime_ExecuteNonQuery(strSql);
                     }
                 }
                 ClassObj.ApprovalWorkFlow objApprovalWorkFlow = objDefineWorkFlowManagement.GetApprovalWorkFlowDetails(Convert.ToInt16(workflowid));
@@ -42,19 +43,19 @@ namespace ralroNor.Data_Access_Layler
                 if (roleGroup1Id > 0)
                 {
                     ClassObj.EmployeesRoleGroup objEmployeesRoleGroup = objRoleGroupManagement.GetRoleGroupDetails(roleGroup1Id);
-                    if (objEmployeesRoleGroup.EmployeeIds.Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
+                    if (("," + objEmployeesRoleGroup.EmployeeIds).Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
                         isApproved1 = true;
                 }
                 if (roleGroup2Id > 0)
                 {
                     ClassObj.EmployeesRoleGroup objEmployeesRoleGroup = objRoleGroupManagement.GetRoleGroupDetails(roleGroup2Id);
-                    if (objEmployeesRoleGroup.EmployeeIds.Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
+                    if (("," + objEmployeesRoleGroup.EmployeeIds).Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
                         isApproved2 = true;
                 }
                 if (roleGroup3Id > 0)
                 {
                     ClassObj.EmployeesRoleGroup objEmployeesRoleGroup = objRoleGroupManagement.GetRoleGroupDetails(roleGroup3Id);
-                    if (objEmployeesRoleGroup.EmployeeIds.Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
+                    if (("," + objEmployeesRoleGroup.EmployeeIds).Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
                         isApproved3 = true;
                 }
                 string sqlCommand = "select * from EmployeeLeaveEntryApprovals where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + employeeid + " and LeaveFromDate=#" + objEmployeeLeaveEntry.LeaveDate + "# and ToDate=#" + objEmployeeLeaveEntry.ToDate + "#";

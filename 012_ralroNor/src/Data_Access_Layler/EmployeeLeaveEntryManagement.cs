@@ -281,19 +281,19 @@ namespace ralroNor.Data_Access_Layler
                if (RoleGroup1Id > 0)
                {
                    EmployeesRoleGroup Roleg = objRoleGroupManagement.GetRoleGroupDetails(RoleGroup1Id);
-                   if (Roleg.EmployeeIds.Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
+                   if (("," + Roleg.EmployeeIds).Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
                        IsRole1 = true;
                }
                if (RoleGroup2Id > 0)
                {
                    EmployeesRoleGroup Roleg = objRoleGroupManagement.GetRoleGroupDetails(RoleGroup2Id);
-                   if (Roleg.EmployeeIds.Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
+                   if (("," + Roleg.EmployeeIds).Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
                        IsRole2 = true;
                }
                if (RoleGroup3Id > 0)
                {
                    EmployeesRoleGroup Roleg = objRoleGroupManagement.GetRoleGroupDetails(RoleGroup3Id);
-                   if (Roleg.EmployeeIds.Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
+                   if (("," + Roleg.EmployeeIds).Contains("," + objEmployeeLeaveEntry.EmployeeId + ","))
                        IsRole3 = true;
 
                }
