@@ -259,7 +259,8 @@ namespace eTimeMate.Tests.Library
                 Exec("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=1, DatabaseType='SQL Server', Authentication='SQL Server Authentication', DatabaseServer=?, DatabaseName=?, UserName=?, DatabasePassword=?, "
                     + "TableNameMappedField=?, EmployeeCodeMappedField='EmpCode', IsEmployeeCodePrefix=1, EmployeeCodeLength='5', EmployeeCodePrefixText='0', LogDateMappedField='PunchDate', LogDateFormat='', LogTimeMappedField='PunchTime', LogTimeFormat='HH:mm', "
                     + "LogDateTimeMappedField='PunchAt', LogDateTimeFormat='', DeviceNameMappedField='Terminal', DeviceIdMappedField='TerminalId', DeviceIdPrefixText='0', DeviceIdPrefixLength=3, PunchDirectionMappedField='Dir', PunchDirectionInName='IN', PunchDirectionOutName='OUT', "
-                    + "DownloadDateMappedField='Downloaded', DownloadDateFormat='', ReservedField1MappedField='Site', ReservedField1MappedFieldValue='HQ', IsEmpDeviceCodeUnique=1, IsLogDateTimeUnique=1", db[2], db[3] + "_parallel", db[5], db[6], "Punch" + tag);
+                    + "DownloadDateMappedField='Downloaded', DownloadDateFormat='', ReservedField1MappedField='Site', ReservedField1MappedFieldValue='HQ', IsEmpDeviceCodeUnique=1, IsLogDateTimeUnique=1, "
+                    + "RFIDMappedField='', RFIDIssueNoMappedField='', RFIDNoWithIssueNoMappedField='', WorkCodeMappedField='', ReservedField2MappedField='', ReservedField3MappedField=''", db[2], db[3] + "_parallel", db[5], db[6], "Punch" + tag);
                 devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
                 devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
                 devices.InsertParallelDatabaseLogs("42", "2042-01-05 18:40:00", "", "out", "0", "12", "Dock");
