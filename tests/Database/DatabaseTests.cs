@@ -22,7 +22,7 @@ namespace eTimeMate.Tests.Database
     }
 
     [Collection("Database")]
-    public class HolidayJobTests
+    public class HolidayJobTests : IClassFixture<CleanDatabase>
     {
         static Hashtable Holiday(string name, string date)
         {
@@ -52,7 +52,7 @@ namespace eTimeMate.Tests.Database
 
     // What SQL Server takes and MariaDB doesn't, on the paths the jobs use.
     [Collection("Database")]
-    public class SqlServerRuleTests
+    public class SqlServerRuleTests : IClassFixture<CleanDatabase>
     {
         readonly DeviceManagement devices = new DeviceManagement();
 

@@ -7,7 +7,7 @@ using Xunit;
 namespace eTimeMate.Tests.Library
 {
     // The week 8..14 March 2027 (Monday..Sunday), a 09:00-18:00 shift, Sunday weekly off.
-    public class AttendanceTests
+    public class AttendanceTests : IClassFixture<CleanDatabase>
     {
 
         const string From = "2027-03-08 00:00:01", To = "2027-03-14 23:59:59";

@@ -9,7 +9,7 @@ using static eTimeMate.Tests.Library.SettingsDevicesSql;
 
 namespace eTimeMate.Tests.Library
 {
-    public class DevicesTests
+    public class DevicesTests : IClassFixture<CleanDatabase>
     {
         static int seq;
         readonly string tag = (DateTime.Now.Ticks / 1000 % 1000000).ToString() + (++seq);

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace eTimeMate.Tests.Library
 {
-    public class EmployeesTests
+    public class EmployeesTests : IClassFixture<CleanDatabase>
     {
         // A company, department and category of this test's own, by short name "X" + suffix.
         static int[] Org(string s)

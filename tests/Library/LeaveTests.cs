@@ -6,7 +6,7 @@ using Xunit;
 
 namespace eTimeMate.Tests.Library
 {
-    public class LeaveTests
+    public class LeaveTests : IClassFixture<CleanDatabase>
     {
         readonly string sfx = "LV" + HrSql.Suffix();
 

@@ -8,7 +8,7 @@ namespace eTimeMate.Tests.Library
 {
     // The licence check is tested from behind: no key means a trial, and an expired trial or a key
     // that is not this installation's is refused. No passing key is made here.
-    public class LicenceTests : IDisposable
+    public class LicenceTests : IClassFixture<CleanDatabase>, IDisposable
     {
         // The value TrialDate holds before first use (LoginManagement.15.cs:270).
         const string FirstUse = "Haxs4CNuKCY=";

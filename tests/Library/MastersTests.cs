@@ -12,7 +12,7 @@ using Xunit;
 
 namespace eTimeMate.Tests.Library
 {
-    public class MastersTests
+    public class MastersTests : IClassFixture<CleanDatabase>
     {
         static Hashtable Company(int id, string shortName, string fullName, string mail)
         {

@@ -8,7 +8,7 @@ namespace eTimeMate.Tests.Library
 {
     // Shifts of 09:00-13:00 and 14:00-18:00 in one day, 10 minutes' grace each; MultiShift 1 is the reserved
     // "No Shift" of empty slots.
-    public class MultiShiftTests
+    public class MultiShiftTests : IClassFixture<CleanDatabase>
     {
 
         static int MultiShift(string code, string begin, string end)

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace eTimeMate.Tests.Library
 {
-    public class RecruitmentTests
+    public class RecruitmentTests : IClassFixture<CleanDatabase>
     {
         readonly string sfx = HrSql.Suffix();
 

@@ -14,7 +14,7 @@ using static eTimeMate.Tests.Library.SettingsDevicesSql;
 
 namespace eTimeMate.Tests.Library
 {
-    public class SettingsTests
+    public class SettingsTests : IClassFixture<CleanDatabase>
     {
         static readonly string Tag = DateTime.Now.Ticks.ToString().Substring(10);
 

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace eTimeMate.Tests.Library
 {
-    public class ShiftsTests
+    public class ShiftsTests : IClassFixture<CleanDatabase>
     {
         static readonly Random random = new Random();
 

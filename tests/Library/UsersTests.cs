@@ -7,7 +7,7 @@ using Xunit;
 
 namespace eTimeMate.Tests.Library
 {
-    public class UsersTests
+    public class UsersTests : IClassFixture<CleanDatabase>
     {
         static Hashtable User(int userId, string name, string password, int isAdmin)
         {

@@ -13,7 +13,7 @@ namespace eTimeMate.Tests.Service
     // The attendance job of the started service's tick, due since a last run days back: a company's
     // 09:00-18:00 shift with no weekly off, whose category drops a tap repeated within 2 minutes.
     [Collection("Database")]
-    public class AttendanceJobTests
+    public class AttendanceJobTests : IClassFixture<CleanDatabase>
     {
         static string Day(int days) { return DateTime.Now.Date.AddDays(days).ToString("yyyy-MM-dd"); }
 

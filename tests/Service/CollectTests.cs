@@ -18,7 +18,7 @@ namespace eTimeMate.Tests.Service
     // with the settings saved as page 002 saves them. Each test has its own devices, employees and
     // days (counted back from today), so none reads another's punches.
     [Collection("Database")]
-    public class CollectTests
+    public class CollectTests : IClassFixture<CleanDatabase>
     {
         static readonly DateTime Today = DateTime.Today;
 

@@ -8,7 +8,7 @@ namespace eTimeMate.Tests.Service
     // The mail jobs, each run by a tick of the started service from the collector settings, with
     // the stored mail settings, against an SMTP server on 127.0.0.1 that keeps what it receives.
     [Collection("Database")]
-    public class MailTests : IDisposable
+    public class MailTests : IClassFixture<CleanDatabase>, IDisposable
     {
         static readonly DateTime D2 = DateTime.Today.AddDays(-2), D1 = DateTime.Today.AddDays(-1);
         readonly SmtpServer smtp = new SmtpServer();

@@ -10,7 +10,7 @@ using Xunit;
 namespace eTimeMate.Tests.Service
 {
     [Collection("Database")]
-    public class ServiceTickTests
+    public class ServiceTickTests : IClassFixture<CleanDatabase>
     {
         // One tick of the started service, with device-log collection due: the stand-in device at
         // 127.0.0.21 (files written here) is read into DeviceLogs from its last download on; the

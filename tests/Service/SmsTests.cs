@@ -11,7 +11,7 @@ namespace eTimeMate.Tests.Service
     // The SMS jobs, each run by a tick of the started service from the settings page 002 saves,
     // against a gateway on 127.0.0.1 that records each request.
     [Collection("Database")]
-    public class SmsTests : IDisposable
+    public class SmsTests : IClassFixture<CleanDatabase>, IDisposable
     {
         static readonly DateTime D2 = DateTime.Today.AddDays(-2), D1 = DateTime.Today.AddDays(-1);
         readonly SmsGateway gateway = new SmsGateway();

@@ -8,7 +8,7 @@ namespace eTimeMate.Tests.Service
     // The bio-sync and resend jobs of a started service's tick. Their switches, intervals and
     // last runs are not on page 002's save, so they are set here by SQL and put back off.
     [Collection("Database")]
-    public class SyncTests
+    public class SyncTests : IClassFixture<CleanDatabase>
     {
         [Fact]
         public void TickSyncsUsersCardsAndFingerprintsFromEveryDevice()

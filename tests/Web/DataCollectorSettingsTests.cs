@@ -7,7 +7,7 @@ using Xunit;
 namespace eTimeMate.Tests.Web
 {
     /// <summary>Pages 002 (the data collector service's settings) and 004 (the days without SMS) in the running site.</summary>
-    public class DataCollectorSettingsTests
+    public class DataCollectorSettingsTests : IClassFixture<CleanDatabase>
     {
         const string Settings = "DataCollectorServicepage.aspx", Days = "ExcludeSMSDaysPage.aspx";
 

@@ -13,7 +13,7 @@ namespace eTimeMate.Tests.Web
     /// The device endpoint (007 fdata) and the pages that queue commands for devices in DeviceCommands
     /// (008 block/unblock, 011 upload users, 013 send fingerprints, 019 resend logs), on the running site.
     /// </summary>
-    public class DeviceCommandPagesTests
+    public class DeviceCommandPagesTests : IClassFixture<CleanDatabase>
     {
         // A body in GBK (code page 936, which Mono's I18N.CJK serves): the page answers 500 if it can't decode it.
         [Fact]

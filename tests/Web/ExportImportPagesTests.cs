@@ -10,7 +10,7 @@ using Xunit;
 namespace eTimeMate.Tests.Web
 {
     /// <summary>Pages 005 and 006 (employee and reporting-manager exports) and 009 (reporting-manager import) on the running site.</summary>
-    public class ExportImportPagesTests
+    public class ExportImportPagesTests : IClassFixture<CleanDatabase>
     {
         // Employees E{u}1..E{u}n of company C{u}, department D{u}, category K{u}, each with a designation, location and father's name.
         private static int[] Employees(string u, int n)

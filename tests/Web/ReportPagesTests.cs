@@ -11,7 +11,7 @@ using Xunit;
 namespace eTimeMate.Tests.Web
 {
     /// <summary>Pages 003 (device-logs matrix, EmployeeSalaryRegister.aspx) and 010 (the report viewer) on the running site.</summary>
-    public class ReportPagesTests
+    public class ReportPagesTests : IClassFixture<CleanDatabase>
     {
         // Signs in (as the administrator unless told) and opens the matrix page.
         private static WebSession OpenMatrix(string login = "admin", string password = "admin123")

@@ -4,7 +4,7 @@ using Xunit;
 namespace eTimeMate.Tests.Web
 {
     /// <summary>The sign-in stand-in (web/SignIn.aspx) against the administrator of db/schema.sql.</summary>
-    public class SignInTests
+    public class SignInTests : IClassFixture<CleanDatabase>
     {
         private static WebSession SignIn(string loginName, string password)
         {

@@ -8,7 +8,7 @@ using Xunit;
 namespace eTimeMate.Tests.Web
 {
     /// <summary>Pages 001 (transfer an employee) and 014 (the transfer history) in the running site.</summary>
-    public class TransferTests
+    public class TransferTests : IClassFixture<CleanDatabase>
     {
         const string Page = "AddEmployeeTransfer.aspx";
 
