@@ -92,7 +92,7 @@ namespace eTimeMate.Tests.Service
             Assert.Contains("<Data ss:Type=\"String\">08:50</Data></Cell><Cell><Data ss:Type=\"String\">00:10</Data>", xml);
         }
 
-        // The job waits while its last run is a day old. A day whose file can't be written is
+        // The job waits while its last run is today. A day whose file can't be written is
         // logged and skipped, the other days are written and the last run moves on.
         [Fact]
         public void NotDueYetAndADayThatCannotBeWritten()
@@ -100,9 +100,9 @@ namespace eTimeMate.Tests.Service
             var s = Setup();
             string dir = Path.Combine(Path.GetTempPath(), "AttExport" + s.Suffix);
             Directory.CreateDirectory(Path.Combine(dir, "Att_" + Day(-1) + ".txt"));
-            string[] log = Tick(Day(-1), dir, "Comma", "txt");
+            string[] log = Tick(Day(0), dir, "Comma", "txt");
             Assert.DoesNotContain(log, l => l.Contains("Attendance Logs Started"));
-            Assert.Equal(Convert.ToDateTime(Day(-1)), Convert.ToDateTime(new SettingsManagement().GetDataCollectorServiceDetails().SendAttLogLastRun));
+            Assert.Equal(Convert.ToDateTime(Day(0)), Convert.ToDateTime(new SettingsManagement().GetDataCollectorServiceDetails().SendAttLogLastRun));
 
             log = Tick(Day(-2), dir, "Comma", "txt");
             Assert.Contains(log, l => l.Contains("Error Export to Excel AttendanceLogs"));
@@ -114,6 +114,7 @@ namespace eTimeMate.Tests.Service
         static object[] Row(string columns, string employeeId, string date)
         {
             DateTime d = Convert.ToDateTime(date);
+            if (Convert.ToInt32(AttendanceSetup.Scalar("select count(*) from information_schema.tables where table_schema=database() and table_name=?", "attendancelogs_" + d.Month + "_" + d.Year)) == 0) return null;
             object[] values = columns.Split(',').Select(c => AttendanceSetup.Scalar("select " + c + " from AttendanceLogs_" + d.Month + "_" + d.Year + " where EmployeeId=? and AttendanceDate=?", employeeId, date)).ToArray();
             return values[0] == null ? null : values.Select(v => v is string ? v : (object)Convert.ToInt32(v)).ToArray();
         }
