@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
+using System.Reflection;
 using MySqlConnector;
 
 namespace eTimeMate.Tests
@@ -11,11 +13,18 @@ namespace eTimeMate.Tests
     /// its second database &lt;name&gt;_parallel, is dropped, then the schema and its seed rows are
     /// loaded again. The program's jobs read every row of a table (all devices, all employees), so a
     /// class must not see the rows another class made. The library's open connection stays usable.
+    /// It also gives back the test process's own App.config settings, which the service reads: once
+    /// a test has made an HttpContext, Mono reads settings from a web configuration instead (and
+    /// fails outside a web host).
     /// </summary>
     public class CleanDatabase
     {
+        static readonly FieldInfo ConfigSystemField = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+        static readonly object AppConfigSystem = ConfigurationManager.AppSettings == null ? null : ConfigSystemField.GetValue(null);
+
         public CleanDatabase()
         {
+            ConfigSystemField.SetValue(null, AppConfigSystem);
             string[] s = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
             string[] hostPort = s[2].Split(',');
             var connectionString = new MySqlConnectionStringBuilder { Server = hostPort[0], Port = uint.Parse(hostPort[1]), UserID = s[5], Password = s[6], AllowUserVariables = true };
