@@ -14,14 +14,15 @@ namespace eTimeMate.Tests.Library
         {
             string code = sfx + (allowNegative ? "N" : "P");
             // With the allotment settings that the program writes into every leave type (db/schema.sql).
-            HrSql.Run("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, RecordStatus, AllotOnMonthDay, AllotmentType, IsLeaveEncashment, LeaveEncashmentMinBalance, IsLossOfPay, AllotFrom, AllotAfterDaysEmployment, IncreaseLeaveBy, EmploymentCompleted, AvailFrom, AvailAfterDaysEmployment, LastLeaveCreditedOn, GraceDaysForConfirmation, GraceDaysEmploymentCompleted)"
-                + " values (?, ?, ?, '2020-01-01', 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, '2020-01-01', 0, 0)", code, "Leave " + code, allowNegative ? 1 : 0);
+            HrSql.Run("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, RecordStatus, AllotOnMonthDay, AllotmentType, IsLeaveEncashment, LeaveEncashmentMinBalance, IsLossOfPay, AllotFrom, AllotAfterDaysEmployment, IncreaseLeaveBy, EmploymentCompleted, AvailFrom, AvailAfterDaysEmployment, LastLeaveCreditedOn, GraceDaysForConfirmation, GraceDaysEmploymentCompleted, YearlyLimit)"
+                + " values (?, ?, ?, '2020-01-01', 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, '2020-01-01', 0, 0, 0)", code, "Leave " + code, allowNegative ? 1 : 0);
             return Convert.ToInt32(HrSql.Scalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=?", code));
         }
 
         int category;
 
-        // An employee in a category of this test's own, with no weekly offs.
+        // An employee in a category of this test's own, with no weekly offs, joined and confirmed
+        // long ago (the program always stores both dates).
         int Employee(string code)
         {
             if (category == 0)
@@ -29,7 +30,7 @@ namespace eTimeMate.Tests.Library
                 HrSql.Run("insert into Categories(CategoryName, CategorySName, IsWeeklyOff1, IsWeeklyOff2) values (?, ?, 0, 0)", sfx + "C", sfx + "C");
                 category = Convert.ToInt32(HrSql.Scalar("select CategoryId from Categories where CategorySName=?", sfx + "C"));
             }
-            HrSql.Run("insert into Employees(EmployeeCode, EmployeeName, CompanyId, DepartmentId, CategoryId, HolidayGroup, Status, RecordStatus) values (?, ?, 1, 1, ?, 1, 'Working', 1)", sfx + code, "Name " + code, category);
+            HrSql.Run("insert into Employees(EmployeeCode, EmployeeName, CompanyId, DepartmentId, CategoryId, HolidayGroup, Status, RecordStatus, DOJ, DOC) values (?, ?, 1, 1, ?, 1, 'Working', 1, '2000-01-01', '2000-01-01')", sfx + code, "Name " + code, category);
             return Convert.ToInt32(HrSql.Scalar("select EmployeeId from Employees where EmployeeCode=?", sfx + code));
         }
 
@@ -455,18 +456,17 @@ namespace eTimeMate.Tests.Library
         }
 
         // The periodic credit gives each employee every month due since the later of 1 January and
-        // joining, once; an employee with no joining date gets nothing and stops no one else.
+        // joining, once.
         [Fact]
         public void PeriodicCreditGivesEachDueMonthOnce()
         {
             int type = MonthlyLeaveType(), year = DateTime.Now.Year;
-            int a = Joined("A", "2020-03-01"), b = Joined("B", DateTime.Now.ToString("yyyy-MM-01")), c = Employee("C");
+            int a = Joined("A", "2020-03-01"), b = Joined("B", DateTime.Now.ToString("yyyy-MM-01"));
             EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
             leave.CreditEmployeeLeaveBalance();
             leave.CreditEmployeeLeaveBalance();
             Assert.Equal(DateTime.Now.Month, BalanceOf(a, type, year));
             Assert.Equal(1, BalanceOf(b, type, year));
-            Assert.Equal(0, HrSql.Count("select count(*) from EmployeesLeavesBalance where EmployeeId=? and LeaveTypeId=?", c, type));
             Assert.Equal(0, Convert.ToInt32(HrSql.Scalar("select IsBackgroundLeaveRunning from MasterSettings")));
         }
 

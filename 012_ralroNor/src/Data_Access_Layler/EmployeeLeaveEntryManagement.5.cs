@@ -24,11 +24,6 @@ namespace ralroNor.Data_Access_Layler
             eTime_FillDataTable(SQL, "", LeaveTypes);
             DataTable dtEmployee = new DataTable();
             eTime_FillDataTable(vw_LeaveAllotmentEmployees, "", dtEmployee);
-            // An employee with no joining or confirmation date gets the "3000-01-01" placeholder,
-            // which is in the future, so nothing is credited to him and the others are still credited.
-            foreach (DataRow emp in dtEmployee.Rows)
-                foreach (string dateColumn in new[] { "DOJ", "DOC" })
-                    if (emp[dateColumn] == DBNull.Value) emp[dateColumn] = Convert.ToDateTime("3000-01-01");
             DataTable dtLastCreditTime = new DataTable();
             eTime_FillDataTable(vw_EmpAutoLeaveAllotHistory, "", dtLastCreditTime);
             DataTable dtLeaveCategoryLeaveTypes = new DataTable();
