@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
 using System.IO;
 using System.Reflection;
 using MySqlConnector;
@@ -25,27 +25,11 @@ namespace eTimeMate.Tests
         public CleanDatabase()
         {
             ConfigSystemField.SetValue(null, AppConfigSystem);
-            string[] s = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
-            string[] hostPort = s[2].Split(',');
-            var connectionString = new MySqlConnectionStringBuilder { Server = hostPort[0], Port = uint.Parse(hostPort[1]), UserID = s[5], Password = s[6], AllowUserVariables = true };
-            using (var connection = new MySqlConnection(connectionString.ConnectionString))
-            {
-                connection.Open();
-                foreach (string database in new[] { s[3], s[3] + "_parallel" })
-                {
-                    var tables = new List<string>();
-                    using (var command = new MySqlCommand("select table_name from information_schema.tables where table_schema=@db", connection))
-                    {
-                        command.Parameters.AddWithValue("@db", database);
-                        using (var reader = command.ExecuteReader())
-                            while (reader.Read()) tables.Add(reader.GetString(0));
-                    }
-                    foreach (string table in tables)
-                        new MySqlCommand("drop table `" + database + "`.`" + table + "`", connection).ExecuteNonQuery();
-                }
-                connection.ChangeDatabase(s[3]);
+            foreach (string database in new[] { TestDb.Database, TestDb.Parallel })
+                foreach (DataRow table in TestDb.Table("select table_name from information_schema.tables where table_schema=?", database).Rows)
+                    TestDb.Run("drop table `" + database + "`.`" + table[0] + "`");
+            using (MySqlConnection connection = TestDb.Open())
                 new MySqlCommand(File.ReadAllText(SchemaFile()), connection) { CommandTimeout = 300 }.ExecuteNonQuery();
-            }
         }
 
         // db/schema.sql of the checkout the tests were built in.

@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
-using System.IO;
-using MySqlConnector;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 
 namespace eTimeMate.Tests.Library
 {
-    // Masters and punches for the attendance tests, made through the library's own classes, and a
-    // scalar query with ? parameters against the database DatabaseSettings.txt names.
+    // Masters and punches for the attendance tests, made through the library's own classes.
     class AttendanceSetup
     {
         public readonly string Suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -71,20 +68,6 @@ namespace eTimeMate.Tests.Library
             }
         }
 
-        public static object Scalar(string sql, params object[] values)
-        {
-            string[] s = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
-            string[] hostPort = s[2].Split(',');
-            using (var connection = new MySqlConnection("Server=" + hostPort[0] + ";Port=" + hostPort[1] + ";Database=" + s[3] + ";User ID=" + s[5] + ";Password=" + s[6]))
-            using (var command = new MySqlCommand(sql, connection))
-            {
-                connection.Open();
-                foreach (object value in values) command.Parameters.Add(new MySqlParameter { Value = value });
-                object result = command.ExecuteScalar();
-                return result == DBNull.Value ? null : result;
-            }
-        }
-
-        static int Id(string sql, object value) { return Convert.ToInt32(Scalar(sql, value)); }
+        static int Id(string sql, object value) { return Convert.ToInt32(TestDb.Scalar(sql, value)); }
     }
 }

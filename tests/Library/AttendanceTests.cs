@@ -33,7 +33,7 @@ namespace eTimeMate.Tests.Library
 
         static object Column(string column, string employeeId, string date)
         {
-            return AttendanceSetup.Scalar("select " + column + " from AttendanceLogs_3_2027 where EmployeeId=? and AttendanceDate=?", employeeId, date);
+            return TestDb.Scalar("select " + column + " from AttendanceLogs_3_2027 where EmployeeId=? and AttendanceDate=?", employeeId, date);
         }
 
         [Fact]
@@ -98,8 +98,8 @@ namespace eTimeMate.Tests.Library
                 { "PayrollBeginDate", year + "-01-01" }, { "PayrollEndDate", year + "-01-31" }, { "SalaryCalendayDays", 31 }, { "IsAttendanceLocked", 1 } }, ""));
             Assert.Equal("Month Added Successfully.", months.AddorEditAttMonth(new Hashtable { { "PayrollMonthId", 0 }, { "PayrollMonth", year + "-02-01" },
                 { "PayrollBeginDate", year + "-02-01" }, { "PayrollEndDate", year + "-02-28" }, { "SalaryCalendayDays", 28 }, { "IsAttendanceLocked", 0 } }, ""));
-            int january = Convert.ToInt32(AttendanceSetup.Scalar("select PayrollMonthId from PRoll_Month where PayrollMonth=?", year + "-01-01"));
-            int february = Convert.ToInt32(AttendanceSetup.Scalar("select PayrollMonthId from PRoll_Month where PayrollMonth=?", year + "-02-01"));
+            int january = Convert.ToInt32(TestDb.Scalar("select PayrollMonthId from PRoll_Month where PayrollMonth=?", year + "-01-01"));
+            int february = Convert.ToInt32(TestDb.Scalar("select PayrollMonthId from PRoll_Month where PayrollMonth=?", year + "-02-01"));
             try
             {
                 AttMonth jan = months.GetAttMonthDetails(january);
@@ -117,13 +117,13 @@ namespace eTimeMate.Tests.Library
                 Assert.Equal("Month Deleted Successfully.", months.DeleteAttMonth(january));
                 months.DeleteAttMonth(february);
             }
-            Assert.Null(AttendanceSetup.Scalar("select PayrollMonthId from PRoll_Month where PayrollMonthId=?", january));
+            Assert.Null(TestDb.Scalar("select PayrollMonthId from PRoll_Month where PayrollMonthId=?", january));
             Assert.False(months.IsAttendanceLocked(year + "-01-30", year + "-01-31"));
             var settings = new SettingsManagement();
             Assert.Equal(1, settings.GetAttendanceLockOnDay());
-            AttendanceSetup.Scalar("update MasterSettings set IsLockAttendance=?", 1);
+            TestDb.Scalar("update MasterSettings set IsLockAttendance=?", 1);
             try { Assert.True(settings.IsLockAttendance()); }
-            finally { AttendanceSetup.Scalar("update MasterSettings set IsLockAttendance=?", 0); }
+            finally { TestDb.Scalar("update MasterSettings set IsLockAttendance=?", 0); }
         }
 
         // A category that follows punches till the last out, with a shift taking punches all day:

@@ -5,7 +5,7 @@ using System.Linq;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 using Xunit;
-using static eTimeMate.Tests.Library.SettingsDevicesSql;
+using static eTimeMate.Tests.TestDb;
 
 namespace eTimeMate.Tests.Library
 {
@@ -129,7 +129,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from DeviceLogs_8_2031 where UserId=?", user)));
             devices.AddESSDeviceLogs(Punch(dev, user, "2031-07-03 10:00:00"));
             devices.UpdateESSDeviceLogs(user, "2031-07-03 10:00:00", "0");
-            Assert.Equal(0, Convert.ToInt32(Scalar("select IsApproved from " + table + " where UserId=? and LogDate='2031-07-03 10:00:00'", user)));
+            Assert.Equal("0", Convert.ToString(Scalar("select IsApproved from " + table + " where UserId=? and LogDate='2031-07-03 10:00:00'", user)));
             devices.DeleteDeviceLogs("DeviceLogs.UserId='" + user + "'", new DateTime(2031, 7, 1), new DateTime(2031, 7, 31));
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from " + table + " where UserId=?", user)));
         }
@@ -141,9 +141,9 @@ namespace eTimeMate.Tests.Library
         {
             string user = "M" + tag;
             const string insert = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection,StatusCode,WorkCode,Duration,Remarks,SMSFlag,VerificationMode,IsApproved) values(?,7,?,?,'in',?,?,'0','0',?,?,0,?,?)";
-            Exec(insert, "2041-03-31 20:00:00", user, "2041-03-31 09:00:00", "in", "out", 30, "o'clock", "1", 1);
-            Exec(insert, "2041-05-01 20:00:00", user, "2041-05-01 18:00:00", "out", null, null, null, null, null);
-            Exec(insert, "2041-05-02 20:00:00", user, "2041-05-01 18:00:00", "out", null, null, null, null, null);
+            Run(insert, "2041-03-31 20:00:00", user, "2041-03-31 09:00:00", "in", "out", 30, "o'clock", "1", 1);
+            Run(insert, "2041-05-01 20:00:00", user, "2041-05-01 18:00:00", "out", null, null, null, null, null);
+            Run(insert, "2041-05-02 20:00:00", user, "2041-05-01 18:00:00", "out", null, null, null, null, null);
             new MigrationManagement().TransferLogstoMonthWiseTable();
             Assert.Equal("2041-03-31 20:00:00|7|09:00|in|in|out|30|o'clock|1|1", Scalar("select concat_ws('|',DownloadDate,DeviceId,date_format(LogDate,'%H:%i'),Direction,AttDirection,AlternateAttDirection,Duration,Remarks,VerificationMode,IsApproved) from DeviceLogs_3_2041 where UserId=?", user));
             Assert.Equal("2041-05-01 20:00:00|out|", Scalar("select group_concat(concat_ws('|',DownloadDate,AttDirection,ifnull(Duration,''))) from DeviceLogs_5_2041 where UserId=?", user));
@@ -226,13 +226,13 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("1|1|1", Scalar("select concat((select count(*) from EmployeesBio where EmployeeCodeInDevice=?),'|',(select count(*) from UsersFP where EmployeeCodeInDevice=?),'|',(select count(*) from DeviceLogs_" + DateTime.Now.ToString("M_yyyy") + " where UserId=?))", now, now, now));
 
             devices.AddEmployeeCardDetails(now, "777");
-            Exec("update Employees set EmployeeCodeInDevice=?, CompanyId=1 where EmployeeCodeInDevice=?", now, old);
-            Exec("update Devices set CompanyId=1 where DeviceId=?", dev);
+            Run("update Employees set EmployeeCodeInDevice=?, CompanyId=1 where EmployeeCodeInDevice=?", now, old);
+            Run("update Devices set CompanyId=1 where DeviceId=?", dev);
             int employeeId = Convert.ToInt32(Scalar("select EmployeeId from Employees where EmployeeCodeInDevice=?", now));
             using (Keep("MasterSettings"))
             {
                 new EmployeeManagement().AddEmployeeInDevice(employeeId);
-                Exec("update MasterSettings set IsAddUserInDevice=1");
+                Run("update MasterSettings set IsAddUserInDevice=1");
                 new EmployeeManagement().AddEmployeeInDevice(employeeId);
             }
             Assert.Equal("DATA UPDATE USERINFO PIN=" + now + "\tName=" + old + "\tCard=777", Scalar("select group_concat(DeviceCommand) from DeviceCommands where SerialNumber=?", "SU" + tag));
@@ -249,18 +249,17 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void PunchesAreCopiedToTheParallelDatabase()
         {
-            string[] db = System.IO.File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt");
-            string table = db[3] + "_parallel.Punch" + tag;
-            Exec("create table " + table + "(EmpCode varchar(20), PunchDate datetime, PunchTime varchar(8), PunchAt datetime, Terminal varchar(50), TerminalId varchar(10), Dir varchar(5), Downloaded datetime, Site varchar(10))");
+            string table = Parallel + ".Punch" + tag;
+            Run("create table " + table + "(EmpCode varchar(20), PunchDate datetime, PunchTime varchar(8), PunchAt datetime, Terminal varchar(50), TerminalId varchar(10), Dir varchar(5), Downloaded datetime, Site varchar(10))");
             var devices = new DeviceManagement();
             using (Keep("ParallelDatabaseExportDetails"))
             {
                 devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
-                Exec("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=1, DatabaseType='SQL Server', Authentication='SQL Server Authentication', DatabaseServer=?, DatabaseName=?, UserName=?, DatabasePassword=?, "
+                Run("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=1, DatabaseType='SQL Server', Authentication='SQL Server Authentication', DatabaseServer=?, DatabaseName=?, UserName=?, DatabasePassword=?, "
                     + "TableNameMappedField=?, EmployeeCodeMappedField='EmpCode', IsEmployeeCodePrefix=1, EmployeeCodeLength='5', EmployeeCodePrefixText='0', LogDateMappedField='PunchDate', LogDateFormat='', LogTimeMappedField='PunchTime', LogTimeFormat='HH:mm', "
                     + "LogDateTimeMappedField='PunchAt', LogDateTimeFormat='', DeviceNameMappedField='Terminal', DeviceIdMappedField='TerminalId', DeviceIdPrefixText='0', DeviceIdPrefixLength=3, PunchDirectionMappedField='Dir', PunchDirectionInName='IN', PunchDirectionOutName='OUT', "
                     + "DownloadDateMappedField='Downloaded', DownloadDateFormat='', ReservedField1MappedField='Site', ReservedField1MappedFieldValue='HQ', IsEmpDeviceCodeUnique=1, IsLogDateTimeUnique=1, "
-                    + "RFIDMappedField='', RFIDIssueNoMappedField='', RFIDNoWithIssueNoMappedField='', WorkCodeMappedField='', ReservedField2MappedField='', ReservedField3MappedField=''", db[2], db[3] + "_parallel", db[5], db[6], "Punch" + tag);
+                    + "RFIDMappedField='', RFIDIssueNoMappedField='', RFIDNoWithIssueNoMappedField='', WorkCodeMappedField='', ReservedField2MappedField='', ReservedField3MappedField=''", Settings[2], Parallel, Settings[5], Settings[6], "Punch" + tag);
                 devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
                 devices.InsertParallelDatabaseLogs("41", "2042-01-05 09:15:00", "", "in", "0", "7", "Gate");
                 devices.InsertParallelDatabaseLogs("42", "2042-01-05 18:40:00", "", "out", "0", "12", "Dock");

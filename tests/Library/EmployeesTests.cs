@@ -13,13 +13,10 @@ namespace eTimeMate.Tests.Library
         // A company, department and category of this test's own, by short name "X" + suffix.
         static int[] Org(string s)
         {
-            PeopleSql.Execute("insert into Companies(CompanySName,CompanyFName,RecordStatus) values(?,?,1)", "Co" + s, "Company " + s);
-            PeopleSql.Execute("insert into Departments(DepartmentSName,DepartmentFName,RecordStatus) values(?,?,1)", "Dep" + s, "Department " + s);
-            PeopleSql.Execute("insert into Categories(CategorySName,CategoryName,IsWeeklyOff1,IsWeeklyOff2,RecordStatus) values(?,?,0,0,1)", "Cat" + s, "Category " + s);
             return new[] {
-                Convert.ToInt32(PeopleSql.Scalar("select CompanyId from Companies where CompanySName=?", "Co" + s)),
-                Convert.ToInt32(PeopleSql.Scalar("select DepartmentId from Departments where DepartmentSName=?", "Dep" + s)),
-                Convert.ToInt32(PeopleSql.Scalar("select CategoryId from Categories where CategorySName=?", "Cat" + s)) };
+                TestDb.Insert("insert into Companies(CompanySName,CompanyFName,RecordStatus) values(?,?,1)", "Co" + s, "Company " + s),
+                TestDb.Insert("insert into Departments(DepartmentSName,DepartmentFName,RecordStatus) values(?,?,1)", "Dep" + s, "Department " + s),
+                TestDb.Insert("insert into Categories(CategorySName,CategoryName,IsWeeklyOff1,IsWeeklyOff2,RecordStatus) values(?,?,0,0,1)", "Cat" + s, "Category " + s) };
         }
 
         static Hashtable Employee(int id, string code, string name, int[] org)
@@ -36,13 +33,13 @@ namespace eTimeMate.Tests.Library
 
         static int IdOf(string code)
         {
-            return Convert.ToInt32(PeopleSql.Scalar("select EmployeeId from Employees where EmployeeCode=?", code));
+            return Convert.ToInt32(TestDb.Scalar("select EmployeeId from Employees where EmployeeCode=?", code));
         }
 
         [Fact]
         public void EmployeesAreAddedEditedReadAndDeletedWithAuditAndHistory()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s);
             EmployeeManagement em = new EmployeeManagement();
             Assert.Equal("Employee Added Successfully.", em.AddorEditEmployee(Employee(0, "A" + s, "Asha", org), "", ""));
@@ -64,8 +61,8 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Co" + s, em.GetEmployeeDetailWithCompanyDepartment(a).CompanySName);
             EmployeeAllDetails joined = em.GetEmployeeInnerJoinDetailsByEmployeeId(a);
             Assert.Equal(new object[] { "T1", "Cat" + s, "Dep" + s }, new object[] { joined.Team, joined.CategorySName, joined.DepartmentSName });
-            Assert.Equal(2L, PeopleSql.Scalar("select count(*) from EmployeesAudit where EmployeeId=?", a));
-            Assert.Contains("EmployeeName -Asha Rao", (string)PeopleSql.Scalar("select EmployeeDetails from EmployeeHistory where EmployeeId=?", a));
+            Assert.Equal(2L, TestDb.Scalar("select count(*) from EmployeesAudit where EmployeeId=?", a));
+            Assert.Contains("EmployeeName -Asha Rao", (string)TestDb.Scalar("select EmployeeDetails from EmployeeHistory where EmployeeId=?", a));
 
             Hashtable other = new Hashtable { { "EmployeeId", a }, { "FatherName", "Ravi" }, { "BloodGroup", "O+" } };
             em.UpdateEmployeeOtherDetails(other, "EmployeeId=" + a);
@@ -73,14 +70,14 @@ namespace eTimeMate.Tests.Library
 
             Assert.Equal("Employee Deleted Successfully.", em.DeleteEmployee(a, "A" + s));
             Assert.False(em.IsEmployeeCodeExists("A" + s));
-            Assert.Equal("Del_A" + s, PeopleSql.Scalar("select EmployeeCode from Employees where EmployeeId=? and RecordStatus=0", a));
+            Assert.Equal("Del_A" + s, TestDb.Scalar("select EmployeeCode from Employees where EmployeeId=? and RecordStatus=0", a));
             Assert.True(em.IsEmployeeCodeExists("B" + s));
         }
 
         [Fact]
         public void EmployeeValidationRefusesBadInput()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s);
             EmployeeManagement em = new EmployeeManagement();
             Hashtable h = Employee(0, "V" + s, " ", org);
@@ -99,9 +96,9 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void GenerateNewCodeFollowsTheCompanyPrefixAndLength()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s);
-            PeopleSql.Execute("update Companies set IsAutoGenerateEmpCode=1,EmpCodePrefix='E',Prefix='0',Length=5 where CompanyId=?", org[0]);
+            TestDb.Run("update Companies set IsAutoGenerateEmpCode=1,EmpCodePrefix='E',Prefix='0',Length=5 where CompanyId=?", org[0]);
             EmployeeManagement em = new EmployeeManagement();
             Hashtable h = Employee(0, "E41" + s, "Esha", org); h["StringCode"] = "E"; h["NumericCode"] = 41;
             em.AddorEditEmployee(h, "", "");
@@ -133,14 +130,14 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void EmployeesAndOtherDetailsAreImportedAndExported()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             EmployeeManagement em = new EmployeeManagement();
             em.ImportEmployee(Import("M" + s, "Meera", s), "");
             Hashtable n = Import("N" + s, "Nitin", s); n["CardNumber"] = "778899"; n["ReportingManagerList"] = "M" + s;
             em.ImportEmployee(n, "");
             Hashtable blank = Import(" ", "Nobody", s);
             em.ImportEmployee(blank, "");
-            Assert.Equal(0L, PeopleSql.Scalar("select count(*) from Employees where EmployeeName='Nobody'"));
+            Assert.Equal(0L, TestDb.Scalar("select count(*) from Employees where EmployeeName='Nobody'"));
             int m = IdOf("M" + s), nId = IdOf("N" + s);
             Employee read = em.GetEmployeeDetails(nId);
             Assert.Equal(new object[] { "Nitin", "Female", "Fitter", "2025-07-10", "PANN" + s }, new object[] { read.EmployeeName, read.Gender, read.Designation, read.DOC, read.PANNo });
@@ -185,7 +182,7 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void ReportingManagersAreImportedListedAndRemoved()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s);
             int[] id = Staff(s, org, "R1", "R2", "R3", "R4");
             EmployeeManagement em = new EmployeeManagement();
@@ -199,7 +196,7 @@ namespace eTimeMate.Tests.Library
             em.DeleteEmployeeReportingManager(id[2].ToString(), id[0].ToString());
             Assert.Equal(id[1].ToString(), em.GetEmployeeReportingManager2(id[2].ToString()));
             Assert.Equal("", em.GetEmployeeReportingManager2(id[1].ToString()));
-            PeopleSql.Execute("update Employees set Status='Resigned' where EmployeeId=?", id[3]);
+            TestDb.Run("update Employees set Status='Resigned' where EmployeeId=?", id[3]);
             Assert.Equal("", em.GetReportingEmployeesByManagerId(id[0].ToString()));
 
             em.UpdateEmployeeOtherDetails(new Hashtable { { "ReportTo", "," + id[0] + "," } }, "EmployeeId=" + id[1]);
@@ -209,7 +206,7 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void TransfersKeepTheFormerPostAndMoveTheEmployee()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s), to = Org(s + "t");
             int[] id = Staff(s, org, "T1", "T2");
             EmployeeManagement em = new EmployeeManagement();
@@ -227,8 +224,8 @@ namespace eTimeMate.Tests.Library
 
             move["EmployeeId"] = id[0].ToString(); move["Location"] = "Agra"; move["EffectiveFrom"] = "2026-05-01";
             em.TransferAndEditEmployee(move);
-            Assert.Equal(3L, PeopleSql.Scalar("select count(*) from EmployeeTransfer where EmployeeId=?", id[0]));
-            object last = PeopleSql.Scalar("select EmployeeTransferId from EmployeeTransfer where EmployeeId=? and Location='Agra'", id[0]);
+            Assert.Equal(3L, TestDb.Scalar("select count(*) from EmployeeTransfer where EmployeeId=?", id[0]));
+            object last = TestDb.Scalar("select EmployeeTransferId from EmployeeTransfer where EmployeeId=? and Location='Agra'", id[0]);
             em.DeleteEmployeeTransfer(last.ToString());
             Assert.Equal("Goa", em.GetTransferedEmployeeByEmployeeId(id[0].ToString(), "2026-06-01").Location);
         }
@@ -236,27 +233,27 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void FamilyMembersDocumentsAndTrainingAreKept()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s);
             int e = Staff(s, org, "F1")[0];
             EmployeeFamilyMemberManagement fm = new EmployeeFamilyMemberManagement();
             Hashtable member = new Hashtable { { "EmployeeFamilyMemberId", 0 }, { "EmployeeId", e }, { "Name", "Lata" + s }, { "Relationship", "Mother" }, { "IsNominated", 1 }, { "IsDependent", 1 }, { "IsCoveredUnderMediclaim", 0 }, { "DateOfBirth", "1960-01-02" }, { "Gender", "Female" } };
             Assert.Equal("EmployeeFamilyMember Saved Successfully.", fm.AddorEditEmployeeFamilyMember(member, ""));
             fm.AddorEditEmployeeFamilyMember(new Hashtable { { "EmployeeFamilyMemberId", 0 }, { "EmployeeId", e }, { "Name", "Raj" + s }, { "Relationship", "Son" }, { "IsNominated", 0 }, { "IsDependent", 1 }, { "IsCoveredUnderMediclaim", 1 } }, "");
-            int lata = Convert.ToInt32(PeopleSql.Scalar("select EmployeeFamilyMemberId from EmployeeFamilyMember where Name=?", "Lata" + s));
+            int lata = Convert.ToInt32(TestDb.Scalar("select EmployeeFamilyMemberId from EmployeeFamilyMember where Name=?", "Lata" + s));
             fm.AddorEditEmployeeFamilyMember(new Hashtable { { "EmployeeFamilyMemberId", lata }, { "EmployeeId", e }, { "Profession", "Teacher" } }, "EmployeeFamilyMemberId=" + lata);
             EmployeeFamilyMember read = fm.GetEmployeeFamilyMemberDetails(lata);
             Assert.Equal(new object[] { e, "Mother", 1, 0, "Teacher", "1960-01-02" }, new object[] { read.EmployeeId, read.Relationship, read.IsNominated, read.IsCoveredUnderMediclaim, read.Profession, read.DateOfBirth });
             Assert.Equal("EmployeeFamilyMember Deleted Successfully.", fm.DeleteEmployeeFamilyMember(lata));
-            Assert.Equal(1L, PeopleSql.Scalar("select count(*) from EmployeeFamilyMember where EmployeeId=?", e));
+            Assert.Equal(1L, TestDb.Scalar("select count(*) from EmployeeFamilyMember where EmployeeId=?", e));
 
             EmployeeManagement em = new EmployeeManagement();
             DateTime at = new DateTime(2001, 1, 1).AddSeconds(new Random().Next());
             string passport = em.AddEditDocument(new Hashtable { { "EmployeeId", e }, { "DocumentTitle", "Passport" }, { "Extension", ".pdf" }, { "UploadedDate", at.ToString("yyyy-MM-dd HH:mm:ss") } });
             string offer = em.AddEditDocument(new Hashtable { { "EmployeeId", e }, { "DocumentTitle", "Offer" }, { "Extension", ".doc" }, { "UploadedDate", at.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss") } });
-            Assert.Equal("Offer", PeopleSql.Scalar("select DocumentTitle from EmployeeDocuments where EmployeeDocumentId=?", Convert.ToInt32(offer)));
+            Assert.Equal("Offer", TestDb.Scalar("select DocumentTitle from EmployeeDocuments where EmployeeDocumentId=?", Convert.ToInt32(offer)));
             em.DeleteDocument(passport);
-            Assert.Equal(offer, PeopleSql.Scalar("select EmployeeDocumentId from EmployeeDocuments where EmployeeId=?", e).ToString());
+            Assert.Equal(offer, TestDb.Scalar("select EmployeeDocumentId from EmployeeDocuments where EmployeeId=?", e).ToString());
 
             TrainingManagement tm = new TrainingManagement();
             Hashtable course = new Hashtable { { "TrainingId", 0 }, { "CourseName", "Safety" + s }, { "TrainingTime", "10:00" }, { "Location", "Hall" }, { "DateSchedule", "2026-03-20" }, { "CompanyId", org[0] }, { "CoordinatorId", e }, { "Status", "Planned" }, { "Description", "" } };
@@ -266,25 +263,25 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Training Saved Successfully.", tm.AddorEditTraining((Hashtable)course.Clone(), ""));
             course["Location"] = " ";
             Assert.Equal("Please enter the Training Location.", tm.AddorEditTraining(course, ""));
-            int t = Convert.ToInt32(PeopleSql.Scalar("select TrainingId from Training where CourseName=? and DateSchedule='2026-03-20'", "Safety" + s));
+            int t = Convert.ToInt32(TestDb.Scalar("select TrainingId from Training where CourseName=? and DateSchedule='2026-03-20'", "Safety" + s));
             Assert.Equal("Training Assigned Successfully.", tm.AddorEditEmployeeTraining(new Hashtable { { "EmployeeTrainingId", 0 }, { "TrainingId", t }, { "EmployeeId", e }, { "Status", "Assigned" } }, ""));
             Training tr = tm.GetTrainingDetails(t);
             Assert.Equal(new object[] { "Safety" + s, new DateTime(2026, 3, 20), org[0], e }, new object[] { tr.CourseName, Convert.ToDateTime(tr.DateSchedule), tr.CompanyId, tr.CoordinatorId });
             Assert.Equal("Training Deleted Successfully.", tm.DeleteTraining(t));
-            Assert.Equal(0L, PeopleSql.Scalar("select count(*) from EmployeeTraining where TrainingId=?", t));
+            Assert.Equal(0L, TestDb.Scalar("select count(*) from EmployeeTraining where TrainingId=?", t));
         }
 
         [Fact]
         public void BulkHousekeepingMendsEveryEmployeeRow()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s);
             int[] id = Staff(s, org, "HK", "HM", "HN");
             EmployeeManagement em = new EmployeeManagement();
-            PeopleSql.Execute("update Employees set EmployeeCode=?,DOR='1900-01-01',ExitInterviewDate=null,ReportTo=?,LeaveCreditFromDate='3000-01-01',DOJ='2025-04-17' where EmployeeId=?", "HK" + s + "Z42", "," + id[1] + "," + id[2] + ",", id[0]);
-            PeopleSql.Execute("update Employees set Status='Resigned',DOR='1900-01-01' where EmployeeId=?", id[1]);
-            PeopleSql.Execute("update MasterSettings set IsAutoGenerateEmpCode=1,LeaveCreditDay=5");
-            PeopleSql.Execute("insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,AllotFrom,RecordStatus) values(?,'LD','LeaveDate',0)", "LeaveDay" + s);
+            TestDb.Run("update Employees set EmployeeCode=?,DOR='1900-01-01',ExitInterviewDate=null,ReportTo=?,LeaveCreditFromDate='3000-01-01',DOJ='2025-04-17' where EmployeeId=?", "HK" + s + "Z42", "," + id[1] + "," + id[2] + ",", id[0]);
+            TestDb.Run("update Employees set Status='Resigned',DOR='1900-01-01' where EmployeeId=?", id[1]);
+            TestDb.Run("update MasterSettings set IsAutoGenerateEmpCode=1,LeaveCreditDay=5");
+            TestDb.Run("insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,AllotFrom,RecordStatus) values(?,'LD','LeaveDate',0)", "LeaveDay" + s);
             try
             {
                 em.SegregateEmployeeCode();
@@ -295,46 +292,46 @@ namespace eTimeMate.Tests.Library
             }
             finally
             {
-                PeopleSql.Execute("update MasterSettings set IsAutoGenerateEmpCode=0,LeaveCreditDay=0");
-                PeopleSql.Execute("delete from LeaveTypes where LeaveTypeName=?", "LeaveDay" + s);
+                TestDb.Run("update MasterSettings set IsAutoGenerateEmpCode=0,LeaveCreditDay=0");
+                TestDb.Run("delete from LeaveTypes where LeaveTypeName=?", "LeaveDay" + s);
             }
-            DataRow hk = PeopleSql.Table("select StringCode,NumericCode,DOR,ExitInterviewDate,LeaveCreditFromDate from Employees where EmployeeId=?", id[0]).Rows[0];
+            DataRow hk = TestDb.Table("select StringCode,NumericCode,DOR,ExitInterviewDate,LeaveCreditFromDate from Employees where EmployeeId=?", id[0]).Rows[0];
             Assert.Equal(new object[] { "HK" + s + "Z", 42 }, new object[] { hk["StringCode"], hk["NumericCode"] });
             Assert.Equal(new DateTime(3000, 1, 1), hk["DOR"]);
             Assert.Equal(new DateTime(3000, 1, 1), hk["ExitInterviewDate"]);
             Assert.Equal(new DateTime(2025, 4, 5), hk["LeaveCreditFromDate"]);
-            Assert.Equal(new DateTime(1900, 1, 1), PeopleSql.Scalar("select DOR from Employees where EmployeeId=?", id[1]));
-            Assert.Equal(2L, PeopleSql.Scalar("select count(*) from EmployeeReportingManagers where EmployeeId=?", id[0]));
-            Assert.Equal(AppDomain.CurrentDomain.BaseDirectory + "Employee Photos", PeopleSql.Scalar("select EmployeePhotoRepository from MasterSettings"));
+            Assert.Equal(new DateTime(1900, 1, 1), TestDb.Scalar("select DOR from Employees where EmployeeId=?", id[1]));
+            Assert.Equal(2L, TestDb.Scalar("select count(*) from EmployeeReportingManagers where EmployeeId=?", id[0]));
+            Assert.Equal(AppDomain.CurrentDomain.BaseDirectory + "Employee Photos", TestDb.Scalar("select EmployeePhotoRepository from MasterSettings"));
 
             int mark = new Random().Next(1000000, int.MaxValue);
-            PeopleSql.Execute("insert into PRoll_ActualEmployeePF_ESI_PT_Deductions(PTGroupRateId,SupplementaryVOLPF,OneTimeTax) values(?,null,12.5)", mark);
+            TestDb.Run("insert into PRoll_ActualEmployeePF_ESI_PT_Deductions(PTGroupRateId,SupplementaryVOLPF,OneTimeTax) values(?,null,12.5)", mark);
             em.ConvertNullToZeroForPayroll();
-            DataRow pay = PeopleSql.Table("select SupplementaryVOLPF,OneTimeTax,SupplementaryEmployeePFAmount from PRoll_ActualEmployeePF_ESI_PT_Deductions where PTGroupRateId=?", mark).Rows[0];
+            DataRow pay = TestDb.Table("select SupplementaryVOLPF,OneTimeTax,SupplementaryEmployeePFAmount from PRoll_ActualEmployeePF_ESI_PT_Deductions where PTGroupRateId=?", mark).Rows[0];
             Assert.Equal(new object[] { 0.0, 12.5, 0.0 }, pay.ItemArray);
         }
 
         [Fact]
         public void EmployeesAbsentForTheSetDaysAreResigned()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s);
             int[] id = Staff(s, org, "AA", "AB");
             for (int d = 1; d <= 3; d++)
                 foreach (int e in id)
-                    PeopleSql.Execute("insert into AttendanceLogs(EmployeeId,AttendanceDate,Absent,Present,ShiftId,InDeviceId,OutDeviceId) values(?,?,?,?,2,1,1)", e, DateTime.Today.AddDays(-d), e == id[0] ? 1 : 0, e == id[0] ? 0 : 1);
-            PeopleSql.Execute("update MasterSettings set IsResignEmpNotPFor=1,NotPresentDays=3");
+                    TestDb.Run("insert into AttendanceLogs(EmployeeId,AttendanceDate,Absent,Present,ShiftId,InDeviceId,OutDeviceId) values(?,?,?,?,2,1,1)", e, DateTime.Today.AddDays(-d), e == id[0] ? 1 : 0, e == id[0] ? 0 : 1);
+            TestDb.Run("update MasterSettings set IsResignEmpNotPFor=1,NotPresentDays=3");
             try { new EmployeeManagement().ResignEmployeeNotPresentForNNoDays(); }
-            finally { PeopleSql.Execute("update MasterSettings set IsResignEmpNotPFor=0,NotPresentDays=0"); }
-            Assert.Equal("Resigned", PeopleSql.Scalar("select Status from Employees where EmployeeId=?", id[0]));
-            Assert.Equal(DateTime.Today, PeopleSql.Scalar("select DOR from Employees where EmployeeId=?", id[0]));
-            Assert.Equal("Working", PeopleSql.Scalar("select Status from Employees where EmployeeId=?", id[1]));
+            finally { TestDb.Run("update MasterSettings set IsResignEmpNotPFor=0,NotPresentDays=0"); }
+            Assert.Equal("Resigned", TestDb.Scalar("select Status from Employees where EmployeeId=?", id[0]));
+            Assert.Equal(DateTime.Today, TestDb.Scalar("select DOR from Employees where EmployeeId=?", id[0]));
+            Assert.Equal("Working", TestDb.Scalar("select Status from Employees where EmployeeId=?", id[1]));
         }
 
         [Fact]
         public void EmployeeLookUpsAndIdListsFollowTheFilter()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int[] org = Org(s);
             EmployeeManagement em = new EmployeeManagement();
             int active = em.GetActiveEmployeeCount();
@@ -381,7 +378,7 @@ namespace eTimeMate.Tests.Library
             Assert.True(em.IsCTakeUnlimitedLe(a.ToString()));
             Assert.False(em.IsCTakeUnlimitedLe(b.ToString()));
 
-            PeopleSql.Execute("update Categories set IsWeeklyOff1=1,WeeklyOff1Day='Sunday',IsWeeklyOff2=1,WeeklyOff2Day='Saturday',WeeklyOff2days='2,4,' where CategoryId=?", org[2]);
+            TestDb.Run("update Categories set IsWeeklyOff1=1,WeeklyOff1Day='Sunday',IsWeeklyOff2=1,WeeklyOff2Day='Saturday',WeeklyOff2days='2,4,' where CategoryId=?", org[2]);
             DataRow wo = em.WeeklyOff1AndWeeklyOff2Day(a.ToString()).Rows[0];
             Assert.Equal(new object[] { "Sunday", "Saturday", "2,4," }, new object[] { wo["WeeklyOff1Day"], wo["WeeklyOff2Day"], wo["WeeklyOff2days"] });
         }

@@ -8,15 +8,15 @@ namespace eTimeMate.Tests.Library
 {
     public class LeaveTests : IClassFixture<CleanDatabase>
     {
-        readonly string sfx = "LV" + HrSql.Suffix();
+        readonly string sfx = "LV" + TestDb.Unique();
 
         int LeaveType(bool allowNegative = false)
         {
             string code = sfx + (allowNegative ? "N" : "P");
             // With the allotment settings that the program writes into every leave type (db/schema.sql).
-            HrSql.Run("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, RecordStatus, AllotOnMonthDay, AllotmentType, IsLeaveEncashment, LeaveEncashmentMinBalance, IsLossOfPay, AllotFrom, AllotAfterDaysEmployment, IncreaseLeaveBy, EmploymentCompleted, AvailFrom, AvailAfterDaysEmployment, LastLeaveCreditedOn, GraceDaysForConfirmation, GraceDaysEmploymentCompleted)"
+            TestDb.Run("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, RecordStatus, AllotOnMonthDay, AllotmentType, IsLeaveEncashment, LeaveEncashmentMinBalance, IsLossOfPay, AllotFrom, AllotAfterDaysEmployment, IncreaseLeaveBy, EmploymentCompleted, AvailFrom, AvailAfterDaysEmployment, LastLeaveCreditedOn, GraceDaysForConfirmation, GraceDaysEmploymentCompleted)"
                 + " values (?, ?, ?, '2020-01-01', 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, '2020-01-01', 0, 0)", code, "Leave " + code, allowNegative ? 1 : 0);
-            return Convert.ToInt32(HrSql.Scalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=?", code));
+            return Convert.ToInt32(TestDb.Scalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=?", code));
         }
 
         int category;
@@ -26,21 +26,21 @@ namespace eTimeMate.Tests.Library
         {
             if (category == 0)
             {
-                HrSql.Run("insert into Categories(CategoryName, CategorySName, IsWeeklyOff1, IsWeeklyOff2) values (?, ?, 0, 0)", sfx + "C", sfx + "C");
-                category = Convert.ToInt32(HrSql.Scalar("select CategoryId from Categories where CategorySName=?", sfx + "C"));
+                TestDb.Run("insert into Categories(CategoryName, CategorySName, IsWeeklyOff1, IsWeeklyOff2) values (?, ?, 0, 0)", sfx + "C", sfx + "C");
+                category = Convert.ToInt32(TestDb.Scalar("select CategoryId from Categories where CategorySName=?", sfx + "C"));
             }
-            HrSql.Run("insert into Employees(EmployeeCode, EmployeeName, CompanyId, DepartmentId, CategoryId, HolidayGroup, Status, RecordStatus) values (?, ?, 1, 1, ?, 1, 'Working', 1)", sfx + code, "Name " + code, category);
-            return Convert.ToInt32(HrSql.Scalar("select EmployeeId from Employees where EmployeeCode=?", sfx + code));
+            TestDb.Run("insert into Employees(EmployeeCode, EmployeeName, CompanyId, DepartmentId, CategoryId, HolidayGroup, Status, RecordStatus) values (?, ?, 1, 1, ?, 1, 'Working', 1)", sfx + code, "Name " + code, category);
+            return Convert.ToInt32(TestDb.Scalar("select EmployeeId from Employees where EmployeeCode=?", sfx + code));
         }
 
         static void Balance(int employeeId, int leaveTypeId, double balance, int year)
         {
-            HrSql.Run("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveBalance, LeaveYear) values (?, ?, ?, ?)", employeeId, leaveTypeId, balance, year);
+            TestDb.Run("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveBalance, LeaveYear) values (?, ?, ?, ?)", employeeId, leaveTypeId, balance, year);
         }
 
         static double BalanceOf(int employeeId, int leaveTypeId, int year)
         {
-            return Convert.ToDouble(HrSql.Scalar("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=? and LeaveTypeId=? and LeaveYear=?", employeeId, leaveTypeId, year));
+            return Convert.ToDouble(TestDb.Scalar("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=? and LeaveTypeId=? and LeaveYear=?", employeeId, leaveTypeId, year));
         }
 
         static EmployeeLeaveEntry Entry(int leaveTypeId, string from, string to, params int[] employeeIds)
@@ -69,8 +69,8 @@ namespace eTimeMate.Tests.Library
                 + "No Leave Balance for Employee-E" + c + Environment.NewLine, message);
             Assert.Equal(2, BalanceOf(a, type, 2030));
             Assert.Equal(1, BalanceOf(b, type, 2030));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=? and LeaveTypeId=? and LeaveDate='2030-03-04' and ToDate='2030-03-06' and IsApproved=1", a, type));
-            Assert.Equal(0, HrSql.Count("select count(*) from EmployeeLeaveEntries where EmployeeId in (?, ?)", b, c));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=? and LeaveTypeId=? and LeaveDate='2030-03-04' and ToDate='2030-03-06' and IsApproved=1", a, type));
+            Assert.Equal(0, TestDb.Count("select count(*) from EmployeeLeaveEntries where EmployeeId in (?, ?)", b, c));
         }
 
         [Fact]
@@ -84,11 +84,11 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(0, BalanceOf(a, type, 2031));
 
             Assert.Contains("Leave Assigned Successfully", leave.AssignEmployeeLeaveEntry(Entry(type, "2031-03-08", "2031-03-09", a), ""));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2031-03-01' and ToDate='2031-03-07'", a));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2031-03-10' and ToDate='2031-03-10'", a));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2031-03-01' and ToDate='2031-03-07'", a));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2031-03-10' and ToDate='2031-03-10'", a));
             Assert.Equal(0, BalanceOf(a, type, 2031));
 
-            long id = Convert.ToInt64(HrSql.Scalar("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2031-03-01'", a));
+            long id = Convert.ToInt64(TestDb.Scalar("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2031-03-01'", a));
             EmployeeLeaveEntry read = leave.GetEmployeeLeaveEntryDetails(id);
             Assert.Equal(sfx + "A", read.EmployeeCode);
             Assert.True(leave.IsEmployeeLeaveExistsBetweenDate(a.ToString(), "2031-03-05"));
@@ -98,22 +98,22 @@ namespace eTimeMate.Tests.Library
             Assert.False(leave.IsEmployeeLeaveExistsBetweenDate(a.ToString(), "2031-03-05"));
 
             Assert.Contains("Leave Assigned Successfully", leave.AssignEmployeeLeaveEntry(Entry(negative, "2031-04-01", "2031-04-02", b), ""));
-            HrSql.Run("update EmployeeLeaveEntries set IsAutoDeduct=1 where EmployeeId=?", b);
+            TestDb.Run("update EmployeeLeaveEntries set IsAutoDeduct=1 where EmployeeId=?", b);
             Assert.StartsWith("Auto Deduct Leaves are present", leave.AssignEmployeeLeaveEntry(Entry(negative, "2031-04-01", "2031-04-03", b), ""));
 
-            HrSql.Run("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, IsAttendanceLocked) values ('2031-05-01', '2031-05-01', '2031-05-31', 1)");
+            TestDb.Run("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, IsAttendanceLocked) values ('2031-05-01', '2031-05-01', '2031-05-31', 1)");
             try
             {
                 Assert.StartsWith("Attendance has been locked", leave.AssignEmployeeLeaveEntry(Entry(negative, "2031-05-30", "2031-06-02", b), ""));
             }
-            finally { HrSql.Run("delete from PRoll_Month where PayrollMonth='2031-05-01'"); }
+            finally { TestDb.Run("delete from PRoll_Month where PayrollMonth='2031-05-01'"); }
         }
 
         [Fact]
         public void UploadAndMigrationFormsTreatAMissingBalanceTheirOwnWay()
         {
             int negative = LeaveType(true);
-            HrSql.Run("update LeaveTypes set YearlyLimit=12 where LeaveTypeId=?", negative);
+            TestDb.Run("update LeaveTypes set YearlyLimit=12 where LeaveTypeId=?", negative);
             int a = Employee("A");
             EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
             Assert.StartsWith("No Leave Balance", leave.AssignEmployeeLeaveEntryUploadOnly(Entry(negative, "2032-02-02", "2032-02-03", a), ""));
@@ -123,7 +123,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(10, BalanceOf(a, negative, 2032));
             Assert.StartsWith("Leave Assigned Successfully", leave.AssignEmployeeLeaveEntryUploadOnly(Entry(negative, "2032-02-05", "2032-02-05", a), ""));
             Assert.Equal(10, BalanceOf(a, negative, 2032));
-            Assert.Equal(2, HrSql.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=?", a));
+            Assert.Equal(2, TestDb.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=?", a));
         }
 
         [Fact]
@@ -145,35 +145,35 @@ namespace eTimeMate.Tests.Library
         public void SplitDateWithWOAndHOCutsTheRangeAtWeeklyOffsAndHolidays()
         {
             int a = Employee("A");
-            HrSql.Run("insert into Categories(CategoryName, CategorySName, IsWeeklyOff1, WeeklyOff1Day, IsWeeklyOff2, WeeklyOff2Day, WeeklyOff2days) values (?, ?, 1, 'Sunday', 0, '', '')", sfx, sfx);
-            HrSql.Run("update Employees set CategoryId=(select CategoryId from Categories where CategorySName=?), CompanyId=1, HolidayGroup=1 where EmployeeId=?", sfx, a);
-            HrSql.Run("insert into Holidays(HolidayDate, HolidayName, HolidayType, CompanyId, HolidayGroupId) values ('2033-03-10', ?, 'Mandatory', 0, 1)", sfx);
+            TestDb.Run("insert into Categories(CategoryName, CategorySName, IsWeeklyOff1, WeeklyOff1Day, IsWeeklyOff2, WeeklyOff2Day, WeeklyOff2days) values (?, ?, 1, 'Sunday', 0, '', '')", sfx, sfx);
+            TestDb.Run("update Employees set CategoryId=(select CategoryId from Categories where CategorySName=?), CompanyId=1, HolidayGroup=1 where EmployeeId=?", sfx, a);
+            TestDb.Run("insert into Holidays(HolidayDate, HolidayName, HolidayType, CompanyId, HolidayGroupId) values ('2033-03-10', ?, 'Mandatory', 0, 1)", sfx);
             try
             {
                 ArrayList parts = new EmployeeLeaveEntryManagement().SplitDateWithWOAndHO(a.ToString(), new DateTime(2033, 3, 3), new DateTime(2033, 3, 14));
                 Assert.Equal(new ArrayList { "2033-03-03,2033-03-05", "2033-03-07,2033-03-09", "2033-03-11,2033-03-12" }, parts);
             }
-            finally { HrSql.Run("delete from Holidays where HolidayName=?", sfx); }
+            finally { TestDb.Run("delete from Holidays where HolidayName=?", sfx); }
         }
 
         [Fact]
         public void CompOffRequestCreditsTheBalanceOnceAndBrokerKeepsOneRowADay()
         {
             int type = LeaveType();
-            HrSql.Run("update LeaveTypes set YearlyLimit=0 where LeaveTypeId=?", type);
+            TestDb.Run("update LeaveTypes set YearlyLimit=0 where LeaveTypeId=?", type);
             int a = Employee("A"), b = Employee("B");
             EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
             foreach (int id in new[] { a, b, a })
                 leave.AssignEmployeeCompOffRequest(new Hashtable { { "EmployeeId", id }, { "WOP_HPDate", "2034-01-08" }, { "LeaveTypeId", type }, { "LeaveStatus", "1" }, { "LeaveDuration", "1" }, { "IsApproved", 1 }, { "Remarks", "Sunday" } }, "");
             Assert.Equal(1, BalanceOf(a, type, 2034));
             Assert.Equal(1, BalanceOf(b, type, 2034));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeCompOffRequest where EmployeeId=? and WOP_HPDate='2034-01-08' and IsApproved=1", a));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeCompOffRequest where EmployeeId=? and WOP_HPDate='2034-01-08' and IsApproved=1", a));
 
             leave.InsertEmployeeCompOffBroker(a.ToString(), "2034-01-08");
             leave.InsertEmployeeCompOffBroker(a.ToString(), "2034-01-08");
             leave.InsertEmployeeCompOffBroker(b.ToString(), "2034-01-08");
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeCompOffBroker where EmployeeId=? and CompOffDate='2034-01-08'", a));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeCompOffBroker where EmployeeId=? and CompOffDate='2034-01-08'", b));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeCompOffBroker where EmployeeId=? and CompOffDate='2034-01-08'", a));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeCompOffBroker where EmployeeId=? and CompOffDate='2034-01-08'", b));
         }
 
         Hashtable OutDoor(int employeeId, string from, string to, int approved, string type = "Official")
@@ -185,32 +185,32 @@ namespace eTimeMate.Tests.Library
         public void ApprovedOutdoorEntryBecomesPunchesAndDeletingItRemovesThem()
         {
             int a = Employee("A"), b = Employee("B");
-            HrSql.Run("update Employees set EmployeeCodeInDevice=EmployeeCode where EmployeeId in (?, ?)", a, b);
+            TestDb.Run("update Employees set EmployeeCodeInDevice=EmployeeCode where EmployeeId in (?, ?)", a, b);
             EmployeeSpecialEntryManagement od = new EmployeeSpecialEntryManagement();
             Assert.Equal("", od.AssignEmployeeSpecialEntry(OutDoor(a, "2035-02-01", "2035-02-02", 1), ""));
             Assert.Equal("", od.AssignEmployeeSpecialEntry(OutDoor(b, "2035-02-01", "2035-02-01", 0), ""));
             Assert.Equal("", od.AssignEmployeeSpecialEntry(OutDoor(b, "2035-02-03", "2035-02-03", 1, "Out of Station"), ""));
-            Assert.Equal(4, HrSql.Count("select count(*) from DeviceLogs where UserId=? and DeviceId=2", sfx + "A"));
-            Assert.Equal(1, HrSql.Count("select count(*) from DeviceLogs where UserId=? and DeviceId=2 and LogDate='2035-02-02 17:30' and Direction='out'", sfx + "A"));
-            Assert.Equal(0, HrSql.Count("select count(*) from DeviceLogs where UserId=?", sfx + "B"));
-            Assert.Equal(2, HrSql.Count("select count(*) from EmployeeSpecialEntries where EmployeeId=?", b));
+            Assert.Equal(4, TestDb.Count("select count(*) from DeviceLogs where UserId=? and DeviceId=2", sfx + "A"));
+            Assert.Equal(1, TestDb.Count("select count(*) from DeviceLogs where UserId=? and DeviceId=2 and LogDate='2035-02-02 17:30' and Direction='out'", sfx + "A"));
+            Assert.Equal(0, TestDb.Count("select count(*) from DeviceLogs where UserId=?", sfx + "B"));
+            Assert.Equal(2, TestDb.Count("select count(*) from EmployeeSpecialEntries where EmployeeId=?", b));
 
             Assert.Equal("", od.AssignEmployeeSpecialEntry(OutDoor(a, "2035-02-01", "2035-02-02", 1), ""));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeSpecialEntries where EmployeeId=?", a));
-            Assert.Equal(4, HrSql.Count("select count(*) from DeviceLogs where UserId=? and DeviceId=2", sfx + "A"));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeSpecialEntries where EmployeeId=?", a));
+            Assert.Equal(4, TestDb.Count("select count(*) from DeviceLogs where UserId=? and DeviceId=2", sfx + "A"));
 
-            long id = Convert.ToInt64(HrSql.Scalar("select EmployeeSpecialEntryId from EmployeeSpecialEntries where EmployeeId=?", a));
+            long id = Convert.ToInt64(TestDb.Scalar("select EmployeeSpecialEntryId from EmployeeSpecialEntries where EmployeeId=?", a));
             Assert.Equal("", od.DeleteEmployeeSpecialEntry(id, "2035-02-01", "2035-02-02", "10:00", "17:30", sfx + "A"));
-            Assert.Equal(0, HrSql.Count("select count(*) from DeviceLogs where UserId=?", sfx + "A"));
-            Assert.Equal(0, HrSql.Count("select count(*) from EmployeeSpecialEntries where EmployeeId=?", a));
+            Assert.Equal(0, TestDb.Count("select count(*) from DeviceLogs where UserId=?", sfx + "A"));
+            Assert.Equal(0, TestDb.Count("select count(*) from EmployeeSpecialEntries where EmployeeId=?", a));
 
-            HrSql.Run("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, IsAttendanceLocked) values ('2035-03-01', '2035-03-01', '2035-03-31', 1)");
+            TestDb.Run("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, IsAttendanceLocked) values ('2035-03-01', '2035-03-01', '2035-03-31', 1)");
             try
             {
                 Assert.StartsWith("Attendance has been locked", od.AssignEmployeeSpecialEntry(OutDoor(a, "2035-03-05", "2035-03-05", 1), ""));
-                Assert.Equal(0, HrSql.Count("select count(*) from EmployeeSpecialEntries where EmployeeId=?", a));
+                Assert.Equal(0, TestDb.Count("select count(*) from EmployeeSpecialEntries where EmployeeId=?", a));
             }
-            finally { HrSql.Run("delete from PRoll_Month where PayrollMonth='2035-03-01'"); }
+            finally { TestDb.Run("delete from PRoll_Month where PayrollMonth='2035-03-01'"); }
         }
 
         [Fact]
@@ -227,8 +227,8 @@ namespace eTimeMate.Tests.Library
 
             Assert.Equal(3.5, BalanceOf(a, type, 2036));
             Assert.Equal(8, BalanceOf(b, type, 2036));
-            Assert.Equal(4, Convert.ToDouble(HrSql.Scalar("select Credited from EmployeeLeaveCreditHistory where EmployeeId=? and LeaveTypeId=? and CreditedCycle='2036-02-01'", b, type)));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmpAutoLeaveAllotHistory where EmployeeId=? and LeaveTypeId=? and AutoAllotedOn='2036-02-01'", a, type));
+            Assert.Equal(4, Convert.ToDouble(TestDb.Scalar("select Credited from EmployeeLeaveCreditHistory where EmployeeId=? and LeaveTypeId=? and CreditedCycle='2036-02-01'", b, type)));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmpAutoLeaveAllotHistory where EmployeeId=? and LeaveTypeId=? and AutoAllotedOn='2036-02-01'", a, type));
             Assert.Equal(4, leave.GetEmployeeYearlyCredited(b.ToString(), type.ToString(), "2036-01-01", "2036-12-31"));
         }
 
@@ -244,7 +244,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(7, BalanceOf(a, type, 2037));
             leave.ImportEmployeeLeaveBalance(code, type.ToString(), 6, "2037", true);
             Assert.Equal(6, BalanceOf(a, type, 2037));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeLeaveManualEntry where EmployeeId=? and LeaveTypeId=? and Credited=6", a, type));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeLeaveManualEntry where EmployeeId=? and LeaveTypeId=? and Credited=6", a, type));
             Assert.Equal("6", leave.getemployeeLeaveBalanceByLeaveTypeId(code, type.ToString(), "2037"));
 
             leave.CarryForwardEmployeeLeaveBalance(code, type.ToString(), 2, "2037", "2037-01-01", false);
@@ -259,7 +259,7 @@ namespace eTimeMate.Tests.Library
             Assert.Throws<FormatException>(() => leave.ZeroEmployeeLeaveBalance("x", type.ToString(), "2037"));
 
             leave.overrideEmployeeLeaveBalance("0", "5", "2037-06-01", a.ToString(), type.ToString(), "r");
-            string overrideId = HrSql.Scalar("select OveEmpLeavesBalanceId from OveEmpLeavesBalance where EmployeeId=?", a).ToString();
+            string overrideId = TestDb.Scalar("select OveEmpLeavesBalanceId from OveEmpLeavesBalance where EmployeeId=?", a).ToString();
             Assert.Equal("5", leave.GetoverrideEmployeeLeaveBalance(overrideId).LeaveBalance);
             leave.DeleteoverrideEmployeeLeaveBalance(overrideId);
             Assert.Null(leave.GetoverrideEmployeeLeaveBalance(overrideId).LeaveBalance);
@@ -271,7 +271,7 @@ namespace eTimeMate.Tests.Library
             int type = LeaveType();
             int a = Employee("A");
             string cycle = DateTime.Now.Year + "-01-01";
-            HrSql.Run("insert into EmployeeLeaveManualEntry(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, Remarks) values (?, ?, ?, ?, 2.5, 'x'), (?, ?, ?, ?, 1, 'y')", a, type, cycle, cycle, a, type, cycle, cycle);
+            TestDb.Run("insert into EmployeeLeaveManualEntry(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, Remarks) values (?, ?, ?, ?, 2.5, 'x'), (?, ?, ?, ?, 1, 'y')", a, type, cycle, cycle, a, type, cycle, cycle);
             new EmployeeLeaveEntryManagement().UpdateManualEmployeeLeaveAssignment(a.ToString(), type.ToString(), false);
             Assert.Equal(3.5, BalanceOf(a, type, DateTime.Now.Year));
         }
@@ -311,17 +311,17 @@ namespace eTimeMate.Tests.Library
             for (int i = 0; i < members.Length; i++)
             {
                 Assert.Equal("Saved Successfully.", new RoleGroupManagement().AddRoleGroup("0", sfx + "G" + i, "level " + (i + 1), members[i]));
-                groups[i] = Convert.ToInt32(HrSql.Scalar("select RoleGroupId from RoleGroup where RoleGroupName=?", sfx + "G" + i));
+                groups[i] = Convert.ToInt32(TestDb.Scalar("select RoleGroupId from RoleGroup where RoleGroupName=?", sfx + "G" + i));
             }
             new DefineWorkFlowManagement().AddorEditWorkFlow(new ApprovalWorkFlow { WorkFlowName = sfx, WorkFlowDescription = "", RoleGroup1Id = groups[0], RoleGroup2Id = groups[1], RoleGroup3Id = groups[2], EntityType = "Leave" });
-            new EmployeeManagement().AddLocation(sfx, sfx, "", HrSql.Scalar("select ApprovalWorkFlowId from ApprovalWorkFlow where WorkFlowName=?", sfx).ToString(), "0", "0");
+            new EmployeeManagement().AddLocation(sfx, sfx, "", TestDb.Scalar("select ApprovalWorkFlowId from ApprovalWorkFlow where WorkFlowName=?", sfx).ToString(), "0", "0");
             return groups;
         }
 
         static void At(string location, params int[] employeeIds)
         {
             foreach (int id in employeeIds)
-                HrSql.Run("update Employees set Location=? where EmployeeId=?", location, id);
+                TestDb.Run("update Employees set Location=? where EmployeeId=?", location, id);
         }
 
         static EmployeeLeaveEntry Applied(int leaveTypeId, string from, string to, params int[] employeeIds)
@@ -334,7 +334,7 @@ namespace eTimeMate.Tests.Library
 
         static string Levels(int employeeId, string from)
         {
-            return Convert.ToString(HrSql.Scalar("select group_concat(concat(RoleGroupId, ':', IsApproved) order by RoleGroupId) from EmployeeLeaveEntryApprovals where EmployeeId=? and LeaveFromDate=?", employeeId, from));
+            return Convert.ToString(TestDb.Scalar("select group_concat(concat(RoleGroupId, ':', IsApproved) order by RoleGroupId) from EmployeeLeaveEntryApprovals where EmployeeId=? and LeaveFromDate=?", employeeId, from));
         }
 
         [Fact]
@@ -351,7 +351,7 @@ namespace eTimeMate.Tests.Library
             foreach (int id in new[] { a, b })
             {
                 Assert.Equal(g[0] + ":0," + g[1] + ":0", Levels(id, "2040-02-03"));
-                Assert.Equal(2, HrSql.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId=? and LeaveTypeId=? and ToDate='2040-02-05'", id, type));
+                Assert.Equal(2, TestDb.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId=? and LeaveTypeId=? and ToDate='2040-02-05'", id, type));
             }
         }
 
@@ -373,7 +373,7 @@ namespace eTimeMate.Tests.Library
             leave.AssignEmployeeLeaveEntryForMultiApprovalUpdate(approved);
             Assert.Equal(g[0] + ":1," + g[1] + ":0", Levels(a, "2041-02-04"));
             Assert.Equal(g[0] + ":0," + g[1] + ":1", Levels(b, "2041-02-04"));
-            Assert.Equal(4, HrSql.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId in (?, ?) and ToDate='2041-02-06'", a, b));
+            Assert.Equal(4, TestDb.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId in (?, ?) and ToDate='2041-02-06'", a, b));
         }
 
         [Fact]
@@ -386,14 +386,14 @@ namespace eTimeMate.Tests.Library
             leave.AssignEmployeeLeaveEntry(Entry(type, "2042-03-01", "2042-03-05", a), "");
             leave.AssignEmployeeLeaveEntry(Entry(type, "2042-03-07", "2042-03-08", a), "");
             leave.AssignEmployeeLeaveEntry(Entry(type, "2042-03-10", "2042-03-13", a), "");
-            object inside = HrSql.Scalar("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2042-03-07'", a);
-            HrSql.Run("insert into EmployeeLeaveEntryApprovals(EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveFromDate, LeaveToDate, LeaveDate, ToDate, LeaveStatus, RoleGroupId, IsApproved) values (?, ?, ?, '2042-03-07', '2042-03-08', '2042-03-07', '2042-03-08', '1', 1, 1)", inside, a, type);
+            object inside = TestDb.Scalar("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2042-03-07'", a);
+            TestDb.Run("insert into EmployeeLeaveEntryApprovals(EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveFromDate, LeaveToDate, LeaveDate, ToDate, LeaveStatus, RoleGroupId, IsApproved) values (?, ?, ?, '2042-03-07', '2042-03-08', '2042-03-07', '2042-03-08', '1', 1, 1)", inside, a, type);
             Assert.Equal(9, BalanceOf(a, type, 2042));
 
             EmployeeLeaveEntry entry = Entry(type, "2042-03-04", "2042-03-11", a);
             entry.EmployeeId = a;
             leave.CheckEmployeeLeaveEntryMultiAproval(entry);
-            Assert.Equal("2042-03-01,2042-03-03|2042-03-12,2042-03-13", HrSql.Scalar("select group_concat(concat(date(LeaveDate), ',', date(ToDate)) order by LeaveDate separator '|') from EmployeeLeaveEntries where EmployeeId=?", a));
+            Assert.Equal("2042-03-01,2042-03-03|2042-03-12,2042-03-13", TestDb.Scalar("select group_concat(concat(date(LeaveDate), ',', date(ToDate)) order by LeaveDate separator '|') from EmployeeLeaveEntries where EmployeeId=?", a));
             Assert.Equal(13, BalanceOf(a, type, 2042));
         }
 
@@ -413,12 +413,12 @@ namespace eTimeMate.Tests.Library
             leave.AssignEmployeeLeaveEntryForMultiApproval(entry);
             leave.AssignEmployeeLeaveEntryForMultiApproval(entry);
             Assert.Equal(g[0] + ":1," + g[1] + ":0", Levels(a, "2043-02-03"));
-            Assert.Equal(0, HrSql.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId in (?, ?)", b, c));
+            Assert.Equal(0, TestDb.Count("select count(*) from EmployeeLeaveEntryApprovals where EmployeeId in (?, ?)", b, c));
             Assert.Throws<FormatException>(() => leave.AssignEmployeeLeaveEntryForMultiApproval(Entry(type, "2043-02-31", "2043-03-01", a)));
 
             EmployeeLeaveEntry declined = Entry(type, "2043-02-03", "2043-02-04", a);
             declined.IsApproved = 0;
-            HrSql.Run("update EmployeeLeaveEntryApprovals set IsApproved=0 where EmployeeId=?", a);
+            TestDb.Run("update EmployeeLeaveEntryApprovals set IsApproved=0 where EmployeeId=?", a);
             leave.AssignEmployeeLeaveEntryForMultiApprovalUpdate(declined);
             Assert.Equal(g[0] + ":0," + g[1] + ":0", Levels(a, "2043-02-03"));
 
@@ -426,14 +426,14 @@ namespace eTimeMate.Tests.Library
             Balance(b, plain, 40, 2043);
             leave.AssignEmployeeLeaveEntry(Entry(plain, "2043-03-01", "2043-03-31", b), "");
             leave.AssignEmployeeLeaveEntry(Applied(plain, "2043-04-02", "2043-04-03", b), "");
-            HrSql.Run("insert into EmployeeLeaveEntryApprovals(EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveFromDate, LeaveToDate, LeaveDate, ToDate, LeaveStatus, RoleGroupId, IsApproved) select EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveDate, ToDate, LeaveStatus, ?, 0 from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2043-04-02'", g[1], b);
+            TestDb.Run("insert into EmployeeLeaveEntryApprovals(EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveFromDate, LeaveToDate, LeaveDate, ToDate, LeaveStatus, RoleGroupId, IsApproved) select EmployeeLeaveEntryId, EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveDate, ToDate, LeaveStatus, ?, 0 from EmployeeLeaveEntries where EmployeeId=? and LeaveDate='2043-04-02'", g[1], b);
             foreach (string[] days in new[] { new[] { "2043-03-04", "2043-03-11" }, new[] { "2043-04-01", "2043-04-05" } })
             {
                 EmployeeLeaveEntry request = Entry(plain, days[0], days[1], b);
                 request.EmployeeId = b;
                 leave.CheckEmployeeLeaveEntryMultiAproval(request);
             }
-            Assert.Equal("2043-03-01,2043-03-03|2043-03-12,2043-03-31", HrSql.Scalar("select group_concat(concat(date(LeaveDate), ',', date(ToDate)) order by LeaveDate separator '|') from EmployeeLeaveEntries where EmployeeId=?", b));
+            Assert.Equal("2043-03-01,2043-03-03|2043-03-12,2043-03-31", TestDb.Scalar("select group_concat(concat(date(LeaveDate), ',', date(ToDate)) order by LeaveDate separator '|') from EmployeeLeaveEntries where EmployeeId=?", b));
             Assert.Equal(17, BalanceOf(b, plain, 2043));
         }
 
@@ -444,13 +444,13 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("LeaveType Added Successfully.", new LeaveTypeManagement().AddorEditLeaveType(new Hashtable { { "LeaveTypeId", 0 }, { "LeaveTypeName", "Monthly " + sfx }, { "LeaveTypeCode", sfx + "M" },
                 { "CarryForwardLimit", "5" }, { "YearlyLimit", "1" }, { "AllotOnMonthDay", "1" }, { "AllotmentType", "Monthly" }, { "AllotFrom", "JoiningDate" }, { "IncreaseLeaveBy", "0" }, { "EmploymentCompleted", "0" },
                 { "AvailFrom", "Joining" }, { "AvailAfterDaysEmployment", "0" }, { "LeaveTypeEffFrom", from }, { "LeaveTypeEffFromUpdated", from }, { "IsAllowNegativeBalance", 0 }, { "Gender", "All" }, { "RecordStatus", 1 } }, ""));
-            return Convert.ToInt32(HrSql.Scalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=?", sfx + "M"));
+            return Convert.ToInt32(TestDb.Scalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=?", sfx + "M"));
         }
 
         int Joined(string code, string doj)
         {
             int id = Employee(code);
-            HrSql.Run("update Employees set DOJ=?, DOC=?, Gender='Male' where EmployeeId=?", doj, doj, id);
+            TestDb.Run("update Employees set DOJ=?, DOC=?, Gender='Male' where EmployeeId=?", doj, doj, id);
             return id;
         }
 
@@ -466,8 +466,8 @@ namespace eTimeMate.Tests.Library
             leave.CreditEmployeeLeaveBalance();
             Assert.Equal(DateTime.Now.Month, BalanceOf(a, type, year));
             Assert.Equal(1, BalanceOf(b, type, year));
-            Assert.Equal(0, HrSql.Count("select count(*) from EmployeesLeavesBalance where EmployeeId=? and LeaveTypeId=?", c, type));
-            Assert.Equal(0, Convert.ToInt32(HrSql.Scalar("select IsBackgroundLeaveRunning from MasterSettings")));
+            Assert.Equal(0, TestDb.Count("select count(*) from EmployeesLeavesBalance where EmployeeId=? and LeaveTypeId=?", c, type));
+            Assert.Equal("0", Convert.ToString(TestDb.Scalar("select IsBackgroundLeaveRunning from MasterSettings")));
         }
 
         // One employee's catch-up credit for one type starts after the type's last credit, and for
@@ -495,11 +495,11 @@ namespace eTimeMate.Tests.Library
 
             string device = "S" + sfx;
             new DeviceManagement().AddEmployeeBioForWeb(new Hashtable { { "EmployeeCodeInDevice", device }, { "EmployeeName", "" }, { "BioPassword", "" }, { "CardNumber", "0" }, { "BioVersion", "10" }, { "BioId", -1 }, { "Bio", "" }, { "Privilege", 0 }, { "DeviceId", 7 } });
-            int s = Convert.ToInt32(HrSql.Scalar("select EmployeeId from Employees where EmployeeCodeInDevice=?", device));
+            int s = Convert.ToInt32(TestDb.Scalar("select EmployeeId from Employees where EmployeeCodeInDevice=?", device));
             new DeviceManagement().AllotLeaveForEmployeeAddedFromService();
             new DeviceManagement().AllotLeaveForEmployeeAddedFromService();
             Assert.Equal(DateTime.Now.Month, BalanceOf(s, type, year));
-            Assert.Equal(0, HrSql.Count("select EmployeeAddedFromService from Employees where EmployeeId=?", s));
+            Assert.Equal("0", Convert.ToString(TestDb.Scalar("select EmployeeAddedFromService from Employees where EmployeeId=?", s)));
         }
 
         // Deleting an auto-deducted entry gives its days back; other entries stay.
@@ -515,14 +515,14 @@ namespace eTimeMate.Tests.Library
                 leave.AssignEmployeeLeaveEntry(Entry(type, "2039-02-01", "2039-02-02", id), "");
                 leave.AssignEmployeeLeaveEntry(Entry(type, "2039-02-10", "2039-02-10", id), "");
             }
-            HrSql.Run("update EmployeeLeaveEntries set IsAutoDeduct=1 where EmployeeId in (?, ?) and LeaveDate='2039-02-01'", a, b);
+            TestDb.Run("update EmployeeLeaveEntries set IsAutoDeduct=1 where EmployeeId in (?, ?) and LeaveDate='2039-02-01'", a, b);
             leave.DeleteEmployeeLeaveEntryofAutoDeduction(a.ToString(), "2039-02-01");
             leave.DeleteEmployeeLeaveEntryofAutoDeduction(a.ToString(), "2039-02-10");
             Assert.Equal(9, BalanceOf(a, type, 2039));
-            Assert.Equal(1, HrSql.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=?", a));
+            Assert.Equal(1, TestDb.Count("select count(*) from EmployeeLeaveEntries where EmployeeId=?", a));
             leave.DeleteEmployeeLeaveEntryofAutoDeductionBetweenDates(a + "," + b, "2039-01-01", "2039-03-31");
             Assert.Equal(9, BalanceOf(b, type, 2039));
-            Assert.Equal("2039-02-10", Convert.ToDateTime(HrSql.Scalar("select group_concat(LeaveDate) from EmployeeLeaveEntries where EmployeeId=?", b)).ToString("yyyy-MM-dd"));
+            Assert.Equal("2039-02-10", Convert.ToDateTime(TestDb.Scalar("select group_concat(LeaveDate) from EmployeeLeaveEntries where EmployeeId=?", b)).ToString("yyyy-MM-dd"));
         }
     }
 }

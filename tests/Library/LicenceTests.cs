@@ -12,19 +12,19 @@ namespace eTimeMate.Tests.Library
     {
         // The value TrialDate holds before first use (LoginManagement.15.cs:270).
         const string FirstUse = "Haxs4CNuKCY=";
-        readonly string sfx = "LIC" + HrSql.Suffix();
+        readonly string sfx = "LIC" + TestDb.Unique();
 
         public void Dispose()
         {
             eTimeMate.DatabaseGlobal.IsWebApplication = false;
-            HrSql.Run("update MasterSettings set TrialDate=?, LiecenceKey='', PyrollLicenseKey=''", FirstUse);
-            HrSql.Run("delete from Employees where EmployeeCode like ?", sfx + "%");
-            HrSql.Run("delete from Devices where DeviceSName like ?", sfx + "%");
+            TestDb.Run("update MasterSettings set TrialDate=?, LiecenceKey='', PyrollLicenseKey=''", FirstUse);
+            TestDb.Run("delete from Employees where EmployeeCode like ?", sfx + "%");
+            TestDb.Run("delete from Devices where DeviceSName like ?", sfx + "%");
         }
 
         static MasterDetail Check(string trialDate, string key, string payrollKey)
         {
-            HrSql.Run("update MasterSettings set TrialDate=?, LiecenceKey=?, PyrollLicenseKey=?", trialDate, key, payrollKey);
+            TestDb.Run("update MasterSettings set TrialDate=?, LiecenceKey=?, PyrollLicenseKey=?", trialDate, key, payrollKey);
             MasterDetail detail = new MasterDetail();
             new LoginManagement().CheckLicenseKey(ref detail);
             return detail;
@@ -32,12 +32,12 @@ namespace eTimeMate.Tests.Library
 
         void AddEmployees(int count, string status, int recordStatus)
         {
-            HrSql.Run("insert into Employees(EmployeeCode, Status, RecordStatus) select concat(?, seq), ?, ? from seq_1_to_" + count, sfx + status + recordStatus, status, recordStatus);
+            TestDb.Run("insert into Employees(EmployeeCode, Status, RecordStatus) select concat(?, seq), ?, ? from seq_1_to_" + count, sfx + status + recordStatus, status, recordStatus);
         }
 
         void AddDevices(int count)
         {
-            HrSql.Run("insert into Devices(DeviceSName) select concat(?, seq) from seq_1_to_" + count, sfx);
+            TestDb.Run("insert into Devices(DeviceSName) select concat(?, seq) from seq_1_to_" + count, sfx);
         }
 
         [Fact]
@@ -47,8 +47,8 @@ namespace eTimeMate.Tests.Library
             AddEmployees(1, "Resigned", 1);
             AddEmployees(1, "Working", 0);
             AddDevices(2);
-            long employees = HrSql.Count("select count(*) from Employees where RecordStatus=1 and Status='Working'");
-            long devices = HrSql.Count("select count(*) from Devices where DeviceId>5");
+            long employees = TestDb.Count("select count(*) from Employees where RecordStatus=1 and Status='Working'");
+            long devices = TestDb.Count("select count(*) from Devices where DeviceId>5");
 
             MasterDetail d = Check(FirstUse, "", "");
 
@@ -57,7 +57,7 @@ namespace eTimeMate.Tests.Library
             Assert.False(d.IsValidLicenseKey);
             Assert.Equal(today, d.TrialStartDate);
             Assert.Equal(DateTime.Today.AddDays(14), d.ExpiredDate);
-            Assert.Equal(CommonFunction.Encrypt(today), HrSql.Scalar("select TrialDate from MasterSettings"));
+            Assert.Equal(CommonFunction.Encrypt(today), TestDb.Scalar("select TrialDate from MasterSettings"));
             Assert.Equal(employees, d.TotalEmployeeCount);
             Assert.Equal(devices, d.TotalDeviceCount);
             Assert.Equal(employees <= 500, d.IsValidEmployeeCount);
@@ -73,7 +73,7 @@ namespace eTimeMate.Tests.Library
             MasterDetail d = Check(CommonFunction.Encrypt(started), "", "");
             Assert.Equal(started, d.TrialStartDate);
             Assert.Equal(DateTime.Today.AddDays(11), d.ExpiredDate);
-            Assert.Equal(CommonFunction.Encrypt(started), HrSql.Scalar("select TrialDate from MasterSettings"));
+            Assert.Equal(CommonFunction.Encrypt(started), TestDb.Scalar("select TrialDate from MasterSettings"));
 
             d = Check(CommonFunction.Encrypt(DateTime.Today.AddDays(-20).ToString("yyyy-MM-dd")), "", "");
             Assert.True(d.IsTrialVersion);
@@ -86,11 +86,11 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void TrialCapsDevicesAtFiveAndWebEmployeesAtTwoHundred()
         {
-            AddDevices((int)Math.Max(1, 6 - HrSql.Count("select count(*) from Devices where DeviceId>5")));
+            AddDevices((int)Math.Max(1, 6 - TestDb.Count("select count(*) from Devices where DeviceId>5")));
             MasterDetail d = Check(FirstUse, "", "");
             Assert.False(d.IsValidDeviceCount);
 
-            long working = HrSql.Count("select count(*) from Employees where RecordStatus=1 and Status='Working'");
+            long working = TestDb.Count("select count(*) from Employees where RecordStatus=1 and Status='Working'");
             AddEmployees((int)Math.Max(1, 201 - working), "Working", 1);
             d = Check(FirstUse, "", "");
             Assert.True(d.IsValidEmployeeCount);
@@ -119,7 +119,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(3, d.PayrollLicensedEmployeeCount);
             Assert.Equal(2, d.PayrollLicensedDeviceCount);
             Assert.False(d.IsValidEmployeeCount);
-            Assert.Equal(key, HrSql.Scalar("select LiecenceKey from MasterSettings"));
+            Assert.Equal(key, TestDb.Scalar("select LiecenceKey from MasterSettings"));
             Assert.False(new LicenseManagement().ValidateLicenseKey(key));
             Assert.False(new LicenseManagement().ValidatePayrollLicenseKey(payrollKey));
         }

@@ -23,7 +23,7 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void CompaniesAreAddedEditedCountedAndDeleted()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             CompanyManagement companies = new CompanyManagement();
             Assert.Equal("Company Saved Successfully.", companies.AddorEditCompany(Company(0, "North" + u, "North Works " + u, "n@example.org"), ""));
             Assert.Equal("Company Saved Successfully.", companies.AddorEditCompany(Company(0, "South" + u, "South Works " + u, "s@example.org"), ""));
@@ -41,14 +41,14 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(1, companies.getEmployeeCount("CompanyId=" + south));
             Assert.Equal("Employee exists in this Company so You can not delete", companies.DeleteCompany(south));
             Assert.Equal("Company Deleted Successfully.", companies.DeleteCompany(north));
-            Assert.Equal("Del_North" + u, OrgDb.Scalar("SELECT CompanySName FROM Companies WHERE CompanyId=?", north));
+            Assert.Equal("Del_North" + u, TestDb.Scalar("SELECT CompanySName FROM Companies WHERE CompanyId=?", north));
             Assert.Equal(0, companies.getcompanyIdByCompanySName("North" + u));
         }
 
         [Fact]
         public void CompanyRulesRefuseBlankLongAndDuplicateNames()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             CompanyManagement companies = new CompanyManagement();
             Assert.Equal("Please enter the Company Short name.", companies.AddorEditCompany(Company(0, " ", "Full", "a@b.c"), ""));
             Assert.Equal("Please enter the Company Short name with less than 50 character.", companies.validateCompany(Company(0, new string('x', 51), "Full", "a@b.c")));
@@ -58,14 +58,14 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Company Name is already exists", companies.AddorEditCompany(Company(0, "A" + u, "Other", "a@b.c"), ""));
             int id = companies.getcompanyIdByCompanySName("A" + u);
             Assert.Equal("", companies.validateCompany(Company(id, "A" + u, "Full", "a@b.c")));
-            OrgDb.Insert("INSERT INTO UserCompanies(CompanyId) VALUES(?)", id);
+            TestDb.Insert("INSERT INTO UserCompanies(CompanyId) VALUES(?)", id);
             Assert.Equal("System user exists in this Company so You can not delete", companies.DeleteCompany(id));
         }
     
         [Fact]
         public void CategoriesKeepTheirRulesAndDailyLopSettings()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             CategoryManagement categories = new CategoryManagement();
             Hashtable staff = new Hashtable { { "CategoryId", 0 }, { "CategorySName", "Staff" + u }, { "CategoryName", "Staff " + u }, { "GraceTimeForLateComing", "10" }, { "IsWeeklyOff1", 1 }, { "WeeklyOff1Day", "Sunday" }, { "RecordStatus", 1 } };
             Assert.Equal("Category Added Successfully.", categories.AddorEditCategory(staff, ""));
@@ -73,7 +73,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Category Name is already exists", categories.AddorEditCategory(new Hashtable { { "CategoryId", 0 }, { "CategorySName", "Staff" + u } }, ""));
             Assert.Equal("Please enter the Category name.", categories.validateCategory(new Hashtable { { "CategoryId", 0 }, { "CategorySName", "" } }));
             Assert.Equal("Please enter the Category name with less than 50 character.", categories.validateCategory(new Hashtable { { "CategoryId", 0 }, { "CategorySName", new string('c', 51) } }));
-            int id = Convert.ToInt32(OrgDb.Scalar("SELECT CategoryId FROM Categories WHERE CategorySName=?", "Staff" + u));
+            int id = Convert.ToInt32(TestDb.Scalar("SELECT CategoryId FROM Categories WHERE CategorySName=?", "Staff" + u));
             Assert.Equal("Category Updated Successfully.", categories.AddorEditCategory(new Hashtable { { "CategoryId", id }, { "CategorySName", "Staff" + u }, { "GraceTimeForLateComing", "15" } }, "CategoryId=" + id));
             Category read = categories.GetCategoryDetails(id);
             Assert.Equal(new[] { "Staff " + u, "15", "Sunday", "OT Not Applicable" }, new[] { read.CategoryName, read.GraceTimeForLateComing, read.WeeklyOff1Day, read.OTFormula });
@@ -81,20 +81,20 @@ namespace eTimeMate.Tests.Library
 
             categories.AddCategoryDailyLOPSettings(new Hashtable { { "CategoryId", id }, { "LateDuration1Min", "10" }, { "LateDuration1DeductionPer", "25" } }, "");
             Assert.Equal("Settings Saved Successfully.", categories.AddCategoryDailyLOPSettings(new Hashtable { { "CategoryId", id }, { "LateDuration1Min", "20" }, { "LateDuration1DeductionPer", "50" } }, ""));
-            Assert.Equal(1L, OrgDb.Scalar("SELECT COUNT(*) FROM PRoll_DailyLOPSettings WHERE CategoryId=?", id));
-            Assert.Equal("20", OrgDb.Scalar("SELECT LateDuration1Min FROM PRoll_DailyLOPSettings WHERE CategoryId=?", id).ToString());
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM PRoll_DailyLOPSettings WHERE CategoryId=?", id));
+            Assert.Equal("20", TestDb.Scalar("SELECT LateDuration1Min FROM PRoll_DailyLOPSettings WHERE CategoryId=?", id).ToString());
 
             OrgDb.Employee(u, 0, id, 0);
             Assert.Equal("Employee exists in this category, You can not delete", categories.DeleteCategory(id));
-            int worker = Convert.ToInt32(OrgDb.Scalar("SELECT CategoryId FROM Categories WHERE CategorySName=?", "Worker" + u));
+            int worker = Convert.ToInt32(TestDb.Scalar("SELECT CategoryId FROM Categories WHERE CategorySName=?", "Worker" + u));
             Assert.Equal("Category Deleted Successfully.", categories.DeleteCategory(worker));
-            Assert.Equal("Del_Worker" + u, OrgDb.Scalar("SELECT CategorySName FROM Categories WHERE CategoryId=? AND RecordStatus=0", worker));
+            Assert.Equal("Del_Worker" + u, TestDb.Scalar("SELECT CategorySName FROM Categories WHERE CategoryId=? AND RecordStatus=0", worker));
         }
 
         [Fact]
         public void DepartmentsAreKeptByBothDepartmentClasses()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             DepartmentManagement departments = new DepartmentManagement();
             Assert.Equal("Department Added Successfully.", departments.AddorEditDepartment(new Hashtable { { "DepartmentId", 0 }, { "DepartmentSName", "Stores" + u }, { "DepartmentFName", "Stores and Yard" }, { "Description", "yard" }, { "RecordStatus", 1 } }, ""));
             DocumentTemplateManagement copy = new DocumentTemplateManagement();
@@ -109,11 +109,11 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("yard", copy.GetDepartmentDetails(stores).Description);
             Assert.Contains(stores.ToString(), departments.GetDistinctDepartmentIds());
 
-            OrgDb.Insert("INSERT INTO DepartmentShifts(DepartmentId, ShiftId, Shiftdate) VALUES(?, 1, '2090-01-01')", stores);
+            TestDb.Insert("INSERT INTO DepartmentShifts(DepartmentId, ShiftId, Shiftdate) VALUES(?, 1, '2090-01-01')", stores);
             Assert.Equal("Department shifts exists in this department, You can not delete", departments.DeleteDepartment(stores));
             OrgDb.Employee(u, 0, 0, sales);
             Assert.Equal("Employee exists in this department, You can not delete", copy.DeleteDepartment(sales));
-            int spare = OrgDb.Insert("INSERT INTO Departments(DepartmentSName, DepartmentFName, RecordStatus) VALUES(?, 'Spare', 1)", "Spare" + u);
+            int spare = TestDb.Insert("INSERT INTO Departments(DepartmentSName, DepartmentFName, RecordStatus) VALUES(?, 'Spare', 1)", "Spare" + u);
             Assert.Equal("Department Deleted Successfully.", copy.DeleteDepartment(spare));
             Assert.DoesNotContain(spare.ToString(), departments.GetDistinctDepartmentIds());
         }
@@ -121,24 +121,24 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void DesignationsLocationsAndStatusesRenameTheirEmployees()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             EmployeeManagement masters = new EmployeeManagement();
             masters.AddDesignation("Clerk" + u, "CLK" + u, 30, 60, "");
             masters.AddDesignation("Fitter" + u, "FIT" + u, 15, 30, "&nbsp;");
             int employee = OrgDb.Employee(u, 0, 0, 0);
-            OrgDb.Scalar("UPDATE Employees SET Designation=?, Location=?, Status=? WHERE EmployeeId=?", "Clerk" + u, "Pune" + u, "OnRoll" + u, employee);
+            TestDb.Scalar("UPDATE Employees SET Designation=?, Location=?, Status=? WHERE EmployeeId=?", "Clerk" + u, "Pune" + u, "OnRoll" + u, employee);
             masters.AddDesignation("Senior Clerk" + u, "SCL" + u, 30, 90, "Clerk" + u);
-            Assert.Equal("Senior Clerk" + u, OrgDb.Scalar("SELECT Designation FROM Employees WHERE EmployeeId=?", employee));
-            int designation = Convert.ToInt32(OrgDb.Scalar("SELECT DesignationId FROM Designations WHERE DesignationsName=?", "Senior Clerk" + u));
+            Assert.Equal("Senior Clerk" + u, TestDb.Scalar("SELECT Designation FROM Employees WHERE EmployeeId=?", employee));
+            int designation = Convert.ToInt32(TestDb.Scalar("SELECT DesignationId FROM Designations WHERE DesignationsName=?", "Senior Clerk" + u));
             Assert.Equal("SCL" + u, masters.GetDesignationById(designation.ToString()));
             Assert.Equal("Employee is already exists with that Designation, you cannot delete it.", masters.DeleteDesignation("Senior Clerk" + u));
             Assert.Equal("Designation Deleted Successfully.", masters.DeleteDesignation("Fitter" + u));
-            Assert.Equal(0L, OrgDb.Scalar("SELECT COUNT(*) FROM Designations WHERE DesignationsName IN (?, ?)", "Fitter" + u, "Clerk" + u));
+            Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM Designations WHERE DesignationsName IN (?, ?)", "Fitter" + u, "Clerk" + u));
 
             masters.AddLocation("Pune" + u, "PN", "");
             masters.AddLocation("Nashik" + u, "NS", "", "1", "2", "3");
             masters.AddLocation("Pimpri" + u, "PP", "Pune" + u, "4", "5", "6");
-            Assert.Equal("Pimpri" + u, OrgDb.Scalar("SELECT Location FROM Employees WHERE EmployeeId=?", employee));
+            Assert.Equal("Pimpri" + u, TestDb.Scalar("SELECT Location FROM Employees WHERE EmployeeId=?", employee));
             Assert.Equal(new[] { "4", "5", "6" }, new[] { masters.GetLeaveApprovalWorkFlowId("Pimpri" + u), masters.GetOdApprovalWorkFlowId("Pimpri" + u), masters.GetAttRegularizeApprovalWorkFlowId("Pimpri" + u) });
             Assert.Equal("Employee is already exists with that Location, you cannot delete it.", masters.DeleteLocation("Pimpri" + u));
             Assert.Equal("Location Deleted Successfully.", masters.DeleteLocation("Nashik" + u));
@@ -146,20 +146,20 @@ namespace eTimeMate.Tests.Library
             masters.AddEmploymentStatus("OnRoll" + u, "");
             masters.AddEmploymentStatus("Probation" + u, "");
             masters.AddEmploymentStatus("Confirmed" + u, "OnRoll" + u);
-            Assert.Equal("Confirmed" + u, OrgDb.Scalar("SELECT Status FROM Employees WHERE EmployeeId=?", employee));
+            Assert.Equal("Confirmed" + u, TestDb.Scalar("SELECT Status FROM Employees WHERE EmployeeId=?", employee));
             Assert.Equal("Employee is already exists with that status, you cannot delete it.", masters.DeleteEmploymentStatus("Confirmed" + u));
             Assert.Equal("EmploymentStatus Deleted Successfully.", masters.DeleteEmploymentStatus("Probation" + u));
-            Assert.Equal(1L, OrgDb.Scalar("SELECT COUNT(*) FROM EmploymentStatus WHERE Status LIKE ?", "%" + u));
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM EmploymentStatus WHERE Status LIKE ?", "%" + u));
         }
 
         [Fact]
         public void PickListsFillControlsWithIdAndNameFilteredAndLimitedToTheUsersCompanies()
         {
-            string u = OrgDb.Unique();
-            int a = OrgDb.Insert("INSERT INTO Companies(CompanySName, RecordStatus) VALUES(?, 1)", "A" + u);
-            int b = OrgDb.Insert("INSERT INTO Companies(CompanySName, RecordStatus) VALUES(?, 1)", "B" + u);
-            OrgDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "Z" + u);
-            OrgDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "Y" + u);
+            string u = TestDb.Unique();
+            int a = TestDb.Insert("INSERT INTO Companies(CompanySName, RecordStatus) VALUES(?, 1)", "A" + u);
+            int b = TestDb.Insert("INSERT INTO Companies(CompanySName, RecordStatus) VALUES(?, 1)", "B" + u);
+            TestDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "Z" + u);
+            TestDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "Y" + u);
             ListManagement lists = new ListManagement();
 
             DropDownList categories = new DropDownList();
@@ -194,11 +194,11 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void GridDataIsReadByEntityNameAndAttendanceRowsByFilter()
         {
-            string u = OrgDb.Unique();
-            int company = OrgDb.Insert("INSERT INTO Companies(CompanySName, CompanyAddress, RecordStatus) VALUES(?, 'Dock 4', 1)", "G" + u);
-            OrgDb.Insert("INSERT INTO Companies(CompanySName, RecordStatus) VALUES(?, 1)", "H" + u);
-            int category = OrgDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "C" + u);
-            int department = OrgDb.Insert("INSERT INTO Departments(DepartmentSName, RecordStatus) VALUES(?, 1)", "D" + u);
+            string u = TestDb.Unique();
+            int company = TestDb.Insert("INSERT INTO Companies(CompanySName, CompanyAddress, RecordStatus) VALUES(?, 'Dock 4', 1)", "G" + u);
+            TestDb.Insert("INSERT INTO Companies(CompanySName, RecordStatus) VALUES(?, 1)", "H" + u);
+            int category = TestDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "C" + u);
+            int department = TestDb.Insert("INSERT INTO Departments(DepartmentSName, RecordStatus) VALUES(?, 1)", "D" + u);
             DataGridManagement grid = new DataGridManagement();
             string filter = "CompanySName like '%" + u + "'";
             Assert.Equal(new[] { "G" + u, "H" + u }, grid.getDataGridRecords("Company", filter + " order by CompanySName").Rows.Cast<DataRow>().Select(r => r["CompanySName"]));
@@ -209,11 +209,11 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(2, grid.getDataGridRecordsWithSQL("select CompanyId from Companies where " + filter).Rows.Count);
 
             int employee = OrgDb.Employee(u, company, category, department);
-            OrgDb.Scalar("CREATE TABLE IF NOT EXISTS AttendanceLogs_3_2091 LIKE AttendanceLogs");
-            OrgDb.Scalar("CREATE TABLE IF NOT EXISTS AttendanceLogs_4_2091 LIKE AttendanceLogs");
+            TestDb.Scalar("CREATE TABLE IF NOT EXISTS AttendanceLogs_3_2091 LIKE AttendanceLogs");
+            TestDb.Scalar("CREATE TABLE IF NOT EXISTS AttendanceLogs_4_2091 LIKE AttendanceLogs");
             foreach (string day in new[] { "2091-03-30", "2091-03-31", "2091-04-01" })
                 foreach (string table in new[] { "AttendanceLogs", "AttendanceLogs_" + day.Substring(6, 1) + "_2091" })
-                    OrgDb.Insert("INSERT INTO " + table + "(EmployeeId, AttendanceDate, InDeviceId, OutDeviceId, ShiftId, Absent, Present, Status) VALUES(?, ?, 1, 1, 1, ?, ?, ?)",
+                    TestDb.Insert("INSERT INTO " + table + "(EmployeeId, AttendanceDate, InDeviceId, OutDeviceId, ShiftId, Absent, Present, Status) VALUES(?, ?, 1, 1, 1, ?, ?, ?)",
                         employee, day, day == "2091-03-31" ? 0.5 : 1, day == "2091-03-31" ? 0.5 : 0, day == "2091-03-31" ? "Half" : "Absent");
             AttendanceLogManagement logs = new AttendanceLogManagement();
             Assert.Equal(3, logs.GetEmployeesIds("EmployeeId=" + employee).Count);

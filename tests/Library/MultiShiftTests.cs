@@ -16,7 +16,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("MultiShift Added Successfully.", new MultiShiftManagement().AddorEditMultiShift(new Hashtable { { "MultiShiftId", 0 }, { "MultiShiftName", "Shift " + code },
                 { "MultiShiftCode", code }, { "MultiShiftBeginTime", begin }, { "MultiShiftEndTime", end }, { "MultiShiftDuration", 240 }, { "IsGraceTimeApplicable", 1 },
                 { "GraceTime", "10" }, { "IsPunchBeginDuration", 1 }, { "PunchBeginDuration", 30 }, { "IsPunchEndDuration", 1 }, { "PunchEndDuration", 30 }, { "RecordStatus", 1 } }, ""));
-            return Convert.ToInt32(AttendanceSetup.Scalar("select MultiShiftId from MultiShifts where MultiShiftCode=?", code));
+            return Convert.ToInt32(TestDb.Scalar("select MultiShiftId from MultiShifts where MultiShiftCode=?", code));
         }
 
         static MultiShiftEmployeeShift Schedule(string employeeId, int first, int second, string from, string to)
@@ -34,7 +34,7 @@ namespace eTimeMate.Tests.Library
 
         static object Column(string column, string employeeId, string date)
         {
-            return AttendanceSetup.Scalar("select " + column + " from MultiShiftAttendanceLogs where EmployeeId=? and AttendanceDate=?", employeeId, date);
+            return TestDb.Scalar("select " + column + " from MultiShiftAttendanceLogs where EmployeeId=? and AttendanceDate=?", employeeId, date);
         }
 
         [Fact]
@@ -55,10 +55,10 @@ namespace eTimeMate.Tests.Library
                 { "ShiftIds", "," + morning + "," + afternoon + "," } };
             Assert.Equal("MultiShiftGroup Saved Successfully.", groups.AddorEditMultiShiftGroup((Hashtable)group.Clone(), ""));
             Assert.Equal("MultiShiftGroup Name is already exists", groups.AddorEditMultiShiftGroup(group, ""));
-            int groupId = Convert.ToInt32(AttendanceSetup.Scalar("select MultiShiftGroupId from MultiShiftGroups where MultiShiftGroupSName=?", "G" + suffix));
+            int groupId = Convert.ToInt32(TestDb.Scalar("select MultiShiftGroupId from MultiShiftGroups where MultiShiftGroupSName=?", "G" + suffix));
             Assert.Equal("," + morning + "," + afternoon + ",", groups.GetMultiShiftGroupDetails(groupId).ShiftIds);
             Assert.Equal("Shift Deleted Successfully.", shifts.DeleteMultiShift(afternoon));
-            Assert.Equal(0, Convert.ToInt32(AttendanceSetup.Scalar("select RecordStatus from MultiShifts where MultiShiftId=?", afternoon)));
+            Assert.Equal(0, Convert.ToInt32(TestDb.Scalar("select RecordStatus from MultiShifts where MultiShiftId=?", afternoon)));
         }
 
         [Fact]
@@ -71,25 +71,25 @@ namespace eTimeMate.Tests.Library
             employees.AssignEmployeeMultiShift(Schedule(a, morning, afternoon, "2027-03-01", "2027-03-31"), "");
             // A second schedule inside the first splits it around itself.
             employees.AssignEmployeeMultiShift(Schedule(a, afternoon, 1, "2027-03-10", "2027-03-20"), "");
-            Assert.Equal("2027-03-01..2027-03-09,2027-03-10..2027-03-20,2027-03-21..2027-03-31", AttendanceSetup.Scalar(
+            Assert.Equal("2027-03-01..2027-03-09,2027-03-10..2027-03-20,2027-03-21..2027-03-31", TestDb.Scalar(
                 "select group_concat(concat(date(Shiftdate),'..',date(ToDate)) order by Shiftdate) from MultiShiftEmployeeShift where EmployeeId=?", a));
-            long middle = Convert.ToInt64(AttendanceSetup.Scalar("select MultiShiftEmployeeShiftId from MultiShiftEmployeeShift where EmployeeId=? and Shiftdate=?", a, "2027-03-10"));
+            long middle = Convert.ToInt64(TestDb.Scalar("select MultiShiftEmployeeShiftId from MultiShiftEmployeeShift where EmployeeId=? and Shiftdate=?", a, "2027-03-10"));
             MultiShiftEmployeeShift read = employees.GetEmployeeMultiShiftDetails(middle);
             Assert.Equal(new object[] { afternoon, 1, "A" + s.Suffix }, new object[] { read.MultiShiftId1, read.MultiShiftId2, read.EmployeeCode });
             Assert.Equal("Employee Shift exists for this shift, You can not delete", new MultiShiftManagement().DeleteMultiShift(morning));
             employees.DeleteEmployeeMultiShift(middle);
-            Assert.Equal(2L, AttendanceSetup.Scalar("select count(*) from MultiShiftEmployeeShift where EmployeeId=?", a));
+            Assert.Equal(2L, TestDb.Scalar("select count(*) from MultiShiftEmployeeShift where EmployeeId=?", a));
 
             var departments = new DepartmentMultiShiftManagement();
             int evening = MultiShift("E" + s.Suffix, "18:00", "22:00");
             departments.AssignDepartmentMultiShift(DepartmentPlan(s.DepartmentId, "2027-03-08", morning, afternoon), "");
             departments.AssignDepartmentMultiShift(DepartmentPlan(s.DepartmentId, "2027-03-08", evening, morning), "");
-            int plan = Convert.ToInt32(AttendanceSetup.Scalar("select MultiShiftDepartmentShiftId from MultiShiftDepartmentShift where DepartmentId=?", s.DepartmentId));
+            int plan = Convert.ToInt32(TestDb.Scalar("select MultiShiftDepartmentShiftId from MultiShiftDepartmentShift where DepartmentId=?", s.DepartmentId));
             MultiShiftDepartmentShift dept = departments.GetDepartmentMultiShiftDetails(plan);
             Assert.Equal(new object[] { evening, morning, 1 }, new object[] { dept.MultiShiftId1, dept.MultiShiftId2, dept.MultiShiftId9 });
             Assert.Equal("Department Shift exists for this shift, You can not delete", new MultiShiftManagement().DeleteMultiShift(evening));
             departments.DeleteDepartmentMultiShift(plan);
-            Assert.Equal(0L, AttendanceSetup.Scalar("select count(*) from MultiShiftDepartmentShift where DepartmentId=?", s.DepartmentId));
+            Assert.Equal(0L, TestDb.Scalar("select count(*) from MultiShiftDepartmentShift where DepartmentId=?", s.DepartmentId));
         }
 
         [Fact]

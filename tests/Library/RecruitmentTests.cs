@@ -12,9 +12,9 @@ namespace eTimeMate.Tests.Library
 {
     public class RecruitmentTests : IClassFixture<CleanDatabase>
     {
-        readonly string sfx = HrSql.Suffix();
+        readonly string sfx = TestDb.Unique();
 
-        static int Id(string sql, params object[] args) { return Convert.ToInt32(HrSql.Scalar(sql, args)); }
+        static int Id(string sql, params object[] args) { return Convert.ToInt32(TestDb.Scalar(sql, args)); }
 
         [Fact]
         public void JobTitlesVacanciesAndCandidatesAreKeptWithTheirChecks()
@@ -46,7 +46,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Candidate Deleted Successfully.", candidates.DeleteCandidate(candidateId));
             Assert.Equal("Vacancy Deleted Successfully.", vacancies.DeleteVacancy(vacancyId));
             Assert.Equal("JobTitle Deleted Successfully.", titles.DeleteJobTitle(title));
-            Assert.Equal(0, HrSql.Count("select count(*) from JobTitles where JobTitleId=?", title));
+            Assert.Equal(0, TestDb.Count("select count(*) from JobTitles where JobTitleId=?", title));
         }
 
         [Fact]
@@ -99,7 +99,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Canteen Timing exists in this Canteen Item, You can not delete.", canteen.DeleteCanteenItem(lunch));
             Assert.Equal("Canteen Timing Deleted Successfully.", canteen.DeleteCanteenTiming(noon));
             Assert.Equal("Canteen Item Deleted Successfully.", canteen.DeleteCanteenItem(lunch));
-            Assert.Equal(0, HrSql.Count("select count(*) from Canteen_Item where StatusId=?", lunch));
+            Assert.Equal(0, TestDb.Count("select count(*) from Canteen_Item where StatusId=?", lunch));
         }
 
         [Fact]
@@ -112,13 +112,13 @@ namespace eTimeMate.Tests.Library
 
             partner.SaveEndUserDetails("Meera " + sfx, "Mills", sfx + "@example.com", "Nashik", "97000");
             partner.SaveEndUserDetails("Omar " + sfx, "Docks", sfx + "o@example.com", "Goa", "96000");
-            Assert.Equal(2, HrSql.Count("select count(*) from EndUserDetails where EndUserName like ?", "%" + sfx));
+            Assert.Equal(2, TestDb.Count("select count(*) from EndUserDetails where EndUserName like ?", "%" + sfx));
 
-            HrSql.Run("update LMSUserLogin set FirstTimeLogin=null");
+            TestDb.Run("update LMSUserLogin set FirstTimeLogin=null");
             partner.SaveLMSFirsttimeLogin();
             DateTime first = partner.GetLMSFirstTimeLogin();
             Assert.True((DateTime.Now - first).TotalMinutes < 1);
-            HrSql.Run("update LMSUserLogin set FirstTimeLogin='2001-02-03'");
+            TestDb.Run("update LMSUserLogin set FirstTimeLogin='2001-02-03'");
             partner.SaveLMSFirsttimeLogin();
             Assert.Equal(new DateTime(2001, 2, 3), partner.GetLMSFirstTimeLogin());
 
@@ -131,7 +131,7 @@ namespace eTimeMate.Tests.Library
             {
                 listener.Prefixes.Add(url);
                 listener.Start();
-                HrSql.Run("update LMSUserLogin set LMSLoginURL=?", url);
+                TestDb.Run("update LMSUserLogin set LMSLoginURL=?", url);
                 try
                 {
                     Task<string> posted = listener.GetContextAsync().ContinueWith(t =>
@@ -145,7 +145,7 @@ namespace eTimeMate.Tests.Library
                     Assert.Equal("POST username=ravi%40example.com&password=p%26w", await posted);
                     Assert.Equal("ravi@example.com", partner.GetLMSLoginEmail());
                 }
-                finally { HrSql.Run("update LMSUserLogin set LMSLoginURL=null"); }
+                finally { TestDb.Run("update LMSUserLogin set LMSLoginURL=null"); }
             }
         }
     }

@@ -10,7 +10,7 @@ using ralroNor;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 using Xunit;
-using static eTimeMate.Tests.Library.SettingsDevicesSql;
+using static eTimeMate.Tests.TestDb;
 
 namespace eTimeMate.Tests.Library
 {
@@ -104,7 +104,7 @@ namespace eTimeMate.Tests.Library
         public void DailyLopIsPerCategoryAndExcludeSmsDaysGetsItsDefaultRow()
         {
             int category = 900000 + int.Parse(Tag) % 99999;
-            Exec("insert into PRoll_DailyLOPSettings(CategoryId,IsDailyLateEarlySettings,LateDuration1Min,LateDuration1Max,LateDuration1DeductionPer,LateDuration2Min,LateDuration2Max,LateDuration2DeductionPer,LateDuration3Min,LateDuration3Max,LateDuration3DeductionPer,LateDuration4Min,LateDuration4Max,LateDuration4DeductionPer,EarlyDuration1Min,EarlyDuration1Max,EarlyDuration1DeductionPer,EarlyDuration2Min,EarlyDuration2Max,EarlyDuration2DeductionPer,EarlyDuration3Min,EarlyDuration3Max,EarlyDuration3DeductionPer,EarlyDuration4Min,EarlyDuration4Max,EarlyDuration4DeductionPer,SalaryHeadIds) values(?,1,10,30,25,31,60,50,0,0,0,0,0,0,5,20,12.5,0,0,0,0,0,0,0,0,0,'1,2')", category);
+            Run("insert into PRoll_DailyLOPSettings(CategoryId,IsDailyLateEarlySettings,LateDuration1Min,LateDuration1Max,LateDuration1DeductionPer,LateDuration2Min,LateDuration2Max,LateDuration2DeductionPer,LateDuration3Min,LateDuration3Max,LateDuration3DeductionPer,LateDuration4Min,LateDuration4Max,LateDuration4DeductionPer,EarlyDuration1Min,EarlyDuration1Max,EarlyDuration1DeductionPer,EarlyDuration2Min,EarlyDuration2Max,EarlyDuration2DeductionPer,EarlyDuration3Min,EarlyDuration3Max,EarlyDuration3DeductionPer,EarlyDuration4Min,EarlyDuration4Max,EarlyDuration4DeductionPer,SalaryHeadIds) values(?,1,10,30,25,31,60,50,0,0,0,0,0,0,5,20,12.5,0,0,0,0,0,0,0,0,0,'1,2')", category);
             var s = new SettingsManagement();
             DailyLOPSettings lop = s.GetDailyLOPSettingsDetails(category);
             Assert.Equal((1, 31, 50.0, 12.5, "1,2"), (lop.IsDailyLateEarlySettings, lop.LateDuration2Min, lop.LateDuration2DeductionPer, lop.EarlyDuration1DeductionPer, lop.SalaryHeadIds));
@@ -112,7 +112,7 @@ namespace eTimeMate.Tests.Library
 
             using (Keep("ExcludeSMSDays"))
             {
-                Exec("delete from ExcludeSMSDays");
+                Run("delete from ExcludeSMSDays");
                 s.CheckExcludeSMSDefaultValue();
                 s.CheckExcludeSMSDefaultValue();
                 Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from ExcludeSMSDays where IsFirstIn=0 and ExcludeDays=''")));
@@ -161,7 +161,7 @@ namespace eTimeMate.Tests.Library
             Assert.Null(eTimeMate.DatabaseGlobal.objOleDbConnection);
             new MessageLogManagement().AddMessageLog("BK" + Tag, "2026-03-04", "backup marker", "ok", 1, "1");
             Assert.Equal("SQL Server", db.GetDatabaseType());
-            Assert.Contains("Initial Catalog=" + SettingsDevicesSql.Database + ";", db.GetConnectionStringSQLClient());
+            Assert.Contains("Initial Catalog=" + TestDb.Database + ";", db.GetConnectionStringSQLClient());
             db.ShrinkDatabase();
             string path = Path.Combine(Path.GetTempPath(), "etm-backup-" + Tag + ".sql");
             db.BackupSQLServerDatabase(path);
@@ -189,10 +189,10 @@ namespace eTimeMate.Tests.Library
 
             var devices = new DeviceManagement();
             string user = "SU" + Tag;
-            Exec("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,SMSFlag) values(now(),1,?,'2026-03-05 09:01:00','in','in',0),(now(),1,?,'2026-03-05 18:00:00','out','out',0)", user, user);
+            Run("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,SMSFlag) values(now(),1,?,'2026-03-05 09:01:00','in','in',0),(now(),1,?,'2026-03-05 18:00:00','out','out',0)", user, user);
             devices.UpdateDeviceLogSMSFlag(user, "2026-03-05 09:01:00", "1");
             Assert.Equal("1,0", Scalar("select group_concat(SMSFlag order by LogDate) from DeviceLogs where UserId=?", user));
-            Exec("insert into AttendanceLogs(AttendanceDate,EmployeeId,SMSFlag) values('2026-03-05',?,0)", 800000 + int.Parse(Tag) % 99999);
+            Run("insert into AttendanceLogs(AttendanceDate,EmployeeId,SMSFlag) values('2026-03-05',?,0)", 800000 + int.Parse(Tag) % 99999);
             string attId = Scalar("select max(AttendanceLogId) from AttendanceLogs").ToString();
             devices.UpdateAttendanceLogSMSFlag(attId, "1");
             Assert.Equal(1, Convert.ToInt32(Scalar("select SMSFlag from AttendanceLogs where AttendanceLogId=?", attId)));

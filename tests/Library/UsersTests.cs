@@ -23,13 +23,13 @@ namespace eTimeMate.Tests.Library
 
         static int UserId(string name)
         {
-            return Convert.ToInt32(PeopleSql.Scalar("select UserId from SystemUsers where LoginName=?", name));
+            return Convert.ToInt32(TestDb.Scalar("select UserId from SystemUsers where LoginName=?", name));
         }
 
         [Fact]
         public void SystemUsersAreSavedReadChangedAndDeleted()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             UserManagement um = new UserManagement();
             Assert.Equal("User Saved Successfully.", um.AddorEditUser(User(0, "clerk" + s, "pw-one", 0), "", new ArrayList { "3", "4" }, new ArrayList { "11", "12", "13" }));
             Assert.Equal("User Saved Successfully.", um.AddorEditUser(User(0, "boss" + s, "pw-two", 1), "", new ArrayList(), new ArrayList { "11" }));
@@ -54,12 +54,12 @@ namespace eTimeMate.Tests.Library
             um.ChangePassword("pw-new", clerk.ToString());
             um.UpdateUserLastLogin("2026-03-02 09:15:00", clerk.ToString());
             Assert.Equal("pw-new", CommonFunction.Decrypt(um.GetSystemUserDetails(clerk).LoginPassword));
-            Assert.Equal("2026-03-02 09:15:00", PeopleSql.Scalar("select LastLogin from SystemUsers where UserId=?", clerk));
+            Assert.Equal("2026-03-02 09:15:00", TestDb.Scalar("select LastLogin from SystemUsers where UserId=?", clerk));
 
             Assert.Equal("User Deleted Successfully.", um.DeleteUser(clerk));
-            Assert.Equal(0L, PeopleSql.Scalar("select count(*) from SystemUsers where UserId=?", clerk));
-            Assert.Equal(0L, PeopleSql.Scalar("select count(*) from UserCompanies where UserId=?", clerk));
-            Assert.Equal(1L, PeopleSql.Scalar("select count(*) from UserPermissions where UserId=?", boss));
+            Assert.Equal(0L, TestDb.Scalar("select count(*) from SystemUsers where UserId=?", clerk));
+            Assert.Equal(0L, TestDb.Scalar("select count(*) from UserCompanies where UserId=?", clerk));
+            Assert.Equal(1L, TestDb.Scalar("select count(*) from UserPermissions where UserId=?", boss));
 
             new DatabaseSettingsManagement().SetIsLoginUserAdmin();
             Assert.True(eTimeMate.DatabaseGlobal.IsLoginUserAdmin);
@@ -68,7 +68,7 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void UserValidationRefusesBlankDuplicateAndLongNamesAndBlankNewPasswords()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             UserManagement um = new UserManagement();
             string refused = "The specified Login name is not valid, because user name cannot be blank or duplicate.";
             Assert.Equal(refused, um.AddorEditUser(User(0, "  ", "pw", 0), "", new ArrayList(), new ArrayList()));
@@ -76,16 +76,16 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Please enter the LoginName with less than 50 character.", um.validateUser(User(0, new string('x', 51), "pw", 0)));
             um.AddorEditUser(User(0, "dup" + s, "pw", 0), "", new ArrayList(), new ArrayList());
             Assert.Equal(refused, um.AddorEditUser(User(0, "dup" + s, "pw", 0), "", new ArrayList { "1" }, new ArrayList()));
-            Assert.Equal(1L, PeopleSql.Scalar("select count(*) from SystemUsers where LoginName=?", "dup" + s));
+            Assert.Equal(1L, TestDb.Scalar("select count(*) from SystemUsers where LoginName=?", "dup" + s));
             Assert.Equal("", um.validateUser(User(UserId("dup" + s), "dup" + s, "", 0)));
         }
 
         [Fact]
         public void UserIdsAbove32767AreSavedWithTheirLinks()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             int id = 40000 + new Random().Next(100000);
-            PeopleSql.Execute("insert into SystemUsers(UserId,LoginName,LoginPassword,IsAdmin) values(?,?,?,0)", id, "high" + s, CommonFunction.Encrypt("pw"));
+            TestDb.Run("insert into SystemUsers(UserId,LoginName,LoginPassword,IsAdmin) values(?,?,?,0)", id, "high" + s, CommonFunction.Encrypt("pw"));
             UserManagement um = new UserManagement();
             Assert.Equal("User Saved Successfully.", um.AddorEditUser(User(id, "high" + s, "", 0), "UserId=" + id, new ArrayList { "7" }, new ArrayList()));
             Assert.Equal(new ArrayList { (short)7 }, um.GetSystemUserDetails(id).CompanyIds);
@@ -94,13 +94,13 @@ namespace eTimeMate.Tests.Library
         [Fact]
         public void RoleGroupsKeepTheirEmployees()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             RoleGroupManagement rg = new RoleGroupManagement();
             Assert.Equal("Saved Successfully.", rg.AddRoleGroup("0", "Leads" + s, "team leads", "101,102,"));
             Assert.Equal("Saved Successfully.", rg.AddRoleGroup("0", "Heads" + s, "department heads", "103"));
             Assert.Equal("Please enter the RoleGroupName.", rg.AddRoleGroup("0", " ", "", "104"));
             Assert.Equal("RoleGroupName is already exists", rg.AddRoleGroup("0", "Heads" + s, "again", "104"));
-            int leads = Convert.ToInt32(PeopleSql.Scalar("select RoleGroupId from RoleGroup where RoleGroupName=?", "Leads" + s));
+            int leads = Convert.ToInt32(TestDb.Scalar("select RoleGroupId from RoleGroup where RoleGroupName=?", "Leads" + s));
 
             EmployeesRoleGroup g = rg.GetRoleGroupDetails(leads);
             Assert.Equal("Leads" + s, g.RoleGroupName);
@@ -113,14 +113,14 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("102,105,", g.EmployeeIds);
 
             Assert.Equal("RoleGroup Deleted Successfully.", rg.DeleteRoleGroup(leads));
-            Assert.Equal(0L, PeopleSql.Scalar("select count(*) from RoleGroupEmployees where RoleGroupId=?", leads));
+            Assert.Equal(0L, TestDb.Scalar("select count(*) from RoleGroupEmployees where RoleGroupId=?", leads));
             Assert.Null(rg.GetRoleGroupDetails(leads).RoleGroupName);
         }
 
         [Fact]
         public void ApprovalWorkFlowsAreAddedEditedAndDeleted()
         {
-            string s = PeopleSql.Suffix();
+            string s = TestDb.Unique();
             DefineWorkFlowManagement wf = new DefineWorkFlowManagement();
             ApprovalWorkFlow leave = new ApprovalWorkFlow { WorkFlowName = "Leave" + s, WorkFlowDescription = "two levels", RoleGroup1Id = 4, RoleGroup2Id = 5, RoleGroup3Id = 0, EntityType = "Leave" };
             Assert.Equal("Work Flow Added Successfully.", wf.AddorEditWorkFlow(leave));
@@ -128,7 +128,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("WorkFlowName is already exists", wf.AddorEditWorkFlow(new ApprovalWorkFlow { WorkFlowName = "OD" + s, EntityType = "OD" }));
             Assert.Equal("Please enter the WorkFlowName.", wf.validateWorkFlow("0", ""));
 
-            int id = Convert.ToInt32(PeopleSql.Scalar("select ApprovalWorkFlowId from ApprovalWorkFlow where WorkFlowName=?", "Leave" + s));
+            int id = Convert.ToInt32(TestDb.Scalar("select ApprovalWorkFlowId from ApprovalWorkFlow where WorkFlowName=?", "Leave" + s));
             ApprovalWorkFlow read = wf.GetApprovalWorkFlowDetails(id);
             Assert.Equal(new object[] { "Leave" + s, "two levels", 4, 5, 0, "Leave" }, new object[] { read.WorkFlowName, read.WorkFlowDescription, read.RoleGroup1Id, read.RoleGroup2Id, read.RoleGroup3Id, read.EntityType });
 
@@ -139,7 +139,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Leave Cancel", read.EntityType);
 
             Assert.Equal("Work Flow Deleted Successfully.", wf.DeleteWorkFlow(id));
-            Assert.Equal(0L, PeopleSql.Scalar("select count(*) from ApprovalWorkFlow where ApprovalWorkFlowId=?", id));
+            Assert.Equal(0L, TestDb.Scalar("select count(*) from ApprovalWorkFlow where ApprovalWorkFlowId=?", id));
         }
     }
 }

@@ -54,7 +54,7 @@ namespace eTimeMate.Tests.Service
         {
             var s = Setup();
             string a = s.Employee("A" + s.Suffix, Day(-10), Day(10)), b = s.Employee("B" + s.Suffix, Day(-10), Day(10));
-            AttendanceSetup.Scalar("update Employees set EmployeeName=? where EmployeeId=?", "Rao, Asha", a);
+            TestDb.Scalar("update Employees set EmployeeName=? where EmployeeId=?", "Rao, Asha", a);
             s.Punches("A" + s.Suffix, Day(-2) + " 09:30 in", Day(-2) + " 17:00 out", Day(-1) + " 09:00 in", Day(-1) + " 18:00 out");
             s.Punches("B" + s.Suffix, Day(-2) + " 08:55 in", Day(-2) + " 18:00 out");
             string dir = Path.Combine(Path.GetTempPath(), "AttExport" + s.Suffix);
@@ -81,11 +81,11 @@ namespace eTimeMate.Tests.Service
             s.Punches("A" + s.Suffix, Day(-2) + " 09:10 in", Day(-2) + " 18:00 out");
             string dir = Path.Combine(Path.GetTempPath(), "AttExport" + s.Suffix);
             Directory.CreateDirectory(dir);
-            AttendanceSetup.Scalar("update MasterSettings set IsSingleAttTable=?", 1);
+            TestDb.Scalar("update MasterSettings set IsSingleAttTable=?", 1);
             try { Tick(Day(-2), dir, "Tab", "xls"); }
-            finally { AttendanceSetup.Scalar("update MasterSettings set IsSingleAttTable=?", 0); }
+            finally { TestDb.Scalar("update MasterSettings set IsSingleAttTable=?", 0); }
 
-            Assert.Equal(530, Convert.ToInt32(AttendanceSetup.Scalar("select Duration from AttendanceLogs where EmployeeId=? and AttendanceDate=?", a, Day(-2))));
+            Assert.Equal(530, Convert.ToInt32(TestDb.Scalar("select Duration from AttendanceLogs where EmployeeId=? and AttendanceDate=?", a, Day(-2))));
             Assert.Null(Row("Duration", a, Day(-2)));
             string xml = File.ReadAllText(Path.Combine(dir, "Att_" + Day(-2) + ".xls"));
             Assert.Contains("<Row><Cell><Data ss:Type=\"String\">" + Date(-2) + "</Data></Cell><Cell><Data ss:Type=\"String\">A" + s.Suffix + "</Data></Cell>", xml);
@@ -114,8 +114,8 @@ namespace eTimeMate.Tests.Service
         static object[] Row(string columns, string employeeId, string date)
         {
             DateTime d = Convert.ToDateTime(date);
-            if (Convert.ToInt32(AttendanceSetup.Scalar("select count(*) from information_schema.tables where table_schema=database() and table_name=?", "attendancelogs_" + d.Month + "_" + d.Year)) == 0) return null;
-            object[] values = columns.Split(',').Select(c => AttendanceSetup.Scalar("select " + c + " from AttendanceLogs_" + d.Month + "_" + d.Year + " where EmployeeId=? and AttendanceDate=?", employeeId, date)).ToArray();
+            if (Convert.ToInt32(TestDb.Scalar("select count(*) from information_schema.tables where table_schema=database() and table_name=?", "attendancelogs_" + d.Month + "_" + d.Year)) == 0) return null;
+            object[] values = columns.Split(',').Select(c => TestDb.Scalar("select " + c + " from AttendanceLogs_" + d.Month + "_" + d.Year + " where EmployeeId=? and AttendanceDate=?", employeeId, date)).ToArray();
             return values[0] == null ? null : values.Select(v => v is string ? v : (object)Convert.ToInt32(v)).ToArray();
         }
 

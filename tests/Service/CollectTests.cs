@@ -43,7 +43,7 @@ namespace eTimeMate.Tests.Service
             string keyless = DeviceJobs.Device("127.0.0.49", "Collect49", day, "7472," + Stamp(day.AddHours(9)) + ",1,0,0");
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn", "127.0.0.48_4370", "options.txt"), "CommKey=2468\n");
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn", "127.0.0.49_4370", "options.txt"), "CommKey=0\n");
-            DeviceJobs.Sql("update Devices set CommKey='2468' where DeviceId=@p0", keyed);
+            TestDb.Run("update Devices set CommKey='2468' where DeviceId=?", keyed);
             string[] log = DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.CheckedDeviceIds = keyed + "," + keyless + ","; });
 
             Assert.Contains(log, m => m.Contains("Collect48 1 new logs stored."));
@@ -55,20 +55,19 @@ namespace eTimeMate.Tests.Service
         {
             DateTime day = Today.AddDays(-45);
             string doorA = DeviceJobs.AddDevice("CtlDoorA", "127.0.0.46"), doorB = DeviceJobs.AddDevice("CtlDoorB", "127.0.0.47");
-            DeviceJobs.Parallel("create table if not exists acc_transaction (pin varchar(20), event_time datetime, reader_state varchar(5), event_point_name varchar(50), event_name varchar(50))");
-            DeviceJobs.Parallel("delete from acc_transaction");
+            TestDb.RunIn(TestDb.Parallel, "create table if not exists acc_transaction (pin varchar(20), event_time datetime, reader_state varchar(5), event_point_name varchar(50), event_name varchar(50))");
+            TestDb.RunIn(TestDb.Parallel, "delete from acc_transaction");
             DeviceJobs.Forget("7451", day);
             DeviceJobs.Forget("7452", day);
             foreach (object[] e in new[] {
                 new object[] { "7451", day.AddHours(9), "0", "CtlDoorA", "Normal Punch Open" }, new object[] { "7451", day.AddHours(18), "1", "CtlDoorA", "Normal Punch Open" },
                 new object[] { "7452", day.AddHours(9.5), "0", "CtlDoorB", "Normal Punch Open" }, new object[] { "7452", day.AddHours(10), "0", "CtlDoorB", "Door Opened" },
                 new object[] { "0", day.AddHours(11), "0", "CtlDoorA", "Normal Punch Open" }, new object[] { "7453", day.AddHours(12), "0", "NoSuchDoor", "Normal Punch Open" } })
-                DeviceJobs.Parallel("insert into acc_transaction values (@p0, @p1, @p2, @p3, @p4)", e);
-            string[] db = DeviceJobs.DatabaseSettings();
-            DeviceJobs.Sql("update FetchControllerLogs set IsFetchContLogs=1, DatabaseType='SQL Server', Authentication='SQL Server Authentication', DatabaseServer=@p0, DatabaseName=@p1, UserName=@p2, DatabasePassword=@p3, event_nameExcluded='Door Opened'",
-                db[2], db[3] + "_parallel", db[5], db[6]);
+                TestDb.RunIn(TestDb.Parallel, "insert into acc_transaction values (?, ?, ?, ?, ?)", e);
+            TestDb.Run("update FetchControllerLogs set IsFetchContLogs=1, DatabaseType='SQL Server', Authentication='SQL Server Authentication', DatabaseServer=?, DatabaseName=?, UserName=?, DatabasePassword=?, event_nameExcluded='Door Opened'",
+                TestDb.Settings[2], TestDb.Parallel, TestDb.Settings[5], TestDb.Settings[6]);
             string[] log = DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.CheckedDeviceIds = ""; });
-            DeviceJobs.Sql("update FetchControllerLogs set IsFetchContLogs=0");
+            TestDb.Run("update FetchControllerLogs set IsFetchContLogs=0");
 
             Assert.Contains(log, m => m.Contains("InsertControllerLogs End, 3 new logs stored."));
             Assert.Equal(new[] { "7451 in", "7451 out" }, DeviceLogs(day, doorA).Select(r => r["EmployeeCode"] + " " + r["AttDirection"]).ToArray());
@@ -102,7 +101,7 @@ namespace eTimeMate.Tests.Service
                 "7432," + Stamp(day.AddDays(1).AddHours(10)) + ",1,0,0");
             string folder = DeviceJobs.Folder("export43");
             CustomizeFormat(0, "'Punches'");
-            DeviceJobs.Sql("update CustomizeFormatSettings set DataField2Format='dd HH:mm'");
+            TestDb.Run("update CustomizeFormatSettings set DataField2Format='dd HH:mm'");
             DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.IsExportLogs = 1; s.CheckedDeviceIds = id + ","; s.DeviceLogsLastRun = day.ToString("yyyy-MM-dd"); s.ExportDevicelogsPath = folder; });
 
             string[] lines = File.ReadAllLines(Path.Combine(folder, "DLPunches.csv"));
@@ -120,7 +119,7 @@ namespace eTimeMate.Tests.Service
             string fileName = "DL" + DateTime.Now.ToString("yyyyMMdd") + ".csv";
             File.WriteAllText(Path.Combine(remote, fileName), "yesterday's file\r\n");
             CustomizeFormat(1, "yyyyMMdd");
-            DeviceJobs.Sql("update CustomizeFormatSettings set LastLogDownloadDate=@p0", day.AddHours(12));
+            TestDb.Run("update CustomizeFormatSettings set LastLogDownloadDate=?", day.AddHours(12));
             int port = DeviceJobs.FreePort();
             using (Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -u etm -P secret -w -d " + remote) { UseShellExecute = false, RedirectStandardError = true }))
             {
@@ -145,20 +144,19 @@ namespace eTimeMate.Tests.Service
                 "7481," + Stamp(day.AddHours(18)) + ",1,1,0");
             DeviceJobs.AddEmployee("7481", "Kavya Nair");
             DeviceJobs.AddEmployee("7482", "Arjun Mehta");
-            DeviceJobs.Sql("insert into EmployeesBio(EmployeeCodeInDevice, EmployeeName, CardNumber, DeviceId) values ('7481', 'Kavya Nair', '990481', @p0)", id);
-            DeviceJobs.Parallel("create table if not exists PunchCopy (UserCode varchar(20), EmpCode varchar(20), PunchTime datetime, CardNo varchar(20), Door varchar(50), Dir varchar(10))");
-            DeviceJobs.Parallel("delete from PunchCopy where UserCode like '748%'");
-            DeviceJobs.Parallel("insert into PunchCopy values ('7481', '7481', @p0, '990481', 'Collect45', 'IN')", day.AddHours(9));
-            string[] db = DeviceJobs.DatabaseSettings();
-            DeviceJobs.Sql("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=1, Authentication='SQL Server Authentication', DatabaseServer=@p0, DatabaseName=@p1, UserName=@p2, DatabasePassword=@p3, TableNameMappedField='PunchCopy',"
+            TestDb.Run("insert into EmployeesBio(EmployeeCodeInDevice, EmployeeName, CardNumber, DeviceId) values ('7481', 'Kavya Nair', '990481', ?)", id);
+            TestDb.RunIn(TestDb.Parallel, "create table if not exists PunchCopy (UserCode varchar(20), EmpCode varchar(20), PunchTime datetime, CardNo varchar(20), Door varchar(50), Dir varchar(10))");
+            TestDb.RunIn(TestDb.Parallel, "delete from PunchCopy where UserCode like '748%'");
+            TestDb.RunIn(TestDb.Parallel, "insert into PunchCopy values ('7481', '7481', ?, '990481', 'Collect45', 'IN')", day.AddHours(9));
+            TestDb.Run("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=1, Authentication='SQL Server Authentication', DatabaseServer=?, DatabaseName=?, UserName=?, DatabasePassword=?, TableNameMappedField='PunchCopy',"
                 + " EmployeeCodeMappedField='UserCode', EmpCodeFieldName='EmpCode', LogDateTimeMappedField='PunchTime', RFIDMappedField='CardNo', DeviceNameMappedField='Door', PunchDirectionMappedField='Dir', PunchDirectionInName='IN', PunchDirectionOutName='OUT',"
                 + " LogDateMappedField='', LogTimeMappedField='', DeviceIdMappedField='', WorkCodeMappedField='', DownloadDateMappedField='', ReservedField1MappedField='', ReservedField2MappedField='', ReservedField3MappedField='',"
-                + " LogDateFormat='', LogTimeFormat='', LogDateTimeFormat='', DownloadDateFormat='', IsEmpDeviceCodeUnique=1, IsLogDateTimeUnique=1", db[2], db[3] + "_parallel", db[5], db[6]);
+                + " LogDateFormat='', LogTimeFormat='', LogDateTimeFormat='', DownloadDateFormat='', IsEmpDeviceCodeUnique=1, IsLogDateTimeUnique=1", TestDb.Settings[2], TestDb.Parallel, TestDb.Settings[5], TestDb.Settings[6]);
             DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.CheckedDeviceIds = id + ","; });
-            DeviceJobs.Sql("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=0");
+            TestDb.Run("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=0");
 
             Assert.Equal(new[] { "7481 7481 09:00 990481 Collect45 IN", "7482 7482 09:30  Collect45 IN", "7481 7481 18:00 990481 Collect45 OUT" },
-                DeviceJobs.ParallelRows("select UserCode, EmpCode, date_format(PunchTime, '%H:%i'), CardNo, Door, Dir from PunchCopy where UserCode like '748%' order by PunchTime"));
+                TestDb.Lines(TestDb.TableIn(TestDb.Parallel, "select UserCode, EmpCode, date_format(PunchTime, '%H:%i'), CardNo, Door, Dir from PunchCopy where UserCode like '748%' order by PunchTime")));
         }
 
         // The header ends in CRLF; the records in the system's line end (StringBuilder.AppendLine).
@@ -182,7 +180,7 @@ namespace eTimeMate.Tests.Service
         // names DL<FileNameFormat>.csv.
         static void CustomizeFormat(int createFileLastDownload, string fileNameFormat)
         {
-            DeviceJobs.Sql("update CustomizeFormatSettings set IsEtimeTrackLiteFormat=1, CreateFileLastDownload=@p0, FileNameFormat=@p1, IsPrefix=1, PrefixText='DL', FileExtension='csv', FieldSeparator='Comma', ShowHeader=1, IsCoFirstLatPunch=0,"
+            TestDb.Run("update CustomizeFormatSettings set IsEtimeTrackLiteFormat=1, CreateFileLastDownload=?, FileNameFormat=?, IsPrefix=1, PrefixText='DL', FileExtension='csv', FieldSeparator='Comma', ShowHeader=1, IsCoFirstLatPunch=0,"
                 + " DataField1='EmployeeCodeInDevice', DataField1Format='6', DataField1Header='Code', DataField2='LogDate', DataField2Format='HH:mm', DataField2Header='Time', DataField3='Direction', DataField3Header='Dir', InText='IN', OutText='OUT',"
                 + " DataField4='None', DataField5='None', DataField6='None', DataField7='None', DataField8='None', DataField9='None', DataField1PrefixText='', DataField2PrefixText='', DataField3PrefixText='', DataField4PrefixText='',"
                 + " DataField5PrefixText='', DataField6PrefixText='', DataField7PrefixText='', DataField8PrefixText='', DataField9PrefixText='', EmpCodeSuffixText='', EmpDCodeSuffixText=''", createFileLastDownload, fileNameFormat);
@@ -193,11 +191,6 @@ namespace eTimeMate.Tests.Service
     // started service with the DataCollectorService settings saved as page 002 saves them.
     internal static class DeviceJobs
     {
-        internal static string[] DatabaseSettings()
-        {
-            return File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
-        }
-
         // A stand-in device at ip (port 4370) with the given punch lines, registered as name; its
         // last download is lastDownload.
         internal static string Device(string ip, string name, DateTime lastDownload, params string[] punches)
@@ -214,12 +207,12 @@ namespace eTimeMate.Tests.Service
         // A punch stored by an earlier run of a test would be skipped as a duplicate.
         internal static void Forget(string code, DateTime date)
         {
-            try { Sql("delete from DeviceLogs_" + date.Month + "_" + date.Year + " where UserId=@p0", code); } catch (MySqlConnector.MySqlException) { }
+            try { TestDb.Run("delete from DeviceLogs_" + date.Month + "_" + date.Year + " where UserId=?", code); } catch (MySqlConnector.MySqlException) { }
         }
 
         internal static string AddDevice(string name, string ip)
         {
-            Sql("delete from Devices where DeviceSName=@p0", name);
+            TestDb.Run("delete from Devices where DeviceSName=?", name);
             Hashtable device = new Hashtable
             {
                 { "DeviceId", "0" }, { "DeviceFName", name }, { "DeviceSName", name }, { "SerialNumber", name },
@@ -232,8 +225,8 @@ namespace eTimeMate.Tests.Service
 
         internal static void AddEmployee(string code, string name)
         {
-            Sql("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, Status, RecordStatus, CompanyId, DepartmentId, CategoryId)"
-                + " select @p0, @p0, @p1, 'Working', 1, 1, 1, 1 from dual where not exists (select 1 from Employees where EmployeeCodeInDevice = @p0)", code, name);
+            TestDb.Run("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, Status, RecordStatus, CompanyId, DepartmentId, CategoryId)"
+                + " select ?, ?, ?, 'Working', 1, 1, 1, 1 from dual where not exists (select 1 from Employees where EmployeeCodeInDevice = ?)", code, code, name, code);
         }
 
         internal static string Folder(string name)
@@ -241,38 +234,6 @@ namespace eTimeMate.Tests.Service
             string folder = Path.Combine(Path.GetTempPath(), "etm-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
             return folder;
-        }
-
-        internal static void Sql(string sql, params object[] values) { Run(DatabaseSettings()[3], sql, values, null); }
-
-        internal static void Parallel(string sql, params object[] values) { Run(DatabaseSettings()[3] + "_parallel", sql, values, null); }
-
-        internal static string[] ParallelRows(string sql)
-        {
-            List<string> rows = new List<string>();
-            Run(DatabaseSettings()[3] + "_parallel", sql, new object[0], rows);
-            return rows.ToArray();
-        }
-
-        internal static string[] Rows(string sql, params object[] values)
-        {
-            List<string> rows = new List<string>();
-            Run(DatabaseSettings()[3], sql, values, rows);
-            return rows.ToArray();
-        }
-
-        static void Run(string database, string sql, object[] values, List<string> rows)
-        {
-            string[] db = DatabaseSettings();
-            using (var connection = new MySqlConnector.MySqlConnection("Server=" + db[2].Split(',')[0] + ";Port=" + db[2].Split(',')[1] + ";Database=" + database + ";User ID=" + db[5] + ";Password=" + db[6]))
-            using (var command = new MySqlConnector.MySqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (int i = 0; i < values.Length; i++) { command.Parameters.AddWithValue("@p" + i, values[i]); }
-                if (rows == null) { command.ExecuteNonQuery(); return; }
-                using (var reader = command.ExecuteReader())
-                    while (reader.Read()) { rows.Add(string.Join(" ", Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader.GetValue(i))))); }
-            }
         }
 
         // Saves the settings as page 002 does (every device-log switch off, the interval job due),

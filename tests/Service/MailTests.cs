@@ -104,7 +104,7 @@ namespace eTimeMate.Tests.Service
             Messaging.Employee(s, "EA" + c, "", "ea" + c + "@example.com");
             Messaging.Employee(s, "EB" + c, "", "eb" + c + "@example.com");
             s.Punches("EA" + c, Day(D1) + " 09:05 in", Day(D1) + " 18:00 out");
-            Messaging.Rows("update DataCollectorService set SendMailAll=1, SendMailAllSchedule='00:00', SendMailAllLastRun=?", D1);
+            TestDb.Run("update DataCollectorService set SendMailAll=1, SendMailAllSchedule='00:00', SendMailAllLastRun=?", D1);
 
             string[] log = Messaging.Tick();
 

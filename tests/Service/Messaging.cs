@@ -12,7 +12,6 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using MySqlConnector;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 
@@ -22,35 +21,18 @@ namespace eTimeMate.Tests.Service
     // the collector settings as page 002 saves them, and one tick of the started service.
     static class Messaging
     {
-        public static DataTable Rows(string sql, params object[] values)
-        {
-            string[] s = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
-            using (var connection = new MySqlConnection("Server=" + s[2].Split(',')[0] + ";Port=" + s[2].Split(',')[1] + ";Database=" + s[3] + ";User ID=" + s[5] + ";Password=" + s[6]))
-            using (var command = new MySqlCommand(sql, connection))
-            {
-                connection.Open();
-                foreach (object value in values) command.Parameters.Add(new MySqlParameter { Value = value });
-                DataTable table = new DataTable();
-                using (var reader = command.ExecuteReader()) table.Load(reader);
-                return table;
-            }
-        }
-
         // A company, department and category named after prefix (ids returned as "c,d,k").
         public static int[] Organisation(string prefix)
         {
-            Rows("insert into Companies(CompanySName, CompanyFName, RecordStatus) values(?, ?, 1)", prefix, prefix + " Ltd");
-            Rows("insert into Departments(DepartmentSName, DepartmentFName, RecordStatus) values(?, ?, 1)", prefix, prefix + " dept");
-            Rows("insert into Categories(CategorySName, CategoryName, RecordStatus) values(?, ?, 1)", prefix, prefix + " staff");
-            return new[] { Id("select CompanyId from Companies where CompanySName=?", prefix), Id("select DepartmentId from Departments where DepartmentSName=?", prefix),
-                Id("select CategoryId from Categories where CategorySName=?", prefix) };
+            return new[] { TestDb.Insert("insert into Companies(CompanySName, CompanyFName, RecordStatus) values(?, ?, 1)", prefix, prefix + " Ltd"),
+                TestDb.Insert("insert into Departments(DepartmentSName, DepartmentFName, RecordStatus) values(?, ?, 1)", prefix, prefix + " dept"),
+                TestDb.Insert("insert into Categories(CategorySName, CategoryName, RecordStatus) values(?, ?, 1)", prefix, prefix + " staff") };
         }
 
         public static string Employee(int[] org, string code, string name, string contactNo, string email = "")
         {
-            Rows("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, ContactNo, Email, Status, RecordStatus, CompanyId, DepartmentId, CategoryId, DOJ, DOR)"
-                + " values(?, ?, ?, ?, ?, 'Working', 1, ?, ?, ?, '2020-01-01', '3000-01-01')", code, code, name, contactNo, email, org[0], org[1], org[2]);
-            return Id("select EmployeeId from Employees where EmployeeCode=?", code).ToString();
+            return TestDb.Insert("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, ContactNo, Email, Status, RecordStatus, CompanyId, DepartmentId, CategoryId, DOJ, DOR)"
+                + " values(?, ?, ?, ?, ?, 'Working', 1, ?, ?, ?, '2020-01-01', '3000-01-01')", code, code, name, contactNo, email, org[0], org[1], org[2]).ToString();
         }
 
         public static string Device(string name, string direction)
@@ -69,7 +51,7 @@ namespace eTimeMate.Tests.Service
 
         public static DataTable DeviceLogs(string code, DateTime day)
         {
-            return Rows("select LogDate, SMSFlag from DeviceLogs_" + day.Month + "_" + day.Year + " where UserId=? and date(LogDate)=? order by LogDate", code, day.Date);
+            return TestDb.Table("select LogDate, SMSFlag from DeviceLogs_" + day.Month + "_" + day.Year + " where UserId=? and date(LogDate)=? order by LogDate", code, day.Date);
         }
 
         // Attendance of the days from..to by the library's calculation: employees of a 09:00-18:00
@@ -82,13 +64,13 @@ namespace eTimeMate.Tests.Service
         public static string Employee(eTimeMate.Tests.Library.AttendanceSetup setup, string code, string contactNo, string email = "")
         {
             string id = setup.Employee(code, DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"));
-            Rows("update Employees set ContactNo=?, Email=? where EmployeeId=?", contactNo, email, id);
+            TestDb.Run("update Employees set ContactNo=?, Email=? where EmployeeId=?", contactNo, email, id);
             return id;
         }
 
         public static object AttendanceColumn(string column, string employeeId, DateTime day)
         {
-            DataTable rows = Rows("select " + column + " from AttendanceLogs_" + day.Month + "_" + day.Year + " where EmployeeId=? and AttendanceDate=?", employeeId, day);
+            DataTable rows = TestDb.Table("select " + column + " from AttendanceLogs_" + day.Month + "_" + day.Year + " where EmployeeId=? and AttendanceDate=?", employeeId, day);
             return rows.Rows.Count == 0 ? null : rows.Rows[0][0];
         }
 
@@ -104,14 +86,14 @@ namespace eTimeMate.Tests.Service
         public static void Reset()
         {
             Collector(c => { c.SendSMSIsFirstIn = c.SendSMSIsLastOut = c.SendSMSIsNoPunches = c.SendSMSAllInOut = c.SendSMSIsLateBy = c.SendSMSIsEarlyBy = 0; c.SendMailLateEarly = c.SendMailAbsent = c.SendMailAll = 0; });
-            Rows("update DataCollectorService set SendMailAll=0");
+            TestDb.Run("update DataCollectorService set SendMailAll=0");
             new SettingsManagement().UpdateSettings(new Hashtable { { "IsFirstIn", "0" }, { "IsLastOut", "0" }, { "IsNoPunch", "0" }, { "IsAllInOut", "0" }, { "ExcludeDays", "" } }, "ExcludeSMSDays");
         }
 
         // The gateway's settings row, pointed at gateway, with each job's template.
         public static void SmsSettings(SmsGateway gateway, string text)
         {
-            Rows("update SMSSettings set SMSURL=?, UserName='etm', SMSPassword=?, SenderId='ETMATE', SuccessStatusValue='Status=0,', FirstInText=?, LastOutText=?, AllInOutText=?, NoPunchesText=?, LateByText=?, EarlyByText=?",
+            TestDb.Run("update SMSSettings set SMSURL=?, UserName='etm', SMSPassword=?, SenderId='ETMATE', SuccessStatusValue='Status=0,', FirstInText=?, LastOutText=?, AllInOutText=?, NoPunchesText=?, LateByText=?, EarlyByText=?",
                 gateway.Url + "send?user=$$UserName$$##pass=$$Password$$##from=$$SenderId$$##to=$$MobileNumber$$##text=$$MessageText$$", ralroNor.CommonFunction.Encrypt("gw-secret"),
                 "IN " + text, "OUT " + text, "ALL " + text, "NONE $$EmployeeCode$$ $$LogDate$$", "LATE $$EmployeeCode$$ $$LogDate$$", "EARLY $$EmployeeCode$$ $$LogDate$$");
         }
@@ -119,8 +101,8 @@ namespace eTimeMate.Tests.Service
         // The mail settings row pointed at smtp, and the memo subjects and texts of the mail jobs.
         public static void MailSettings(SmtpServer smtp)
         {
-            Rows("update MailDetails set email='attendance@example.com', SMTPHost='127.0.0.1', Port=?, EnableSSL=0, SMTPUserName='', SMTPPassword=''", smtp.Port.ToString());
-            Rows("update MasterSettings set MemoLateEarlySubject='Late/early $$EmployeeCode$$', MemoLateEarlyText='$$EmployeeName$$ came late or left early',"
+            TestDb.Run("update MailDetails set email='attendance@example.com', SMTPHost='127.0.0.1', Port=?, EnableSSL=0, SMTPUserName='', SMTPPassword=''", smtp.Port.ToString());
+            TestDb.Run("update MasterSettings set MemoLateEarlySubject='Late/early $$EmployeeCode$$', MemoLateEarlyText='$$EmployeeName$$ came late or left early',"
                 + " MemoMissedPunchSubject='Missed punch $$EmployeeCode$$', MemoMissedPunchText='$$EmployeeName$$ missed a punch', MemoAbsentSubject='Absent $$EmployeeCode$$',"
                 + " MemoAbsentText='$$EmployeeName$$ was absent', MemoAllEmpSubject='Attendance $$EmployeeCode$$', MemoAllEmpText='$$EmployeeName$$ in $$InTime$$ out $$OutTime$$'");
         }
@@ -141,8 +123,6 @@ namespace eTimeMate.Tests.Service
         {
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
-
-        static int Id(string sql, object value) { return Convert.ToInt32(Rows(sql, value).Rows[0][0]); }
 
         public static int FreePort()
         {

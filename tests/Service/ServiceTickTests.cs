@@ -24,8 +24,8 @@ namespace eTimeMate.Tests.Service
             File.WriteAllText(Path.Combine(folder, "punches.csv"), "EnrollNumber,LogDate,VerifyMode,InOutMode,WorkCode\n"
                 + "7301,2026-02-10 07:30:00,1,0,0\n7301,2026-02-10 09:01:15,1,0,0\n7302,2026-02-10 09:12:40,1,0,0\n"
                 + "7301,2026-02-10 18:05:02,1,1,0\n7302,2026-02-10 17:58:31,1,1,0\n");
-            AddEmployee("7301", "Asha Rao");
-            AddEmployee("7302", "Vikram Shah");
+            DeviceJobs.AddEmployee("7301", "Asha Rao");
+            DeviceJobs.AddEmployee("7302", "Vikram Shah");
             string deviceId = AddDevice("TickDev1", "127.0.0.21");
             string deviceId2 = AddDevice("TickDev2", "127.0.0.22");
             new DeviceManagement().UpdateDeviceLastLogDownloadDate(deviceId, "2026-02-10 08:00:00");
@@ -64,21 +64,6 @@ namespace eTimeMate.Tests.Service
             };
             new DeviceManagement().AddorEditDevice(device, "", "");
             return new DeviceManagement().GetDeviceIdByDeviceSName(name);
-        }
-
-        private static void AddEmployee(string code, string name)
-        {
-            string[] db = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
-            using (var connection = new MySqlConnector.MySqlConnection("Server=" + db[2].Split(',')[0] + ";Port=" + db[2].Split(',')[1]
-                + ";Database=" + db[3] + ";User ID=" + db[5] + ";Password=" + db[6]))
-            using (var command = new MySqlConnector.MySqlCommand("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, Status, RecordStatus, CompanyId, DepartmentId, CategoryId)"
-                + " select @code, @code, @name, 'Working', 1, 1, 1, 1 from dual where not exists (select 1 from Employees where EmployeeCodeInDevice = @code)", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("@code", code);
-                command.Parameters.AddWithValue("@name", name);
-                command.ExecuteNonQuery();
-            }
         }
 
         private static void Call(object target, string method, params object[] args)

@@ -59,7 +59,7 @@ namespace eTimeMate.Tests.Service
             Assert.Equal(new object[] { 1, DBNull.Value }, Messaging.DeviceLogs("SF1", D2).Rows.Cast<DataRow>().Select(r => r["SMSFlag"]).ToArray());
             Assert.Equal(DBNull.Value, Messaging.DeviceLogs("SF3", D1).Rows[0]["SMSFlag"]);
             Assert.Contains(log, m => m.Contains("FirstIn for Employee-SF3") && m.Contains("MobileNumber is Blank"));
-            Assert.Equal(new object[] { "900001", 1, "900001", 1, "900002", 1, "900003", 1 }, Messaging.Rows("select SMSLogMobileNumber, IsSuccess from MessageLogs where EmployeeCode like 'SF%' order by MessageLogId")
+            Assert.Equal(new object[] { "900001", 1, "900001", 1, "900002", 1, "900003", 1 }, TestDb.Table("select SMSLogMobileNumber, IsSuccess from MessageLogs where EmployeeCode like 'SF%' order by MessageLogId")
                 .Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
 
             Messaging.Tick();
@@ -111,7 +111,7 @@ namespace eTimeMate.Tests.Service
             Assert.Equal(new[] { Text("900021", "ALL", "Nisha Paul", D1.AddHours(8), "in"), Text("900021", "ALL", "Nisha Paul", D1.AddHours(12.5), "out"),
                 Text("900021", "ALL", "Nisha Paul", D1.AddHours(13), "in"), Text("900022", "ALL", "Arun Bose", D1.AddHours(18), "out") }, gateway.Texts("900021", "900022"));
             Assert.Equal(new object[] { 0, 0 }, Messaging.DeviceLogs("SA2", D1).Rows.Cast<DataRow>().Select(r => r["SMSFlag"]).Concat(
-                Messaging.Rows("select IsSuccess from MessageLogs where EmployeeCode='SA2'").Rows.Cast<DataRow>().Select(r => r[0])).ToArray());
+                TestDb.Table("select IsSuccess from MessageLogs where EmployeeCode='SA2'").Rows.Cast<DataRow>().Select(r => r[0])).ToArray());
             Assert.Equal(new object[] { 1, 1, 1 }, Messaging.DeviceLogs("SA1", D1).Rows.Cast<DataRow>().Select(r => r["SMSFlag"]).ToArray());
         }
 
@@ -130,7 +130,7 @@ namespace eTimeMate.Tests.Service
 
             Assert.Equal(new[] { "900031: NONE SN1 " + D2.ToString("dd-MMM-yyyy"), "900032: NONE SN2 " + D2.ToString("dd-MMM-yyyy"), "900032: NONE SN2 " + D1.ToString("dd-MMM-yyyy") },
                 gateway.Texts("900031", "900032"));
-            Assert.Equal(new object[] { punched, D2, 1, absent, D2, 1, absent, D1, 1 }, Messaging.Rows("select EmployeeId, LogDate, SMSFlag from EmployeeNoPunchSMSDetails where EmployeeId in (?, ?) order by EmployeeId, LogDate", punched, absent)
+            Assert.Equal(new object[] { punched, D2, 1, absent, D2, 1, absent, D1, 1 }, TestDb.Table("select EmployeeId, LogDate, SMSFlag from EmployeeNoPunchSMSDetails where EmployeeId in (?, ?) order by EmployeeId, LogDate", punched, absent)
                 .Rows.Cast<DataRow>().SelectMany(r => new object[] { r[0].ToString(), r[1], r[2] }).ToArray());
         }
 

@@ -22,7 +22,7 @@ namespace eTimeMate.Tests.Web
             return Regex.Match(Regex.Match(html, "<select name=\"" + list + "\".*?</select>", RegexOptions.Singleline).Value, "selected=\"selected\" value=\"([^\"]*)\"").Groups[1].Value;
         }
 
-        static object Stored(string column) { return SiteDb.Scalar("select " + column + " from DataCollectorService"); }
+        static object Stored(string column) { return TestDb.Scalar("select " + column + " from DataCollectorService"); }
 
         static string[] ExcludedDays(string html) { return Regex.Matches(html, "<td>(\\d{4}-\\d\\d-\\d\\d)</td>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray(); }
 
@@ -35,10 +35,10 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void SavesTheTickedDevicesAndTheSettingsAndLoadsThemAgain()
         {
-            string u = SiteDb.Unique();
-            int a = SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate A", "GA", "A" + u);
-            SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate B", "GB", "B" + u);
-            int c = SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate C", "GC", "C" + u);
+            string u = TestDb.Unique();
+            int a = TestDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate A", "GA", "A" + u);
+            TestDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate B", "GB", "B" + u);
+            int c = TestDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate C", "GC", "C" + u);
 
             var web = new WebSession();
             web.Get(Settings);
@@ -54,7 +54,7 @@ namespace eTimeMate.Tests.Web
 
             Assert.Equal(a + "," + c + ",", Stored("CheckedDeviceIds"));
             Assert.Equal(new object[] { 1, "15", "14:30", "2024-03-07", "Tab", "Space", "06:15", 1, "10:05", new DateTime(2024, 3, 5), 30, 1, "12:00", 0, 1, "17:45" },
-                SiteDb.Table("select IsExportLogs, DeviceLogsInterval, DeviceLogsScheduledTime, DeviceLogsLastRun, FieldSeparator, AttFieldSeparator, SendAttLogSchedule, SendSMSIsFirstIn, " +
+                TestDb.Table("select IsExportLogs, DeviceLogsInterval, DeviceLogsScheduledTime, DeviceLogsLastRun, FieldSeparator, AttFieldSeparator, SendAttLogSchedule, SendSMSIsFirstIn, " +
                     "SendSMSFirstInScheduledTime, SendSMSForFirstInLastRun, SendSMSInterval, SendMailAbsent, SendMailAbsentSchTime, SendSMSIsLastOut, SendSMSIsEarlyBy, SendSMSEarlyByScheduledTime from DataCollectorService").Rows[0].ItemArray);
 
             web.Get(Settings);
@@ -69,7 +69,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void LoadSelectsTheStoredSeparatorsNoneIncluded()
         {
-            SiteDb.Scalar("update DataCollectorService set FieldSeparator=?, AttFieldSeparator=?", "None", "Comma");
+            TestDb.Scalar("update DataCollectorService set FieldSeparator=?, AttFieldSeparator=?", "None", "Comma");
             var web = new WebSession();
             web.Get(Settings);
             Assert.Equal("None", Selected(web.Html, "drp_FieldSeparator"));
@@ -79,8 +79,8 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void AnSmsIntervalThatIsNoNumberSavesNothing()
         {
-            string u = SiteDb.Unique();
-            SiteDb.Scalar("update DataCollectorService set DeviceLogsInterval=?", u);
+            string u = TestDb.Unique();
+            TestDb.Scalar("update DataCollectorService set DeviceLogsInterval=?", u);
             var web = new WebSession();
             web.Get(Settings);
             web.PostBack(Settings, new Dictionary<string, string> { { "txt_Interval", "20" }, { "txt_AllInOutSMS", "half hour" }, { "btn_Save", "Save" } });
@@ -91,7 +91,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void KeepsTheExcludedDaysAndTheFlags()
         {
-            SiteDb.Scalar("update ExcludeSMSDays set ExcludeDays=?", "");
+            TestDb.Scalar("update ExcludeSMSDays set ExcludeDays=?", "");
             var web = new WebSession();
             web.Get(Days);
             web.PostBack(Days, new Dictionary<string, string> { { "dtp_ExcludeDate", "2031-12-25" }, { "RadButton2", "Add" } });
@@ -100,7 +100,7 @@ namespace eTimeMate.Tests.Web
             web.PostBack(Days, new Dictionary<string, string> { { "chk_FirstIn", "on" }, { "chk_NoPunch", "on" }, { "btn_Close", "Save" } });
             Assert.Contains("<div class=\"rad-alert-text\">Saved Successfully</div>", web.Html);
             Assert.Equal(new object[] { "2031-12-25,2032-01-01,", 1, 0, 1, 0 },
-                SiteDb.Table("select ExcludeDays, IsFirstIn, IsLastOut, IsNoPunch, IsAllInOut from ExcludeSMSDays").Rows[0].ItemArray);
+                TestDb.Table("select ExcludeDays, IsFirstIn, IsLastOut, IsNoPunch, IsAllInOut from ExcludeSMSDays").Rows[0].ItemArray);
 
             web.Get(Days);
             Assert.Equal(new[] { "2031-12-25", "2032-01-01" }, ExcludedDays(web.Html));
@@ -108,23 +108,23 @@ namespace eTimeMate.Tests.Web
             web.PostBack(Days, new Dictionary<string, string> { { "Grid_ExludeSMSDays$sel", "0" }, { "RadButton1", "Delete" } });
             Assert.Contains("<div class=\"rad-alert-text\">Deleted Successfully</div>", web.Html);
             Assert.Equal(new[] { "2032-01-01" }, ExcludedDays(web.Html));
-            Assert.Equal("2032-01-01,", SiteDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
+            Assert.Equal("2032-01-01,", TestDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
         }
 
         [Fact]
         public void ADayAddedAgainIsKeptOnceAndNoDateAddsNothing()
         {
-            SiteDb.Scalar("update ExcludeSMSDays set ExcludeDays=?", "2033-05-01,2033-05-02,");
+            TestDb.Scalar("update ExcludeSMSDays set ExcludeDays=?", "2033-05-01,2033-05-02,");
             var web = new WebSession();
             web.Get(Days);
             web.PostBack(Days, new Dictionary<string, string> { { "dtp_ExcludeDate", "2033-05-02" }, { "RadButton2", "Add" } });
             web.PostBack(Days, new Dictionary<string, string> { { "btn_Close", "Save" } });
-            Assert.Equal("2033-05-01,2033-05-02,", SiteDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
+            Assert.Equal("2033-05-01,2033-05-02,", TestDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
 
             web.Get(Days);
             web.PostBack(Days, new Dictionary<string, string> { { "dtp_ExcludeDate", "" }, { "RadButton2", "Add" } });
             Assert.Equal(500, web.Status);
-            Assert.Equal("2033-05-01,2033-05-02,", SiteDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
+            Assert.Equal("2033-05-01,2033-05-02,", TestDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
         }
     }
 }

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using MySqlConnector;
 using Xunit;
 
 namespace eTimeMate.Tests.Web
@@ -54,7 +54,7 @@ namespace eTimeMate.Tests.Web
             string d1 = Code("UA"), d2 = Code("UB"), e1 = Code(""), e2 = Code("");
             Device(d1); Device(d2);
             Employees(e1, e2);
-            Exec("insert into EmployeesBio(EmployeeCodeInDevice, EmployeeName, Privilege, BioPassword, CardNumber) values(@p0, 'X', 0, '', '12345678'), (@p1, 'Y', 1, '4321', '')", e1, e2);
+            TestDb.Run("insert into EmployeesBio(EmployeeCodeInDevice, EmployeeName, Privilege, BioPassword, CardNumber) values(?, 'X', 0, '', '12345678'), (?, 'Y', 1, '4321', '')", e1, e2);
             Template(e1, 0, "TPL-A0", "FP"); Template(e1, 6, "TPL-A6", null); Template(e2, 50, "FACE-B", "Face");
 
             WebSession web = SignIn();
@@ -162,9 +162,9 @@ namespace eTimeMate.Tests.Web
             Assert.Empty(Commands(serial));
 
             string login = Code("clerk");
-            long company = Exec("insert into Companies(CompanySName, CompanyFName, RecordStatus) values(@p0, @p0, 1)", login);
-            long user = Exec("insert into SystemUsers(LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus, LastLogin) values(@p0, @p1, 'Clerk', 0, 1, '')", login, ralroNor.CommonFunction.Encrypt("pw"));
-            Exec("insert into UserCompanies(CompanyId, UserId) values(@p0, @p1)", company, user);
+            long company = TestDb.Insert("insert into Companies(CompanySName, CompanyFName, RecordStatus) values(?, ?, 1)", login, login);
+            long user = TestDb.Insert("insert into SystemUsers(LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus, LastLogin) values(?, ?, 'Clerk', 0, 1, '')", login, ralroNor.CommonFunction.Encrypt("pw"));
+            TestDb.Run("insert into UserCompanies(CompanyId, UserId) values(?, ?)", company, user);
             web = SignIn(login, "pw");
             web.Get("UploadUserstoDevice.aspx");
             Assert.Equal(200, web.Status);
@@ -235,57 +235,29 @@ namespace eTimeMate.Tests.Web
 
         static long Device(string serial)
         {
-            return Exec("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceType) values(@p0, @p1, @p0, 'In Device', 'Attendance')", serial, "N" + serial);
+            return TestDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceType) values(?, ?, ?, 'In Device', 'Attendance')", serial, "N" + serial, serial);
         }
 
         // Employees named "Name <code>" of a new company, department and category.
         static void Employees(params string[] codes)
         {
-            long company = Exec("insert into Companies(CompanySName, CompanyFName, RecordStatus) values('C', 'Company', 1)");
-            long department = Exec("insert into Departments(DepartmentSName, DepartmentFName, RecordStatus) values('D', 'Department', 1)");
-            long category = Exec("insert into Categories(CategorySName, CategoryName, RecordStatus) values('G', 'General', 1)");
+            long company = TestDb.Insert("insert into Companies(CompanySName, CompanyFName, RecordStatus) values('C', 'Company', 1)");
+            long department = TestDb.Insert("insert into Departments(DepartmentSName, DepartmentFName, RecordStatus) values('D', 'Department', 1)");
+            long category = TestDb.Insert("insert into Categories(CategorySName, CategoryName, RecordStatus) values('G', 'General', 1)");
             foreach (string code in codes)
-                Exec("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, Status, RecordStatus, CompanyId, DepartmentId, CategoryId) values(@p0, @p0, @p1, 'Working', 1, @p2, @p3, @p4)",
-                    code, "Name " + code, company, department, category);
+                TestDb.Run("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, Status, RecordStatus, CompanyId, DepartmentId, CategoryId) values(?, ?, ?, 'Working', 1, ?, ?, ?)",
+                    code, code, "Name " + code, company, department, category);
         }
 
         static void Template(string code, int fid, string template, string bioType)
         {
-            Exec("insert into UsersFP(EmployeeCodeInDevice, FID, FingerPrint, BioType) values(@p0, @p1, @p2, @p3)", code, fid, template, bioType);
+            TestDb.Run("insert into UsersFP(EmployeeCodeInDevice, FID, FingerPrint, BioType) values(?, ?, ?, ?)", code, fid, template, bioType);
         }
 
         static string[] Commands(string serial)
         {
-            var rows = new List<string>();
-            using (MySqlConnection connection = Open())
-            using (var command = new MySqlCommand("select Title, DeviceCommand, Status, ExecutionDate from DeviceCommands where SerialNumber=@p0 order by DeviceCommandId", connection))
-            {
-                command.Parameters.AddWithValue("@p0", serial);
-                using (MySqlDataReader reader = command.ExecuteReader())
-                    while (reader.Read())
-                        rows.Add(reader.GetString(0) + "|" + reader.GetString(1) + "|" + reader.GetString(2) + "|" + reader.GetString(3));
-            }
-            return rows.ToArray();
-        }
-
-        static long Exec(string sql, params object[] values)
-        {
-            using (MySqlConnection connection = Open())
-            using (var command = new MySqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                command.ExecuteNonQuery();
-                return command.LastInsertedId;
-            }
-        }
-
-        static MySqlConnection Open()
-        {
-            string[] db = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
-            var connection = new MySqlConnection("Server=" + db[2].Split(',')[0] + ";Port=" + db[2].Split(',')[1] + ";Database=" + db[3] + ";User ID=" + db[5] + ";Password=" + db[6]);
-            connection.Open();
-            return connection;
+            return TestDb.Table("select Title, DeviceCommand, Status, ExecutionDate from DeviceCommands where SerialNumber=? order by DeviceCommandId", serial)
+                .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Cast<string>())).ToArray();
         }
 
         static string ReadShared(string path)

@@ -15,14 +15,14 @@ namespace eTimeMate.Tests.Web
         // Employees E{u}1..E{u}n of company C{u}, department D{u}, category K{u}, each with a designation, location and father's name.
         private static int[] Employees(string u, int n)
         {
-            int company = OrgDb.Insert("INSERT INTO Companies(CompanySName, CompanyFName, RecordStatus) VALUES(?, ?, 1)", "C" + u, "C" + u);
-            int category = OrgDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "K" + u);
-            int department = OrgDb.Insert("INSERT INTO Departments(DepartmentSName, RecordStatus) VALUES(?, 1)", "D" + u);
+            int company = TestDb.Insert("INSERT INTO Companies(CompanySName, CompanyFName, RecordStatus) VALUES(?, ?, 1)", "C" + u, "C" + u);
+            int category = TestDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "K" + u);
+            int department = TestDb.Insert("INSERT INTO Departments(DepartmentSName, RecordStatus) VALUES(?, 1)", "D" + u);
             var ids = new int[n + 1];
             for (int i = 1; i <= n; i++)
             {
                 ids[i - 1] = OrgDb.Employee(u + i, company, category, department);
-                OrgDb.Scalar("UPDATE Employees SET Designation=?, Location=?, FatherName=?, BloodGroup=? WHERE EmployeeId=?", "Des" + i, "Loc" + u, "Father" + i, "O+", ids[i - 1]);
+                TestDb.Scalar("UPDATE Employees SET Designation=?, Location=?, FatherName=?, BloodGroup=? WHERE EmployeeId=?", "Des" + i, "Loc" + u, "Father" + i, "O+", ids[i - 1]);
             }
             ids[n] = company;
             return ids;
@@ -48,13 +48,13 @@ namespace eTimeMate.Tests.Web
 
         private static long Managers(int employee, int manager)
         {
-            return (long)OrgDb.Scalar("SELECT COUNT(*) FROM EmployeeReportingManagers WHERE EmployeeId=? AND ReportingManagerId=?", employee, manager);
+            return (long)TestDb.Scalar("SELECT COUNT(*) FROM EmployeeReportingManagers WHERE EmployeeId=? AND ReportingManagerId=?", employee, manager);
         }
 
         [Fact]
         public void EmployeeDetailsDownloadAsCsv()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             Employees(u, 2);
             var web = new WebSession();
 
@@ -69,7 +69,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void EmployeeOtherDetailsDownloadAsWorkbook()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             Employees(u, 2);
             var web = new WebSession();
 
@@ -85,7 +85,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void ReportingManagersDownloadAsCsv()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             int[] ids = Employees(u, 3);
             new ralroNor.Data_Access_Layler.EmployeeManagement().UpdateEmployeeReportingManager(ids[0].ToString(), ids[2].ToString(), false);
             new ralroNor.Data_Access_Layler.EmployeeManagement().UpdateEmployeeReportingManager(ids[1].ToString(), ids[2].ToString(), false);
@@ -103,7 +103,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void ReportingManagersImportFromTheOfferedFormat()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             int[] ids = Employees(u, 3);
             var web = new WebSession();
             string template = web.Get(System.Text.RegularExpressions.Regex.Match(web.Get("Import_Employee_Reporting.aspx"), "id=\"lnk_FileFormat\" href=\"([^\"]*)\"").Groups[1].Value);
@@ -118,17 +118,17 @@ namespace eTimeMate.Tests.Web
             Assert.Equal(1, Managers(ids[0], ids[2]));
             Assert.Equal(1, Managers(ids[1], ids[2]));
             // The unknown employee code is refused: nobody else got a manager.
-            Assert.Equal(3L, (long)OrgDb.Scalar("SELECT COUNT(*) FROM EmployeeReportingManagers WHERE ReportingManagerId IN (?, ?, ?)", ids[0], ids[1], ids[2]));
+            Assert.Equal(3L, (long)TestDb.Scalar("SELECT COUNT(*) FROM EmployeeReportingManagers WHERE ReportingManagerId IN (?, ?, ?)", ids[0], ids[1], ids[2]));
         }
     
         [Fact]
         public void ExportsOfAUserWhoIsNoAdministratorHoldOnlyTheirCompanies()
         {
-            string u = OrgDb.Unique(), v = OrgDb.Unique();
+            string u = TestDb.Unique(), v = TestDb.Unique();
             int[] mine = Employees(u, 1);
             Employees(v, 1);
-            int user = OrgDb.Insert("INSERT INTO SystemUsers(LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus) VALUES(?, ?, 'Operator', 0, 1)", "op" + u, ralroNor.CommonFunction.Encrypt("pw" + u));
-            OrgDb.Scalar("INSERT INTO UserCompanies(UserId, CompanyId) VALUES(?, ?)", user, mine[1]);
+            int user = TestDb.Insert("INSERT INTO SystemUsers(LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus) VALUES(?, ?, 'Operator', 0, 1)", "op" + u, ralroNor.CommonFunction.Encrypt("pw" + u));
+            TestDb.Scalar("INSERT INTO UserCompanies(UserId, CompanyId) VALUES(?, ?)", user, mine[1]);
             WebSession web = SignIn("op" + u, "pw" + u);
 
             foreach (string export in new[] { "exportemployeedetails.aspx?ActionName=ExportEmployeeDetails", "exportreportingmanager.aspx" })

@@ -37,17 +37,17 @@ namespace eTimeMate.Tests.Web
         // A company, category and department coded u, a device and a shift, and two single-shift employees E{u}1 and E{u}2.
         private static int[] Employees(string u)
         {
-            int company = OrgDb.Insert("INSERT INTO Companies(CompanySName, CompanyFName, RecordStatus) VALUES(?, ?, 1)", "C" + u, "C" + u);
-            int category = OrgDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "K" + u);
-            int department = OrgDb.Insert("INSERT INTO Departments(DepartmentSName, RecordStatus) VALUES(?, 1)", "D" + u);
+            int company = TestDb.Insert("INSERT INTO Companies(CompanySName, CompanyFName, RecordStatus) VALUES(?, ?, 1)", "C" + u, "C" + u);
+            int category = TestDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "K" + u);
+            int department = TestDb.Insert("INSERT INTO Departments(DepartmentSName, RecordStatus) VALUES(?, 1)", "D" + u);
             var ids = new int[5];
             ids[4] = company;
-            ids[2] = OrgDb.Insert("INSERT INTO Devices(DeviceSName) VALUES(?)", "Gate" + u);
-            ids[3] = OrgDb.Insert("INSERT INTO Shifts(ShiftCode, ShiftName) VALUES(?, ?)", "S" + u, "S" + u);
+            ids[2] = TestDb.Insert("INSERT INTO Devices(DeviceSName) VALUES(?)", "Gate" + u);
+            ids[3] = TestDb.Insert("INSERT INTO Shifts(ShiftCode, ShiftName) VALUES(?, ?)", "S" + u, "S" + u);
             for (int i = 0; i < 2; i++)
             {
                 ids[i] = OrgDb.Employee(u + (i + 1), company, category, department);
-                OrgDb.Scalar("UPDATE Employees SET ShiftType='Single Shift in a Day' WHERE EmployeeId=?", ids[i]);
+                TestDb.Scalar("UPDATE Employees SET ShiftType='Single Shift in a Day' WHERE EmployeeId=?", ids[i]);
             }
             return ids;
         }
@@ -55,15 +55,15 @@ namespace eTimeMate.Tests.Web
         // A day of attendance in the month's table, as the attendance calculation stores it.
         private static void Attendance(int[] ids, int employee, string date, string status, int minutes, string punches)
         {
-            OrgDb.Scalar("CREATE TABLE IF NOT EXISTS AttendanceLogs_3_2019 LIKE AttendanceLogs");
-            OrgDb.Insert("INSERT INTO AttendanceLogs_3_2019(AttendanceDate, EmployeeId, Status, Duration, PunchRecords, InDeviceId, OutDeviceId, ShiftId) VALUES(?, ?, ?, ?, ?, ?, ?, ?)",
+            TestDb.Scalar("CREATE TABLE IF NOT EXISTS AttendanceLogs_3_2019 LIKE AttendanceLogs");
+            TestDb.Insert("INSERT INTO AttendanceLogs_3_2019(AttendanceDate, EmployeeId, Status, Duration, PunchRecords, InDeviceId, OutDeviceId, ShiftId) VALUES(?, ?, ?, ?, ?, ?, ?, ?)",
                 date, ids[employee], status, minutes, punches, ids[2], ids[2], ids[3]);
         }
 
         [Fact]
         public void MatrixDownloadsEachEmployeesDaysWithTheirPunches()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             int[] ids = Employees(u);
             Attendance(ids, 0, "2019-03-04", "Present", 510, "09:00(in),13:00(out),18:30(in),");
             Attendance(ids, 1, "2019-03-04", "Present", 240, "10:00(in),14:00(out),");
@@ -82,7 +82,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void MatrixRefusesLongRangesFutureEndsAndNoEmployees()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             Employees(u);
             WebSession web = OpenMatrix();
 
@@ -99,12 +99,12 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void UserWhoIsNoAdministratorGetsOnlyTheirCompanies()
         {
-            string u = OrgDb.Unique(), v = OrgDb.Unique();
+            string u = TestDb.Unique(), v = TestDb.Unique();
             int[] mine = Employees(u), other = Employees(v);
             Attendance(mine, 0, "2019-03-06", "Present", 60, "09:00(in),10:00(out),");
             Attendance(other, 0, "2019-03-06", "Present", 60, "09:00(in),10:00(out),");
-            int user = OrgDb.Insert("INSERT INTO SystemUsers(LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus) VALUES(?, ?, 'Operator', 0, 1)", "op" + u, ralroNor.CommonFunction.Encrypt("pw" + u));
-            OrgDb.Scalar("INSERT INTO UserCompanies(UserId, CompanyId) VALUES(?, ?)", user, mine[4]);
+            int user = TestDb.Insert("INSERT INTO SystemUsers(LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus) VALUES(?, ?, 'Operator', 0, 1)", "op" + u, ralroNor.CommonFunction.Encrypt("pw" + u));
+            TestDb.Scalar("INSERT INTO UserCompanies(UserId, CompanyId) VALUES(?, ?)", user, mine[4]);
             WebSession web = OpenMatrix("op" + u, "pw" + u);
 
             Assert.Contains(">C" + u + "</option>", web.Html);
@@ -117,7 +117,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void ViewerAfterTheMatrixShowsNoStoredReport()
         {
-            string u = OrgDb.Unique();
+            string u = TestDb.Unique();
             int[] ids = Employees(u);
             Attendance(ids, 0, "2019-03-07", "Present", 60, "09:00(in),10:00(out),");
             WebSession web = OpenMatrix();

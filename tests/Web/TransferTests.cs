@@ -22,9 +22,9 @@ namespace eTimeMate.Tests.Web
             {
                 return new Org
                 {
-                    Company = SiteDb.Insert("insert into Companies(CompanySName, RecordStatus) values(?, 1)", name),
-                    Category = SiteDb.Insert("insert into Categories(CategorySName, RecordStatus) values(?, 1)", name),
-                    Department = SiteDb.Insert("insert into Departments(DepartmentSName, RecordStatus) values(?, 1)", name),
+                    Company = TestDb.Insert("insert into Companies(CompanySName, RecordStatus) values(?, 1)", name),
+                    Category = TestDb.Insert("insert into Categories(CategorySName, RecordStatus) values(?, 1)", name),
+                    Department = TestDb.Insert("insert into Departments(DepartmentSName, RecordStatus) values(?, 1)", name),
                     Designation = "Des" + name
                 };
             }
@@ -32,8 +32,8 @@ namespace eTimeMate.Tests.Web
 
         static int Employee(string name, string code, Org org, string location)
         {
-            SiteDb.Insert("insert into Designations(DesignationsName) values(?)", org.Designation);
-            return SiteDb.Insert("insert into Employees(EmployeeName, EmployeeCode, CompanyId, CategoryId, DepartmentId, Designation, Location, RecordStatus) values(?, ?, ?, ?, ?, ?, ?, 1)",
+            TestDb.Insert("insert into Designations(DesignationsName) values(?)", org.Designation);
+            return TestDb.Insert("insert into Employees(EmployeeName, EmployeeCode, CompanyId, CategoryId, DepartmentId, Designation, Location, RecordStatus) values(?, ?, ?, ?, ?, ?, ?, 1)",
                 name, code, org.Company, org.Category, org.Department, org.Designation, location);
         }
 
@@ -58,7 +58,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void TransfersAnEmployeeFoundByPartOfTheName()
         {
-            string u = SiteDb.Unique();
+            string u = TestDb.Unique();
             Org from = Org.Make("From" + u), to = Org.Make("To" + u);
             int mira = Employee("Mira " + u, "M" + u, from, "Pune" + u);
             Employee("Mira " + u + " Rao", "R" + u, to, "Goa" + u);
@@ -83,18 +83,18 @@ namespace eTimeMate.Tests.Web
             Assert.Contains("CloseAndRebind();", web.Html);
 
             // The first transfer also keeps where she was until the end of the month before.
-            DataTable rows = SiteDb.Table("select CompanyId, CategoryId, DepartmentId, Designation, Location, EffectiveFrom from EmployeeTransfer where EmployeeId=? order by EffectiveFrom", mira);
+            DataTable rows = TestDb.Table("select CompanyId, CategoryId, DepartmentId, Designation, Location, EffectiveFrom from EmployeeTransfer where EmployeeId=? order by EffectiveFrom", mira);
             Assert.Equal(new object[] { from.Company, from.Category, from.Department, from.Designation, "Pune" + u, new DateTime(2024, 4, 30) }, rows.Rows[0].ItemArray);
             Assert.Equal(new object[] { to.Company, to.Category, to.Department, to.Designation, "Goa" + u, new DateTime(2024, 5, 10) }, rows.Rows[1].ItemArray);
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal(new object[] { to.Company, to.Category, to.Department, to.Designation, "Goa" + u },
-                SiteDb.Table("select CompanyId, CategoryId, DepartmentId, Designation, Location from Employees where EmployeeId=?", mira).Rows[0].ItemArray);
+                TestDb.Table("select CompanyId, CategoryId, DepartmentId, Designation, Location from Employees where EmployeeId=?", mira).Rows[0].ItemArray);
         }
 
         [Fact]
         public void SearchTakesPercentUnderscoreAndBracketAsTheyAre()
         {
-            string u = SiteDb.Unique();
+            string u = TestDb.Unique();
             Org org = Org.Make(u);
             foreach (string name in new[] { "50%", "500", "a_b", "axb", "[x]", "x" })
             {
@@ -110,7 +110,7 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void SearchListsTenEmployeesAtATimeThenTheRest()
         {
-            string u = SiteDb.Unique();
+            string u = TestDb.Unique();
             Org org = Org.Make(u);
             for (int i = 0; i < 12; i++)
             {
@@ -127,24 +127,24 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void ChangeWithoutAnEmployeeWritesNothing()
         {
-            int before = Convert.ToInt32(SiteDb.Scalar("select count(*) from EmployeeTransfer"));
+            int before = Convert.ToInt32(TestDb.Scalar("select count(*) from EmployeeTransfer"));
             var web = new WebSession();
             web.Get(Page);
             web.PostBack(Page, new Dictionary<string, string> { { "btn_Change", "Change" } });
             Assert.Equal(500, web.Status);
-            Assert.Equal(before, Convert.ToInt32(SiteDb.Scalar("select count(*) from EmployeeTransfer")));
+            Assert.Equal(before, Convert.ToInt32(TestDb.Scalar("select count(*) from EmployeeTransfer")));
         }
 
         [Fact]
         public void HistoryListsEveryTransferWithItsNames()
         {
-            string u = SiteDb.Unique();
+            string u = TestDb.Unique();
             Org from = Org.Make("From" + u), to = Org.Make("To" + u);
             int id = Employee("Noor " + u, "N" + u, to, "Goa" + u);
             string insert = "insert into EmployeeTransfer(EmployeeId, CompanyId, CategoryId, DepartmentId, Designation, Location, EffectiveFrom) values(?, ?, ?, ?, ?, ?, ?)";
-            SiteDb.Insert(insert, id, from.Company, from.Category, from.Department, from.Designation, "Pune" + u, new DateTime(2023, 1, 31));
-            SiteDb.Insert(insert, id, to.Company, to.Category, to.Department, to.Designation, "Goa" + u, new DateTime(2023, 2, 1));
-            int all = Convert.ToInt32(SiteDb.Scalar("select count(*) from EmployeeTransfer"));
+            TestDb.Insert(insert, id, from.Company, from.Category, from.Department, from.Designation, "Pune" + u, new DateTime(2023, 1, 31));
+            TestDb.Insert(insert, id, to.Company, to.Category, to.Department, to.Designation, "Goa" + u, new DateTime(2023, 2, 1));
+            int all = Convert.ToInt32(TestDb.Scalar("select count(*) from EmployeeTransfer"));
 
             var web = new WebSession();
             web.Get("EmployeeTransferDetails.aspx");
