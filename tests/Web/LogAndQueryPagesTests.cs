@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using ralroNor.Data_Access_Layler;
+using Xunit;
+
+namespace eTimeMate.Tests.Web
+{
+    /// <summary>
+    /// Pages 015 (device operation logs), 016 (SQL query), 017 (manual leave credits) and 018 (change log)
+    /// on the running site.
+    /// </summary>
+    public class LogAndQueryPagesTests
+    {
+        const string Leave = "employeeleavemanualentry.aspx";
+
+        static KeyValuePair<string, string> F(string name, string value) { return new KeyValuePair<string, string>(name, value); }
+
+        static string Alert(string html)
+        {
+            return WebUtility.HtmlDecode(Regex.Match(html, "<div class=\"rad-alert-text\">([^<]*)</div>").Groups[1].Value);
+        }
+
+        // The grid's data rows as "cell|cell|...", keyed by their selection checkbox value (or their place).
+        static Dictionary<string, string> Rows(string html, string grid)
+        {
+            string table = Regex.Match(html, "<table id=\"" + grid + "_MasterTableView\".*?</table>", RegexOptions.Singleline).Value;
+            var rows = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(table, "<tr>\\s*(?:<td><input type=\"checkbox\"[^>]*value=\"(\\d+)\"[^>]*/></td>)?((?:<td>[^<]*</td>)+)\\s*</tr>"))
+                rows[m.Groups[1].Success ? m.Groups[1].Value : rows.Count.ToString()] = string.Join("|", Regex.Matches(m.Groups[2].Value, "<td>([^<]*)</td>").Cast<Match>().Select(c => c.Groups[1].Value));
+            return rows;
+        }
+
+        // Every row of a read-only grid, page by page at 50 rows a page, as a user pages through it.
+        static List<string> AllRows(WebSession web, string page, string grid)
+        {
+            string combo = Regex.Match(web.Html, "<select name=\"(" + grid + "\\$[^\"]*PageSizeComboBox)\"").Groups[1].Value;
+            web.PostBack(page, new[] { F(combo, "50") });
+            var rows = new List<string>(Rows(web.Html, grid).Values);
+            int pages = int.Parse(Regex.Match(web.Html, "items in (\\d+) pages").Groups[1].Value);
+            for (int p = 2; p <= pages; p++)
+            {
+                web.PostBack(page, new[] { F("__EVENTTARGET", grid), F("__EVENTARGUMENT", "Page$" + p) });
+                rows.AddRange(Rows(web.Html, grid).Values);
+            }
+            return rows;
+        }
+
+        static WebSession SignIn()
+        {
+            var web = new WebSession();
+            web.Get("SignIn.aspx");
+            web.PostBack("SignIn.aspx", new[] { F("txt_LoginName", "admin"), F("txt_Password", "admin123"), F("btn_SignIn", "Sign in") });
+            return web;
+        }
+
+        static int Employee(string code, string name)
+        {
+            return SiteDb.Insert("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, Status, RecordStatus) values(?, ?, ?, 'Working', 1)", code, code, name);
+        }
+
+        // --- 015 ---
+
+        [Fact]
+        public void DeviceOperationLogsListEachDevicesOperationsWithTheirTypeNames()
+        {
+            string u = SiteDb.Unique();
+            SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate " + u, "G" + u, "SN-G" + u);
+            SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Lobby " + u, "L" + u, "SN-L" + u);
+            var devices = new DeviceManagement();
+            devices.AddDeviceOperationLogs(0, "2026-03-02 07:55:10", "SN-G" + u);
+            devices.AddDeviceOperationLogs(1, "2026-03-02 19:01:00", "SN-G" + u);
+            devices.AddDeviceOperationLogs(2, "2026-03-03 09:12:45", "SN-L" + u);
+
+            var web = new WebSession();
+            web.Get("deviceoperationlogs.aspx");
+            Assert.Equal(new[] {
+                "G" + u + "|SN-G" + u + "|0|Power On|03/02/2026 07:55:10",
+                "G" + u + "|SN-G" + u + "|1|Power Off|03/02/2026 19:01:00",
+                "L" + u + "|SN-L" + u + "|2|The Authentication is Failed|03/03/2026 09:12:45" },
+                AllRows(web, "deviceoperationlogs.aspx", "Grid_DeviceOperationLogs").Where(r => r.Contains(u)).ToArray());
+        }
+
+        // The device keeps one entry a moment; an entry of a device that isn't registered is not listed.
+        [Fact]
+        public void DeviceOperationLogsKeepOneEntryAMomentAndOnlyRegisteredDevices()
+        {
+            string u = SiteDb.Unique();
+            SiteDb.Insert("insert into Devices(DeviceFName, DeviceSName, SerialNumber) values(?, ?, ?)", "Gate " + u, "G" + u, "SN-G" + u);
+            var devices = new DeviceManagement();
+            devices.AddDeviceOperationLogs(0, "2026-03-04 08:00:00", "SN-G" + u);
+            devices.AddDeviceOperationLogs(1, "2026-03-04 08:00:00", "SN-G" + u);
+            devices.AddDeviceOperationLogs(0, "2026-03-04 08:00:00", "SN-X" + u);
+
+            Assert.Equal(2L, SiteDb.Scalar("select count(*) from DeviceOperationLogs where SerialNumber like ?", "SN-_" + u));
+            var web = new WebSession();
+            web.Get("deviceoperationlogs.aspx");
+            Assert.Equal(new[] { "G" + u + "|SN-G" + u + "|0|Power On|03/04/2026 08:00:00" },
+                AllRows(web, "deviceoperationlogs.aspx", "Grid_DeviceOperationLogs").Where(r => r.Contains(u)).ToArray());
+        }
+    }
+}
