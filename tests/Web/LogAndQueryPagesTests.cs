@@ -102,5 +102,52 @@ namespace eTimeMate.Tests.Web
             Assert.Equal(new[] { "G" + u + "|SN-G" + u + "|0|Power On|03/04/2026 08:00:00" },
                 AllRows(web, "deviceoperationlogs.aspx", "Grid_DeviceOperationLogs").Where(r => r.Contains(u)).ToArray());
         }
+
+        // --- 016 ---
+
+        static void Query(WebSession web, string sql)
+        {
+            web.PostBack("SQLTable.aspx", new[] { F("txt_Query", sql), F("btn_Fetch", "Fetch") });
+        }
+
+        [Fact]
+        public void QueryShowsTheRowsOfTheTypedSql()
+        {
+            string u = SiteDb.Unique();
+            SiteDb.Insert("insert into Companies(CompanySName, CompanyFName, RecordStatus) values(?, 'North Works', 1)", "N" + u);
+            SiteDb.Insert("insert into Companies(CompanySName, CompanyFName, RecordStatus) values(?, 'South Works', 1)", "S" + u);
+
+            var web = new WebSession();
+            web.Get("SQLTable.aspx");
+            Query(web, "select CompanySName, CompanyFName from Companies where CompanySName like '%" + u + "' order by CompanySName desc");
+            Assert.Equal(200, web.Status);
+            Assert.Contains("<th>CompanySName</th><th>CompanyFName</th>", web.Html);
+            Assert.Equal(new[] { "S" + u + "|South Works", "N" + u + "|North Works" }, Rows(web.Html, "Grid_DeviceCommand").Values.ToArray());
+        }
+
+        // An empty query shows nothing; the page pages through the query's result by running it again;
+        // a query that fails gives the error page with the database's message.
+        [Fact]
+        public void QueryEmptyPagedAndFailing()
+        {
+            string u = SiteDb.Unique();
+            for (int i = 1; i <= 12; i++)
+                SiteDb.Insert("insert into Companies(CompanySName, RecordStatus) values(?, 1)", u + i.ToString("00"));
+            var web = new WebSession();
+            web.Get("SQLTable.aspx");
+            Query(web, "   ");
+            Assert.Equal(200, web.Status);
+            Assert.Empty(Rows(web.Html, "Grid_DeviceCommand"));
+
+            Query(web, "select CompanySName from Companies where CompanySName like '" + u + "%' order by CompanySName");
+            Assert.Contains("12 items in 2 pages", web.Html);
+            web.PostBack("SQLTable.aspx", new[] { F("txt_Query", "select CompanySName from Companies where CompanySName like '" + u + "%' order by CompanySName"),
+                F("__EVENTTARGET", "Grid_DeviceCommand"), F("__EVENTARGUMENT", "Page$2") });
+            Assert.Equal(new[] { u + "11", u + "12" }, Rows(web.Html, "Grid_DeviceCommand").Values.ToArray());
+
+            Query(web, "select * from NoSuchTable" + u);
+            Assert.Equal(500, web.Status);
+            Assert.Contains("Invalid object name 'NoSuchTable" + u + "'.", WebUtility.HtmlDecode(web.Html));
+        }
     }
 }
