@@ -149,5 +149,100 @@ namespace eTimeMate.Tests.Web
             Assert.Equal(500, web.Status);
             Assert.Contains("Invalid object name 'NoSuchTable" + u + "'.", WebUtility.HtmlDecode(web.Html));
         }
+
+        // --- 017 ---
+
+        class LeaveData
+        {
+            public string U = SiteDb.Unique();
+            public int Year = DateTime.Now.Year;
+            public int Casual, Sick, Asha, Bala;
+
+            public LeaveData()
+            {
+                Casual = SiteDb.Insert("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode, RecordStatus) values(?, ?, 1)", "Casual " + U, "CL" + U);
+                Sick = SiteDb.Insert("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode, RecordStatus) values(?, ?, 1)", "Sick " + U, "SL" + U);
+                Asha = Employee("A" + U, "Asha " + U);
+                Bala = Employee("B" + U, "Bala " + U);
+            }
+
+            public void Balance(int employee, int type, double balance)
+            {
+                SiteDb.Insert("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveBalance, LeaveYear, LeaveLapse) values(?, ?, ?, ?, 0)", employee, type, balance, Year);
+            }
+
+            public void Credit(int employee, int type, DateTime on, double credited)
+            {
+                SiteDb.Insert("insert into EmployeeLeaveManualEntry(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, Remarks) values(?, ?, ?, ?, ?, 'Edit Leave Balance')",
+                    employee, type, on.Date, new DateTime(Year, 1, 1), credited);
+            }
+
+            public double[] Balances()
+            {
+                return SiteDb.Table("select LeaveBalance from EmployeesLeavesBalance where EmployeeId in (?, ?) and LeaveYear=? order by EmployeeId, LeaveTypeId", Asha, Bala, Year)
+                    .Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0])).ToArray();
+            }
+        }
+
+        static string Day(DateTime d) { return d.ToString("yyyy-MM-dd"); }
+
+        static void Filter(WebSession web, DateTime from, DateTime to, string code, string name, params KeyValuePair<string, string>[] more)
+        {
+            web.PostBack(Leave, new[] { F("dtp_FromDate", Day(from)), F("dtp_ToDate", Day(to)), F("txt_EmployeeCode", code), F("txt_EmployeeName", name) }
+                .Concat(more.Length == 0 ? new[] { F("btn_Filter", "Filter") } : more));
+        }
+
+        // The checkbox value of the row whose cells hold the employee code and leave type name.
+        static string Row(WebSession web, string code, string type)
+        {
+            return Rows(web.Html, "Grid_EmployeeLeaveManualEntry").Single(r => r.Value.Contains("|" + code + "|") && r.Value.Contains("|" + type + "|")).Key;
+        }
+
+        [Fact]
+        public void DeletingSelectedManualCreditsTakesThemOffTheBalance()
+        {
+            var d = new LeaveData();
+            d.Balance(d.Asha, d.Casual, 7); d.Balance(d.Asha, d.Sick, 4); d.Balance(d.Bala, d.Casual, 3);
+            DateTime today = DateTime.Now.Date;
+            d.Credit(d.Asha, d.Casual, today, 2); d.Credit(d.Asha, d.Sick, today, 1.5); d.Credit(d.Bala, d.Casual, today, 3);
+
+            var web = new WebSession();
+            web.Get(Leave);
+            Filter(web, today, today, "", d.U);
+            Assert.Equal(3, Rows(web.Html, "Grid_EmployeeLeaveManualEntry").Count);
+            Filter(web, today, today, "", d.U, F("Grid_EmployeeLeaveManualEntry$sel", Row(web, "A" + d.U, "Casual " + d.U)),
+                F("Grid_EmployeeLeaveManualEntry$sel", Row(web, "B" + d.U, "Casual " + d.U)), F("btn_DeleteSelected", "Delete Selected"));
+
+            Assert.Equal("2 Leave Manual Entry Deleted Successfully.", Alert(web.Html));
+            Assert.Equal(new[] { "Sick " + d.U }, Rows(web.Html, "Grid_EmployeeLeaveManualEntry").Values.Select(r => r.Split('|')[5]).ToArray());
+            Assert.Equal(new[] { 5, 4, 0.0 }, d.Balances());
+            Assert.Equal(1L, SiteDb.Scalar("select count(*) from EmployeeLeaveManualEntry where EmployeeId in (?, ?)", d.Asha, d.Bala));
+        }
+
+        // The list holds the credits of the chosen days whose code and name contain the typed texts
+        // (empty texts: all); a delete with nothing ticked removes nothing.
+        [Fact]
+        public void ManualCreditsAreFilteredByDaysCodeAndNameAndNothingTickedDeletesNothing()
+        {
+            var d = new LeaveData();
+            d.Balance(d.Asha, d.Casual, 6); d.Balance(d.Bala, d.Casual, 2);
+            DateTime today = DateTime.Now.Date;
+            d.Credit(d.Asha, d.Casual, today.AddDays(-3), 1); d.Credit(d.Asha, d.Casual, today, 2); d.Credit(d.Bala, d.Casual, today, 2);
+
+            var web = new WebSession();
+            web.Get(Leave);
+            Func<string[]> shown = () => Rows(web.Html, "Grid_EmployeeLeaveManualEntry").Values.Where(r => r.Contains(d.U)).Select(r => r.Split('|')[3] + " " + r.Split('|')[8]).ToArray();
+            Filter(web, today, today, "", "");
+            Assert.Equal(new[] { "A" + d.U + " 2", "B" + d.U + " 2" }, shown());
+            Filter(web, today.AddDays(-3), today, "a" + d.U, "");
+            Assert.Equal(new[] { "A" + d.U + " 1", "A" + d.U + " 2" }, shown());
+            Filter(web, today.AddDays(-3), today, "", "Bala " + d.U);
+            Assert.Equal(new[] { "B" + d.U + " 2" }, shown());
+
+            Filter(web, today.AddDays(-3), today, "", "Bala " + d.U, F("btn_DeleteSelected", "Delete Selected"));
+            Assert.Equal("0 Leave Manual Entry Deleted Successfully.", Alert(web.Html));
+            Assert.Equal(new[] { 6, 2.0 }, d.Balances());
+            Assert.Equal(3L, SiteDb.Scalar("select count(*) from EmployeeLeaveManualEntry where EmployeeId in (?, ?)", d.Asha, d.Bala));
+        }
     }
 }
