@@ -244,5 +244,48 @@ namespace eTimeMate.Tests.Web
             Assert.Equal(new[] { 6, 2.0 }, d.Balances());
             Assert.Equal(3L, SiteDb.Scalar("select count(*) from EmployeeLeaveManualEntry where EmployeeId in (?, ?)", d.Asha, d.Bala));
         }
+
+        // --- 018 ---
+
+        static void ImportReportingManagers(WebSession web, string csv)
+        {
+            web.Get("Import_Employee_Reporting.aspx");
+            web.PostBack("Import_Employee_Reporting.aspx", new[] { F("btn_Import", "Import") }, "fleup_Path", "managers.csv", Encoding.UTF8.GetBytes(csv));
+        }
+
+        [Fact]
+        public void ChangeLogListsWhatASignedInUserChangedWithTheUserAndAddress()
+        {
+            string u = SiteDb.Unique();
+            int manager = Employee("M" + u, "Meera " + u), ravi = Employee("R" + u, "Ravi " + u), sita = Employee("S" + u, "Sita " + u);
+            WebSession web = SignIn();
+            ImportReportingManagers(web, "EmployeeCode,EmployeeName,ReportingManagerCode\r\nR" + u + ",Ravi,M" + u + "\r\nS" + u + ",Sita,M" + u + "\r\n");
+            Assert.Equal("Total 2 Employees Reporting Manager Imported Successfully.", Alert(web.Html));
+
+            web.Get("appchangelogs.aspx");
+            string[] rows = AllRows(web, "appchangelogs.aspx", "Grid_AppChangeLog").Where(r => r.Contains("ManagerId - " + manager + "|") || r.Contains("-M" + u + "|")).ToArray();
+            Assert.Equal(new[] {
+                " ReportingManager Updated for EmployeeId -" + ravi + " To ManagerId - " + manager + "|admin|127.0.0.1",
+                "imported Employee Reporting Manager -R" + u + " ReportingTo  -M" + u + "|admin|127.0.0.1",
+                " ReportingManager Updated for EmployeeId -" + sita + " To ManagerId - " + manager + "|admin|127.0.0.1",
+                "imported Employee Reporting Manager -S" + u + " ReportingTo  -M" + u + "|admin|127.0.0.1" },
+                rows.Select(r => r.Substring(r.IndexOf('|') + 1)).ToArray());
+            DateTime first = DateTime.Parse(rows[0].Split('|')[0], System.Globalization.CultureInfo.InvariantCulture);
+            Assert.InRange(first, DateTime.Now.AddMinutes(-2), DateTime.Now);
+        }
+
+        // Only a signed-in user's changes are logged: the same import without signing in changes the
+        // managers but logs nothing.
+        [Fact]
+        public void ChangesOfAVisitorWhoIsNotSignedInAreNotLogged()
+        {
+            string u = SiteDb.Unique();
+            int manager = Employee("M" + u, "Meera " + u), ravi = Employee("R" + u, "Ravi " + u);
+            var web = new WebSession();
+            ImportReportingManagers(web, "EmployeeCode,EmployeeName,ReportingManagerCode\nR" + u + ",Ravi,M" + u + "\n");
+
+            Assert.Equal(1L, SiteDb.Scalar("select count(*) from EmployeeReportingManagers where EmployeeId=? and ReportingManagerId=?", ravi, manager));
+            Assert.Equal(0L, SiteDb.Scalar("select count(*) from AppChangeLog where Message like ?", "%M" + u + "%"));
+        }
     }
 }
