@@ -231,6 +231,8 @@ namespace eTimeMate.Tests.Web
 
             var web = new WebSession();
             web.Get(Leave);
+            // The page's largest page size, so other tests' credits of the same days don't push these off the page.
+            Filter(web, today, today, "", "", F(Regex.Match(web.Html, "name=\"(Grid_EmployeeLeaveManualEntry\\$\\w+\\$PageSizeComboBox)\"").Groups[1].Value, "5000"));
             Func<string[]> shown = () => Rows(web.Html, "Grid_EmployeeLeaveManualEntry").Values.Where(r => r.Contains(d.U)).Select(r => r.Split('|')[3] + " " + r.Split('|')[8]).ToArray();
             Filter(web, today, today, "", "");
             Assert.Equal(new[] { "A" + d.U + " 2", "B" + d.U + " 2" }, shown());
