@@ -298,9 +298,10 @@ namespace WindowsService1
                                 DateTime SendSMSForFirstInLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForFirstInLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSFirstInScheduledTime);
                                 DateTime SendSMSForLastOutLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForLastOutLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSLastOutScheduledTime);
                                 DateTime SendSMSForNoPunchLastRunToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSForNoPunchLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSNoPunchScheduledTime);
-                                // Unlike the other comparisons, all-in-out uses the raw all-in-out
-                                // last-run timestamp, with no scheduled time of day added.
-                                DateTime SendSMSForAllInOutLastRunToCompare = Convert.ToDateTime(objDataCollectorService2.SendSMSForAllInOutLastRun.Replace("Last Run at ", ""));
+                                // Unlike the other comparisons, all-in-out uses its last-run
+                                // timestamp plus its interval (SendSMSInterval minutes), with no
+                                // scheduled time of day added.
+                                DateTime SendSMSForAllInOutLastRunToCompare = Convert.ToDateTime(objDataCollectorService2.SendSMSForAllInOutLastRun.Replace("Last Run at ", "")).AddMinutes(objDataCollectorService2.SendSMSInterval);
                                 DateTime CompareSendSMSForLateByLastRun = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSLateLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSLateByScheduledTime);
                                 DateTime CompareSendMailLateEarlyLastRun = Convert.ToDateTime(objDataCollectorService2.SendMailLateEarlyLastRun.Replace("Last Run at ", ""));
                                 DateTime CompareSendMailAbsentLastRun = Convert.ToDateTime(objDataCollectorService2.SendMailAbsentLastRun.Replace("Last Run at ", ""));
@@ -347,8 +348,8 @@ namespace WindowsService1
                                 if (Convert.ToBoolean(objDataCollectorService2.SendSMSAllInOut))
                                 {
                                     // All-in-out has no day-gap test. It fires whenever the
-                                    // current time is at or past the stored timestamp, which can
-                                    // be every tick.
+                                    // current time is at or past the last run plus the interval;
+                                    // an interval of 0 makes that every tick.
                                     if (System.DateTime.Now >= SendSMSForAllInOutLastRunToCompare)
                                     {
                                         SendDailySMS();
@@ -363,6 +364,20 @@ namespace WindowsService1
                                         if (ralroNor.CommonFunction.DateDiff(ralroNor.DateInterval.Day, LastRunDate1, System.DateTime.Now) > 1)
                                         {
                                             SendSMSLateEarlyComing(true);
+                                        }
+                                    }
+                                }
+
+                                // The early-by SMS is started as the late-by one is, from its own
+                                // flag, time and last run.
+                                if (Convert.ToBoolean(objDataCollectorService2.SendSMSIsEarlyBy))
+                                {
+                                    if (System.DateTime.Now >= Convert.ToDateTime(objDataCollectorService2.SendSMSEarlyByScheduledTime))
+                                    {
+                                        DateTime LastRunDate1 = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.SendSMSEarlyLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.SendSMSEarlyByScheduledTime);
+                                        if (ralroNor.CommonFunction.DateDiff(ralroNor.DateInterval.Day, LastRunDate1, System.DateTime.Now) > 1)
+                                        {
+                                            SendSMSLateEarlyComing(false);
                                         }
                                     }
                                 }
@@ -387,6 +402,20 @@ namespace WindowsService1
                                         if (ralroNor.CommonFunction.DateDiff(ralroNor.DateInterval.Day, LastRunDate1, System.DateTime.Now) > 1)
                                         {
                                             SendMailToAbsentees();
+                                        }
+                                    }
+                                }
+
+                                // The mail to all employees is started as the absent mail is, from
+                                // its own flag, schedule and last run.
+                                if (Convert.ToBoolean(objDataCollectorService2.SendMailAll))
+                                {
+                                    if (System.DateTime.Now >= Convert.ToDateTime(objDataCollectorService2.SendMailAllSchedule))
+                                    {
+                                        DateTime LastRunDate1 = Convert.ToDateTime(objDataCollectorService2.SendMailAllLastRun.Replace("Last Run at ", ""));
+                                        if (ralroNor.CommonFunction.DateDiff(ralroNor.DateInterval.Day, LastRunDate1, System.DateTime.Now) > 1)
+                                        {
+                                            SendMailToAllEmployees();
                                         }
                                     }
                                 }
@@ -511,8 +540,8 @@ namespace WindowsService1
             if (Convert.ToBoolean(CollectorSettings.SendSMSAllInOut))
             {
                 // This mirrors the caller: there is no scheduled-time check and no day-gap test,
-                // only the timestamp comparison.
-                if (System.DateTime.Now >= SendSMSForAllInOutLastRunToCompare )
+                // only the comparison with the last run plus the interval.
+                if (System.DateTime.Now >= SendSMSForAllInOutLastRunToCompare.AddMinutes(CollectorSettings.SendSMSInterval))
                 {
                         log.Info("{" + System.DateTime.Now + "}AllInOut  Started.");
                         DateTime ToDate = SendSMSForAllInOutLastRunToCompare.Date;
