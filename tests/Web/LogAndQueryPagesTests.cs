@@ -160,10 +160,17 @@ namespace eTimeMate.Tests.Web
 
             public LeaveData()
             {
-                Casual = SiteDb.Insert("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode, RecordStatus) values(?, ?, 1)", "Casual " + U, "CL" + U);
-                Sick = SiteDb.Insert("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode, RecordStatus) values(?, ?, 1)", "Sick " + U, "SL" + U);
+                Casual = LeaveType("Casual " + U, "CL" + U);
+                Sick = LeaveType("Sick " + U, "SL" + U);
                 Asha = Employee("A" + U, "Asha " + U);
                 Bala = Employee("B" + U, "Bala " + U);
+            }
+
+            // With the allotment settings the program writes into every leave type, which the library reads for every active type.
+            static int LeaveType(string name, string code)
+            {
+                return SiteDb.Insert("insert into LeaveTypes(LeaveTypeCode, LeaveTypeName, IsAllowNegativeBalance, LeaveTypeEffFrom, RecordStatus, AllotOnMonthDay, AllotmentType, IsLeaveEncashment, LeaveEncashmentMinBalance, IsLossOfPay, AllotFrom, AllotAfterDaysEmployment, IncreaseLeaveBy, EmploymentCompleted, AvailFrom, AvailAfterDaysEmployment, LastLeaveCreditedOn, GraceDaysForConfirmation, GraceDaysEmploymentCompleted)"
+                    + " values (?, ?, 0, '2020-01-01', 1, '1', 'Yearly', 0, 0, 0, 'JoiningDate', 0, 0, 0, 'JoiningDate', 0, '2020-01-01', 0, 0)", code, name);
             }
 
             public void Balance(int employee, int type, double balance)
