@@ -15,6 +15,7 @@ namespace eTimeMate.Tests.Service
 
         public MailTests()
         {
+            Messaging.Reset();
             Messaging.MailSettings(smtp);
         }
 

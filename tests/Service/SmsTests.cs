@@ -18,6 +18,7 @@ namespace eTimeMate.Tests.Service
 
         public SmsTests()
         {
+            Messaging.Reset();
             Messaging.SmsSettings(gateway, "$$EmployeeName$$ $$LogDate$$ $$LogTime$$ $$AttDirection$$");
         }
 
