@@ -126,7 +126,6 @@ namespace eTimeMate.Tests.Service
             var settings = new SettingsManagement();
             DataCollectorService service = settings.GetDataCollectorServiceDetails();
             service.IsCollectDeviceLogs = 0; service.IsExportLogs = 0; service.IsFTPUpload = 0;
-            service.SendSMSIsFirstIn = service.SendSMSIsLastOut = service.SendSMSIsNoPunches = service.SendSMSAllInOut = service.SendSMSIsLateBy = service.SendSMSIsEarlyBy = 0; service.SendMailLateEarly = service.SendMailAbsent = service.SendMailAll = 0;
             service.SendAttendanceLogs = 1; service.SendAttLogSchedule = "00:00"; service.SendAttLogLastRun = lastRun;
             service.ExportAttlogsPath = exportPath; service.AttFieldSeparator = separator; service.AttFileExtension = extension;
             service.AttFileNameFormat = "yyyy-MM-dd"; service.AttIsPrefix = 1; service.AttPrefixText = "Att_";

@@ -245,8 +245,6 @@ namespace eTimeMate.Tests.Service
             DataCollectorService before = management.GetDataCollectorServiceDetails(), changed = management.GetDataCollectorServiceDetails();
             before.IsCollectDeviceLogs = changed.IsCollectDeviceLogs = 0; before.IsExportLogs = changed.IsExportLogs = 0; before.IsFTPUpload = changed.IsFTPUpload = 0;
             changed.DeviceLogsInterval = "1"; changed.DeviceLogsLastRun = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
-            // Messages off, whatever an earlier test (page 002's) left switched on: their catch-up runs from the last run.
-            changed.SendSMSIsFirstIn = changed.SendSMSIsLastOut = changed.SendSMSIsNoPunches = changed.SendSMSAllInOut = changed.SendSMSIsLateBy = changed.SendSMSIsEarlyBy = 0; changed.SendMailLateEarly = changed.SendMailAbsent = changed.SendMailAll = 0;
             settings(changed);
             management.SaveDataCollectorServiceDetails(changed);
             var log = new log4net.Appender.MemoryAppender();

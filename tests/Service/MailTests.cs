@@ -15,7 +15,6 @@ namespace eTimeMate.Tests.Service
 
         public MailTests()
         {
-            Messaging.Reset();
             Messaging.MailSettings(smtp);
         }
 

@@ -18,7 +18,6 @@ namespace eTimeMate.Tests.Service
 
         public SmsTests()
         {
-            Messaging.Reset();
             Messaging.SmsSettings(gateway, "$$EmployeeName$$ $$LogDate$$ $$LogTime$$ $$AttDirection$$");
         }
 

@@ -14,7 +14,7 @@ namespace eTimeMate.Tests.Web
     /// Pages 015 (device operation logs), 016 (SQL query), 017 (manual leave credits) and 018 (change log)
     /// on the running site.
     /// </summary>
-    public class LogAndQueryPagesTests
+    public class LogAndQueryPagesTests : IClassFixture<CleanDatabase>
     {
         const string Leave = "employeeleavemanualentry.aspx";
 
