@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using eTimeMate.Tests.Library;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
@@ -130,13 +129,9 @@ namespace eTimeMate.Tests.Service
             service.ExportAttlogsPath = exportPath; service.AttFieldSeparator = separator; service.AttFileExtension = extension;
             service.AttFileNameFormat = "yyyy-MM-dd"; service.AttIsPrefix = 1; service.AttPrefixText = "Att_";
             settings.SaveDataCollectorServiceDetails(service);
-            var log = new log4net.Appender.MemoryAppender();
-            log4net.Config.BasicConfigurator.Configure(log);
             try
             {
-                object tick = new WindowsService1.Service1();
-                foreach (var call in new[] { Tuple.Create("OnStart", new object[] { new string[0] }), Tuple.Create("OnStop", new object[0]), Tuple.Create("timer1_Elapsed", new object[] { null, null }) })
-                    tick.GetType().GetMethod(call.Item1, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tick, call.Item2);
+                return Messaging.Tick();
             }
             finally
             {
@@ -144,7 +139,6 @@ namespace eTimeMate.Tests.Service
                 service.SendAttendanceLogs = 0;
                 settings.SaveDataCollectorServiceDetails(service);
             }
-            return log.GetEvents().Select(e => e.RenderedMessage).ToArray();
         }
     }
 }

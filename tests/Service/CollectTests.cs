@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 using Xunit;
@@ -247,25 +246,14 @@ namespace eTimeMate.Tests.Service
             changed.DeviceLogsInterval = "1"; changed.DeviceLogsLastRun = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
             settings(changed);
             management.SaveDataCollectorServiceDetails(changed);
-            var log = new log4net.Appender.MemoryAppender();
-            log4net.Config.BasicConfigurator.Configure(log);
             try
             {
-                var service = new WindowsService1.Service1();
-                Call(service, "OnStart", new object[] { new string[0] });
-                Call(service, "OnStop");
-                Call(service, "timer1_Elapsed", null, null);
+                return Messaging.Tick();
             }
             finally
             {
                 management.SaveDataCollectorServiceDetails(before);
             }
-            return log.GetEvents().Select(e => e.RenderedMessage).ToArray();
-        }
-
-        internal static void Call(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
         internal static int FreePort()

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using ralroNor.Data_Access_Layler;
 using Xunit;
 
@@ -26,24 +25,17 @@ namespace eTimeMate.Tests.Service
                 + "7301,2026-02-10 18:05:02,1,1,0\n7302,2026-02-10 17:58:31,1,1,0\n");
             DeviceJobs.AddEmployee("7301", "Asha Rao");
             DeviceJobs.AddEmployee("7302", "Vikram Shah");
-            string deviceId = AddDevice("TickDev1", "127.0.0.21");
-            string deviceId2 = AddDevice("TickDev2", "127.0.0.22");
+            string deviceId = DeviceJobs.AddDevice("TickDev1", "127.0.0.21");
+            string deviceId2 = DeviceJobs.AddDevice("TickDev2", "127.0.0.22");
             new DeviceManagement().UpdateDeviceLastLogDownloadDate(deviceId, "2026-02-10 08:00:00");
             SettingsManagement settings = new SettingsManagement();
             settings.UpdateSettingsScaler("DataCollectorService", "IsCollectDeviceLogs", "1");
             settings.UpdateSettingsScaler("DataCollectorService", "DeviceLogsInterval", "1");
             settings.UpdateSettingsScaler("DataCollectorService", "DeviceLogsLastRun", "2016-04-01");
             settings.UpdateSettingsScaler("DataCollectorService", "CheckedDeviceIds", deviceId2 + "," + deviceId + ",");
-            var log = new log4net.Appender.MemoryAppender();
-            log4net.Config.BasicConfigurator.Configure(log);
-
-            var service = new WindowsService1.Service1();
-            Call(service, "OnStart", new object[] { new string[0] });
-            Call(service, "OnStop");
-            Call(service, "timer1_Elapsed", null, null);
+            string[] messages = Messaging.Tick();
             settings.UpdateSettingsScaler("DataCollectorService", "IsCollectDeviceLogs", "0");
 
-            string[] messages = log.GetEvents().Select(e => e.RenderedMessage).ToArray();
             Assert.Contains(messages, m => m.Contains("TickDev2 Unable to connect."));
             Assert.Contains(messages, m => m.Contains("TickDev1 4 new logs stored."));
             Assert.DoesNotContain(messages, m => m.Contains("Error"));
@@ -52,23 +44,6 @@ namespace eTimeMate.Tests.Service
             Assert.Equal(new[] { "7301", "7302", "7302", "7301" }, logs.Select(r => r["EmployeeCode"].ToString()).ToArray());
             Assert.Equal(new[] { "in", "in", "out", "out" }, logs.Select(r => r["AttDirection"].ToString()).ToArray());
             Assert.Equal(new DateTime(2026, 2, 10, 18, 5, 2), Convert.ToDateTime(new DeviceManagement().GetDeviceDetails(Convert.ToInt32(deviceId)).LastLogDownloadDate));
-        }
-
-        private static string AddDevice(string name, string ip)
-        {
-            Hashtable device = new Hashtable
-            {
-                { "DeviceId", "0" }, { "DeviceFName", name }, { "DeviceSName", name }, { "SerialNumber", name },
-                { "DeviceDirection", "System Direction(In\\Out Device)" }, { "ConnectionType", "Tcp/IP" },
-                { "IpAddress", ip }, { "CommKey", "0" }, { "DeviceType", "Attendance" },
-            };
-            new DeviceManagement().AddorEditDevice(device, "", "");
-            return new DeviceManagement().GetDeviceIdByDeviceSName(name);
-        }
-
-        private static void Call(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
     }
 }
