@@ -49,20 +49,20 @@ namespace eTimeMate.Tests.Library
             Assert.True(em.IsEmployeeCodeExists("B" + s));
             Assert.False(em.IsEmployeeCodeExists("C" + s));
 
-            Hashtable edit = Employee(a, "A" + s, "Asha Rao", org);
+            Hashtable edit = Employee(a, "A" + s, "Asha O'Connor", org);
             edit["Designation"] = "Officer";
             Assert.Equal("Employee Updated Successfully.", em.AddorEditEmployee(edit, "EmployeeId=" + a, "A" + s));
             Employee read = em.GetEmployeeDetails(a);
-            Assert.Equal("Asha Rao", read.EmployeeName);
+            Assert.Equal("Asha O'Connor", read.EmployeeName);
             Assert.Equal("Officer", read.Designation);
             Assert.Equal("2025-10-01", read.DOC);
             Assert.Equal(org[0], read.CompanyId);
-            Assert.Equal("Asha Rao", em.GetEmployeeDetailsByEmployeeCode("A" + s).EmployeeName);
+            Assert.Equal("Asha O'Connor", em.GetEmployeeDetailsByEmployeeCode("A" + s).EmployeeName);
             Assert.Equal("Co" + s, em.GetEmployeeDetailWithCompanyDepartment(a).CompanySName);
             EmployeeAllDetails joined = em.GetEmployeeInnerJoinDetailsByEmployeeId(a);
             Assert.Equal(new object[] { "T1", "Cat" + s, "Dep" + s }, new object[] { joined.Team, joined.CategorySName, joined.DepartmentSName });
             Assert.Equal(2L, TestDb.Scalar("select count(*) from EmployeesAudit where EmployeeId=?", a));
-            Assert.Contains("EmployeeName -Asha Rao", (string)TestDb.Scalar("select EmployeeDetails from EmployeeHistory where EmployeeId=?", a));
+            Assert.Contains("EmployeeName -Asha O'Connor", (string)TestDb.Scalar("select EmployeeDetails from EmployeeHistory where EmployeeId=?", a));
 
             Hashtable other = new Hashtable { { "EmployeeId", a }, { "FatherName", "Ravi" }, { "BloodGroup", "O+" } };
             em.UpdateEmployeeOtherDetails(other, "EmployeeId=" + a);

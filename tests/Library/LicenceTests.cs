@@ -84,6 +84,16 @@ namespace eTimeMate.Tests.Library
         }
 
         [Fact]
+        public void WebApplicationWithNoKeyIsATrialAndNotAValidKey()
+        {
+            eTimeMate.DatabaseGlobal.IsWebApplication = true;
+            MasterDetail d = Check(CommonFunction.Encrypt(DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd")), "", "");
+            Assert.True(d.IsTrialVersion);
+            Assert.False(d.IsValidLicenseKey);
+            Assert.True(d.ExpiredDate < DateTime.Now);
+        }
+
+        [Fact]
         public void TrialCapsDevicesAtFiveAndWebEmployeesAtTwoHundred()
         {
             AddDevices((int)Math.Max(1, 6 - TestDb.Count("select count(*) from Devices where DeviceId>5")));

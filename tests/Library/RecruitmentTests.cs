@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -96,10 +98,34 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("14:30", canteen.GetCanteenTimingDetails(noon).EndTime);
             Assert.Equal(lunch, canteen.GetCanteenTimingDetails(noon).StatusId);
 
+            int tea = Id("select StatusId from Canteen_Item where StatusName=?", "Tea " + sfx);
+            canteen.AddorEditCanteenTiming(new Hashtable(timing) { ["CanteenTimingName"] = "Break " + sfx, ["CanteenTimingShortName"] = "B" + sfx, ["StatusId"] = tea }, "");
+            DataGridManagement grid = new DataGridManagement();
+            string mine = "CanteenTimingShortName in ('N" + sfx + "','B" + sfx + "')";
+            string[] items = { "L" + sfx, "T" + sfx };
+            Assert.Equal(items, grid.getDataGridRecords("CanteenTiming", mine).Rows.Cast<DataRow>().Select(r => (string)r["StatusCode"]).OrderBy(c => c));
+            Assert.Equal(2, grid.getDataGridRecordsWithMaxRecords("CanteenTiming", mine, 0).Rows.Count);
+            DataTable byRef = new DataTable();
+            grid.getDataGridRecords("CanteenTiming", mine, ref byRef);
+            Assert.Equal(2, byRef.Rows.Count);
+
             Assert.Equal("Canteen Timing exists in this Canteen Item, You can not delete.", canteen.DeleteCanteenItem(lunch));
             Assert.Equal("Canteen Timing Deleted Successfully.", canteen.DeleteCanteenTiming(noon));
             Assert.Equal("Canteen Item Deleted Successfully.", canteen.DeleteCanteenItem(lunch));
             Assert.Equal(0, TestDb.Count("select count(*) from Canteen_Item where StatusId=?", lunch));
+        }
+
+        [Fact]
+        public void TrainingGridListsEachTrainingWithItsPlace()
+        {
+            int coordinator = TestDb.Insert("insert into Employees(EmployeeCode,EmployeeName,Location,RecordStatus) values(?,?,'Head office',1)", "TR" + sfx, "Coordinator " + sfx);
+            int company = TestDb.Insert("insert into Companies(CompanySName,CompanyFName,RecordStatus) values(?,?,1)", "TC" + sfx, "Training " + sfx);
+            TrainingManagement training = new TrainingManagement();
+            foreach (string place in new[] { "Hall A", "Hall B" })
+                Assert.Equal("Training Saved Successfully.", training.AddorEditTraining(new Hashtable { { "TrainingId", 0 }, { "CourseName", "Safety " + sfx }, { "CompanyId", company }, { "CoordinatorId", coordinator },
+                    { "DateSchedule", place == "Hall A" ? "2026-03-02" : "2026-03-09" }, { "TrainingTime", "10:00" }, { "Location", place }, { "Status", "Planned" }, { "Description", "" } }, ""));
+            DataTable rows = new DataGridManagement().getDataGridRecordsWithMaxRecords("Training", "CourseName='Safety " + sfx + "'", 0);
+            Assert.Equal(new[] { "Hall A", "Hall B" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["Location"]).OrderBy(l => l));
         }
 
         [Fact]

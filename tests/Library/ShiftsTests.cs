@@ -132,6 +132,8 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Shift Added Successfully.", shifts.AddorEditShift(Shift(0, "Morning" + u, "M" + u, "06:00", "14:00", 0, "00:00", "00:00"), ""));
             Assert.Equal("Shift Added Successfully.", shifts.AddorEditShift(Shift(0, "General" + u, "G" + u, "09:00", "18:00", 1, "13:00", "13:30"), ""));
             Assert.Equal("Shift Code is already exists", shifts.AddorEditShift(Shift(0, "Early" + u, "M" + u, "05:00", "13:00", 0, "00:00", "00:00"), ""));
+            Assert.Equal("Shift Code is already exists", shifts.AddorEditShift(Shift(0, "Split" + u, "G" + u, "09:00", "18:00", 1, "12:00", "12:30"), ""));
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM Shifts WHERE ShiftCode=?", "G" + u));
             Assert.Equal("Shift Name is already exists", shifts.validateShift(Shift(0, "Morning" + u, "X" + u, "05:00", "13:00", 0, "00:00", "00:00")));
             Assert.Equal("Break1 Begin Time should be between Shift Begin Time and Shift End Time", shifts.validateShift(Shift(0, "Late" + u, "L" + u, "09:00", "18:00", 1, "08:00", "08:30")));
             Assert.Equal("Please enter the BeginTime.", shifts.validateShift(Shift(0, "Late" + u, "L" + u, "", "18:00", 0, "00:00", "00:00")));

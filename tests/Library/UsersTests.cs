@@ -107,9 +107,10 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("team leads", g.Description);
             Assert.Equal("101,102,", g.EmployeeIds);
 
-            Assert.Equal("Saved Successfully.", rg.AddRoleGroup(leads.ToString(), "Leaders" + s, "", "102,105"));
+            Assert.Equal("Saved Successfully.", rg.AddRoleGroup(leads.ToString(), "Leaders" + s, "leads' leaders", "102,105"));
             g = rg.GetRoleGroupDetails(leads);
             Assert.Equal("Leaders" + s, g.RoleGroupName);
+            Assert.Equal("leads' leaders", g.Description);
             Assert.Equal("102,105,", g.EmployeeIds);
 
             Assert.Equal("RoleGroup Deleted Successfully.", rg.DeleteRoleGroup(leads));

@@ -57,7 +57,7 @@ namespace ralroNor.Data_Access_Layler
                         sbBefaoreUpdate.AppendLine("Grade -" + objHashtable["Grade"].ToString());
                         sbBefaoreUpdate.AppendLine("Team -" + objHashtable["Team"].ToString());
 
-                        strSQL = "Insert into EmployeeHistory(EmployeeId,EmployeeDetails,UpdatedOn) values(" + OleDbDataReaderEmployeeId["EmployeeId"].ToString() + ",'" + sbBefaoreUpdate.ToString() + "',#" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#)";
+                        strSQL = "Insert into EmployeeHistory(EmployeeId,EmployeeDetails,UpdatedOn) values(" + OleDbDataReaderEmployeeId["EmployeeId"].ToString() + ",'" + sbBefaoreUpdate.ToString().Replace("'", "''") + "',#" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#)";
                         eTime_ExecuteNonQuery(strSQL);
                     }
                     OleDbDataReaderEmployeeId.Close();

@@ -458,7 +458,7 @@ namespace ralroNor.Data_Access_Layler
              {
                 objMasterDetail.IsValidLicenseKey = true;
             }
-           else if (strActivationCode.Equals(strWebNewLogicActivationcode))
+           else if (strActivationCode != "" && strActivationCode.Equals(strWebNewLogicActivationcode))
            {
                objMasterDetail.IsValidLicenseKey = true;
            }

@@ -16,7 +16,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 if (Convert.ToInt32(RoleGroupId) > 0)
                 {
-                    strSQL = "Update RoleGroup set RoleGroupName='" + EscapeSql(RoleGroupName) + "' where RoleGroupId=" + RoleGroupId;
+                    strSQL = "Update RoleGroup set RoleGroupName='" + EscapeSql(RoleGroupName) + "',Description='" + EscapeSql(Description) + "' where RoleGroupId=" + RoleGroupId;
                     eTime_ExecuteNonQuery(strSQL);
                 }
                 else

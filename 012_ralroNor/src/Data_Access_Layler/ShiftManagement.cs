@@ -96,8 +96,7 @@ namespace ralroNor.Data_Access_Layler
             else
             {
 
-                // Only one break is checked. When Break1 is "1", the Break2 branch and the
-                // duplicate name and code checks below are skipped.
+                // Only one break is checked. When Break1 is "1", the Break2 branch is skipped.
                 if (objHashtable["Break1"].ToString() == "1")
                 {
                     DateTime Break1BeginTime = Convert.ToDateTime(objHashtable["Break1BeginTime"].ToString());
@@ -144,7 +143,9 @@ namespace ralroNor.Data_Access_Layler
                         return "Break2 Begin Time should be between Shift Begin Time and Shift End Time";
                     else if (!(Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["Break2EndTime"].ToString())) && objHashtable["Break2"].ToString() == "-1")
                         return "Break1 End Time should be greater than Break1 Begin Time ";
+                }
 
+                {
                     // The current ShiftId is excluded so a shift can keep its own name on update.
                     // A new shift has ShiftId 0, so every existing row is counted.
                     string qry = "SELECT Count(*) from Shifts where ShiftName='" + objHashtable["ShiftName"].ToString().Replace("'", "''") + "' and ShiftId<>" + Convert.ToInt32(objHashtable["ShiftId"]).ToString();

@@ -86,7 +86,7 @@ namespace eTimeMate
 
         public const string vw_EmployeeFamilyMembers = "Select * from EmployeeFamilyMember";
         public const string vw_AuditLogDetails = "Select * from AuditLogDetails";
-        public const string vw_CanteenTimings = "SELECT CanteemTimingId, StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON StatusId = Canteen_Item.StatusId";
+        public const string vw_CanteenTimings = "SELECT CanteemTimingId, CanteenTimings.StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON CanteenTimings.StatusId = Canteen_Item.StatusId";
 
         public const string vw_EmployeesBios = "SELECT EmployeeBioId, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, EmployeesBio.EmployeeName as EmployeeDeviceName, Employees.EmployeeName,CompanyId,DepartmentId, Employees.EmployeeCodeInDevice,EmployeeCode FROM EmployeesBio RIGHT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice where Employees.RecordStatus=1";
 
@@ -129,7 +129,7 @@ namespace eTimeMate
 
         public const string vw_SpecialEntry = "SELECT EmployeeSpecialEntryId, Duration, SpecialEntryDate,ToDate, BeginTime, EndTime,OutDoorType, IsApproved, ApprovedBy,ODApplicationStatus,EmployeeSpecialEntries.Remarks,EmployeeSpecialEntries.LastModifiedBy,ApplicableSession, Employees.EmployeeId, EmployeeName, EmployeeCode,StringCode,NumericCode, Designation, EmployementType,EmployeeCodeInDevice, Status,Email, Categories.CategoryId, CategorySName, Companies.CompanyId, CompanySName,Location,CompanyFName,EmployeeSpecialEntries.Remarks, Departments.DepartmentId, DepartmentSName FROM (((EmployeeSpecialEntries INNER JOIN Employees ON EmployeeSpecialEntries.EmployeeId = Employees.EmployeeId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON  (Employees.DepartmentId = Departments.DepartmentId) where  Employees.RecordStatus=1";
 
-        public const string vw_Training = "SELECT TrainingId, CourseName, CompanySName, DateSchedule, EmployeeName, Training.Status, TrainingTime, Location FROM (Training INNER JOIN Companies ON Training.CompanyId = Companies.CompanyId) INNER JOIN Employees ON Training.CoordinatorId = Employees.EmployeeId";
+        public const string vw_Training = "SELECT TrainingId, CourseName, CompanySName, DateSchedule, EmployeeName, Training.Status, TrainingTime, Training.Location FROM (Training INNER JOIN Companies ON Training.CompanyId = Companies.CompanyId) INNER JOIN Employees ON Training.CoordinatorId = Employees.EmployeeId";
         public const string vw_EmployeeTraining = "SELECT EmployeeTrainingId, EmployeeName, EmployeeCode, CourseName,EmployeeTraining.Status FROM (EmployeeTraining INNER JOIN Training ON EmployeeTraining.TrainingId = Training.TrainingId) INNER JOIN Employees ON EmployeeTraining.EmployeeId = Employees.EmployeeId";
 
         public const string vw_AttCalculation_Companies = "Select * from Companies where RecordStatus=1";
