@@ -2840,12 +2840,12 @@ insert into VisibleInvisibleOpESS(ScreenName,IsVisible) Values( 'AttendanceOverr
 insert into VisibleInvisibleOpESS select 'EmpLeaveEncash',1;
 insert into VisibleInvisibleOpESS select 'ColleaguesOnLeave',1;
 
--- SMSSettings, single row with no insert path in the code: SMS off, the URL template of LoginManagement.4.cs
--- with its host pointed at this machine, empty texts, AppStatus as LoginManagement.6.cs sets it.
-UPDATE SMSSettings SET SMSURL='http://127.0.0.1/api/MessageCompose?admin=admin@smsgateway.example&user=$$UserName$$:$$Password$$&senderID=$$SenderId$$&receipientno=$$MobileNumber$$&msgtxt=$$MessageText$$&state=4',FirstInText='',LastOutText='',AllInOutText='',NoPunchesText='',PresentText='',AbsentText='',LateByText='',EarlyByText='',UserName='',SMSPassword='',SenderId='',SuccessStatusValue='',AppStatus='0';
+-- SMSSettings, single row with no insert path in the code: SMS off, the gateway address inserted above,
+-- empty texts, AppStatus as LoginManagement.6.cs sets it.
+UPDATE SMSSettings SET FirstInText='',LastOutText='',AllInOutText='',NoPunchesText='',PresentText='',AbsentText='',LateByText='',EarlyByText='',UserName='',SMSPassword='',SenderId='',SuccessStatusValue='',AppStatus='0';
 
--- MailDetails, single row with no insert path: SMTP on this machine, no account.
-UPDATE MailDetails SET SMTPHost='127.0.0.1',Port='25',email='',SMTPUserName='',SMTPPassword='',DisplayName='';
+-- MailDetails, single row with no insert path: the SMTP server inserted above, no account.
+UPDATE MailDetails SET email='',SMTPUserName='',SMTPPassword='',DisplayName='';
 
 -- DeviceSettings and PartnerDetails: single rows that the code reads and updates but never inserts.
 UPDATE DeviceSettings SET CheckedDeviceIds='';

@@ -16,6 +16,7 @@
 //                                comment, and an INSERT into such a table becomes INSERT IGNORE, so
 //                                duplicate rows are dropped silently as on SQL Server
 //   ALTER TABLE t ADD a .., b .. -> ALTER TABLE t ADD (a .., b ..)
+//   IF cond BEGIN s1; .. END  -> IF cond THEN s1; .. END IF, sent as one statement
 //   BACKUP DATABASE d TO DISK='path' -> a SQL dump of the database written to path
 //   DBCC .., ALTER DATABASE .. SET .. -> nothing (MariaDB has no log file to shrink)
 // and MariaDB's "table doesn't exist" error becomes SQL Server's "Invalid object name 'X'.".
@@ -197,6 +198,12 @@ namespace System.Data.OleDb
         {
             var result = new List<Statement>();
             List<Token> all = Lex(commandText ?? "");
+            Statement block = TranslateIfBlock(all, connection);
+            if (block != null)
+            {
+                result.Add(block);
+                return result;
+            }
             int from = 0;
             for (int i = 0; i <= all.Count; i++)
             {
@@ -207,6 +214,27 @@ namespace System.Data.OleDb
                 result.Add(TranslateStatement(part, connection));
             }
             return result;
+        }
+
+        // A whole command "IF cond BEGIN s1; s2; END": the condition and each statement of the block
+        // are rewritten, and the block is sent as MariaDB's IF cond THEN s1; s2; END IF.
+        static Statement TranslateIfBlock(List<Token> all, MySqlConnection connection)
+        {
+            int first = NextSig(all, -1), begin = -1, depth = 0;
+            if (first >= all.Count || !all[first].Is("if")) return null;
+            for (int i = first; i < all.Count && begin < 0; i++)
+            {
+                if (all[i].Is("(")) depth++;
+                else if (all[i].Is(")")) depth--;
+                else if (depth == 0 && all[i].Is("begin")) begin = i;
+            }
+            int end = PrevSig(all, all.Count);
+            if (end >= 0 && all[end].Is(";")) end = PrevSig(all, end);
+            if (begin < 0 || end <= begin || !all[end].Is("end")) return null;
+            var sql = new StringBuilder(TranslateStatement(all.GetRange(0, begin), connection).Sql).Append(" THEN ");
+            foreach (Statement st in Translate(Join(all, begin + 1, end), connection))
+                sql.Append(st.Sql).Append("; ");
+            return new Statement { Action = Action.Run, Sql = sql.Append("END IF").ToString() };
         }
 
         static Statement TranslateStatement(List<Token> t, MySqlConnection connection)

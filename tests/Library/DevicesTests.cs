@@ -134,6 +134,37 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from " + table + " where UserId=?", user)));
         }
 
+        // A push device's lines "DeviceId,DownloadDate,UserId,LogDate,Direction,AttDirection,WorkCode,StatusCode,VerificationMode"
+        // land in the tables of their months, a missing month's table made on first use, a repeated
+        // punch kept once; the device's transaction stamp and last download move.
+        [Fact]
+        public void PushPunchesLandOnceInTheTablesOfTheirMonths()
+        {
+            var devices = new DeviceManagement();
+            string dev = AddDevice("Push" + tag, "SQ" + tag), a = "A" + tag, b = "B" + tag;
+            string lines = dev + ",2032-06-30 20:00:00," + a + ",2032-06-01 09:00:00,in,in,0,0,1\r\n" + dev + ",2032-06-30 20:00:00," + b + ",2032-06-01 09:30:00,in,in,0,0,1\r\n"
+                + dev + ",2032-07-01 20:00:00," + a + ",2032-07-01 18:00:00,out,out,0,0,1\r\n";
+            Assert.True(devices.AddPushDeviceLogs(new System.Text.StringBuilder(lines), "2032-07-01 20-00-00", dev, "5001"));
+            Assert.True(devices.AddPushDeviceLogs(new System.Text.StringBuilder(lines.Split('\n')[0]), "2032-07-02 08-00-00", dev, "5002"));
+            Assert.Equal(a + "|09:00," + b + "|09:30", Scalar("select group_concat(concat(UserId,'|',date_format(LogDate,'%H:%i')) order by LogDate) from DeviceLogs_6_2032 where UserId in (?,?)", a, b));
+            Assert.Equal(a + "|out", Scalar("select group_concat(concat(UserId,'|',AttDirection)) from DeviceLogs_7_2032 where UserId in (?,?)", a, b));
+            Assert.Equal("5002|2032-07-02 08:00:00", Scalar("select concat(TransactionStamp,'|',LastLogDownloadDate) from Devices where DeviceId=?", dev));
+        }
+
+        // A device saved without IsRealTime is read, checked and deleted by its serial number.
+        [Fact]
+        public void DeviceWithoutRealTimeFlagIsHandledBySerialNumber()
+        {
+            var devices = new DeviceManagement();
+            Hashtable device = Device("0", "Bare" + tag, "SB" + tag, "127.0.0.5");
+            device.Remove("IsRealTime");
+            Assert.Equal("Device Added Successfully.", devices.AddorEditDevice(device, "", ""));
+            Assert.Equal(0, devices.GetDeviceDetailsbySerialNumber("SB" + tag).IsRealTime);
+            Assert.False(devices.IsDeviceLogsExistsBySerialNumber("SB" + tag));
+            Assert.Equal("Device Deleted Successfully.", devices.DeleteDeviceBySerialNumber("SB" + tag));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from Devices where SerialNumber=?", "SB" + tag)));
+        }
+
         // Punches left in DeviceLogs move, field by field, into the tables of their months, made on
         // first use; a punch the month's table already has is dropped, and DeviceLogs is emptied.
         [Fact]

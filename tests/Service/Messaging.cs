@@ -141,10 +141,11 @@ namespace eTimeMate.Tests.Service
         readonly HttpListener listener = new HttpListener();
         public readonly List<NameValueCollection> Requests = new List<NameValueCollection>();
         public readonly HashSet<string> Invalid = new HashSet<string>();
-        public readonly string Url = "http://127.0.0.1:" + Messaging.FreePort() + "/";
+        public readonly string Url;
 
-        public SmsGateway()
+        public SmsGateway(int port = 0)
         {
+            Url = "http://127.0.0.1:" + (port == 0 ? Messaging.FreePort() : port) + "/";
             listener.Prefixes.Add(Url);
             listener.Start();
             new Thread(() =>

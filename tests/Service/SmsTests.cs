@@ -191,4 +191,32 @@ namespace eTimeMate.Tests.Service
             Assert.Equal(2, CommonFunction.DateDiff(DateInterval.Day, slot, slot.AddDays(1).AddMinutes(1)));
         }
     }
+
+    // The seeded SMSSettings, as db/mariadb start loads them, with only a first-in text saved
+    // through the library: the texts reach the gateway address the README names, 127.0.0.1:18090.
+    [Collection("Database")]
+    public class SeededSmsGatewayTests : IClassFixture<CleanDatabase>
+    {
+        [Fact]
+        public void FirstInTextsReachTheSeededGatewayAddress()
+        {
+            using (SmsGateway gateway = new SmsGateway(18090))
+            {
+                int[] org = Messaging.Organisation("SG");
+                Messaging.Employee(org, "SG1", "Asha Rao", "900101");
+                Messaging.Employee(org, "SG2", "Vikram Shah", "900102");
+                string device = Messaging.Device("SmsGateSeed", "System Direction(In\\Out Device)");
+                Messaging.Punch(device, "SG1", DateTime.Today.AddDays(-1).AddHours(8), "in");
+                Messaging.Punch(device, "SG2", DateTime.Today.AddDays(-1).AddHours(9), "in");
+                new SettingsManagement().UpdateSMSSettings(new Hashtable { { "FirstInText", "IN $$EmployeeName$$ $$LogTime$$" } }, "SMSSettings");
+                Messaging.Collector(c => { c.SendSMSIsFirstIn = 1; c.SendSMSFirstInScheduledTime = "00:00"; c.SendSMSForFirstInLastRun = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"); });
+                try { Messaging.Tick(); }
+                finally { Messaging.Reset(); }
+
+                Assert.Equal(2, gateway.Texts("900101", "900102").Length);
+                Assert.Equal(new object[] { "900101", 1, "900102", 1 }, TestDb.Table("select SMSLogMobileNumber, IsSuccess from MessageLogs where EmployeeCode like 'SG%' order by MessageLogId")
+                    .Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
+            }
+        }
+    }
 }

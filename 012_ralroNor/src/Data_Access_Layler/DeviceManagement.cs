@@ -623,7 +623,7 @@ namespace ralroNor.Data_Access_Layler
                 objDevice.TransactionStamp = objReader["TransactionStamp"].ToString();
                 objDevice.TransTimes = objReader["TransTimes"].ToString();
                 objDevice.TransInterval = objReader["TransInterval"].ToString();
-                objDevice.IsRealTime = Convert.ToInt16(objReader["IsRealTime"]);
+                objDevice.IsRealTime = objReader["IsRealTime"] == DBNull.Value ? 0 : Convert.ToInt16(objReader["IsRealTime"]);
                 objDevice.TransFlag = objReader["TransFlag"].ToString();
                 objDevice.AdminId = objReader["AdminId"] == DBNull.Value ? 16 : Convert.ToInt16(objReader["AdminId"]);
                 objDevice.IsFaceDevice= objReader["IsFaceDevice"] == DBNull.Value ? 0 : Convert.ToInt16(objReader["IsFaceDevice"]);
