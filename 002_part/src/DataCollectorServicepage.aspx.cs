@@ -238,6 +238,9 @@ public partial class DataCollectorServicePage : System.Web.UI.Page
         txt_PrefixText.Text = DataCollectorService.PrefixText;
         txt_FileExtension.Text = DataCollectorService.FileExtension;
         drp_FieldSeparator.Text = DataCollectorService.FieldSeparator;
+        Chk_IsCreateFileLastDownload.Checked = Convert.ToBoolean(DataCollectorService.CreateFileLastDownload);
+        Chk_IsClearLogsAfterDownload.Checked = Convert.ToBoolean(DataCollectorService.IsClearAfterDownload);
+        txt_CheckMissedLogsDays.Text = DataCollectorService.CheckMisedLogsDays;
         
         // DateTime.Parse("00:00") gives midnight of today's date. Only the time part matters to a
         // time picker.

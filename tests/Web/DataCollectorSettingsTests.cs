@@ -66,6 +66,44 @@ namespace eTimeMate.Tests.Web
             Assert.Contains("checked=\"checked\"", Regex.Match(web.Html, "<input[^>]*name=\"Chk_IsEarlyBySMS\"[^>]*>").Value);
         }
 
+        // What a browser posts for the page as shown: each text box's value, each ticked box and each list's selected item.
+        static List<KeyValuePair<string, string>> Shown(string html)
+        {
+            var form = new List<KeyValuePair<string, string>>();
+            foreach (Match input in Regex.Matches(html, "<input[^>]*>"))
+            {
+                string tag = input.Value, value = Regex.Match(tag, "value=\"([^\"]*)\"").Groups[1].Value;
+                bool ticked = tag.Contains("type=\"checkbox\"") && tag.Contains("checked=\"checked\"");
+                if (ticked || Regex.IsMatch(tag, "type=\"(text|password)\""))
+                    form.Add(new KeyValuePair<string, string>(Regex.Match(tag, "name=\"([^\"]*)\"").Groups[1].Value, ticked && value == "" ? "on" : System.Net.WebUtility.HtmlDecode(value)));
+            }
+            foreach (Match list in Regex.Matches(html, "<select name=\"([^\"]*)\""))
+                form.Add(new KeyValuePair<string, string>(list.Groups[1].Value, Selected(html, list.Groups[1].Value)));
+            return form;
+        }
+
+        // The file and missed-logs settings are shown again on reload, so a Save that changes nothing keeps them.
+        [Fact]
+        public void FileAndMissedLogsSettingsAreShownAgainAndKeptByAnUnchangedSave()
+        {
+            string[] fields = { "Chk_IsCreateFileLastDownload", "Chk_IsClearLogsAfterDownload", "txt_CheckMissedLogsDays" };
+            var save = new KeyValuePair<string, string>("btn_Save", "Save");
+            var web = new WebSession();
+            foreach (string[] set in new[] { new[] { "on", "on", "5" }, new[] { "", "on", "12" } })
+            {
+                web.Get(Settings);
+                var form = Shown(web.Html).Where(f => !fields.Contains(f.Key)).Concat(fields.Select((f, i) => new KeyValuePair<string, string>(f, set[i])).Where(f => f.Value != "")).ToList();
+                web.PostBack(Settings, form.Append(save));
+                string expected = (set[0] == "" ? "0" : "1") + "|1|" + set[2];
+                Assert.Equal(expected, Stored("concat_ws('|', CreateFileLastDownload, IsClearAfterDownload, CheckMisedLogsDays)"));
+
+                web.Get(Settings);
+                web.PostBack(Settings, Shown(web.Html).Append(save));
+                Assert.Contains("DataCollectorService Settings Saved Successfully", web.Html);
+                Assert.Equal(expected, Stored("concat_ws('|', CreateFileLastDownload, IsClearAfterDownload, CheckMisedLogsDays)"));
+            }
+        }
+
         [Fact]
         public void LoadSelectsTheStoredSeparatorsNoneIncluded()
         {
