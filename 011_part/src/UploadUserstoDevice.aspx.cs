@@ -226,7 +226,7 @@ public partial class UploadUserstoDevice : System.Web.UI.Page
 
                     // Counting Bio Data
                     IsPassword = BioPassword == "" ? "No" : "Yes";
-                    IsFaceTmp = "No";
+                    IsFaceTmp = drfaceCount != null ? "Yes" : "No";
                     List<int> fidlst = new List<int>();
                     foreach (DataRow drFP in drfpCount)
                     {

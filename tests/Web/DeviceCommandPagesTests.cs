@@ -51,15 +51,22 @@ namespace eTimeMate.Tests.Web
         [Fact]
         public void UploadUsersQueuesUserInfoCardFingerprintsAndFaceForEachPickedDevice()
         {
-            string d1 = Code("UA"), d2 = Code("UB"), e1 = Code(""), e2 = Code("");
+            string d1 = Code("UA"), d2 = Code("UB"), e1 = Code(""), e2 = Code(""), e3 = Code("");
             Device(d1); Device(d2);
-            Employees(e1, e2);
-            TestDb.Run("insert into EmployeesBio(EmployeeCodeInDevice, EmployeeName, Privilege, BioPassword, CardNumber) values(?, 'X', 0, '', '12345678'), (?, 'Y', 1, '4321', '')", e1, e2);
-            Template(e1, 0, "TPL-A0", "FP"); Template(e1, 6, "TPL-A6", null); Template(e2, 50, "FACE-B", "Face");
+            Employees(e1, e2, e3);
+            TestDb.Run("insert into EmployeesBio(EmployeeCodeInDevice, EmployeeName, Privilege, BioPassword, CardNumber) values(?, 'X', 0, '', '12345678'), (?, 'Y', 1, '4321', ''), (?, 'Z', 0, '', '')", e1, e2, e3);
+            Template(e1, 0, "TPL-A0", "FP"); Template(e1, 6, "TPL-A6", null); Template(e2, 50, "FACE-B", "Face"); Template(e3, 50, "FACE-C", "Face"); Template(e3, 1, "TPL-C1", "FP");
 
             WebSession web = SignIn();
             web.Get("UploadUserstoDevice.aspx");
             ShowAll(web, "UploadUserstoDevice.aspx");
+            // The Fingerprints and Face columns of each employee's row.
+            Assert.Equal(new[] { "2|No", "0|Yes", "1|Yes" }, new[] { e1, e2, e3 }.Select(e =>
+            {
+                string[] cells = Regex.Matches(Regex.Match(web.Html, "name=\"Grid_Users\\$sel\" value=\"\\d+\" /></td>(<td>" + e + "</td>(?:<td>[^<]*</td>)*)").Groups[1].Value, "<td>([^<]*)</td>")
+                    .Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+                return cells[9] + "|" + cells[13];
+            }));
             web.PostBack("UploadUserstoDevice.aspx", new[] { Field("Grid_Device$sel", Row(web, "Grid_Device", d1)), Field("Grid_Device$sel", Row(web, "Grid_Device", d2)),
                 Field("Grid_Users$sel", Row(web, "Grid_Users", e1)), Field("Grid_Users$sel", Row(web, "Grid_Users", e2)),
                 Field("chk_IsCard", "on"), Field("chk_IsFinger", "on"), Field("chk_Face", "on"), Field("btn_Upload", "Upload") });
