@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Web.UI.WebControls;
 using ralroNor.Data_Access_Layler;
@@ -148,11 +147,7 @@ namespace eTimeMate.Tests.Library
             partner.SaveLMSFirsttimeLogin();
             Assert.Equal(new DateTime(2001, 2, 3), partner.GetLMSFirstTimeLogin());
 
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string url = "http://127.0.0.1:" + port + "/lead/index.php/login/user/";
+            string url = "http://127.0.0.1:" + eTimeMate.Tests.Service.Messaging.FreePort() + "/lead/index.php/login/user/";
             using (HttpListener listener = new HttpListener())
             {
                 listener.Prefixes.Add(url);

@@ -119,7 +119,7 @@ namespace eTimeMate.Tests.Service
             File.WriteAllText(Path.Combine(remote, fileName), "yesterday's file\r\n");
             CustomizeFormat(1, "yyyyMMdd");
             TestDb.Run("update CustomizeFormatSettings set LastLogDownloadDate=?", day.AddHours(12));
-            int port = DeviceJobs.FreePort();
+            int port = Messaging.FreePort();
             using (Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -u etm -P secret -w -d " + remote) { UseShellExecute = false, RedirectStandardError = true }))
             {
                 DeviceJobs.WaitForPort(port);
@@ -254,15 +254,6 @@ namespace eTimeMate.Tests.Service
             {
                 management.SaveDataCollectorServiceDetails(before);
             }
-        }
-
-        internal static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         internal static void WaitForPort(int port)
