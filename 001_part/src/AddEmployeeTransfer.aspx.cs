@@ -126,7 +126,12 @@ public partial class AddEmployeeTransfer : System.Web.UI.Page
         // as selected values.
         htListRecords.Add("Designation", cmb_Designation.Text);
         htListRecords.Add("Location", cmb_Location.Text);
-        // Throws if no effective date is picked, since SelectedDate is then null.
+        // A message is shown if no effective date is picked, since SelectedDate is then null.
+        if (!dtp_RadDatePicker.SelectedDate.HasValue)
+        {
+            MessageBox("Please select the effective date.");
+            return;
+        }
         htListRecords.Add("EffectiveFrom", dtp_RadDatePicker.SelectedDate.Value.ToString("yyyy-MM-dd"));
 
         strMsg = EmpMgt.TransferAndEditEmployee(htListRecords);
