@@ -166,19 +166,21 @@ public partial class Reports_DeviceLogsMatrixReport : System.Web.UI.Page
         strheader = strheader + "" +  Environment.NewLine;
         fulldata = strheader + actulData;
 
-        // Every export uses the same fixed file name, so the old file is deleted and then
+        // Every export uses its own file name, so any old file with that name is deleted and then
         // rewritten.
-        if (System.IO.File.Exists(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs.csv"))
+        string strCsvPath = Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs_" + Guid.NewGuid().ToString("N") + ".csv";
+        if (System.IO.File.Exists(strCsvPath))
         {
-            System.IO.File.Delete(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs.csv");
+            System.IO.File.Delete(strCsvPath);
         }
-        System.IO.File.WriteAllText(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs.csv", fulldata);
+        System.IO.File.WriteAllText(strCsvPath, fulldata);
         dtbl.Dispose();
         // The page output is cleared so the response carries only the CSV file.
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"" + "EmployeeDeviceLogs.csv" + "\"");
-        Response.WriteFile(Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs.csv");
+        Response.WriteFile(strCsvPath, true);
+        System.IO.File.Delete(strCsvPath);
         // Response.End stops the rest of the page from being processed.
         Response.End();
         MessageBox("Employee Device Logs Exported Successfully.");
