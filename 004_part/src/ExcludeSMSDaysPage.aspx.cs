@@ -85,9 +85,9 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
     private void SaveExcludeDays()
     {
         string Excludedays = "";
-        foreach (GridDataItem item in Grid_ExludeSMSDays.Items)
+        foreach (string day in GetListedDays())
         {
-            String dtFormat = Convert.ToDateTime(item.GetDataKeyValue("ExcludeDays")).ToString("yyyy-MM-dd");
+            String dtFormat = Convert.ToDateTime(day).ToString("yyyy-MM-dd");
             // The stored form is "yyyy-MM-dd," repeated, e.g. "2024-01-05,2024-01-07,". The
             // replace only matches a date with a comma on both sides, so the first entry is never
             // removed and duplicates of it stay.
@@ -115,6 +115,8 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
 
     protected void btn_Add_Click(object sender, EventArgs e)
     {
+        if (!dtp_ExcludeDate.SelectedDate.HasValue)
+            return;
         IsDirtyLoad = true;
         string Excludedays = "";
         Excludedays = dtp_ExcludeDate.SelectedDate.Value.ToString("yyyy-MM-dd");
@@ -143,9 +145,9 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
     {
         string Excludedays = "";
         string SelExcludedays = "";
-        foreach (GridDataItem item in Grid_ExludeSMSDays.Items)
+        foreach (string day in GetListedDays())
         {
-            DateTime date = Convert.ToDateTime(item.GetDataKeyValue("ExcludeDays"));
+            DateTime date = Convert.ToDateTime(day);
             string dtFormat = date.ToString("yyyy-MM-dd");
             Excludedays = Excludedays.Replace("," + (dtFormat) + ",", ",");
             Excludedays += (dtFormat) + ",";
@@ -157,10 +159,12 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
             SelExcludedays += (dtFormat) + ",";
         }
 
-        // Selected dates are removed as one joined substring, so this only works when they sit
-        // next to each other in the same order in the grid list. Any other selection leaves the
-        // list unchanged.
-        ExcludeDays = Excludedays.Replace(SelExcludedays, "");
+        // Each selected date is removed from the list on its own, together with its comma.
+        foreach (string sel in SelExcludedays.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            Excludedays = Excludedays.Replace(sel + ",", "");
+        }
+        ExcludeDays = Excludedays;
         ralroNor.Data_Access_Layler.SettingsManagement objSettingsManagement = new ralroNor.Data_Access_Layler.SettingsManagement();
 
         // Only the ExcludeDays value is written here. The checkbox flags are saved only by
@@ -190,11 +194,11 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
         else
         {
             string Excludedays = "";
-            // Grid_ExludeSMSDays.Items holds only the rows of the current page, so with paging the
-            // rebuilt list keeps just that page plus the new date.
-            foreach (GridDataItem item in Grid_ExludeSMSDays.Items)
+            // The full list last bound to the grid is kept in view state, so the rebuilt list
+            // keeps the dates of every page plus the new date.
+            foreach (string day in GetListedDays())
             {
-                DateTime date = Convert.ToDateTime(item.GetDataKeyValue("ExcludeDays"));
+                DateTime date = Convert.ToDateTime(day);
                 string dtFormat = date.ToString("yyyy-MM-dd");
                 Excludedays = Excludedays.Replace("," + (dtFormat) + ",", ",");
                 Excludedays += (dtFormat) + ",";
@@ -207,6 +211,7 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
         }
 
         ExcludeDays = excludeDays;
+        ViewState["ExcludeDays"] = ExcludeDays;
 
         DataTable dt = new DataTable(ExcludeDays);
         dt.Columns.Add("DayName");
@@ -232,6 +237,11 @@ public partial class ExcludeSMSDaysPage : System.Web.UI.Page
         Grid_ExludeSMSDays.DataSource = dt;
         Grid_ExludeSMSDays.DataBind();
 
+    }
+
+    private string[] GetListedDays()
+    {
+        return Convert.ToString(ViewState["ExcludeDays"]).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
     }
 
     private void MessageBox(string str)

@@ -150,6 +150,17 @@ namespace eTimeMate.Tests.Web
         }
 
         [Fact]
+        public void SaveKeepsTheDaysOfEveryGridPage()
+        {
+            string days = string.Concat(Enumerable.Range(1, 12).Select(d => "2034-01-" + d.ToString("00") + ","));
+            TestDb.Scalar("update ExcludeSMSDays set ExcludeDays=?", days);
+            var web = new WebSession();
+            web.Get(Days);
+            web.PostBack(Days, new Dictionary<string, string> { { "btn_Close", "Save" } });
+            Assert.Equal(days, TestDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
+        }
+
+        [Fact]
         public void ADayAddedAgainIsKeptOnceAndNoDateAddsNothing()
         {
             TestDb.Scalar("update ExcludeSMSDays set ExcludeDays=?", "2033-05-01,2033-05-02,");
@@ -161,7 +172,7 @@ namespace eTimeMate.Tests.Web
 
             web.Get(Days);
             web.PostBack(Days, new Dictionary<string, string> { { "dtp_ExcludeDate", "" }, { "RadButton2", "Add" } });
-            Assert.Equal(500, web.Status);
+            Assert.Equal(200, web.Status);
             Assert.Equal("2033-05-01,2033-05-02,", TestDb.Scalar("select ExcludeDays from ExcludeSMSDays"));
         }
     }
