@@ -33,15 +33,18 @@ public partial class ExportEmployeeDetails : System.Web.UI.Page
         }
         string[] Lines = AllEmployeeDetails.Split('\n');
 
-        if (File.Exists(Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails.csv"))
+        // Every export uses its own file name, so two users exporting at once don't share a file.
+        string strCsvPath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+        if (File.Exists(strCsvPath))
         {
-            File.Delete(Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails.csv");
+            File.Delete(strCsvPath);
         }
-        File.WriteAllText(Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails.csv", AllEmployeeDetails);
+        File.WriteAllText(strCsvPath, AllEmployeeDetails);
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeDetails.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails.csv");
+        Response.WriteFile(strCsvPath, true);
+        File.Delete(strCsvPath);
         Response.End();
     }
 
@@ -55,11 +58,13 @@ public partial class ExportEmployeeDetails : System.Web.UI.Page
         }
         string[] Lines = AllEmployeeDetails.Split(new char[] { '\n' }); 
 
-        System.IO.File.WriteAllLines(Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails.csv", Lines);
+        string strCsvPath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+        System.IO.File.WriteAllLines(strCsvPath, Lines);
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeOtherDetails.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails.csv");
+        Response.WriteFile(strCsvPath, true);
+        File.Delete(strCsvPath);
         Response.End();
     }
 
@@ -67,14 +72,15 @@ public partial class ExportEmployeeDetails : System.Web.UI.Page
     {
         ralroNor.Data_Access_Layler.EmployeeManagement EmpMgt = new ralroNor.Data_Access_Layler.EmployeeManagement();
         System.Data.DataTable dt = EmpMgt.ExportEmployeeOtherDetailsDatatable();
-        string FileName = "EmployeeOtherDetails.csv";
-        string Sourcefile = AppDomain.CurrentDomain.BaseDirectory + @"FileUpload_PostedFile\" + FileName;
+        string FileName = "EmployeeOtherDetails.xlsx";
+        string Sourcefile = AppDomain.CurrentDomain.BaseDirectory + @"FileUpload_PostedFile\" + Guid.NewGuid().ToString("N") + FileName;
         ralroNor.CreateExcelFile.CreateExcelDocument(dt, Sourcefile);
 
         Response.Clear();
-        Response.ContentType = "application/CSV";
-        Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeOtherDetails.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails.csv");
+        Response.ContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
+        Response.AddHeader("content-disposition", "attachment; filename=\"" + FileName + "\"");
+        Response.WriteFile(Sourcefile, true);
+        File.Delete(Sourcefile);
         Response.End();
     }
 }

@@ -75,7 +75,7 @@ namespace eTimeMate.Tests.Web
 
             web.Get("exportemployeedetails.aspx?ActionName=ExportEmployeeOtherDetails");
 
-            Assert.Equal("EmployeeOtherDetails.csv", web.FileName);
+            Assert.Equal("EmployeeOtherDetails.xlsx", web.FileName);
             List<string> rows = Rows(web.Body);
             Assert.Equal("EmployeeCode,FatherName,MotherName,ResidentialAddress,PermanentAddress,ContactNo,Email,DOB,PlaceOfBirth,Nomenee1,Nomenee2,Remarks,BloodGroup", rows[0]);
             Assert.Contains("E" + u + "1,Father1,,,,,,,,,,,O+", rows);
