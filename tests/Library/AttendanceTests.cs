@@ -111,6 +111,8 @@ namespace eTimeMate.Tests.Library
                 Assert.Equal("Month Updated Successfully.", months.AddorEditAttMonth(new Hashtable { { "PayrollMonthId", february }, { "IsAttendanceLocked", 1 } },
                     "PayrollMonthId=" + february));
                 Assert.True(months.IsAttendanceLocked(year + "-02-03", year + "-02-05"));
+                months.AddorEditAttMonth(new Hashtable { { "PayrollMonthId", january }, { "IsAttendanceLocked", 0 } }, "PayrollMonthId=" + january);
+                Assert.True(months.IsAttendanceLocked(year + "-01-30", year + "-02-02"));
             }
             finally
             {

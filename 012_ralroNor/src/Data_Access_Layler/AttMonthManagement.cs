@@ -61,7 +61,8 @@ namespace ralroNor.Data_Access_Layler
                 if (dr != null)
                 {
                     bool IsAttendanceLocked = Convert.ToBoolean (dr["IsAttendanceLocked"]);
-                    return IsAttendanceLocked;
+                    if (IsAttendanceLocked)
+                        return true;
                 }
              }
             return isAttendanceLocked;
