@@ -575,8 +575,8 @@ namespace ralroNor.Data_Access_Layler
                     AbsentMark = "½Present On Leave" + LeaveStatus;
                     strStatuscode = "½P" + LeaveStatus;
                     strDetailedStatusCode = "½P" + LeaveStatus;
-                    PresentInt = 0;
-                    AbsentInt = 0.5;
+                    PresentInt = 0.5;
+                    AbsentInt = 0;
                 }
                 else if (Convert.ToBoolean(objAttendanceLogs.IsOnLeave) == true && objAttendanceLogs.LeaveStatus != "1.00" && App_Category_IsCalculateHalfForLessWorkDuration == true && objAttendanceLogs.Duration > App_Category_CalculateAbsentWorkdurationisLessThanMins)
                 {
@@ -1052,11 +1052,11 @@ namespace ralroNor.Data_Access_Layler
                             else
                             {
                                 StatusValue = "Deduct Half Day leave Late By and  Deduct Half Day leave Early By";
-                                AbsentMark = "½Leave+½Absent";
-                                strStatuscode = "½L+½A";
-                                strDetailedStatusCode = "½L+½A";
+                                AbsentMark = "½Leave+½Leave";
+                                strStatuscode = "½L+½L";
+                                strDetailedStatusCode = "½L+½L";
                                 PresentInt = 0;
-                                AbsentInt = 0.5;
+                                AbsentInt = 0;
                             }
                         }
                     }
@@ -1213,7 +1213,7 @@ namespace ralroNor.Data_Access_Layler
                         StatusValue = "Full Day Absent for Cotinuous Late Recurring";
                         AbsentMark = "A";
                         strStatuscode = "ACL";
-                        strDetailedStatusCode = "AP";
+                        strDetailedStatusCode = "A";
                         PresentInt = 0;
                         AbsentInt = 1;
                     }
