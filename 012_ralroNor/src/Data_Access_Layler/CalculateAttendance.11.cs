@@ -41,7 +41,7 @@ namespace ralroNor.Data_Access_Layler
                 {
                     DateTime PreviousDate = Convert.ToDateTime(AttendanceDate);
                     PreviousDate = PreviousDate.AddDays(-1);
-                    GetEmployeePreviousDayShift(EmployeeId, PreviousDate.ToString("yyyy-MM-dd"));
+                    iPreviousShift = GetEmployeePreviousDayShift(EmployeeId, PreviousDate.ToString("yyyy-MM-dd"));
                 }
             }
             return iPreviousShift;
@@ -128,6 +128,10 @@ namespace ralroNor.Data_Access_Layler
             {
                 FromDateString = (Convert.ToDateTime(AttendanceDate).Year - 1).ToString() + "-" + 12 + "-" + Day;
             }
+            if (Convert.ToDateTime(AttendanceDate).Month == 1 && Convert.ToDateTime(AttendanceDate).Day < App_MasterSettings_AttendanceLockOn)
+            {
+                FromDateString = (Convert.ToDateTime(AttendanceDate).Year - 1).ToString() + "-" + Month + "-" + Day;
+            }
             PresentConCont = Employee_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + FromDateString + "' and AttendanceDate<='" + FromDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PCL','ACL','L_CL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
 
             if (PresentConCont.Length > 0)
@@ -169,6 +173,10 @@ namespace ralroNor.Data_Access_Layler
                 if (Month == 0)
                 {
                     FromDateString = (Convert.ToDateTime(AttendanceDate).Year - 1).ToString() + "-" + 12 + "-" + Day;
+                }
+                if (Convert.ToDateTime(AttendanceDate).Month == 1 && Convert.ToDateTime(AttendanceDate).Day < App_MasterSettings_AttendanceLockOn)
+                {
+                    FromDateString = (Convert.ToDateTime(AttendanceDate).Year - 1).ToString() + "-" + Month + "-" + Day;
                 }
                 // The newest row with a carry-forward status holds the minutes left over from the
                 // last deduction. The minute sum then restarts from that row's date.
@@ -217,6 +225,10 @@ namespace ralroNor.Data_Access_Layler
                 if (Month == 0)
                 {
                     FromDateString = (Convert.ToDateTime(AttendanceDate).Year - 1).ToString() + "-" + 12 + "-" + Day;
+                }
+                if (Convert.ToDateTime(AttendanceDate).Month == 1 && Convert.ToDateTime(AttendanceDate).Day < App_MasterSettings_AttendanceLockOn)
+                {
+                    FromDateString = (Convert.ToDateTime(AttendanceDate).Year - 1).ToString() + "-" + Month + "-" + Day;
                 }
                 // This is the early-side counterpart of the late carry check, using the early
                 // carry-forward statuses.
