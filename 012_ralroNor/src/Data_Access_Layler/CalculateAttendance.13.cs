@@ -61,7 +61,7 @@ namespace ralroNor.Data_Access_Layler
                     attenLogID = 0;
                 else
                     attenLogID = System.Convert.ToInt64(dr["AttendanceLogId"]);
-                if (dr["OverTimeE"] != null)
+                if (dr["OverTimeE"] != DBNull.Value)
                     overtimeE = System.Convert.ToInt16(dr["OverTimeE"]);
                 if (dr["IsOverTimeOverride"] != DBNull.Value)
                     overtime1 = System.Convert.ToInt16(dr["IsOverTimeOverride"]);
