@@ -251,7 +251,7 @@ namespace ralroNor.Data_Access_Layler
                 }
                 catch (Exception e)
                 {
-                    qry = "CREATE UNIQUE NONCLUSTERED INDEX IX_AttendanceDate_EmployeeId_" + TableName + " ON dbo." + TableName + " (EmployeeId ASC, AttendanceDate ASC)";
+                    qry = "CREATE UNIQUE NONCLUSTERED INDEX IX_AttendanceLogId_" + TableName + " ON dbo." + TableName + " (AttendanceLogId ASC)";
                     eTime_ExecuteNonQuery(qry);
                 }
 
