@@ -29,10 +29,9 @@ namespace ralroNor.Data_Access_Layler
                 App_Shift_BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + App_MasterSettings_ShiftBeginTime);
                 App_Shift_EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + App_MasterSettings_ShiftEndTime);
 
-                // The duration is the number of minutes from begin to end on the same date. For
-                // 09:00 to 18:00 that is 540. For a begin time later than the end, the value is
-                // negative because the end is moved to the next day only further down.
-                App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, App_Shift_EndTime));
+                // The duration is the number of minutes from begin to end. For 09:00 to 18:00
+                // that is 540. For a begin time later than the end, the end is taken on the next day.
+                App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, (App_Shift_BeginTime > App_Shift_EndTime ? App_Shift_EndTime.AddDays(1) : App_Shift_EndTime)));
             }
             else if (drArr.Length > 0)
             {
@@ -311,10 +310,9 @@ namespace ralroNor.Data_Access_Layler
                                 // far above any real minute difference, so this shift can't win on
                                 // begin time.
                                 ItemScoreBegin.Add(50000);
-                                // The continue skips the end score for this shift, so ItemScoreEnd
-                                // can be shorter than Shiftdr when a shift group is set. In that
-                                // case an ItemScoreEnd index only matches Shiftdr while no shift
-                                // has been skipped before it.
+                                // The end score gets the same placeholder, so ItemScoreEnd also
+                                // stays aligned with Shiftdr when a shift group is set.
+                                ItemScoreEnd.Add(50000);
                                 continue;
                             }
                         }
@@ -361,7 +359,7 @@ namespace ralroNor.Data_Access_Layler
                                 {
                                     SEndTime = SEndTime.AddDays(1);
                                     if (NeedAddDate)
-                                        PunchBeginShiftCalcBeginTime = Convert.ToDateTime(PunchBeginShiftCalcBeginTime).AddDays(1).ToString("yyyy-MM-dd");
+                                        PunchBeginShiftCalcBeginTime = Convert.ToDateTime(PunchBeginShiftCalcBeginTime).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
                                     objAttCalculationPunchDataView = new DataView(Employee_DeviceLogsDetails, "LogDate >= '" + SBeginTime.AddMinutes(-PunchBeginDuration).ToString("yyyy-MM-dd HH:mm:ss") + "'" + " and LogDate <='" + SEndTime.AddMinutes(PunchEndDuration).ToString("yyyy-MM-dd") + " 23:59'", "LogDate asc", DataViewRowState.CurrentRows);
 
                                     if (drAL != null && drAL["BeginTime"] != DBNull.Value && drAL["EndTime"] != DBNull.Value)
@@ -510,7 +508,7 @@ namespace ralroNor.Data_Access_Layler
                     // table for the attendance date, depending on the setting. The table is chosen
                     // by the attendance date's month even though the row searched for is an
                     // earlier day.
-                    string objDSql1 = "select top 1 ShiftId,BeginTime,EndTime from " + strTableName + " where EmployeeId=" + objAttendanceLogs.EmployeeId + " and  ShiftId>" + 5 + " and AttendanceDate<#" + objAttendanceLogs.AttendanceDate + "# order by AttendanceDate desc";
+                    string objDSql1 = "select top 1 ShiftId,BeginTime,EndTime from " + strTableName + " where EmployeeId=" + objAttendanceLogs.EmployeeId + " and  ShiftId>" + 4 + " and AttendanceDate<#" + objAttendanceLogs.AttendanceDate + "# order by AttendanceDate desc";
                     DataTable tblShift = new DataTable();
                     DataGridManagement objDataGridManagement1 = new DataGridManagement();
                     tblShift = objDataGridManagement1.getDataGridRecordsWithSQL(objDSql1);
@@ -597,8 +595,8 @@ namespace ralroNor.Data_Access_Layler
                     App_Shift_Break2Duration = Convert.ToInt16(drArrRoat[0]["Break2Duration"]);
                     App_Shift_PunchBeginDuration = Convert.ToInt16(drArrRoat[0]["PunchBeginDuration"]);
                     App_Shift_PunchEndDuration = Convert.ToInt16(drArrRoat[0]["PunchEndDuration"]);
-                    App_Shift_IsPunchBeginDuration = Convert.ToBoolean(drArrRoat[0]["IsPunchBeginDuration"]);
-                    App_Shift_IsPunchEndDuration = Convert.ToBoolean(drArrRoat[0]["IsPunchEndDuration"]);
+                    App_Shift_IsPunchBeginDuration = drArrRoat[0]["IsPunchBeginDuration"] != DBNull.Value && Convert.ToBoolean(drArrRoat[0]["IsPunchBeginDuration"]);
+                    App_Shift_IsPunchEndDuration = drArrRoat[0]["IsPunchEndDuration"] != DBNull.Value && Convert.ToBoolean(drArrRoat[0]["IsPunchEndDuration"]);
                     App_Shift_IsPartialDayApplicable = Convert.ToBoolean(drArrRoat[0]["IsPartialDayApplicable"]);
                     App_Shift_PartialDay = Convert.ToString(drArrRoat[0]["PartialDay"]);
                     App_Shift_HalfDayDays = Convert.ToString(drArrRoat[0]["HalfDayDays"]);
