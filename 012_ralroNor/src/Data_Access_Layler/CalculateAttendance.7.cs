@@ -210,6 +210,7 @@ namespace ralroNor.Data_Access_Layler
                     // can be computed from both punches.
                     objAttendanceLogs.AttCalculationPunch.Add(dtCutPunch);
                     objAttendanceLogs.OutTime = dtCutPunch.ToString("HH:mm:ss") + "(SE)";
+                    objAttendanceLogs.OutTimeDateTime = dtCutPunch.ToString("yyyy-MM-dd HH:mm:ss");
                     objAttendanceLogs.OutDeviceId = 4;
                     objAttendanceLogs.PunchRecords = objAttendanceLogs.PunchRecords + dtCutPunch.ToString("HH:mm:ss") + "(out)";
                 }
