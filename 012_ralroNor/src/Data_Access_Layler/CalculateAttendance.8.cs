@@ -71,7 +71,7 @@ namespace ralroNor.Data_Access_Layler
                     };
 
                     List<DateTime> LstBreaks;
-                    LstBreaks = objAttendanceLogs.AttCalculationPunch.Where(x => (x >= ins1.ActualBreakBeginTime && x <= ins1.ActualBreakBeginTime) || (x >= ins1.ActualBreakEndTime && x <= ins1.ActualBreakEndTime)).ToList();
+                    LstBreaks = objAttendanceLogs.AttCalculationPunch.Where(x => x >= ins1.ActualBreakBeginTime && x <= ins1.ActualBreakEndTime).ToList();
                     if (LstBreaks.Count > 1)
                     {
                         DateTime firstpunch = LstBreaks[0];
@@ -605,7 +605,7 @@ namespace ralroNor.Data_Access_Layler
                     objAttendanceLogs.Duration = 0;
                     objAttendanceLogs.OverTime = Convert.ToInt32(TotalDuration);
                     objAttendanceLogs.OverTimeE = Convert.ToInt32(TotalDuration);
-                    if (App_Category_IsDeductBreakDuInOTWOHP)
+                    if (App_Category_IsDeductBreakDuInOTWOHP && (App_Shift_IsPartialDay || !App_Category_IsDeductBreakHourFromWorkDuration))
                     {
                         objAttendanceLogs.OverTime = objAttendanceLogs.OverTime - deductBreadkMinutes;
                         objAttendanceLogs.OverTimeE = objAttendanceLogs.OverTimeE - deductBreadkMinutes;
