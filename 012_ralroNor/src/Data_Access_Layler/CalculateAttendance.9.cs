@@ -202,6 +202,7 @@ namespace ralroNor.Data_Access_Layler
                                     PUNCHINFORMATION = PUNCHINFORMATION.Remove(0, PUNCHINFORMATION.IndexOf(OUTnWithINOUTTime + "(out)") + (OUTnWithINOUTTime + "(out)").Length);
                                     InOutpunch.Add(INDateTime);
                                     InOutpunch.Add(OUTDateTime);
+                                    count = -1;
                                     break;
                                 }
                             }
@@ -486,7 +487,7 @@ namespace ralroNor.Data_Access_Layler
                     // minimum.
                     if (App_Shift_MinBreak1Duration > 0 && BreakDuration <= App_Shift_MinBreak1Duration) BreakDuration = App_Shift_MinBreak1Duration;
 
-                    if (!App_Shift_IsPartialDay && App_Category_IsDeductBreakHourFromWorkDuration)
+                    if (!App_Shift_IsPartialDay && App_Category_IsDeductBreakHourFromWorkDuration && objAttendanceLogs.Duration > 0)
                     {
                         objAttendanceLogs.Duration = objAttendanceLogs.Duration - BreakDuration;
                         objAttendanceLogs.TotalDuration = objAttendanceLogs.Duration;
