@@ -972,11 +972,11 @@ namespace ralroNor.Data_Access_Layler
                         else
                         {
                             strDetailedStatus = "Deduct Half Day leave Late By and  Deduct Half Day leave Early By";
-                            strActualStatus = "½Leave+½Absent";
-                            strDetailedStatusCode = "½L+½A";
-                            strActualStatusCode = "½L+½A";
+                            strActualStatus = "½Leave+½Leave";
+                            strDetailedStatusCode = "½L+½L";
+                            strActualStatusCode = "½L+½L";
                             fltPresent = 0;
-                            fltAbsent = .5;
+                            fltAbsent = 0;
                         }
                     }
                 }
@@ -1128,7 +1128,7 @@ namespace ralroNor.Data_Access_Layler
                     strDetailedStatus = "Full Day Absent for Cotinuous Late Recurring";
                     strActualStatus = "A";
                     strDetailedStatusCode = "ACL";
-                    strActualStatusCode = "AP";
+                    strActualStatusCode = "A";
                     fltPresent = 0;
                     fltAbsent = 1;
                 }
@@ -1384,9 +1384,9 @@ namespace ralroNor.Data_Access_Layler
 
             }
 
-            // This reads the Absent value the object already holds. The fractions computed here
-            // are only written afterwards.
-            if (objAttendanceLogs.Absent == 1)
+            // This reads the absent fraction computed above for today. The fractions are only
+            // written to the object afterwards.
+            if (fltAbsent == 1)
             {
                objAttendanceLogs.LateBy = 0;
                objAttendanceLogs.EarlyBy = 0;
