@@ -46,7 +46,8 @@ namespace ralroNor.Data_Access_Layler
         }
 
         /// <summary>
-        /// Returns 3 when no row exists for the date. Otherwise it returns that day's ShiftId.
+        /// Returns 3 when no row exists for the date. A day whose ShiftId is 1, 3 or 4 is skipped
+        /// and the day before it is tried.
         /// </summary>
         public int GetEmployeePreviousDayShift(int EmployeeId, string AttendanceDate)
         {
@@ -57,7 +58,7 @@ namespace ralroNor.Data_Access_Layler
                 retVAl = Convert.ToInt16(Drow[0]["ShiftId"]);
                 if (retVAl == 1 || retVAl == 3 || retVAl == 4)
                 {
-                    GetEmployeePreviousDayShift(EmployeeId, Convert.ToDateTime(AttendanceDate).AddDays(-1).ToString("yyyy-MM-dd"));
+                    retVAl = GetEmployeePreviousDayShift(EmployeeId, Convert.ToDateTime(AttendanceDate).AddDays(-1).ToString("yyyy-MM-dd"));
                 }
             }
             return retVAl;
@@ -75,6 +76,7 @@ namespace ralroNor.Data_Access_Layler
             IsAlreadyContinuousLatePunished = false;
             IsAlreadyContinuousEarlyPunished = false;
             int M_Startmonth = Convert.ToDateTime(AttendanceDate).Month;
+            int M_Startyear = Convert.ToDateTime(AttendanceDate).Year;
             int Startdate = 1;
             // The counting window starts on the lock day. If today's day of month is before the
             // lock day, the window starts in the previous month. For example, with lock day 26,
@@ -84,6 +86,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 Startdate = App_MasterSettings_AttendanceLockOn;
                 M_Startmonth -= 1;
+                if (M_Startmonth == 0) { M_Startmonth = 12; M_Startyear -= 1; }
             }
             else
             {
@@ -92,7 +95,7 @@ namespace ralroNor.Data_Access_Layler
             //YesterDay
             DateTime YesterDay = Convert.ToDateTime(AttendanceDate).AddDays(-1);
             //CHEKC IF IN CONTI LATE  ALREADY HAS PUNISHED ITEM
-            string SDAte = Convert.ToDateTime(AttendanceDate).Year.ToString() + "-" + M_Startmonth + "-" + Startdate;
+            string SDAte = M_Startyear.ToString() + "-" + M_Startmonth + "-" + Startdate;
             // This looks for any continuous-late punishment already recorded between the window
             // start and yesterday. The rows are sorted newest first, so element 0 is the latest
             // punished day.
@@ -119,7 +122,7 @@ namespace ralroNor.Data_Access_Layler
             YesterDay = Convert.ToDateTime(AttendanceDate).AddDays(-1);
             // The start date is rebuilt from the lock settings, so the early count ignores the
             // restart point found for lateness.
-            SDAte = Convert.ToDateTime(AttendanceDate).Year.ToString() + "-" + M_Startmonth + "-" + Startdate;
+            SDAte = M_Startyear.ToString() + "-" + M_Startmonth + "-" + Startdate;
             DataRow[] EarlyPun11 = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='"
                 + SDAte + "' and AttendanceDate<='" + YesterDay.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PCL','ACL','L_CL')", "AttendanceDate desc", DataViewRowState.CurrentRows);
             if (EarlyPun11.Length > 0)
@@ -162,7 +165,7 @@ namespace ralroNor.Data_Access_Layler
 
             //LateByMins
             YesterDay = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            SDAte = YesterDay.Year.ToString() + "-" + M_Startmonth + "-" + Startdate;
+            SDAte = M_Startyear.ToString() + "-" + M_Startmonth + "-" + Startdate;
             // The latest half-day-late or late-deduction record marks where late minutes were last
             // settled. Its LateByAdjustment is carried into the new total, and summing restarts
             // from that day.
@@ -196,7 +199,7 @@ namespace ralroNor.Data_Access_Layler
             // 20 minutes with an adjustment of 5 give 37.
             LateByMonthMins += LateByAdj;
             YesterDay = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            SDAte = YesterDay.Year.ToString() + "-" + M_Startmonth + "-" + Startdate;
+            SDAte = M_Startyear.ToString() + "-" + M_Startmonth + "-" + Startdate;
             // Early minutes follow the same pattern as late minutes, using the early-leave status
             // codes and EarlyByAdjustment.
             DataRow[] LastRecord1 = Local_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='"
