@@ -43,18 +43,18 @@ namespace ralroNor.Data_Access_Layler
             EmployeeLeaveDetailsQuery = DatewiseFilterExpressionwithFromDateAndTodate("", "LeaveDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                EmployeeLeaveDetailsQuery = EmployeeLeaveDetailsQuery + " and EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                EmployeeLeaveDetailsQuery = EmployeeLeaveDetailsQuery + " and EmployeeId in (" + EmployeesIds + ")";
             }
             // The final Id>0 term is appended in every case, so the filter always ends with a full
             // condition.
-            EmployeeLeaveDetailsQuery = EmployeeLeaveDetailsQuery + " and EmployeeLeaveEntryId>0";
+            EmployeeLeaveDetailsQuery = EmployeeLeaveDetailsQuery + " and IsApproved=true and EmployeeLeaveEntryId>0";
 
             EmployeeSpecialDetailsQuery = DatewiseFilterExpressionwithFromDateAndTodate("", "SpecialEntryDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                EmployeeSpecialDetailsQuery = EmployeeSpecialDetailsQuery + " and Employees.EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                EmployeeSpecialDetailsQuery = EmployeeSpecialDetailsQuery + " and Employees.EmployeeId in (" + EmployeesIds + ")";
             }
-            EmployeeSpecialDetailsQuery = EmployeeSpecialDetailsQuery + " and EmployeeSpecialEntryId>0";
+            EmployeeSpecialDetailsQuery = EmployeeSpecialDetailsQuery + " and IsApproved=true and EmployeeSpecialEntryId>0";
 
             // The trailing "DepartmentShiftId>0" closes the chain of " and " fragments, so the
             // expression stays complete whether or not the department clause is added.
@@ -81,9 +81,9 @@ namespace ralroNor.Data_Access_Layler
 
             if (EmployeesIds != "")
             {
-                EmployeeShiftQuery = EmployeeShiftQuery + " and EmployeeId in (" + EmployeesIds + ") and ";
+                EmployeeShiftQuery = EmployeeShiftQuery + " and EmployeeId in (" + EmployeesIds + ")";
             }
-            EmployeeShiftQuery = EmployeeShiftQuery + " EmployeeShiftId>0";
+            EmployeeShiftQuery = EmployeeShiftQuery + " and EmployeeShiftId>0";
             // The attendance log window is widened by five days on each side of the range, so a
             // range from the 10th to the 20th reads the 5th through the 25th.
             AttendanceLogsDateTimeDetailsQuery = " AttendanceDate between #" + Convert.ToDateTime(FromDate).AddDays(-5).ToString("yyyy-MM-dd") + "# and #" + Convert.ToDateTime(ToDate).AddDays(5).ToString("yyyy-MM-dd") + "# ";
