@@ -41,9 +41,9 @@ namespace ralroNor.Data_Access_Layler
                 App_Shift_ShiftId = 2;
                 App_Shift_BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + App_MasterSettings_ShiftBeginTime);
                 App_Shift_EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + App_MasterSettings_ShiftEndTime);
-                // Minutes between begin and end, taken before the overnight roll further down. For
-                // example, 09:00 to 18:00 gives 540.
-                App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, App_Shift_EndTime));
+                // Minutes between begin and end, counting an end earlier than the begin as next day.
+                // For example, 09:00 to 18:00 gives 540.
+                App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, App_Shift_BeginTime > App_Shift_EndTime ? App_Shift_EndTime.AddDays(1) : App_Shift_EndTime));
             }
             else if (App_Employee_ShiftRotationMasterId > 0 && EmployeeShiftRotationMaster.Length > 0)
             {
@@ -124,7 +124,7 @@ namespace ralroNor.Data_Access_Layler
                 App_Shift_PartialDayBeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr[0]["PartialDayBeginTime"]);
                 App_Shift_PartialDayEndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr[0]["PartialDayEndTime"]);
                 App_Shift_IsMarkHalfDayTime = dr[0]["IsMarkHalfDayTime"] != DBNull.Value && Convert.ToBoolean(dr[0]["IsMarkHalfDayTime"]);
-                // Only this branch defaults a null MarkHalfDayTime, to 23:59 on the attendance
+                // This branch defaults a null MarkHalfDayTime to 23:59 on the attendance
                 // date.
                 App_Shift_MarkHalfDayTime = dr[0]["MarkHalfDayTime"] == DBNull.Value ? Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + "23:59") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr[0]["MarkHalfDayTime"].ToString());
                 App_Shift_HalfDayStartFrom = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr[0]["HalfDayStartFrom"].ToString());
@@ -163,7 +163,7 @@ namespace ralroNor.Data_Access_Layler
                 App_Shift_IsPartialDay2Applicable = drDepShift[0]["IsPartialDay2Applicable"] != DBNull.Value && Convert.ToBoolean(drDepShift[0]["IsPartialDay2Applicable"]);
                 App_Shift_PartialDay2 = Convert.ToString(drDepShift[0]["PartialDay2"]);
                 App_Shift_HalfDay2Days = Convert.ToString(drDepShift[0]["HalfDay2Days"]);
-                App_Shift_IsMarkHalfDayTime = Convert.ToBoolean(drDepShift[0]["IsMarkHalfDayTime"]);
+                App_Shift_IsMarkHalfDayTime = drDepShift[0]["IsMarkHalfDayTime"] != DBNull.Value && Convert.ToBoolean(drDepShift[0]["IsMarkHalfDayTime"]);
                 App_Shift_MarkHalfDayTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + drDepShift[0]["MarkHalfDayTime"].ToString());
                 App_Shift_HalfDayStartFrom = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + drDepShift[0]["HalfDayStartFrom"].ToString());
                 App_Shift_HalfDayGraceTime = drDepShift[0]["HalfDayGraceTime"] != DBNull.Value ? Convert.ToInt16(drDepShift[0]["HalfDayGraceTime"]) : 0;
@@ -262,9 +262,8 @@ namespace ralroNor.Data_Access_Layler
                         App_Shift_IsMarkHalfDayTime = dr1["IsMarkHalfDayTime"] != DBNull.Value && Convert.ToBoolean(dr1["IsMarkHalfDayTime"]);
                         App_Shift_MarkHalfDayTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr1["MarkHalfDayTime"].ToString());
                         // This replaces the value set on the line above. The 11:00 default is
-                        // chosen by whether HalfDayDays is null, not by whether MarkHalfDayTime is
-                        // null.
-                        App_Shift_MarkHalfDayTime = dr1["HalfDayDays"] == DBNull.Value ? Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + "11:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr1["MarkHalfDayTime"].ToString());
+                        // used when MarkHalfDayTime is null.
+                        App_Shift_MarkHalfDayTime = dr1["MarkHalfDayTime"] == DBNull.Value ? Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + "11:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + dr1["MarkHalfDayTime"].ToString());
                         App_Shift_IsPartialDay2Applicable = dr1["IsPartialDay2Applicable"] != DBNull.Value && Convert.ToBoolean(dr1["IsPartialDay2Applicable"]);
                         App_Shift_PartialDay2 = dr1["PartialDay2"] == DBNull.Value ? "" : Convert.ToString(dr1["PartialDay2"]);
                         App_Shift_HalfDay2Days = dr1["HalfDay2Days"] == DBNull.Value ? "" : Convert.ToString(dr1["HalfDay2Days"]);
@@ -303,8 +302,8 @@ namespace ralroNor.Data_Access_Layler
                     App_Shift_Break2Duration = Convert.ToInt16(Newdr[0]["Break2Duration"]);
                     App_Shift_PunchBeginDuration = Convert.ToInt16(Newdr[0]["PunchBeginDuration"]);
                     App_Shift_PunchEndDuration = Convert.ToInt16(Newdr[0]["PunchEndDuration"]);
-                    App_Shift_IsPunchBeginDuration = Convert.ToBoolean(Newdr[0]["IsPunchBeginDuration"]);
-                    App_Shift_IsPunchEndDuration = Convert.ToBoolean(Newdr[0]["IsPunchEndDuration"]);
+                    App_Shift_IsPunchBeginDuration = Newdr[0]["IsPunchBeginDuration"] != DBNull.Value && Convert.ToBoolean(Newdr[0]["IsPunchBeginDuration"]);
+                    App_Shift_IsPunchEndDuration = Newdr[0]["IsPunchEndDuration"] != DBNull.Value && Convert.ToBoolean(Newdr[0]["IsPunchEndDuration"]);
                     App_Shift_IsPartialDayApplicable = Convert.ToBoolean(Newdr[0]["IsPartialDayApplicable"]);
                     App_Shift_PartialDay = Convert.ToString(Newdr[0]["PartialDay"]);
                     App_Shift_HalfDayDays = Convert.ToString(Newdr[0]["HalfDayDays"]);
