@@ -654,7 +654,7 @@ namespace ralroNor.Data_Access_Layler
                     objAttendanceLogs.Duration = 0;
                     objAttendanceLogs.OverTime = Convert.ToInt16( OverTime);
                     objAttendanceLogs.OverTimeE = Convert.ToInt16( OverTime);
-                    if (App_Category_IsDeductBreakDuInOTWOHP)
+                    if (App_Category_IsDeductBreakDuInOTWOHP && (App_Shift_IsPartialDay || !App_Category_IsDeductBreakHourFromWorkDuration))
                     {
                         objAttendanceLogs.OverTime = objAttendanceLogs.OverTime - BreakHours;
                         objAttendanceLogs.OverTimeE = objAttendanceLogs.OverTimeE - BreakHours;
