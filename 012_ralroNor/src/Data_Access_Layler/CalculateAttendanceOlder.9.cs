@@ -181,6 +181,7 @@ namespace ralroNor.Data_Access_Layler
 
                                     finalShiftDates.Add(dtIn);
                                     finalShiftDates.Add(dtOut);
+                                    j = -1;
                                     break;
                                 }
                             }
@@ -279,7 +280,7 @@ namespace ralroNor.Data_Access_Layler
                     {
                         // The break is taken off after the overtime cap, so overtime minutes are
                         // not reduced by it. It is skipped for partial-day shifts.
-                        objAttendanceLogs.Duration = objAttendanceLogs.Duration - extendedBreakHour;
+                        objAttendanceLogs.Duration = Math.Max(0, objAttendanceLogs.Duration - extendedBreakHour);
                     }
                 }
             }
