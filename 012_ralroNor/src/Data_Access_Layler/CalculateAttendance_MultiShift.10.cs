@@ -147,8 +147,8 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = ("Absent for Less Work Duration on Restricted Holiday" + l_LT);
                     objMultiShiftAttendanceLogs.MultiShift3Status = ("Absent On Restricted Holiday" + l_LT);
 
-                    objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = (l_LT);
-                    objMultiShiftAttendanceLogs.MultiShift3StatusCode = ("ALD" + l_LT);
+                    objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "ALD" + l_LT;
+                    objMultiShiftAttendanceLogs.MultiShift3StatusCode = l_LT;
                 }
                 else if ((Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) == true) && App_Category_IsCalculateHalfForLessWorkDuration == true
                     && objMultiShiftAttendanceLogs.MultiShiftId3Duration < App_Category_CalculateHalfForLessWorkDurationMins)
@@ -276,7 +276,7 @@ namespace ralroNor.Data_Access_Layler
 
 
                 else if (App_Category_IsDeduct_Le_Ab_LateByMins == true && App_Category_IsMarkHalfDay_LateBy == true
-                    && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+                    && objMultiShiftAttendanceLogs.MultiShiftId3LateBy > App_Category_MarkHalfDay_LateByMins)
                 {
                     objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Mark Half Day Late By";
                     objMultiShiftAttendanceLogs.MultiShift3Status = "1/2Present";
@@ -287,7 +287,7 @@ namespace ralroNor.Data_Access_Layler
                 }
                 //OutTime MarkHalfDay// //OutTime MarkHalfDay// 
                 else if (App_Category_IsDeduct_Le_Ab_EarlByMins == true && App_Category_IsMarkHalfDay_EarlyGoing == true
-                    && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+                    && objMultiShiftAttendanceLogs.MultiShiftId3EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
                 {
                     objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Mark Half Day Early By";
                     objMultiShiftAttendanceLogs.MultiShift3Status = "1/2Present";
