@@ -135,8 +135,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + strLeaveTypeCode;
                 objMultiShiftAttendanceLogs.MultiShift4Status = "Absent On Restricted Holiday" + strLeaveTypeCode;
-                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = strLeaveTypeCode;
-                objMultiShiftAttendanceLogs.MultiShift4StatusCode = "ALD" + strLeaveTypeCode;
+                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = "ALD" + strLeaveTypeCode;
+                objMultiShiftAttendanceLogs.MultiShift4StatusCode = strLeaveTypeCode;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId4Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {
@@ -252,7 +252,7 @@ namespace ralroNor.Data_Access_Layler
              //----------end of weekoff ---------------
 
             //--------start of mark half day in late by min
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId4LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // This is reached only on a plain working day with time worked that passed the
                 // duration checks. Both the deduct flag and the mark flag must be on, and lateness
@@ -265,7 +265,7 @@ namespace ralroNor.Data_Access_Layler
             }
 
             //--------start of mark half day in early by min
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId4EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // This is checked after the late rule, so a record that is both late and early
                 // past their thresholds gets ½PL, not ½PE.
