@@ -124,12 +124,10 @@ namespace ralroNor.Data_Access_Layler
 
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateAbsentWorkdurationisLessThan && objMultiShiftAttendanceLogs.MultiShiftId5Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins)
             {
-                // For this day type the status code carries ALD and the detailed code holds only
-                // the suffix.
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + strOnLeave;
                 objMultiShiftAttendanceLogs.MultiShift5Status = "Absent On Restricted Holiday" + strOnLeave;
-                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "" + strOnLeave;
-                objMultiShiftAttendanceLogs.MultiShift5StatusCode = "ALD" + strOnLeave;
+                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "ALD" + strOnLeave;
+                objMultiShiftAttendanceLogs.MultiShift5StatusCode = strOnLeave;
             }
 
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId5Duration < App_Category_CalculateHalfForLessWorkDurationMins)
@@ -142,10 +140,9 @@ namespace ralroNor.Data_Access_Layler
 
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && objMultiShiftAttendanceLogs.MultiShiftId5Duration > 0)
             {
-                // The detailed code stays "½PLD" even on this full-presence branch, as written.
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Present On Restricted Holiday" + strOnLeave;
                 objMultiShiftAttendanceLogs.MultiShift5Status = "Present On Restricted Holiday" + strOnLeave;
-                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "½PLD" + strOnLeave;
+                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "P" + strOnLeave;
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "P" + strOnLeave;
             }
 
@@ -246,22 +243,22 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "WOP";
             }
 
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId5LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // Only working days reach this point, with a duration at or above any enabled
                 // threshold. Both category switches must be on. The comparison is strict, so
                 // lateness exactly equal to the limit stays Present. The value compared is
-                // MultiShiftId1LateBy.
+                // MultiShiftId5LateBy.
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift5Status = "1/2Present";
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "½PL";
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "½P";
             }
 
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId5EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // Late is tested first, so a shift that is both late and early past the limits is
-                // marked ½PL, not ½PE. The value compared is MultiShiftId1EarlyBy, against
+                // marked ½PL, not ½PE. The value compared is MultiShiftId5EarlyBy, against
                 // App_Category_MarkHalfDay_EarlyGoing.
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift5Status = "1/2Present";
