@@ -123,8 +123,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + attStatus;
                 objMultiShiftAttendanceLogs.MultiShift6Status = "Absent On Restricted Holiday" + attStatus;             
-                objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = attStatus;                                  
-                objMultiShiftAttendanceLogs.MultiShift6StatusCode = "ALD" + attStatus;
+                objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = "ALD" + attStatus;
+                objMultiShiftAttendanceLogs.MultiShift6StatusCode = attStatus;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration &&
                 objMultiShiftAttendanceLogs.MultiShiftId6Duration < App_Category_CalculateHalfForLessWorkDurationMins)
@@ -236,7 +236,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = "WOP";                     
                 objMultiShiftAttendanceLogs.MultiShift6StatusCode = "WOP";
             }
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId6LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // This is reached only on a working day whose duration cleared every enabled
                 // duration limit. Both settings must be on, and the minutes must be strictly
@@ -247,7 +247,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = "½PL";                   
                 objMultiShiftAttendanceLogs.MultiShift6StatusCode = "½P";
             }
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId6EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // The short code is "½E" rather than "½P", so anything grouping half days by
                 // StatusCode must match both.
