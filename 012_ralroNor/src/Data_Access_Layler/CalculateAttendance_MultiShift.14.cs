@@ -121,10 +121,8 @@ namespace ralroNor.Data_Access_Layler
                 {
                     objMultiShiftAttendanceLogs.MultiShift7DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LeaveDescreption;
                     objMultiShiftAttendanceLogs.MultiShift7Status = "Absent On Restricted Holiday" + LeaveDescreption;
-                    objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = LeaveDescreption;
-                    // The "ALD" prefix here goes on the status code, while the detailed code
-                    // carries only the leave description.
-                    objMultiShiftAttendanceLogs.MultiShift7StatusCode = "ALD" + LeaveDescreption;
+                    objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = "ALD" + LeaveDescreption;
+                    objMultiShiftAttendanceLogs.MultiShift7StatusCode = LeaveDescreption;
                 }
 
                 else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId7Duration < App_Category_CalculateHalfForLessWorkDurationMins)
@@ -241,7 +239,7 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = "WOP";
                     objMultiShiftAttendanceLogs.MultiShift7StatusCode = "WOP";
                 }
-                else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+                else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId7LateBy > App_Category_MarkHalfDay_LateByMins)
                 {
                     // Reached only on an ordinary day with a duration above zero that no threshold
                     // caught. Both the deduct flag and the mark-half-day flag must be on. The test
@@ -253,7 +251,7 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = "½PL";
                     objMultiShiftAttendanceLogs.MultiShift7StatusCode = "½P";
                 }
-                else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+                else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId7EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
                 {
                     // The early-going limit is App_Category_MarkHalfDay_EarlyGoing itself,
                     // compared with strict greater-than as for late minutes.
