@@ -115,8 +115,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + strCompOffLeaveNamewithStatusCode;
                 objMultiShiftAttendanceLogs.MultiShift8Status = "Absent On Restricted Holiday" + strCompOffLeaveNamewithStatusCode;
-                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = strCompOffLeaveNamewithStatusCode;
-                objMultiShiftAttendanceLogs.MultiShift8StatusCode = "ALD" + strCompOffLeaveNamewithStatusCode;
+                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "ALD" + strCompOffLeaveNamewithStatusCode;
+                objMultiShiftAttendanceLogs.MultiShift8StatusCode = strCompOffLeaveNamewithStatusCode;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && (App_Category_IsCalculateHalfForLessWorkDuration) && (objMultiShiftAttendanceLogs.MultiShiftId8Duration < App_Category_CalculateHalfForLessWorkDurationMins))
             {
@@ -130,7 +130,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Present On Restricted Holiday" + strCompOffLeaveNamewithStatusCode;
                 objMultiShiftAttendanceLogs.MultiShift8Status = "Present On Restricted Holiday" + strCompOffLeaveNamewithStatusCode;
-                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "½PLD" + strCompOffLeaveNamewithStatusCode;
+                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "P" + strCompOffLeaveNamewithStatusCode;
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "P" + strCompOffLeaveNamewithStatusCode;
             }
 
@@ -157,10 +157,9 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "P" + strCompOffLeaveNamewithStatusCode;
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "P" + strCompOffLeaveNamewithStatusCode;
             }
-            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday))
+            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday) && objMultiShiftAttendanceLogs.MultiShiftId8Duration == 0)
             {
-                // Any day flagged Holiday is reported here as On Holiday, whatever its work
-                // duration.
+                // A day flagged Holiday with no work duration is reported here as On Holiday.
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "On Holiday";
                 objMultiShiftAttendanceLogs.MultiShift8Status = "On Holiday";
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "HO";
@@ -221,7 +220,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "WOP";
             }
 
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId8LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // Reached only on a regular working day (no leave, comp off, restricted holiday,
                 // holiday or weekly off) whose duration cleared the absence and half-day checks.
@@ -232,7 +231,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "½PL";
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "½P";
             }
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId8EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // Lateness is tested first, so a day that is both late and early beyond the limits
                 // is coded ½PL, not ½PE. The short code here is "½E", unlike the "½P" used for
