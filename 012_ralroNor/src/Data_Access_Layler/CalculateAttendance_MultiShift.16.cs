@@ -109,8 +109,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + A;
                 objMultiShiftAttendanceLogs.MultiShift9Status = "Absent On Restricted Holiday" + A;
-                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = A;
-                objMultiShiftAttendanceLogs.MultiShift9StatusCode = "ALD" + A;
+                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "ALD" + A;
+                objMultiShiftAttendanceLogs.MultiShift9StatusCode = A;
             }
             else if ((Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration == true && objMultiShiftAttendanceLogs.MultiShiftId9Duration < App_Category_CalculateHalfForLessWorkDurationMins))
             {
@@ -221,7 +221,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "WOP";
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "WOP";
             }
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins == true && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins == true && App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId9LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // Reached on a day with none of the five flags set and a duration past the enabled
                 // thresholds. Both the deduct switch and the mark-half-day switch must be on. The
@@ -231,7 +231,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "½PL";
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "½P";
             }
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins == true && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins == true && App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId9EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // Late coming is tested first, so a shift that is both late and early is marked
                 // ½PL only. Here the summary code is "½E", not "½P".
