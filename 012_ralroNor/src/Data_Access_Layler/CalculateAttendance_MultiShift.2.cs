@@ -86,13 +86,12 @@ namespace ralroNor.Data_Access_Layler
                 FromDate + "# and #" + ToDate + "# and ";
             if (EmployeesIds != "")
             {
-                EmployeeLeaveFilterExpression += " EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                EmployeeLeaveFilterExpression += " EmployeeId in (" + EmployeesIds + ")  and ";
             }
 
-            // The leave filter already ends with "and" when no employees are given, so this clause
-            // must start with "and" only in the other case. The expression is assembled in this
-            // exact order.
-            EmployeeLeaveFilterExpression += " and EmployeeLeaveEntryId>0";
+            // The leave filter always ends with "and" before this clause, so the clause does not
+            // start with "and". The expression is assembled in this exact order.
+            EmployeeLeaveFilterExpression += " IsApproved=true and EmployeeLeaveEntryId>0";
 
             // getting All Special Entries Done For Employee
 
@@ -100,9 +99,9 @@ namespace ralroNor.Data_Access_Layler
 
             if (EmployeesIds != "")
             {
-                SpecialEmployeeEntryFilterExpression += " and Employees.EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                SpecialEmployeeEntryFilterExpression += " and Employees.EmployeeId in (" + EmployeesIds + ")";
             }
-            SpecialEmployeeEntryFilterExpression += " and EmployeeSpecialEntryId>0";
+            SpecialEmployeeEntryFilterExpression += " and IsApproved=true and EmployeeSpecialEntryId>0";
 
             // Getting MultiShifts Assigned For Department/Employee
 
