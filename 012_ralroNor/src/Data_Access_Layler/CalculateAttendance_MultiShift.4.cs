@@ -50,11 +50,9 @@ namespace ralroNor.Data_Access_Layler
             }
 
             #region The calculation of multi shift attendance
-            // The first window runs from 00:00 on the attendance date to 23:59 on the next day.
-            // The holiday, weekly-off, leave and special-off checks below read this view, so they
-            // see next-day punches too.
+            // The first window runs from 00:00 to 23:59 on the attendance date.
             objAttCalculationPunchDataView = new DataView(Employee_DeviceLogsDetails, "LogDate >= '" + AttendanceDate
-                                                + " 00:00' and LogDate <='" + Convert.ToDateTime(AttendanceDate).AddDays(1).ToString("yyyy-MM-dd") + " 23:59'", "LogDate asc", DataViewRowState.CurrentRows);
+                                                + " 00:00' and LogDate <='" + AttendanceDate + " 23:59'", "LogDate asc", DataViewRowState.CurrentRows);
             objAttCalculationPunchDataView.AllowDelete = true;
             IsHoliday(EmployeeAttandanceCalculation);
             IsWeeklyOff(EmployeeAttandanceCalculation);
