@@ -154,6 +154,7 @@ namespace ralroNor.Data_Access_Layler
                     // When exactly one punch is left after filtering, the category's
                     // ForSinglePunch text decides the out. Text matching none of the four branches
                     // leaves the out fields untouched by this call.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
 
@@ -200,7 +201,7 @@ namespace ralroNor.Data_Access_Layler
                                     {
                                         timeDiff = 0;
                                     }
-                                    objMultiShiftAttendanceLogs.MultiShiftId1LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId1LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift1Status = "Present";
@@ -267,13 +268,14 @@ namespace ralroNor.Data_Access_Layler
 
 
 
-                    // A zero duration also zeroes late and early minutes. That covers no punches,
-                    // an out copied from the in, and a negative span clamped above. So a slot with
-                    // no worked minutes never carries lateness or early departure.
+                    // A zero duration zeroes early minutes, and late minutes other than those set
+                    // by the single-punch present policy. That covers no punches, an out copied
+                    // from the in, and a negative span clamped above. So a slot with no worked
+                    // minutes never carries early departure.
                     if (objMultiShiftAttendanceLogs.MultiShiftId1Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId1Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId1LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId1LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy = 0;
                     }
                 }
@@ -385,6 +387,7 @@ namespace ralroNor.Data_Access_Layler
 
                     // With one punch left, ForSinglePunch decides the out. "In punch + 1 mins" and
                     // "Shift End Time" also set the out device to 4.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
                         DateTime OutTime = new DateTime();
@@ -423,7 +426,7 @@ namespace ralroNor.Data_Access_Layler
                                     {
                                         timeDiff = 0;
                                     }
-                                    objMultiShiftAttendanceLogs.MultiShiftId2LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId2LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift2Status = "Present";
@@ -476,11 +479,12 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId2EarlyBy = Convert.ToInt32(EarlyTime);
 
 
-                    // No worked minutes also means no late or early minutes for slot 2.
+                    // Zero duration clears early minutes for slot 2, and late minutes unless a single
+                    // punch set them.
                     if (objMultiShiftAttendanceLogs.MultiShiftId2Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId2Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId2LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId2LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId2EarlyBy = 0;
                     }
 
@@ -584,6 +588,7 @@ namespace ralroNor.Data_Access_Layler
                         objMultiShiftAttendanceLogs.MultiShiftId3OutDeviceId = Convert.ToInt32(dvMultiShiftPunch.ToTable().Rows[k - 1]["DeviceId"]);
                     }
                     // The single-punch policy decides the out for slot 3, as in slot 1.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
 
@@ -619,7 +624,7 @@ namespace ralroNor.Data_Access_Layler
                                     {
                                         timeDiff = 0;
                                     }
-                                    objMultiShiftAttendanceLogs.MultiShiftId3LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId3LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift3Status = "Present";
@@ -665,11 +670,12 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId3LateBy = Convert.ToInt32(LateTime);
                     objMultiShiftAttendanceLogs.MultiShiftId3EarlyBy = Convert.ToInt32(EarlyTime);
 
-                    // A zero duration clears late and early minutes for slot 3.
+                    // Zero duration clears early minutes for slot 3, and late minutes unless a single
+                    // punch set them.
                     if (objMultiShiftAttendanceLogs.MultiShiftId3Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId3Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId3LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId3LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId3EarlyBy = 0;
                     }
 
@@ -768,6 +774,7 @@ namespace ralroNor.Data_Access_Layler
                         objMultiShiftAttendanceLogs.MultiShiftId4OutDeviceId = Convert.ToInt32(dvMultiShiftPunch.ToTable().Rows[k - 1]["DeviceId"]);
                     }
                     // The single-punch policy sets the out for slot 4.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
 
@@ -802,7 +809,7 @@ namespace ralroNor.Data_Access_Layler
                                         timeDiff = 0;
                                     }
 
-                                    objMultiShiftAttendanceLogs.MultiShiftId4LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId4LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift4Status = "Present";
@@ -856,11 +863,12 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId4LateBy = Convert.ToInt32(LateTime);
                     objMultiShiftAttendanceLogs.MultiShiftId4EarlyBy = Convert.ToInt32(EarlyTime);
 
-                    // Zero duration clears late and early minutes for slot 4.
+                    // Zero duration clears early minutes for slot 4, and late minutes unless a single
+                    // punch set them.
                     if (objMultiShiftAttendanceLogs.MultiShiftId4Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId4Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId4LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId4LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId4EarlyBy = 0;
                     }
 
@@ -946,6 +954,7 @@ namespace ralroNor.Data_Access_Layler
                         objMultiShiftAttendanceLogs.MultiShiftId5OutDeviceId = Convert.ToInt32(dvMultiShiftPunch.ToTable().Rows[k - 1]["DeviceId"]);
                     }
                     // The single-punch policy decides the out for slot 5.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
 
@@ -978,7 +987,7 @@ namespace ralroNor.Data_Access_Layler
                                         timeDiff = 0;
                                     }
 
-                                    objMultiShiftAttendanceLogs.MultiShiftId5LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId5LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift5Status = "Present";
@@ -1022,11 +1031,12 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId5EarlyBy = Convert.ToInt32(EarlyTime);
 
 
-                    // Zero duration clears late and early minutes for slot 5.
+                    // Zero duration clears early minutes for slot 5, and late minutes unless a single
+                    // punch set them.
                     if (objMultiShiftAttendanceLogs.MultiShiftId5Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId5Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId5LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId5LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId5EarlyBy = 0;
                     }
 
@@ -1109,6 +1119,7 @@ namespace ralroNor.Data_Access_Layler
                         objMultiShiftAttendanceLogs.MultiShiftId6OutDeviceId = Convert.ToInt32(dvMultiShiftPunch.ToTable().Rows[k - 1]["DeviceId"]);
                     }
                     // The single-punch policy decides the out for slot 6.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
 
@@ -1140,7 +1151,7 @@ namespace ralroNor.Data_Access_Layler
                                     {
                                         timeDiff = 0;
                                     }
-                                    objMultiShiftAttendanceLogs.MultiShiftId6LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId6LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift6Status = "Present";
@@ -1182,11 +1193,12 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId6LateBy = Convert.ToInt32(LateTime);
                     objMultiShiftAttendanceLogs.MultiShiftId6EarlyBy = Convert.ToInt32(EarlyTime);
 
-                    // Zero duration clears late and early minutes for slot 6.
+                    // Zero duration clears early minutes for slot 6, and late minutes unless a single
+                    // punch set them.
                     if (objMultiShiftAttendanceLogs.MultiShiftId6Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId6Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId6LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId6LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId6EarlyBy = 0;
                     }
 
@@ -1268,6 +1280,7 @@ namespace ralroNor.Data_Access_Layler
                         objMultiShiftAttendanceLogs.MultiShiftId7OutDeviceId = Convert.ToInt32(dvMultiShiftPunch.ToTable().Rows[k - 1]["DeviceId"]);
                     }
                     // The single-punch policy decides the out for slot 7.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
 
@@ -1302,7 +1315,7 @@ namespace ralroNor.Data_Access_Layler
                                         timeDiff = 0;
                                     }
 
-                                    objMultiShiftAttendanceLogs.MultiShiftId7LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId7LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift7Status = "Present";
@@ -1345,11 +1358,12 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId7LateBy = Convert.ToInt32(LateTime);
                     objMultiShiftAttendanceLogs.MultiShiftId7EarlyBy = Convert.ToInt32(EarlyTime);
 
-                    // Zero duration clears late and early minutes for slot 7.
+                    // Zero duration clears early minutes for slot 7, and late minutes unless a single
+                    // punch set them.
                     if (objMultiShiftAttendanceLogs.MultiShiftId7Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId7Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId7LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId7LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId7EarlyBy = 0;
                     }
 
@@ -1431,6 +1445,7 @@ namespace ralroNor.Data_Access_Layler
                         objMultiShiftAttendanceLogs.MultiShiftId8OutDeviceId = Convert.ToInt32(dvMultiShiftPunch.ToTable().Rows[k - 1]["DeviceId"]);
                     }
                     // The single-punch policy decides the out for slot 8.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
 
@@ -1462,7 +1477,7 @@ namespace ralroNor.Data_Access_Layler
                                     {
                                         timeDiff = 0;
                                     }
-                                    objMultiShiftAttendanceLogs.MultiShiftId8LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId8LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift8Status = "Present";
@@ -1504,11 +1519,12 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId8LateBy = Convert.ToInt32(LateTime);
                     objMultiShiftAttendanceLogs.MultiShiftId8EarlyBy = Convert.ToInt32(EarlyTime);
 
-                    // Zero duration clears late and early minutes for slot 8.
+                    // Zero duration clears early minutes for slot 8, and late minutes unless a single
+                    // punch set them.
                     if (objMultiShiftAttendanceLogs.MultiShiftId8Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId8Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId8LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId8LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId8EarlyBy = 0;
                     }
 
@@ -1588,6 +1604,7 @@ namespace ralroNor.Data_Access_Layler
                         objMultiShiftAttendanceLogs.MultiShiftId9OutDeviceId = Convert.ToInt32(dvMultiShiftPunch.ToTable().Rows[k - 1]["DeviceId"]);
                     }
                     // The single-punch policy decides the out for slot 9.
+                    int SinglePunchLateBy = 0;
                     if (dvMultiShiftPunch.Count == 1)
                     {
 
@@ -1620,7 +1637,7 @@ namespace ralroNor.Data_Access_Layler
                                         timeDiff = 0;
                                     }
 
-                                    objMultiShiftAttendanceLogs.MultiShiftId9LateBy = Convert.ToInt32(timeDiff);
+                                    objMultiShiftAttendanceLogs.MultiShiftId9LateBy = SinglePunchLateBy = Convert.ToInt32(timeDiff);
                                 }
                             }
                             objMultiShiftAttendanceLogs.MultiShift9Status = "Present";
@@ -1661,11 +1678,12 @@ namespace ralroNor.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId9LateBy = Convert.ToInt32(LateTime);
                     objMultiShiftAttendanceLogs.MultiShiftId9EarlyBy = Convert.ToInt32(EarlyTime);
 
-                    // Zero duration clears late and early minutes for slot 9.
+                    // Zero duration clears early minutes for slot 9, and late minutes unless a single
+                    // punch set them.
                     if (objMultiShiftAttendanceLogs.MultiShiftId9Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId9Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId9LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId9LateBy = SinglePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId9EarlyBy = 0;
                     }
 
