@@ -115,6 +115,11 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("A", Column("MultiShift2StatusCode", a, "2027-03-09"));
             Assert.Equal(new object[] { "A", "A" }, new object[] { Column("MultiShift1StatusCode", a, "2027-03-10"), Column("MultiShift2StatusCode", a, "2027-03-10") });
             Assert.Equal(new object[] { afternoon + "", "14:00", "17:00", "180", "0", "60", "P" }, read(b, "2027-03-08", 1));
+
+            // More than 15 minutes late gives a half day: only A's second shift was late.
+            TestDb.Run("update Categories set IsDeduct_Le_Ab_LateByMins=1, IsMarkHalfDay_LateBy=1, MarkHalfDay_LateByMins=15 where CategoryId=?", s.CategoryId);
+            new CalculateAttendance_MultiShift("2027-03-08", "2027-03-08", s.DepartmentId.ToString(), a).CalculateEmployeeAttendance("2027-03-08", "2027-03-08", a);
+            Assert.Equal(new object[] { "P", "½P" }, new object[] { Column("MultiShift1StatusCode", a, "2027-03-08"), Column("MultiShift2StatusCode", a, "2027-03-08") });
         }
     }
 }

@@ -112,8 +112,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift2DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LeaveStatus;
                 objMultiShiftAttendanceLogs.MultiShift2Status = "Absent On Restricted Holiday" + LeaveStatus;
-                objMultiShiftAttendanceLogs.MultiShift2DetailedStatusCode = LeaveStatus;
-                objMultiShiftAttendanceLogs.MultiShift2StatusCode = "ALD" + LeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift2DetailedStatusCode = "ALD" + LeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift2StatusCode = LeaveStatus;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) == true && App_Category_IsCalculateHalfForLessWorkDuration == true && objMultiShiftAttendanceLogs.MultiShiftId2Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {
@@ -222,7 +222,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift2StatusCode = "WOP";
             }
             //Mark Half Day Cases
-            else if (App_Category_IsDeduct_Le_Ab_LateByMins == true && App_Category_IsMarkHalfDay_LateBy == true && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsDeduct_Le_Ab_LateByMins == true && App_Category_IsMarkHalfDay_LateBy == true && objMultiShiftAttendanceLogs.MultiShiftId2LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // Reached only for a day with no leave, holiday or off flag and a duration that
                 // cleared both minimum rules. Both category switches must be on. The test is
@@ -233,7 +233,7 @@ namespace ralroNor.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift2DetailedStatusCode = "½PL";
                 objMultiShiftAttendanceLogs.MultiShift2StatusCode = "½P";
             }
-            else if (App_Category_IsDeduct_Le_Ab_EarlByMins == true && App_Category_IsMarkHalfDay_EarlyGoing == true && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsDeduct_Le_Ab_EarlByMins == true && App_Category_IsMarkHalfDay_EarlyGoing == true && objMultiShiftAttendanceLogs.MultiShiftId2EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // Late is tested first, so a day that is both late and early beyond the limits
                 // gets "½PL", not an early mark. This test is also strictly greater than the
