@@ -89,7 +89,7 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(30, canteen.GetCanteenItemDetails(lunch).EmployeerContribution);
 
             Hashtable timing = new Hashtable { { "CanteemTimingId", 0 }, { "CanteenTimingName", "Noon " + sfx }, { "CanteenTimingShortName", "N" + sfx }, { "BeginTime", "12:30" }, { "EndTime", "14:00" }, { "StatusId", lunch } };
-            Assert.Equal("Canteen Timing  Added Successfully.", canteen.AddorEditCanteenTiming(timing, ""));
+            Assert.Equal("Canteen Timing  Added Successfully.", canteen.AddorEditCanteenTiming(new Hashtable(timing), ""));
             Assert.Equal("Canteen Timing Name is already exists", canteen.AddorEditCanteenTiming(new Hashtable(timing) { ["CanteemTimingId"] = 0 }, ""));
             Assert.Equal("Please enter the EndTime.", canteen.AddorEditCanteenTiming(new Hashtable(timing) { ["EndTime"] = "" }, ""));
             int noon = Id("select CanteemTimingId from CanteenTimings where CanteenTimingShortName=?", "N" + sfx);

@@ -47,14 +47,14 @@ namespace ralroNor.Data_Access_Layler
            {
                if (Convert.ToInt32(objHashtable["CanteemTimingId"]) > 0)
                {              
-
+                   objHashtable.Remove("CanteemTimingId");
                    strSQL = generateUpdateCommand("CanteenTimings", objHashtable, FilterExpression);
                    eTime_ExecuteNonQuery(strSQL);
                    return "Canteen Timing Updated Successfully.";
                }
                else
                {                  
-
+                   objHashtable.Remove("CanteemTimingId");
                    strSQL = generateInsertCommand("CanteenTimings", objHashtable);
                    eTime_ExecuteNonQuery(strSQL);
                    return "Canteen Timing  Added Successfully.";
