@@ -849,7 +849,7 @@ namespace ralroNor.Data_Access_Layler
                                             sEntityFilter = sEntityFilter + um.ToString() + ",";
                                         }
                                         sEntityFilter += "0)";
-                                                FilterExpression = FilterExpression + sEntityFilter;
+                                                FilterExpression = FilterExpression != "" ? FilterExpression + " and " + sEntityFilter : sEntityFilter;
                                     }
                                 }
                             }
@@ -1235,6 +1235,13 @@ namespace ralroNor.Data_Access_Layler
                                 string DbName = "DeviceLogs" + "_" + Month + "_" + Year;
                                 StrSQL = vw_WebDeviceLog.Replace("DeviceLogs", DbName);
                             }
+                            else if (EntityName == "BackupWebDeviceLog")
+                            {
+                                int Month = dtFromDate.Month;
+                                int Year = dtFromDate.Year;
+                                string DbName = "DeviceLogs" + "_" + Month + "_" + Year;
+                                StrSQL = vw_BackupWebDeviceLog.Replace("DeviceLogs", DbName);
+                            }
                             else if (EntityName == "AttendanceLogs")
                             {
                                 int Month = dtFromDate.Month;
@@ -1339,7 +1346,7 @@ namespace ralroNor.Data_Access_Layler
                                             sEntityFilter = sEntityFilter + um.ToString() + ",";
                                         }
                                         sEntityFilter += "0)";
-                                        FilterExpression = FilterExpression + sEntityFilter;
+                                        FilterExpression = FilterExpression != "" ? FilterExpression + " and " + sEntityFilter : sEntityFilter;
                                     }
                                 }
                             }
