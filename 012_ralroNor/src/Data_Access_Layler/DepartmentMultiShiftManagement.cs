@@ -45,23 +45,27 @@ namespace ralroNor.Data_Access_Layler
             string strSQLCmd = "select * from MultiShiftDepartmentShift where MultiShiftDepartmentShiftId=" + MultiShiftDepartmentShiftId.ToString();
             OleDbDataReader objOleDbDataReader = eTime_ExecuteReader(strSQLCmd);
 
-            // An unknown id throws here, and so does any empty MultiShiftId column, because an
-            // empty string does not convert to int.
+            // An unknown id throws here; an empty MultiShiftId column is read as 0.
             objOleDbDataReader.Read();
-            multishiftDepartment.MultiShiftId1 = Convert.ToInt32(objOleDbDataReader["MultiShiftId1"].ToString());
-            multishiftDepartment.MultiShiftId2 = Convert.ToInt32(objOleDbDataReader["MultiShiftId2"].ToString());
-            multishiftDepartment.MultiShiftId3 = Convert.ToInt32(objOleDbDataReader["MultiShiftId3"].ToString());
-            multishiftDepartment.MultiShiftId4 = Convert.ToInt32(objOleDbDataReader["MultiShiftId4"].ToString());
-            multishiftDepartment.MultiShiftId5 = Convert.ToInt32(objOleDbDataReader["MultiShiftId5"].ToString());
-            multishiftDepartment.MultiShiftId6 = Convert.ToInt32(objOleDbDataReader["MultiShiftId6"].ToString());
-            multishiftDepartment.MultiShiftId7 = Convert.ToInt32(objOleDbDataReader["MultiShiftId7"].ToString());
-            multishiftDepartment.MultiShiftId8 = Convert.ToInt32(objOleDbDataReader["MultiShiftId8"].ToString());
-            multishiftDepartment.MultiShiftId9 = Convert.ToInt32(objOleDbDataReader["MultiShiftId9"].ToString());
+            multishiftDepartment.MultiShiftId1 = ToShiftId(objOleDbDataReader["MultiShiftId1"]);
+            multishiftDepartment.MultiShiftId2 = ToShiftId(objOleDbDataReader["MultiShiftId2"]);
+            multishiftDepartment.MultiShiftId3 = ToShiftId(objOleDbDataReader["MultiShiftId3"]);
+            multishiftDepartment.MultiShiftId4 = ToShiftId(objOleDbDataReader["MultiShiftId4"]);
+            multishiftDepartment.MultiShiftId5 = ToShiftId(objOleDbDataReader["MultiShiftId5"]);
+            multishiftDepartment.MultiShiftId6 = ToShiftId(objOleDbDataReader["MultiShiftId6"]);
+            multishiftDepartment.MultiShiftId7 = ToShiftId(objOleDbDataReader["MultiShiftId7"]);
+            multishiftDepartment.MultiShiftId8 = ToShiftId(objOleDbDataReader["MultiShiftId8"]);
+            multishiftDepartment.MultiShiftId9 = ToShiftId(objOleDbDataReader["MultiShiftId9"]);
             multishiftDepartment.DepartmentId = Convert.ToInt32(objOleDbDataReader["DepartmentId"].ToString());
             multishiftDepartment.Shiftdate = objOleDbDataReader["Shiftdate"].ToString(); 
             objOleDbDataReader.Close();
 
             return multishiftDepartment;
+        }
+
+        private static int ToShiftId(object value)
+        {
+            return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value.ToString());
         }
     }
 }
