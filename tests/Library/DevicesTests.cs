@@ -270,7 +270,7 @@ namespace eTimeMate.Tests.Library
 
             devices.AddEmployeeBioForWeb(Bio(now, 8, 1, "T1"));
             devices.DeleteEmployeeBioUserFpsByEmployeeCodeInDevice(now, "7");
-            Assert.Equal("8|0", Scalar("select concat(group_concat(DeviceId),'|',(select count(*) from UsersFP where EmployeeCodeInDevice=?)) from EmployeesBio where EmployeeCodeInDevice=?", now, now));
+            Assert.Equal("8|1", Scalar("select concat(group_concat(DeviceId),'|',(select count(*) from UsersFP where EmployeeCodeInDevice=?)) from EmployeesBio where EmployeeCodeInDevice=?", now, now));
             devices.DeleteEmployeeBioUserFpsByEmpCodeInDevice(now);
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeesBio where EmployeeCodeInDevice=?", now)));
         }

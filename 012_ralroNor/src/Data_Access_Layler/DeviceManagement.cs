@@ -1703,8 +1703,8 @@ namespace ralroNor.Data_Access_Layler
                     // Insert only a log that does not exist yet
                     try
                     {
-                        condition = "if not exists(select 1 from " + strMonthWiseTableName + " where UserId='" + arylogline[2] + "' and LogDate='" + arylogline[3] + "') begin INSERT INTO " + strMonthWiseTableName + " (DeviceId, DownloadDate,UserId,LogDate,Direction,AttDirection,WorkCode,StatusCode,VerificationMode,IsApproved)";
-                        condition = condition + " values( '" + arylogline[0] + "','" + arylogline[1] + "','" + arylogline[2] + "','" + arylogline[3] + "','" + arylogline[4] + "','" + arylogline[5].Trim() + "','" + arylogline[6] + "','" + arylogline[7] + "','" + arylogline[8] + "','1' ); end";
+                        condition = "if not exists(select 1 from " + strMonthWiseTableName + " where UserId='" + arylogline[2].Replace("'", "''") + "' and LogDate='" + arylogline[3].Replace("'", "''") + "') begin INSERT INTO " + strMonthWiseTableName + " (DeviceId, DownloadDate,UserId,LogDate,Direction,AttDirection,WorkCode,StatusCode,VerificationMode,IsApproved)";
+                        condition = condition + " values( '" + arylogline[0].Replace("'", "''") + "','" + arylogline[1].Replace("'", "''") + "','" + arylogline[2].Replace("'", "''") + "','" + arylogline[3].Replace("'", "''") + "','" + arylogline[4].Replace("'", "''") + "','" + arylogline[5].Trim().Replace("'", "''") + "','" + arylogline[6].Replace("'", "''") + "','" + arylogline[7].Replace("'", "''") + "','" + arylogline[8].Replace("'", "''") + "','1' ); end";
                         objCmd = new OleDbCommand(condition, objCn);
                         objCmd.ExecuteNonQuery();
                     }
@@ -2197,6 +2197,10 @@ namespace ralroNor.Data_Access_Layler
                 strSQL = strSQL + "'" + strLogTime + "',";
             if (objParallelDatabaseExport.RFIDMappedField.Trim() != "")
                 strSQL = strSQL + "'" + punchRFIDCard + "',";
+            if (objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "")
+                strSQL = strSQL + "'" + punchRFIDIssueNo + punchRFIDCard + "',";
+            if (objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() != "")
+                strSQL = strSQL + "'" + punchRFIDIssueNo + "',";
             if (objParallelDatabaseExport.DeviceNameMappedField.Trim() != "")
                 strSQL = strSQL + "'" + DeviceName + "',";
             if (objParallelDatabaseExport.DeviceIdMappedField.Trim() != "")
@@ -2238,6 +2242,7 @@ namespace ralroNor.Data_Access_Layler
                 strSQL_Condition = strSQL_Condition + objParallelDatabaseExport.RFIDNoWithIssueNoMappedField + "='" + sNo + "' and ";
 
 
+            bool blnHasUniqueCondition = !strSQL_Condition.EndsWith("where ");
             if (strSQL_Condition.EndsWith("where "))
             {
                 strSQL_Condition = strSQL_Condition.Remove(strSQL_Condition.LastIndexOf("where"));
@@ -2248,7 +2253,7 @@ namespace ralroNor.Data_Access_Layler
                 strSQL_Condition = strSQL_Condition.Remove(strSQL_Condition.LastIndexOf("and"));
             }
             OleDbCommand objcommand = new OleDbCommand(strSQL_Condition, objCn);
-            object objReader = objcommand.ExecuteScalar();
+            object objReader = blnHasUniqueCondition ? objcommand.ExecuteScalar() : null;
             if (objReader == null)
             {
                 objcommand = new OleDbCommand(strSQL, objCn);
@@ -2512,7 +2517,7 @@ namespace ralroNor.Data_Access_Layler
         public void DeleteEmployeeBioUserFpsByEmployeeCodeInDevice(string EmployeeCodeInDevice, string DeviceId)
         {
             //Delete Pending Employee Bio from UsersFP Table
-            string condition = "Delete from UsersFP where EmployeeCodeInDevice='" + EmployeeCodeInDevice + "'";
+            string condition = "Delete from UsersFP where EmployeeCodeInDevice='" + EmployeeCodeInDevice + "' and DeviceId='" + DeviceId + "'";
             eTime_ExecuteNonQuery(condition);
             condition = "Delete from EmployeesBio where EmployeeCodeInDevice='" + EmployeeCodeInDevice + "' and DeviceId='" + DeviceId + "'";
             eTime_ExecuteNonQuery(condition);
