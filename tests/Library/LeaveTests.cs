@@ -118,8 +118,8 @@ namespace eTimeMate.Tests.Library
             int a = Employee("A");
             EmployeeLeaveEntryManagement leave = new EmployeeLeaveEntryManagement();
             Assert.StartsWith("No Leave Balance", leave.AssignEmployeeLeaveEntryUploadOnly(Entry(negative, "2032-02-02", "2032-02-03", a), ""));
-            Assert.Equal("", leave.AssignEmployeeLeaveEntryForMigration(Entry(negative, "2032-02-02", "2032-02-03", a), ""));
-            Assert.Equal(12, BalanceOf(a, negative, 2032));
+            Assert.StartsWith("Leave Assigned Successfully", leave.AssignEmployeeLeaveEntryForMigration(Entry(negative, "2032-02-02", "2032-02-03", a), ""));
+            Assert.Equal(10, BalanceOf(a, negative, 2032));
             Assert.StartsWith("Leave Assigned Successfully", leave.AssignEmployeeLeaveEntryForMigration(Entry(negative, "2032-02-02", "2032-02-03", a), ""));
             Assert.Equal(10, BalanceOf(a, negative, 2032));
             Assert.StartsWith("Leave Assigned Successfully", leave.AssignEmployeeLeaveEntryUploadOnly(Entry(negative, "2032-02-05", "2032-02-05", a), ""));

@@ -18,14 +18,14 @@ namespace ralroNor.Data_Access_Layler
                 objEmployeeLeaveEntry.EmployeeId = Convert.ToInt32(employeeid);
                 ClassObj.Employee objEmployee = objEmployeeManagement.GetEmployeeDetails(Convert.ToInt32(employeeid));
                 string workflowid = objEmployeeManagement.GetLeaveApprovalWorkFlowId(objEmployee.Location);
-                if (objEmployeeLeaveEntry.LeaveDate != objEmployeeLeaveEntry.OlderFromDate && objEmployeeLeaveEntry.ToDate != objEmployeeLeaveEntry.OlderToDate)
+                if (objEmployeeLeaveEntry.LeaveDate != objEmployeeLeaveEntry.OlderFromDate || objEmployeeLeaveEntry.ToDate != objEmployeeLeaveEntry.OlderToDate)
                 {
                     string strSql = "select * from EmployeeLeaveEntryApprovals where  EmployeeId=" + employeeid + " and LeaveFromDate=#" + objEmployeeLeaveEntry.OlderFromDate + "# and ToDate=#" + objEmployeeLeaveEntry.OlderToDate + "#";
                     DataTable dt = new DataTable();
                     eTime_FillDataTable(strSql, "", dt);
                     foreach (DataRow row in dt.Rows)
                     {
-                        strSql = "Update EmployeeLeaveEntryApprovals set LeaveFromDate=#" + objEmployeeLeaveEntry.LeaveDate + "#,ToDate=#" + objEmployeeLeaveEntry.ToDate + "'"
+                        strSql = "Update EmployeeLeaveEntryApprovals set LeaveFromDate=#" + objEmployeeLeaveEntry.LeaveDate + "#,ToDate=#" + objEmployeeLeaveEntry.ToDate + "#"
                                   + "  where  EmployeeId=" + employeeid + " and LeaveFromDate=#" + objEmployeeLeaveEntry.OlderFromDate + "# and ToDate=#" + objEmployeeLeaveEntry.OlderToDate + "#";
                         eTime_ExecuteNonQuery(strSql);
                     }
@@ -170,7 +170,7 @@ namespace ralroNor.Data_Access_Layler
 
                          if (Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                         {
-                            strSql = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + totalLeaveDays +
+                            strSql = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + totalLeaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) +
                                                        " where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId.ToString()
                                                         + " and EmployeeId=" + employeeid+" and LeaveYear="+year; 
 
@@ -331,9 +331,9 @@ namespace ralroNor.Data_Access_Layler
                               + "values('" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + EscapeSqlText(objEmployeeLeaveEntry.LeaveTypeId) + "','" + EscapeSqlText(limit) + "'," + year + ")";
 
                     eTime_ExecuteNonQuery(strSql);
-                    index++;
+                    intValue = 1;
                 }
-                else
+                if (intValue != 0)
                 {
 
                     CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
@@ -362,7 +362,7 @@ namespace ralroNor.Data_Access_Layler
 
                         if (Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                         {
-                            strSql = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + totalLeaveDays +
+                            strSql = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + totalLeaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) +
                                                        " where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId.ToString()
                                                         + " and EmployeeId=" + employeeid + " and LeaveYear=" + year;
 
