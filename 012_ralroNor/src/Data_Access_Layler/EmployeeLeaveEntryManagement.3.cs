@@ -222,7 +222,7 @@ namespace ralroNor.Data_Access_Layler
         {
             string sql = "";
             double Count = 0;
-            sql = "SELECT LeaveDate,ToDate,LeaveStatus FROM EmployeeLeaveEntries WHERE ((LeaveDate between #" + year + "-01-01# and #" + (year) + "-12-30#) or (ToDate between #" + year + "-01-01# and #" + (year) + "-12-30#) ) and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and IsApproved=true";
+            sql = "SELECT LeaveDate,ToDate,LeaveStatus FROM EmployeeLeaveEntries WHERE ((LeaveDate between #" + year + "-01-01# and #" + (year) + "-12-31#) or (ToDate between #" + year + "-01-01# and #" + (year) + "-12-31#) ) and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and IsApproved=true";
             OleDbDataReader objReader = eTime_ExecuteReader(sql);
             while (objReader.Read())
             {
@@ -235,7 +235,7 @@ namespace ralroNor.Data_Access_Layler
         {
             string sql = "";
             double Count = 0;
-            sql = "SELECT * FROM EmployeeLeaveEntries WHERE LeaveDate between #" + year + "-01-01# and #" + (year) + "-12-30# and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId;
+            sql = "SELECT * FROM EmployeeLeaveEntries WHERE LeaveDate between #" + year + "-01-01# and #" + (year) + "-12-31# and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId;
             OleDbDataReader objReader = eTime_ExecuteReader(sql);
             while (objReader.Read())
             {
@@ -311,7 +311,7 @@ namespace ralroNor.Data_Access_Layler
             
             string Fromdate = "";
             string Todate = "";
-            if (DateTime.Now.Month <= FinancialStartDate.Month)  
+            if (DateTime.Now.Month < FinancialStartDate.Month)  
             {
                 Fromdate = (DateTime.Now.Year - 1) + "-" + FinancialStartDate.ToString("MM") + "-1";    
                 Todate = Convert.ToDateTime(Fromdate).AddYears(1).ToString("yyyy-MM-dd");
@@ -359,7 +359,7 @@ namespace ralroNor.Data_Access_Layler
             
             string Fromdate = "";
             string Todate = "";
-            if (DateTime.Now.Month <= FinancialStartDate.Month)
+            if (DateTime.Now.Month < FinancialStartDate.Month)
             {
                 Fromdate = (DateTime.Now.Year - 1) + "-" + FinancialStartDate.Month + "-1";    
                 Todate = Convert.ToDateTime(Fromdate).AddYears(1).ToString("yyyy-MM-dd");
@@ -389,7 +389,7 @@ namespace ralroNor.Data_Access_Layler
 
             string Fromdate = "";
             string Todate = "";
-            if (DateTime.Now.Month <= FinancialStartDate.Month)
+            if (DateTime.Now.Month < FinancialStartDate.Month)
             {
                 Fromdate = (DateTime.Now.Year - 1) + "-" + FinancialStartDate.Month + "-1";    
                 Todate = Convert.ToDateTime(Fromdate).AddYears(1).ToString("yyyy-MM-dd");
