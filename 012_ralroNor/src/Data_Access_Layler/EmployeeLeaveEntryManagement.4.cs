@@ -35,7 +35,7 @@ namespace ralroNor.Data_Access_Layler
 
         /// <summary>
         /// Accepts text that parses as a number in either the current or the invariant culture, so
-        /// "2,5" passes where comma is the decimal mark; the text is returned as given.
+        /// "2,5" passes where comma is the decimal mark; the value is returned in invariant form.
         /// </summary>
         private static string RequireLeaveSqlNumber(string value)
         {
@@ -43,7 +43,7 @@ namespace ralroNor.Data_Access_Layler
             if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out number) &&
                 !double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
                 throw new FormatException("A number was expected.");
-            return value;
+            return number.ToString("R", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -107,12 +107,12 @@ namespace ralroNor.Data_Access_Layler
 
                 if (LeaveCount == 0)
                 {
-                    strQuery = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear,LeaveLapse)values('" + EmployeeId + "','" + LeaveTypeId + "','" + LeaveBalance + "'," + Year + ",0)";
+                    strQuery = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear,LeaveLapse)values('" + EmployeeId + "','" + LeaveTypeId + "','" + LeaveBalance.ToString(CultureInfo.InvariantCulture) + "'," + Year + ",0)";
                     eTime_ExecuteNonQuery(strQuery);
 
                     // History rows from an import use 1900-01-01 as CreditedCycle, which sets them
                     // apart from cycle-based credits.
-                    strQuery = "Insert into   EmployeeLeaveCreditHistory (EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,#1900-01-01#," + LeaveBalance.ToString() + ")";
+                    strQuery = "Insert into   EmployeeLeaveCreditHistory (EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,#1900-01-01#," + LeaveBalance.ToString(CultureInfo.InvariantCulture) + ")";
 
                     eTime_ExecuteNonQuery(strQuery);
                 }
@@ -122,16 +122,16 @@ namespace ralroNor.Data_Access_Layler
                     // is added to it, e.g. stored 4 plus imported 3 gives 7.
                     if (IsOverride)
                     {
-                        strQuery = "Update EmployeesLeavesBalance set LeaveBalance=" + (LeaveBalance) + " where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year + "";
+                        strQuery = "Update EmployeesLeavesBalance set LeaveBalance=" + LeaveBalance.ToString(CultureInfo.InvariantCulture) + " where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year + "";
                     }
                     else
                     {
-                        strQuery = "Update EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + (LeaveBalance) + " where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year + "";
+                        strQuery = "Update EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + LeaveBalance.ToString(CultureInfo.InvariantCulture) + " where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year + "";
                     }
 
                     eTime_ExecuteNonQuery(strQuery);
 
-                    strQuery = "Insert into   EmployeeLeaveCreditHistory (EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,#1900-01-01#," + LeaveBalance.ToString() + ")";
+                    strQuery = "Insert into   EmployeeLeaveCreditHistory (EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,#1900-01-01#," + LeaveBalance.ToString(CultureInfo.InvariantCulture) + ")";
                     eTime_ExecuteNonQuery(strQuery);
 
                 }
@@ -144,7 +144,7 @@ namespace ralroNor.Data_Access_Layler
                     strQuery = "Delete from   EmployeeLeaveManualEntry  where EmployeeId = " + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and CreditedCycle=#" + Year + "-01-01#";
                     eTime_ExecuteNonQuery(strQuery);
 
-                    strQuery = "Insert into   EmployeeLeaveManualEntry(EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited,Remarks)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd") + "#,#" + Year + "-01-01#," + LeaveBalance.ToString() + ",'Imported From Excel')";
+                    strQuery = "Insert into   EmployeeLeaveManualEntry(EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited,Remarks)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd") + "#,#" + Year + "-01-01#," + LeaveBalance.ToString(CultureInfo.InvariantCulture) + ",'Imported From Excel')";
                     eTime_ExecuteNonQuery(strQuery);
                 }
             }
