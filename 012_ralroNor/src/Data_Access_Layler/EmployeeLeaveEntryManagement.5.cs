@@ -217,7 +217,7 @@ namespace ralroNor.Data_Access_Layler
                         // date are stepped over without any credit.
                         while (DateTime.Now.Date >= LastLeaveCreditedOn)
                         {
-                            if (EmpDate > LastLeaveCreditedOn || Convert.ToDateTime(dr1["LeaveTypeEffFrom"]).Date > LastLeaveCreditedOn)
+                            if (EmpDate > LastLeaveCreditedOn || Convert.ToDateTime(EffDate).Date > LastLeaveCreditedOn)
                             {
                                 LastLeaveCreditedOn = LastLeaveCreditedOn.AddMonths(1);
                                 continue;
@@ -241,8 +241,8 @@ namespace ralroNor.Data_Access_Layler
                                     CreditCount += Convert.ToDouble(dr2["IncreaseLeaveBy"]);
                                 }
                             }
-                            CreditEmployeeLeaveBalanceByEmployeeId(dr["EmployeeId"].ToString(), LeaveTypeId.ToString(), Math.Round(CreditCount, 2), DateTime.Now.Year.ToString(), DateTime.Now.Year + "-" + LastLeaveCreditedOn.ToString("MM-dd"), LastLeaveCreditedOn.ToString("yyyy-MM-dd"));
-                            SQL = "Update LeaveTypes set LastLeaveCreditedOn=#" + DateTime.Now.Year + "-" + LastLeaveCreditedOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
+                            CreditEmployeeLeaveBalanceByEmployeeId(dr["EmployeeId"].ToString(), LeaveTypeId.ToString(), Math.Round(CreditCount, 2), DateTime.Now.Year.ToString(), LastLeaveCreditedOn.ToString("yyyy-MM-dd"), LastLeaveCreditedOn.ToString("yyyy-MM-dd"));
+                            SQL = "Update LeaveTypes set LastLeaveCreditedOn=#" + LastLeaveCreditedOn.ToString("yyyy-MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
                             eTime_ExecuteNonQuery(SQL);
                             if (dr1["AllotmentType"].ToString() == "Monthly")
                                 LastLeaveCreditedOn = LastLeaveCreditedOn.AddMonths(1);
@@ -253,13 +253,13 @@ namespace ralroNor.Data_Access_Layler
                     else if (dr1["AllotmentType"].ToString() == "Quarterly")
                     {
                         // Every missed quarter up to today is caught up in the same way. Here both
-                        // dates passed to the credit call carry the current year.
+                        // dates passed to the credit call are the credit date itself.
                         while (DateTime.Now.Date >= LastLeaveCreditedOn)
                         {
                             string EmployeeId = dr["EmployeeId"].ToString();
                             string DOJ = Convert.ToDateTime(dr["DOJ"]).ToString("yyyy-MM-dd");
 
-                            if (EmpDate > LastLeaveCreditedOn || Convert.ToDateTime(dr1["LeaveTypeEffFrom"]).Date > LastLeaveCreditedOn)
+                            if (EmpDate > LastLeaveCreditedOn || Convert.ToDateTime(EffDate).Date > LastLeaveCreditedOn)
                             {
                                 if (dr1["AllotmentType"].ToString() == "Monthly")
                                     LastLeaveCreditedOn = LastLeaveCreditedOn.AddMonths(1);
@@ -286,8 +286,8 @@ namespace ralroNor.Data_Access_Layler
                                         CreditCount += Convert.ToDouble(dr2["IncreaseLeaveBy"]);
                                     }
                                 }
-                                CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId.ToString(), Math.Round(CreditCount, 2), DateTime.Now.Year.ToString(), DateTime.Now.Year + "-" + LastLeaveCreditedOn.ToString("MM-dd"), DateTime.Now.Year + "-" + LastLeaveCreditedOn.ToString("MM-dd"));
-                                SQL = "Update LeaveTypes set LastLeaveCreditedOn=#" + DateTime.Now.Year + "-" + LastLeaveCreditedOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
+                                CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId.ToString(), Math.Round(CreditCount, 2), DateTime.Now.Year.ToString(), LastLeaveCreditedOn.ToString("yyyy-MM-dd"), LastLeaveCreditedOn.ToString("yyyy-MM-dd"));
+                                SQL = "Update LeaveTypes set LastLeaveCreditedOn=#" + LastLeaveCreditedOn.ToString("yyyy-MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
                                 eTime_ExecuteNonQuery(SQL);
                                 if (dr1["AllotmentType"].ToString() == "Monthly")
                                     LastLeaveCreditedOn = LastLeaveCreditedOn.AddMonths(1);
@@ -346,8 +346,10 @@ namespace ralroNor.Data_Access_Layler
             string SQL = "";
             SQL = "SELECT * FROM EmployeeLeaveEntries WHERE '" + LeaveSqlTextValue(LeaveDate) + "' between LeaveDate and ToDate and EmployeeId=" + LeaveSqlNumberValue(EmployeeId) + "";
             OleDbDataReader dr = eTime_ExecuteReader(SQL);
-            // The reader is left open on both return paths.
-            if (dr.HasRows) return true;
+            // The reader is closed before returning.
+            bool exists = dr.HasRows;
+            dr.Close();
+            if (exists) return true;
             else return false;
         }
 
