@@ -218,8 +218,8 @@ namespace ralroNor.Data_Access_Layler
                                     LeaveBalance += Convert.ToDouble(DistCrLv["IncreaseLeaveBy"]);
                                 }
                             }
-                            CreditEmployeeLeaveBalanceByEmployeeId(emp["EmployeeId"].ToString(), LeaveTypeId.ToString(), Math.Round(LeaveBalance,2), DateTime.Now.Year.ToString(),(DateTime.Now.Year+"-"+createdOn.ToString("MM-dd")), createdOn.ToString("yyyy-MM-dd"));
-                            query = "Update LeaveTypes set LastLeaveCreditedOn=#" + DateTime.Now.Year + "-" + createdOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
+                            CreditEmployeeLeaveBalanceByEmployeeId(emp["EmployeeId"].ToString(), LeaveTypeId.ToString(), Math.Round(LeaveBalance,2), createdOn.Year.ToString(),(createdOn.Year+"-"+createdOn.ToString("MM-dd")), createdOn.ToString("yyyy-MM-dd"));
+                            query = "Update LeaveTypes set LastLeaveCreditedOn=#" + createdOn.Year + "-" + createdOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
                             eTime_ExecuteNonQuery(query);
                             if (lv["AllotmentType"].ToString() == "Monthly")
                                 createdOn = createdOn.AddMonths(1);
@@ -260,9 +260,9 @@ namespace ralroNor.Data_Access_Layler
                                 }
                             }
                             // In the Quarterly branch, both date arguments are built from the
-                            // current year plus the credit's month and day.
-                            CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId.ToString(), Math.Round(LeaveBalance,2), DateTime.Now.Year.ToString(), (DateTime.Now.Year + "-" + createdOn.ToString("MM-dd")), (DateTime.Now.Year + "-" + createdOn.ToString("MM-dd")));
-                            query = "Update LeaveTypes set LastLeaveCreditedOn=#" + DateTime.Now.Year + "-" + createdOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
+                            // credit's own year, month and day.
+                            CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId.ToString(), Math.Round(LeaveBalance,2), createdOn.Year.ToString(), (createdOn.Year + "-" + createdOn.ToString("MM-dd")), (createdOn.Year + "-" + createdOn.ToString("MM-dd")));
+                            query = "Update LeaveTypes set LastLeaveCreditedOn=#" + createdOn.Year + "-" + createdOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
                             eTime_ExecuteNonQuery(query);
                             if (lv["AllotmentType"].ToString() == "Monthly")
                                 createdOn = createdOn.AddMonths(1);
@@ -440,8 +440,8 @@ namespace ralroNor.Data_Access_Layler
                                     LeaveBalance += Convert.ToDouble(DistCrLv["IncreaseLeaveBy"]);
                                 }
                             }
-                            CreditEmployeeLeaveBalanceByEmployeeId(emp["EmployeeId"].ToString(), LeaveTypeId.ToString(), LeaveBalance, DateTime.Now.Year.ToString(), (DateTime.Now.Year + "-" + createdOn.ToString("MM-dd")), createdOn.ToString("yyyy-MM-dd"));
-                            query = "Update LeaveTypes set LastLeaveCreditedOn=#" + DateTime.Now.Year + "-" + createdOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
+                            CreditEmployeeLeaveBalanceByEmployeeId(emp["EmployeeId"].ToString(), LeaveTypeId.ToString(), LeaveBalance, createdOn.Year.ToString(), (createdOn.Year + "-" + createdOn.ToString("MM-dd")), createdOn.ToString("yyyy-MM-dd"));
+                            query = "Update LeaveTypes set LastLeaveCreditedOn=#" + createdOn.Year + "-" + createdOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
                             eTime_ExecuteNonQuery(query);
                             if (lv["AllotmentType"].ToString() == "Monthly")
                                 createdOn = createdOn.AddMonths(1);
@@ -478,8 +478,8 @@ namespace ralroNor.Data_Access_Layler
                                     LeaveBalance += Convert.ToDouble(DistCrLv["IncreaseLeaveBy"]);
                                 }
                             }
-                            CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId.ToString(), LeaveBalance, DateTime.Now.Year.ToString(), (DateTime.Now.Year + "-" + createdOn.ToString("MM-dd")), (DateTime.Now.Year + "-" + createdOn.ToString("MM-dd")));
-                            query = "Update LeaveTypes set LastLeaveCreditedOn=#" + DateTime.Now.Year + "-" + createdOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
+                            CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId.ToString(), LeaveBalance, createdOn.Year.ToString(), (createdOn.Year + "-" + createdOn.ToString("MM-dd")), (createdOn.Year + "-" + createdOn.ToString("MM-dd")));
+                            query = "Update LeaveTypes set LastLeaveCreditedOn=#" + createdOn.Year + "-" + createdOn.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
                             eTime_ExecuteNonQuery(query);
                             if (lv["AllotmentType"].ToString() == "Monthly")
                                 createdOn = createdOn.AddMonths(1);
