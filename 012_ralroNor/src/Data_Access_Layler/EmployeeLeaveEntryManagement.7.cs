@@ -29,31 +29,32 @@ namespace ralroNor.Data_Access_Layler
         {
             double number;
             // Accepts either the invariant or the current culture's decimal separator. The
-            // original text is returned unchanged, so it goes into the SQL as the caller wrote it.
+            // number is returned in invariant form, so the SQL always gets a period separator.
             if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number)
                 && !double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
                 throw new FormatException("Value is not a number.");
-            return value;
+            return number.ToString("R", CultureInfo.InvariantCulture);
         }
 
         public void overrideEmployeeLeaveBalance(string OveEmpLeavesBalanceId, string LeaveBalance, string CreditedCycle, string EmployeeId, string LeaveTypeId, string Remarks)
         {
             string sQueryIns = "";
             Object oCredited;
+            Object oPrevious = null;
             // Doubling single quotes keeps remarks containing an apostrophe from ending the SQL
             // string literal.
             if (Remarks != null) Remarks = Remarks.Replace("'", "''");
             EmployeeId = AsInteger(EmployeeId);
             LeaveTypeId = AsInteger(LeaveTypeId);
             LeaveBalance = AsNumber(LeaveBalance);
-            // Called only to throw a FormatException before anything is written when the cycle
-            // isn't a date. The string itself is still what goes into the SQL.
-            Convert.ToDateTime(CreditedCycle);
+            // Throws a FormatException before anything is written when the cycle isn't a date;
+            // the SQL gets the date in yyyy-MM-dd form.
+            CreditedCycle = Convert.ToDateTime(CreditedCycle).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             // An id of "0" means no override exists yet, so one is inserted. Any other value must
             // parse as a whole number or the update throws.
             if (OveEmpLeavesBalanceId != "0")
             {
-
+                oPrevious = eTime_ExecuteScalar("select LeaveBalance from OveEmpLeavesBalance where OveEmpLeavesBalanceId=" + AsInteger(OveEmpLeavesBalanceId));
                 sQueryIns = "Update OveEmpLeavesBalance set LeaveBalance='" + LeaveBalance + "',Remarks='" + Remarks + "' where OveEmpLeavesBalanceId=" + AsInteger(OveEmpLeavesBalanceId);
             }
             else
@@ -67,6 +68,8 @@ namespace ralroNor.Data_Access_Layler
             // With no credit history for the cycle, nothing was previously credited. Subtracting
             // the new balance then adding it back leaves the yearly balance unchanged.
             if (oCredited == null) oCredited = LeaveBalance;
+            // An existing override already replaced the credit, so its value is what is swapped out.
+            else if (oPrevious != null && oPrevious != DBNull.Value) oCredited = oPrevious;
 
             sQueryIns = "select count(*) from EmployeesLeavesBalance where EmployeeId=" + EmployeeId + " and LeaveYear=" + Convert.ToDateTime(CreditedCycle).Year + " and LeaveTypeId=" + LeaveTypeId;
             int iCnt = eTime_ExecuteScalarInt(sQueryIns);
@@ -84,7 +87,7 @@ namespace ralroNor.Data_Access_Layler
                 // Swaps this cycle's previous credit for the new balance without touching other
                 // cycles in the year. Example: yearly 20, credited 5, override 8 gives 20 - 5 + 8
                 // = 23.
-                sQueryIns = "Update EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + Convert.ToDouble(oCredited) + "+" + LeaveBalance + "  where EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and LeaveYear=" + Convert.ToDateTime(CreditedCycle).Year;
+                sQueryIns = "Update EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + Convert.ToDouble(oCredited, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture) + "+" + LeaveBalance + "  where EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and LeaveYear=" + Convert.ToDateTime(CreditedCycle).Year;
                 eTime_ExecuteNonQuery(sQueryIns);
             }
 
@@ -128,7 +131,7 @@ namespace ralroNor.Data_Access_Layler
 
             eTime_ExecuteNonQuery(sQuery);
 
-            sQuery = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + Credited + " where LeaveTypeId=" + LeaveTypeId
+            sQuery = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + Credited.ToString(CultureInfo.InvariantCulture) + " where LeaveTypeId=" + LeaveTypeId
                     + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year;
             eTime_ExecuteNonQuery(sQuery);
         }
