@@ -152,7 +152,7 @@ namespace eTimeMate.Tests.Library
             try
             {
                 ArrayList parts = new EmployeeLeaveEntryManagement().SplitDateWithWOAndHO(a.ToString(), new DateTime(2033, 3, 3), new DateTime(2033, 3, 14));
-                Assert.Equal(new ArrayList { "2033-03-03,2033-03-05", "2033-03-07,2033-03-09", "2033-03-11,2033-03-12" }, parts);
+                Assert.Equal(new ArrayList { "2033-03-03,2033-03-05", "2033-03-07,2033-03-09", "2033-03-11,2033-03-12", "2033-03-14,2033-03-14" }, parts);
             }
             finally { TestDb.Run("delete from Holidays where HolidayName=?", sfx); }
         }

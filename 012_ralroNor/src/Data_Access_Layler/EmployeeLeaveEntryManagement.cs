@@ -56,12 +56,14 @@ namespace ralroNor.Data_Access_Layler
 
                 if (strAllWoDates.Contains(FromDate.ToString("yyyy-MM-dd")))
                 {
-                    arst.Add(FromDt + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
+                    if (FromDt != FromDate.ToString("yyyy-MM-dd"))
+                        arst.Add(FromDt + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
                     FromDt = FromDate.ToString("yyyy-MM-dd");
                 }
                 else if (strAllHDates.Contains(FromDate.ToString("yyyy-MM-dd")))
                 {
-                    arst.Add(FromDt + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
+                    if (FromDt != FromDate.ToString("yyyy-MM-dd"))
+                        arst.Add(FromDt + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
                     FromDt = FromDate.ToString("yyyy-MM-dd");
                 }
                 bool test = false;
@@ -72,6 +74,8 @@ namespace ralroNor.Data_Access_Layler
                     FromDt = FromDate.ToString("yyyy-MM-dd");
 
             }
+            if (FromDt != FromDate.ToString("yyyy-MM-dd"))
+                arst.Add(FromDt + "," + ToDate.ToString("yyyy-MM-dd"));
             return arst;
         }
         private string GetDateForWeekDay(DateTime dtSat)
