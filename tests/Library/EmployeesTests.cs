@@ -106,6 +106,9 @@ namespace eTimeMate.Tests.Library
             em.AddorEditEmployee(h, "", "");
             Assert.Equal("E00042", em.GenerateNewCode(org[0]));
             Assert.Equal("", em.GenerateNewCode(Org(s + "n")[0]));
+            int[] empty = Org(s + "e");
+            TestDb.Run("update Companies set IsAutoGenerateEmpCode=1,EmpCodePrefix='E',Prefix='0',Length=5 where CompanyId=?", empty[0]);
+            Assert.Equal("000E1", em.GenerateNewCode(empty[0]));
         }
 
         static Hashtable Import(string code, string name, string s)

@@ -183,7 +183,7 @@ namespace ralroNor.Data_Access_Layler
         {
             Employee objEmoloyee = new Employee();
             string FromDate = Convert.ToDateTime(EffectiveFrom).ToString("yyyy-MM-dd");
-            string strSQL = "SELECT Top 1 Employees.EmployeeName, Employees.EmployeeCode, EmployeeTransfer.Location, Categories.CategorySName, Companies.CompanySName, Departments.DepartmentSName, EmployeeTransfer.Designation, EmployeeTransfer.EffectiveFrom,EmployeeTransfer.CompanyId,EmployeeTransfer.DepartmentId,EmployeeTransfer.CategoryId FROM (((EmployeeTransfer INNER JOIN Employees ON EmployeeTransfer.EmployeeId = Employees.EmployeeId) INNER JOIN Categories ON EmployeeTransfer.CategoryId = Categories.CategoryId) INNER JOIN Companies ON EmployeeTransfer.CompanyId = Companies.CompanyId) INNER JOIN Departments ON EmployeeTransfer.DepartmentId = Departments.DepartmentId where EmployeeTransfer.EffectiveFrom<=#" + FromDate + "# and Employees.EmployeeId='" + EmployeeId + "' order by EmployeeTransfer.EffectiveFrom desc";
+            string strSQL = "SELECT Top 1 Employees.EmployeeName, Employees.EmployeeCode, EmployeeTransfer.Location, Categories.CategorySName, Companies.CompanySName, Departments.DepartmentSName, EmployeeTransfer.Designation, EmployeeTransfer.EffectiveFrom,EmployeeTransfer.CompanyId,EmployeeTransfer.DepartmentId,EmployeeTransfer.CategoryId FROM (((EmployeeTransfer INNER JOIN Employees ON EmployeeTransfer.EmployeeId = Employees.EmployeeId) INNER JOIN Categories ON EmployeeTransfer.CategoryId = Categories.CategoryId) INNER JOIN Companies ON EmployeeTransfer.CompanyId = Companies.CompanyId) INNER JOIN Departments ON EmployeeTransfer.DepartmentId = Departments.DepartmentId where EmployeeTransfer.EffectiveFrom<=#" + FromDate + "# and Employees.EmployeeId=" + EmployeeId + " order by EmployeeTransfer.EffectiveFrom desc";
             DataTable dt = new DataTable();
             eTime_FillDataTable(strSQL, "", dt);
             if (dt.Rows.Count > 0)
@@ -423,7 +423,7 @@ namespace ralroNor.Data_Access_Layler
             {
                 string er = "Select Max(NumericCode) From Employees where RecordStatus=1";
                 object NumericCode = eTime_ExecuteScalar(er);
-                if (NumericCode == null)
+                if (NumericCode == null || NumericCode == DBNull.Value)
                     return (EmpCodePrefix + "1").PadLeft(Convert.ToInt16(Length), Convert.ToChar(Prefix));
                 else
                 {
@@ -451,7 +451,7 @@ namespace ralroNor.Data_Access_Layler
                 {
                     string er = "Select Max(NumericCode) From Employees where RecordStatus=1 and CompanyId=" + CompanyId;
                     object NumericCode = eTime_ExecuteScalar(er);
-                    if (NumericCode == null)
+                    if (NumericCode == null || NumericCode == DBNull.Value)
                         return (EmpCodePrefix + "1").PadLeft(Convert.ToInt16(Length), Convert.ToChar(Prefix));
                     else
                     {
@@ -1010,12 +1010,12 @@ namespace ralroNor.Data_Access_Layler
                 writlog("entrred 2");
 
                 #region Define Company
-                string strSQLComp = "Select CompanyId from Companies where CompanySName='" + objHashtable["Company"] + "'";
+                string strSQLComp = "Select CompanyId from Companies where CompanySName='" + objHashtable["Company"].ToString().Replace("'", "''") + "'";
                 CompanyId = eTime_ExecuteScalar(strSQLComp);
                 if (CompanyId == null) CompanyId = 0;
                 if (Convert.ToInt16(CompanyId) == 0)
                 {
-                    string strInsertComp = "Insert into Companies(CompanyAddress,CompanyeMail,CompanyFName,CompanyWebsite,CompanySName,RecordStatus) Values('','','" + objHashtable["Company"].ToString() + "','','" + objHashtable["Company"].ToString() + "',1)";
+                    string strInsertComp = "Insert into Companies(CompanyAddress,CompanyeMail,CompanyFName,CompanyWebsite,CompanySName,RecordStatus) Values('','','" + objHashtable["Company"].ToString().Replace("'", "''") + "','','" + objHashtable["Company"].ToString().Replace("'", "''") + "',1)";
 
                     eTime_ExecuteNonQuery(strInsertComp);
                     objLoggingManagement.InserLog(" imported Company -" + objHashtable["Company"].ToString());
@@ -1029,12 +1029,12 @@ namespace ralroNor.Data_Access_Layler
 
 
                 #region Define Department
-                string strSQLDepartment = "Select DepartmentId from Departments where DepartmentSName='" + objHashtable["Department"] + "'";
+                string strSQLDepartment = "Select DepartmentId from Departments where DepartmentSName='" + objHashtable["Department"].ToString().Replace("'", "''") + "'";
                 DepartmentId = eTime_ExecuteScalar(strSQLDepartment);
                 if (DepartmentId == null) DepartmentId = 0;
                 if (Convert.ToInt16(DepartmentId) == 0)
                 {
-                    string strInsertDepartment = "Insert into Departments(Description,DepartmentFName,DepartmentSName,RecordStatus) Values('','" + objHashtable["Department"].ToString() + "','" + objHashtable["Department"].ToString() + "',1)";
+                    string strInsertDepartment = "Insert into Departments(Description,DepartmentFName,DepartmentSName,RecordStatus) Values('','" + objHashtable["Department"].ToString().Replace("'", "''") + "','" + objHashtable["Department"].ToString().Replace("'", "''") + "',1)";
 
                     eTime_ExecuteNonQuery(strInsertDepartment);
                     objLoggingManagement.InserLog(" imported Departments -" + objHashtable["Department"].ToString());
@@ -1200,8 +1200,8 @@ namespace ralroNor.Data_Access_Layler
                     if (objHashtable["LoginPassword"] != null && string.IsNullOrWhiteSpace(objHashtable["LoginPassword"].ToString()))
                         objHashtable.Remove("LoginPassword");
                     strSQL = generateUpdateCommand("Employees", objHashtable, FilterExpression);
-                    AddEmployeeInDevice(Convert.ToInt32(EmployeeId));
                     eTime_ExecuteNonQuery(strSQL);
+                    AddEmployeeInDevice(Convert.ToInt32(EmployeeId));
                     objLoggingManagement.InserLog(" imported Employees -" + objHashtable["EmployeeName"].ToString());
                     writlog("entrred 6");
 
@@ -2220,7 +2220,7 @@ namespace ralroNor.Data_Access_Layler
         }
         public void UpdateEmployeeePassword(string LoginName, string Password)
         {
-            string strSql = "Update Employees set LoginPassword='" + Password + "' where RecordStatus=1 and LoginName='" + LoginName + "'";
+            string strSql = "Update Employees set LoginPassword='" + Password.Replace("'", "''") + "' where RecordStatus=1 and LoginName='" + LoginName.Replace("'", "''") + "'";
             eTime_ExecuteNonQuery(strSql);
             objLoggingManagement.InserLog("Updated Employee LoginPassword By -" + LoginName);
         }
