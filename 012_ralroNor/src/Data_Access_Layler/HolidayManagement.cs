@@ -217,7 +217,7 @@ namespace ralroNor.Data_Access_Layler
             Holiday objHoliday = new Holiday();
 
             // When several companies or groups share the date, the first row found is returned.
-            string str = "select * from Holidays where HolidayDate=#" + DateText(HolidayDate) + "#";
+            string str = "select * from Holidays where HolidayDate=#" + DateText(HolidayDate) + "# and RecordStatus=1";
 
             OleDbDataReader objReader = eTime_ExecuteReader(str);
             if (objReader.Read())
