@@ -289,9 +289,8 @@ namespace ralroNor.Data_Access_Layler
                 eTime_ExecuteNonQuery(Command);
                 Command = "Delete from EmployeeLeaveCreditHistory where LeaveTypeId=" + LeaveTypeId + " and CreditedDate>=#" + year + "-01-01#";
                 eTime_ExecuteNonQuery(Command);
-                // Here the credit cycle is compared as a quoted string, while the edit path uses a
-                // # date literal. How this compares depends on the database.
-                Command = "Select * from EmployeeLeaveManualEntry where LeaveTypeId=" + LeaveTypeId + " and CreditedCycle='" + year + "-01-01'";
+                // The credit cycle is compared as a # date literal, as in the edit path.
+                Command = "Select * from EmployeeLeaveManualEntry where LeaveTypeId=" + LeaveTypeId + " and CreditedCycle=#" + year + "-01-01#";
                 DataTable dtemplyeeleaveallotmentforhalfleavecreditcycle = new DataTable();
                 eTime_FillDataTable(Command, "", dtemplyeeleaveallotmentforhalfleavecreditcycle);
 
@@ -728,11 +727,11 @@ namespace ralroNor.Data_Access_Layler
             eTime_ExecuteNonQuery(Command);
             foreach (LeaveType objLeaveType in objLeaveTypeList)
             {
-                // CategoryId and YearlyLimit pass through the invariant parsers. The other numeric
-                // fields are concatenated as they are.
+                // CategoryId and YearlyLimit pass through the invariant parsers. The fractional
+                // fields are written in the invariant culture; the others are concatenated as they are.
                 Command = "Insert into LeaveAllotmentByCategoryId(CategoryId,LeaveTypeId,IsLeaveEncashment,LeaveEncashmentMinBalance,IsLossOfPay,IncreaseLeaveBy,EmploymentCompleted,YearlyLimit,CarryForwardLimit)values("
                     + ToSqlInteger(Convert.ToString(objLeaveType.CategoryId, CultureInfo.InvariantCulture)) + "," + LeaveTypeId + "," + objLeaveType.IsLeaveEncashment 
-                       + "," + objLeaveType.LeaveEncashmentMinBalance + "," + objLeaveType.IsLossOfPay + "," + objLeaveType.IncreaseLeaveBy + "," + objLeaveType.EmploymentCompleted + "," + ToSqlNumber(objLeaveType.YearlyLimit) + ","+ objLeaveType.CarryForwardLimit + ")";
+                       + "," + Convert.ToString(objLeaveType.LeaveEncashmentMinBalance, CultureInfo.InvariantCulture) + "," + objLeaveType.IsLossOfPay + "," + Convert.ToString(objLeaveType.IncreaseLeaveBy, CultureInfo.InvariantCulture) + "," + objLeaveType.EmploymentCompleted + "," + ToSqlNumber(objLeaveType.YearlyLimit) + ","+ objLeaveType.CarryForwardLimit + ")";
                 eTime_ExecuteNonQuery(Command);
             }
         }
