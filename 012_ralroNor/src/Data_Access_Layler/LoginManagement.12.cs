@@ -176,7 +176,7 @@ namespace ralroNor.Data_Access_Layler
                         eTime_ExecuteNonQuery(sqlCmd);
                         // Only the current month and the month before it are changed. Tables for
                         // older months keep their old column set.
-                        tableName = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName + " Add OverTime1 Number,OverTime2 Number";
                         eTime_ExecuteNonQuery(sqlCmd);
                     }
@@ -1511,7 +1511,7 @@ namespace ralroNor.Data_Access_Layler
                     }
                     try
                     {
-                        sqlCmd = "CREATE TABLE OVEEMPLEAVESBALANCE(OVEEMPLEAVESBALANCEID NUMBER(10,0),CREDITEDCYCLE DATE,EMPLOYEEID NUMBER(10,0),LEAVETYPEID NUMBER(10,0),LEAVEBALANCE NUMBER(10,0),REMARKS VARCHAR2(300))";
+                        sqlCmd = "CREATE TABLE OVEEMPLEAVESBALANCE(OVEEMPLEAVESBALANCEID NUMBER(10,0),CREDITEDCYCLE DATE,EMPLOYEEID NUMBER(10,0),LEAVETYPEID NUMBER(10,0),LEAVEBALANCE FLOAT,REMARKS VARCHAR2(300))";
                         eTime_ExecuteNonQuery(sqlCmd);
                         // This uses the same MAX+1 trigger pattern. It is created only when the
                         // table creation in the same try succeeds.
