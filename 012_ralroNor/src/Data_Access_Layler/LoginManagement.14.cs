@@ -188,8 +188,8 @@ namespace ralroNor.Data_Access_Layler
                     eTime_ExecuteNonQueryWithTryCatch(field);
 
                     // JVCode is added to Proll_journalvoucher before the block that creates that
-                    // table. On a first run this ALTER fails quietly, and the column only appears
-                    // if the upgrade is run again.
+                    // table. On a first run this ALTER fails quietly, and the column comes from
+                    // the CREATE TABLE below instead.
                     field = "Alter table Proll_journalvoucher Add JVCode Text(100)";
                     eTime_ExecuteNonQueryWithTryCatch(field);
 
@@ -203,7 +203,7 @@ namespace ralroNor.Data_Access_Layler
                     // block.
                     try
                     {
-                        field = "CREATE TABLE Proll_journalvoucher(JVID  AUTOINCREMENT Not Null Primary key,JVName Text(100))";
+                        field = "CREATE TABLE Proll_journalvoucher(JVID  AUTOINCREMENT Not Null Primary key,JVName Text(100),JVCode Text(100))";
                         eTime_ExecuteNonQuery(field);
 
                         field = "Alter table PRoll_SalaryHeads Add JVID int";
@@ -758,24 +758,23 @@ namespace ralroNor.Data_Access_Layler
                     field = "CREATE TABLE dbo.Proll_MonthCheckBoxList(	MonthCheckBoxListId int  identity(1,1) ,	CheckBoxListID int,	PayrollMonth datetime ,	IsCarryForward int) ";
                     eTime_ExecuteNonQueryWithTryCatch(field);
 
-                    // Decimal(12,0) stores whole numbers only, so fractional amounts written to
-                    // these columns are rounded by SQL Server.
-                    field = "  CREATE TABLE dbo.Proll_EmployeeDailyStatuory(EmployeeDailyStatuoryId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,PFEmployeeAmount Decimal(12,0),PFEmployerAmount Decimal(12,0),PFPensionFundAmount Decimal(12,0),EmployeeESIAmount Decimal(12,0),EmployerESI Decimal(12,0),ESIGrossAmount Decimal(12,0),GrossSalaryChallan Decimal(12,0)) ";
+                    // float keeps fractional amounts in these columns, as in the Access branch.
+                    field = "  CREATE TABLE dbo.Proll_EmployeeDailyStatuory(EmployeeDailyStatuoryId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,PFEmployeeAmount float,PFEmployerAmount float,PFPensionFundAmount float,EmployeeESIAmount float,EmployerESI float,ESIGrossAmount float,GrossSalaryChallan float) ";
                     eTime_ExecuteNonQueryWithTryCatch(field);
 
-                    field = "  CREATE TABLE dbo.PRoll_EmployeeDailyActualPresentDays(EmployeeDailyActualPresentDaysId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,AbsentDays Decimal(12,0),NetEarning Decimal(12,0)) ";
+                    field = "  CREATE TABLE dbo.PRoll_EmployeeDailyActualPresentDays(EmployeeDailyActualPresentDaysId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,AbsentDays float,NetEarning float) ";
                     eTime_ExecuteNonQueryWithTryCatch(field);
 
-                    field = "CREATE TABLE dbo.Proll_EmployeeDailyEarnedSalary(EmployeeDailyEarnedSalaryId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,0)) ";
+                    field = "CREATE TABLE dbo.Proll_EmployeeDailyEarnedSalary(EmployeeDailyEarnedSalaryId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,SalaryHeadId int,SalaryHeadAmount float) ";
                     eTime_ExecuteNonQueryWithTryCatch(field);
 
-                    field = "CREATE TABLE dbo.Proll_EmployeeDailyTheoriticalSalary(EmployeeDailyTheoriticalSalaryId int  identity(1,1),EmployeeId int,EffectiveFrom DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,0)) ";
+                    field = "CREATE TABLE dbo.Proll_EmployeeDailyTheoriticalSalary(EmployeeDailyTheoriticalSalaryId int  identity(1,1),EmployeeId int,EffectiveFrom DateTime,SalaryHeadId int,SalaryHeadAmount float) ";
                     eTime_ExecuteNonQueryWithTryCatch(field);
 
-                    field = "CREATE TABLE dbo.Proll_EmployeeDailyTheoriticalDeduction(EmployeeDailyTheoriticalDeductionId int  identity(1,1),EmployeeId int,EffectiveFrom DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,0)) ";
+                    field = "CREATE TABLE dbo.Proll_EmployeeDailyTheoriticalDeduction(EmployeeDailyTheoriticalDeductionId int  identity(1,1),EmployeeId int,EffectiveFrom DateTime,SalaryHeadId int,SalaryHeadAmount float) ";
                     eTime_ExecuteNonQueryWithTryCatch(field);
 
-                    field = "CREATE TABLE dbo.Proll_EmpActualDailyTheoriticalDeduction(Proll_EmpActualDailyTheoriticalDeductionId  int IDENTITY(1,1) NOT NULL,EmployeeId int,AttendanceDate DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,0)) ";
+                    field = "CREATE TABLE dbo.Proll_EmpActualDailyTheoriticalDeduction(Proll_EmpActualDailyTheoriticalDeductionId  int IDENTITY(1,1) NOT NULL,EmployeeId int,AttendanceDate DateTime,SalaryHeadId int,SalaryHeadAmount float) ";
                     eTime_ExecuteNonQueryWithTryCatch(field);
                     // IsDone is added right after Proll_CheckBoxList is created, so it succeeds on
                     // a first run in this branch.
