@@ -116,10 +116,10 @@ namespace ralroNor.Data_Access_Layler
 
                // The version text and objMasterDetail are written only after all schema steps have
                // run, so the caller sees the version stored in the database.
-               strCommandText = "Update MasterSettings set Version='Pelvalio Smart Office Suite 8.6'";
+               strCommandText = "Update MasterSettings set Version='Pelvalio Smart Office Suite 8.7'";
                        eTime_ExecuteNonQuery(strCommandText);
 
-               objMasterDetail.Version = "Pelvalio Smart Office Suite 8.6";
+               objMasterDetail.Version = "Pelvalio Smart Office Suite 8.7";
                writeErrorLogFile("end Updating Version OfficueSuite86to87");
            }
             return "";
@@ -144,9 +144,9 @@ namespace ralroNor.Data_Access_Layler
                 {
                    DateTime srtMaxLogDate =  Convert .ToDateTime  ( objRecord["MaxLogDate"]);
                    // Only the Month and Year of the loop date are used, so stepping with AddMonths
-                   // from the earliest log visits one month per pass. A day-of-month near the end
-                   // is clamped by AddMonths, and the loop carries that clamped date on.
-                   for (DateTime srtMinLogDate = Convert.ToDateTime(objRecord["MinLogDate"]); srtMinLogDate <= srtMaxLogDate; srtMinLogDate = srtMinLogDate.AddMonths(1))
+                   // from the first day of the earliest log's month visits one month per pass.
+                   DateTime dtFirstLogDate = Convert.ToDateTime(objRecord["MinLogDate"]);
+                   for (DateTime srtMinLogDate = new DateTime(dtFirstLogDate.Year, dtFirstLogDate.Month, 1); srtMinLogDate <= srtMaxLogDate; srtMinLogDate = srtMinLogDate.AddMonths(1))
                     {
 
                         string strMonthWiseTable = "DeviceLogs_" + srtMinLogDate.Month  + "_" + srtMinLogDate.Year ;
