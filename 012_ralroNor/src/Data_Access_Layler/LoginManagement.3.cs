@@ -192,9 +192,9 @@ namespace ralroNor.Data_Access_Layler
                      strSQLCommand = "update Categories set IsConsiderFirstAndLastPunch=1,IsConsiderEarlyComingPunch=1,IsConsiderLateGoingPunch=1 where CategoryId=1";
                      eTime_ExecuteNonQueryWithTransaction(strSQLCommand, tran);
 
-                     // On SQL Server, EmployeeCode, MessageText and Status are each capped at
-                     // nvarchar(50), so a longer message text cannot be stored.
-                     strSQLCommand = "CREATE TABLE MessageLogs (MessageLogId Int identity(1,1),DownloadDate DateTime,EmployeeCode nvarchar(50),LogDate DateTime,MessageText nvarchar(50),Status nvarchar(50))";
+                     // On SQL Server, EmployeeCode and Status are each capped at nvarchar(50), and
+                     // MessageText at nvarchar(255) to match the Access text field.
+                     strSQLCommand = "CREATE TABLE MessageLogs (MessageLogId Int identity(1,1),DownloadDate DateTime,EmployeeCode nvarchar(50),LogDate DateTime,MessageText nvarchar(255),Status nvarchar(50))";
                      eTime_ExecuteNonQueryWithTransaction(strSQLCommand, tran);
 
                      strSQLCommand = "UPDATE LeaveTypes SET IsAllowNegativeBalance = 0 where LeaveTypeId=1;";
