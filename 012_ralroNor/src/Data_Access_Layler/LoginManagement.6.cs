@@ -183,7 +183,8 @@ namespace ralroNor.Data_Access_Layler
                 {
                     // Discards every uncommitted change made in this upgrade, so the database
                     // keeps the 6.6 version string.
-                    objTrans.Rollback();
+                    if (objTrans.Connection != null)
+                        objTrans.Rollback();
                     return ex.Message;
                 }
 
