@@ -470,8 +470,9 @@ namespace ralroNor.Data_Access_Layler
                 }
                 catch (Exception ex)
                 {
-                    // The exception is swallowed after the rollback and not rethrown. The method
+                    // The exception is logged and rolled back but not rethrown. The method
                     // carries on to the log transfer and the per-database steps below.
+                    writeErrorLogFile("OfficeSuite67to68 failed at [" + sqlCmd + "] - " + ex.ToString());
                     objOleDbTrans.Rollback();
 
                 }
