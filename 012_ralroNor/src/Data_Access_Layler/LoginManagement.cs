@@ -43,14 +43,11 @@ namespace ralroNor.Data_Access_Layler
                     if (DatabaseGlobal.DatabaseType == "MS Access")
                     {
                         // UsersFP is dropped and rebuilt with a fresh shape, so any fingerprint
-                        // rows already in it are discarded. A failure of the drop or create is
+                        // rows already in it are discarded. A failure of the drop is
                         // caught here and does not stop the upgrade.
                         try
                         {
                             strQuery = "DROP TABLE UsersFP";
-                            eTime_ExecuteNonQueryWithTransaction(strQuery, objTransaction);
-
-                            strQuery = "CREATE TABLE UsersFP (UsersFPId AUTOINCREMENT Not Null Primary key,EmployeeCodeInDevice Text,BioVersion Text,FID Number,FingerPrint Memo)";
                             eTime_ExecuteNonQueryWithTransaction(strQuery, objTransaction);
                         }
                         catch (Exception ex)
@@ -58,6 +55,9 @@ namespace ralroNor.Data_Access_Layler
 
 
                         }
+
+                        strQuery = "CREATE TABLE UsersFP (UsersFPId AUTOINCREMENT Not Null Primary key,EmployeeCodeInDevice Text,BioVersion Text,FID Number,FingerPrint Memo)";
+                        eTime_ExecuteNonQueryWithTransaction(strQuery, objTransaction);
 
                         strQuery = "ALTER TABLE EmployeesBio ADD DeviceId int";
                         eTime_ExecuteNonQueryWithTransaction(strQuery, objTransaction);
@@ -406,7 +406,7 @@ namespace ralroNor.Data_Access_Layler
 
                         // On the server, IsAllowNegativeBalance is an int column and takes -1 as
                         // stored.
-                        strQuery = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Restricted Holiday','RHO',0,'All',5,'',-1,1)";
+                        strQuery = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Restricted Holiday','RHO',0,'All',5,'',0,1)";
                         eTime_ExecuteNonQueryWithTransaction(strQuery, objTransaction);
 
                         strQuery = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Comp Off','COFF',0,'All',0,'',-1,1)";
