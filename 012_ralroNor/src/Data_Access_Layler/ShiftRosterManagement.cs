@@ -59,7 +59,7 @@ namespace ralroNor.Data_Access_Layler
                 {
                     // Dates are normalised to yyyy-MM-dd so AddShiftRosterShift can parse them
                     // with the invariant culture.
-                    AddShiftRosterShift(ShiftRotationMasterId, Convert.ToDateTime(objShiftDateArrayList[i]).ToString("yyyy-MM-dd"), objShiftIdsArrayList[i].ToString());
+                    AddShiftRosterShift(ShiftRotationMasterId, Convert.ToDateTime(objShiftDateArrayList[i]).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), objShiftIdsArrayList[i].ToString());
                 }
                 return "Shift Roster Saved Successfully.";
             }
