@@ -84,7 +84,7 @@ namespace ralroNor.Data_Access_Layler
             {  
                 string  QueryString="SELECT Count(*) from Training where CourseName='"+
                     objHashtable["CourseName"].ToString().Replace("'", "''")+"' and TrainingId<>"+
-                    objHashtable["TrainingId"].ToString ()+" and DateSchedule=#" + objHashtable["DateSchedule"].ToString() + "#"; 
+                    Convert.ToInt32(objHashtable["TrainingId"]).ToString ()+" and DateSchedule=#" + Convert.ToDateTime(objHashtable["DateSchedule"]).ToString("yyyy-MM-dd HH:mm:ss") + "#"; 
                 int Count=Convert.ToInt32(eTime_ExecuteScalar(QueryString));
                 if (Count > 0)
                 {
