@@ -45,7 +45,7 @@ namespace ralroNor
                         // credited back before deletion. The credit goes to the year in which the
                         // removed entry starts.
                         double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), objOleDbDataReader["ToDate"].ToString(), objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                             + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
@@ -78,21 +78,28 @@ namespace ralroNor
                     string query1 = "Update EmployeeLeaveEntries set ToDate='" + Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).AddDays(-1).ToString("yyyy-MM-dd") + "' , IsApproved=" + Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved) + " Where EmployeeLeaveEntryId=" + objOleDbDataReader["EmployeeLeaveEntryId"];
                     eTime_ExecuteNonQuery(query1);
                     // The old approval state is read from the reader, which still holds the values
-                    // from before the update. Days are counted from the old start to the request's
-                    // LeaveDate. If approval turns on, that count is debited. If approval turns
-                    // off, it is credited. When the state is unchanged, the balance is not
-                    // touched.
+                    // from before the update. Days are counted from the old start to the day before
+                    // the request's LeaveDate. If approval turns on, that count is debited. If
+                    // approval turns off, it is credited. The days cut off are credited whenever
+                    // the entry was approved.
                     if (!Convert.ToBoolean(objOleDbDataReader["IsApproved"]) && Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                     {
-                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), objEmployeeLeaveEntry.LeaveDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).AddDays(-1).ToString("yyyy-MM-dd"), objOleDbDataReader["LeaveStatus"].ToString());
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                             + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
                     else if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]) && !Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                     {
-                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), objEmployeeLeaveEntry.LeaveDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).AddDays(-1).ToString("yyyy-MM-dd"), objOleDbDataReader["LeaveStatus"].ToString());
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                            + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
+                        eTime_ExecuteNonQuery(queryReverseLeave);
+                    }
+                    if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]))
+                    {
+                        double leaveDays = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objOleDbDataReader["ToDate"].ToString(), objOleDbDataReader["LeaveStatus"].ToString());
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                             + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
@@ -123,7 +130,7 @@ namespace ralroNor
                         // only if the entry was approved. The approval flag is not changed in this
                         // stage.
                         double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), objEmployeeLeaveEntry.ToDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                            + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
@@ -173,14 +180,14 @@ namespace ralroNor
                     if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]) && Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                     {
                         double leaveDays = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                        + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
                     else if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]) && !Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                     {
                         double leaveDays = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                                + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
@@ -211,9 +218,9 @@ namespace ralroNor
                     bool isApproved = Convert.ToBoolean(objOleDbDataReader["IsApproved"]);
                     if (isApproved)
                     {
-                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), objOleDbDataReader["ToDate"].ToString(), objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
-                            + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
+                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveFromDate"].ToString(), objOleDbDataReader["LeaveToDate"].ToString(), objOleDbDataReader["LeaveStatus"].ToString());
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                            + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveFromDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
 
@@ -235,15 +242,22 @@ namespace ralroNor
                     eTime_ExecuteNonQuery(query1);
                     if (!Convert.ToBoolean(objOleDbDataReader["IsApproved"]) && Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                     {
-                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), objEmployeeLeaveEntry.LeaveDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).AddDays(-1).ToString("yyyy-MM-dd"), objOleDbDataReader["LeaveStatus"].ToString());
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                             + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
                     else if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]) && !Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                     {
-                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), objEmployeeLeaveEntry.LeaveDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).AddDays(-1).ToString("yyyy-MM-dd"), objOleDbDataReader["LeaveStatus"].ToString());
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                            + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
+                        eTime_ExecuteNonQuery(queryReverseLeave);
+                    }
+                    if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]))
+                    {
+                        double leaveDays = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objOleDbDataReader["ToDate"].ToString(), objOleDbDataReader["LeaveStatus"].ToString());
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                             + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
@@ -262,7 +276,7 @@ namespace ralroNor
                     if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]))
                     {
                         double leaveDays = CommonFunction.GetLeaveDays(objOleDbDataReader["LeaveDate"].ToString(), objEmployeeLeaveEntry.ToDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                            + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
@@ -292,14 +306,14 @@ namespace ralroNor
                     if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]) && Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                     {
                         double leaveDays = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                        + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }
                     else if (Convert.ToBoolean(objOleDbDataReader["IsApproved"]) && !Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
                     {
                         double leaveDays = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objOleDbDataReader["LeaveStatus"].ToString());
-                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
+                        string queryReverseLeave = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + leaveDays.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where LeaveTypeId=" + objOleDbDataReader["LeaveTypeId"].ToString() + " and EmployeeId=" + objOleDbDataReader["EmployeeId"].ToString()
                                + " and LeaveYear=" + Convert.ToDateTime(objOleDbDataReader["LeaveDate"]).Year;
                         eTime_ExecuteNonQuery(queryReverseLeave);
                     }

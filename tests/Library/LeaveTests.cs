@@ -395,7 +395,7 @@ namespace eTimeMate.Tests.Library
             entry.EmployeeId = a;
             leave.CheckEmployeeLeaveEntryMultiAproval(entry);
             Assert.Equal("2042-03-01,2042-03-03|2042-03-12,2042-03-13", TestDb.Scalar("select group_concat(concat(date(LeaveDate), ',', date(ToDate)) order by LeaveDate separator '|') from EmployeeLeaveEntries where EmployeeId=?", a));
-            Assert.Equal(13, BalanceOf(a, type, 2042));
+            Assert.Equal(15, BalanceOf(a, type, 2042));
         }
 
         // Levels open only for posted leave of employees whose location has a work-flow, once; a
