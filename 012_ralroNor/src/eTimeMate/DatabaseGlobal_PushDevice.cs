@@ -64,7 +64,7 @@ namespace eTimeMate
         public const string vw_EmployeeFamilyMembers = "Select * from EmployeeFamilyMember";
         #endregion
         #region CanteenTimings
-        public const string vw_CanteenTimings = "SELECT CanteemTimingId, StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON StatusId = Canteen_Item.StatusId";
+        public const string vw_CanteenTimings = "SELECT CanteemTimingId, CanteenTimings.StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON CanteenTimings.StatusId = Canteen_Item.StatusId";
         #endregion
         #region EmployeesBio
         public const string vw_EmployeesBios = "SELECT   EmployeeCodeInDevice,EmployeeName, Privilege,BioPassword,CardNumber,BioId,Bio,BioVersion FROM EmployeesBio";
@@ -306,7 +306,9 @@ namespace eTimeMate
             {
                 ConnctToDB();
             }
-            if (FilterExpression != "")
+            if (FilterExpression != "" && cmdText.Contains("where"))
+                cmdText = cmdText + " and " + FilterExpression;
+            else if (FilterExpression != "" && !cmdText.Contains("where"))
                 cmdText = cmdText + " where " + FilterExpression;
 
             cmdText = FilterCommand(cmdText);
@@ -430,6 +432,27 @@ namespace eTimeMate
         }
          public string FilterCommand(string strSQL)
         {
+            System.Text.StringBuilder objStringBuilder = new System.Text.StringBuilder();
+            bool IsInLiteral = false;
+            int intStart = 0;
+            for (int i = 0; i <= strSQL.Length; i++)
+            {
+                if (i < strSQL.Length && strSQL[i] != '\'')
+                    continue;
+                string strSegment = strSQL.Substring(intStart, i - intStart);
+                if (IsInLiteral)
+                    objStringBuilder.Append(DatabaseType != "MS Access" ? strSegment.Replace("##", "#") : strSegment);
+                else
+                    objStringBuilder.Append(FilterOutsideLiterals(strSegment));
+                if (i < strSQL.Length)
+                    objStringBuilder.Append('\'');
+                IsInLiteral = !IsInLiteral;
+                intStart = i + 1;
+            }
+            return objStringBuilder.ToString();
+        }
+        private static string FilterOutsideLiterals(string strSQL)
+        {
             if (DatabaseType != "MS Access")
             {
                 strSQL = strSQL.Replace("#", "'");
@@ -501,9 +524,9 @@ namespace eTimeMate
                     IsDateTimeColumnType = true;
                 }
                 if (DatabaseType == "MS Access" && IsDateTimeColumnType == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), "#" + obj.Value.ToString() + "#");
+                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
                 else
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), "'" + obj.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
 
             }
             objOleDbCommand.ExecuteNonQuery();
@@ -539,9 +562,9 @@ namespace eTimeMate
                     IsDateTimeColumnType = true;
                 }
                 if (DatabaseType == "MS Access" && IsDateTimeColumnType == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), "#" + obj.Value.ToString() + "#");
+                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
                 else
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), "'" + obj.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
             }
             foreach (System.Collections.DictionaryEntry obj in objFilterHashtable)
             {
@@ -551,9 +574,9 @@ namespace eTimeMate
                     IsDateTimeColumnType = true;
                 }
                 if (DatabaseType == "MS Access" && IsDateTimeColumnType == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), "#" + obj.Value.ToString() + "#");
+                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
                 else
-                objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), "'" + obj.Value.ToString() + "'");
+                objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
             }
             objOleDbCommand.ExecuteNonQuery();
            
