@@ -13,7 +13,7 @@ public partial class SQLTable : System.Web.UI.Page
     }
     protected void btn_Fetch_Click(object sender, EventArgs e)
     {
-        PopulateDataGrid();
+        Grid_DeviceCommand.Rebind();
     }
 
     protected void Grid_DeviceCommand_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
