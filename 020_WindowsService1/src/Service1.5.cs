@@ -94,6 +94,7 @@ namespace WindowsService1 {
 
             // This flag is fixed to true, so only an empty export path stops the export step. The
             // last-run time is still saved even when nothing is exported.
+            DateTime? firstFailedDate = null;
             bool isDownloadLogsEnabled = true;
             if (isDownloadLogsEnabled == true && ExportAttlogsPath != "")
             {
@@ -580,6 +581,10 @@ namespace WindowsService1 {
                         // A failure is logged and that day is skipped; the loop goes on to the
                         // next day.
                         log.Info("Error Export to Excel AttendanceLogs- {" + DateTime.Now + "}" + ex.Message);
+                        if (firstFailedDate == null)
+                        {
+                            firstFailedDate = Sttdate;
+                        }
                     }
 
                     //Uploading To FTP
@@ -601,9 +606,10 @@ namespace WindowsService1 {
             IsDownloadLogsRunning = false;
 
             string valueLastRun = "SendAttLogLastRun";
-            DateTime getTodayDate = DateTime.Now;
-            // The actual time of the run is stored, not the end of the window. Because only the
-            // date part is read back, the next pass starts again on that same day.
+            DateTime getTodayDate = firstFailedDate ?? DateTime.Now;
+            // The actual time of the run is stored, not the end of the window, unless a day failed,
+            // in which case that day is stored. Because only the date part is read back, the next
+            // pass starts again on that same day.
             SaveLastRunSettings(valueLastRun, getTodayDate.ToString("yyyy-MM-dd HH:mm:ss"));
 
             log.Info("{" + DateTime.Now + "}Collect and Export Attendance Logs End");

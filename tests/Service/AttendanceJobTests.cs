@@ -92,7 +92,8 @@ namespace eTimeMate.Tests.Service
         }
 
         // The job waits while its last run is today. A day whose file can't be written is
-        // logged and skipped, the other days are written and the last run moves on.
+        // logged and skipped, the other days are written and the last run stays on that day, so
+        // the next pass tries it again.
         [Fact]
         public void NotDueYetAndADayThatCannotBeWritten()
         {
@@ -106,7 +107,7 @@ namespace eTimeMate.Tests.Service
             log = Tick(Day(-2), dir, "Comma", "txt");
             Assert.Contains(log, l => l.Contains("Error Export to Excel AttendanceLogs"));
             Assert.True(File.Exists(Path.Combine(dir, "Att_" + Day(-2) + ".txt")) && File.Exists(Path.Combine(dir, "Att_" + Day(0) + ".txt")));
-            Assert.Equal(DateTime.Now.Date, Convert.ToDateTime(new SettingsManagement().GetDataCollectorServiceDetails().SendAttLogLastRun).Date);
+            Assert.Equal(Convert.ToDateTime(Day(-1)), Convert.ToDateTime(new SettingsManagement().GetDataCollectorServiceDetails().SendAttLogLastRun).Date);
         }
 
         // The columns of an employee's day in that month's AttendanceLogs_M_YYYY table, or null.
