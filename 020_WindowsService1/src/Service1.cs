@@ -53,7 +53,7 @@ namespace WindowsService1
 
         /// <summary>
         /// A failure while loading settings is logged and both settings objects are cleared. The
-        /// timer is then not started, so the service stays running but idle.
+        /// timer is then started anyway, so a later tick can reload the settings.
         /// </summary>
         protected override void OnStart(string[] args)
         {
@@ -75,6 +75,7 @@ namespace WindowsService1
 
                 objDataCollectorService2 = null;
                 objParallelDatabaseExport = null;
+                timer1.Start();
             }
         }
 
@@ -160,7 +161,7 @@ namespace WindowsService1
                             // configured time of day. Example: "Last Run at 2024-05-10 14:20" with
                             // a scheduled time of "09:30" gives "2024-05-10 09:30". The "Last Run
                             // at " prefix must be stripped first, or Convert.ToDateTime throws.
-                            string DeviceLogsScheduledTimeToCompare = Convert.ToDateTime(Convert.ToDateTime(objDataCollectorService2.DeviceLogsLastRun.Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.DeviceLogsScheduledTime).ToString("yyyy-MM-dd HH:mm");
+                            string DeviceLogsScheduledTimeToCompare = Convert.ToDateTime(Convert.ToDateTime((string.IsNullOrWhiteSpace(DeviceLogsLastRun) ? "2016-04-01" : DeviceLogsLastRun).Replace("Last Run at ", "")).Date.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.DeviceLogsScheduledTime).ToString("yyyy-MM-dd HH:mm");
                             
                             string SyncEmpBioLastRun = objDataCollectorService2.SyncEmpBioLastRun;
                             int SyncEmpBioInterval = objDataCollectorService2.SyncEmpInterval;

@@ -34,11 +34,15 @@ namespace eTimeMate.Tests.Service
             settings.UpdateSettingsScaler("DataCollectorService", "DeviceLogsLastRun", "2016-04-01");
             settings.UpdateSettingsScaler("DataCollectorService", "CheckedDeviceIds", deviceId2 + "," + deviceId + ",");
             string[] messages = Messaging.Tick();
+            // An empty last run counts as long ago, so the next tick collects again.
+            settings.UpdateSettingsScaler("DataCollectorService", "DeviceLogsLastRun", "");
+            string[] again = Messaging.Tick();
             settings.UpdateSettingsScaler("DataCollectorService", "IsCollectDeviceLogs", "0");
 
             Assert.Contains(messages, m => m.Contains("TickDev2 Unable to connect."));
             Assert.Contains(messages, m => m.Contains("TickDev1 4 new logs stored."));
             Assert.DoesNotContain(messages, m => m.Contains("Error"));
+            Assert.Contains(again, m => m.Contains("TickDev2 Unable to connect."));
             DataRow[] logs = new DataGridManagement().getDataGridRecords("DeviceLog", "LogDate between #2026-02-10 00:00# and #2026-02-10 23:59:59#", "2026-02-10", "2026-02-10")
                 .Select("DeviceId=" + deviceId, "LogDate");
             Assert.Equal(new[] { "7301", "7302", "7302", "7301" }, logs.Select(r => r["EmployeeCode"].ToString()).ToArray());
