@@ -57,21 +57,19 @@ namespace ralroNor.Data_Access_Layler
             FilterExpression5 = DatewiseFilterExpressionwithFromDateAndTodate("", "LeaveDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                // The approval condition is added only when employees are given, so with an empty
-                // list unapproved leave also matches.
-                FilterExpression5 += " and EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                FilterExpression5 += " and EmployeeId in (" + EmployeesIds + ")";
             }
             // Appended unconditionally so the expression always ends in a complete clause after
             // the optional " and ..." parts.
-            FilterExpression5 += " and EmployeeLeaveEntryId>0";
+            FilterExpression5 += " and IsApproved=true and EmployeeLeaveEntryId>0";
             
             FilterExpression6 = DatewiseFilterExpressionwithFromDateAndTodate("", "SpecialEntryDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
                 // This source is qualified as Employees.EmployeeId, unlike the leave filter.
-                FilterExpression6 += " and Employees.EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                FilterExpression6 += " and Employees.EmployeeId in (" + EmployeesIds + ")";
             }
-            FilterExpression6 += " and EmployeeSpecialEntryId>0";
+            FilterExpression6 += " and IsApproved=true and EmployeeSpecialEntryId>0";
             // The trailing "and" is always closed by the DepartmentShiftId clause added below;
             // with no departments the filter covers every department in the range.
             DepartmentShiftFilterExpression = " ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ";
