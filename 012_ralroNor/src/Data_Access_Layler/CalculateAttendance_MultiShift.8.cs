@@ -113,8 +113,8 @@ namespace ralroNor.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift1DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + str_LeaveStatus;
                 objMultiShiftAttendanceLogs.MultiShift1Status = "Absent On Restricted Holiday" + str_LeaveStatus;
-                objMultiShiftAttendanceLogs.MultiShift1DetailedStatusCode = "" + str_LeaveStatus;
-                objMultiShiftAttendanceLogs.MultiShift1StatusCode = "ALD" + str_LeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift1DetailedStatusCode = "ALD" + str_LeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift1StatusCode = str_LeaveStatus;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && (objMultiShiftAttendanceLogs.MultiShiftId1Duration < App_Category_CalculateHalfForLessWorkDurationMins))//Half Present Less Work Duration on Restricted Holiday
             {
