@@ -23,18 +23,21 @@ public partial class ExportReportingManager : System.Web.UI.Page
             empdetails = empdetails.Remove(empdetails.LastIndexOf("\n"));
         }
 
-        if (File.Exists(Server.MapPath("FileUpload_PostedFile//") + "EmployeeReportingManagerDetails.csv"))
+        // Every export uses its own file name, so two users exporting at once don't share a file.
+        string strCsvPath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeReportingManagerDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+        if (File.Exists(strCsvPath))
         {
-            File.Delete(Server.MapPath("FileUpload_PostedFile//") + "EmployeeReportingManagerDetails.csv");
+            File.Delete(strCsvPath);
         }
 
-        File.WriteAllText(Server.MapPath("FileUpload_PostedFile//") + "EmployeeReportingManagerDetails.csv", empdetails);
+        File.WriteAllText(strCsvPath, empdetails);
 
         //To Export
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeReportingManagerDetails.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeReportingManagerDetails.csv");
+        Response.WriteFile(strCsvPath, true);
+        File.Delete(strCsvPath);
         Response.End(); 
     }
 }
