@@ -10,7 +10,7 @@ namespace eTimeMate.Tests.Library
     // that is not this installation's is refused. No passing key is made here.
     public class LicenceTests : IClassFixture<CleanDatabase>, IDisposable
     {
-        // The value TrialDate holds before first use (LoginManagement.15.cs:270).
+        // The value TrialDate holds before first use (LoginManagement.Upgrade86to87AndLicence.cs).
         const string FirstUse = "Haxs4CNuKCY=";
         readonly string sfx = "LIC" + TestDb.Unique();
 
