@@ -895,20 +895,20 @@ namespace eTimeMate
                 if (!strSQL.Contains("Alter table ") && !strSQL.Contains("ALTER TABLE ") && !strSQL.Contains("Create table ") && !strSQL.Contains("CREATE TABLE ") && (strSQL.Contains("EmployeeId in(") || strSQL.Contains("EmployeeId in (")) && !strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId"))
                 {
                     #region AssingEmployeeIds for In clause
-                    int a = strSQL.IndexOf("EmployeeId in(");
-                    if (a < 0)
-                        a = strSQL.IndexOf("EmployeeId in (");
-                    string ab = strSQL.Substring(a);
-                    string strs = ab.Split(')')[0];
-                    strs = strs.Replace("EmployeeId in(", "").Replace("EmployeeId in (", "");
-                    string[] strsa = strs.Split(',');
+                    int intInClauseStart = strSQL.IndexOf("EmployeeId in(");
+                    if (intInClauseStart < 0)
+                        intInClauseStart = strSQL.IndexOf("EmployeeId in (");
+                    string strFromInClause = strSQL.Substring(intInClauseStart);
+                    string strIdList = strFromInClause.Split(')')[0];
+                    strIdList = strIdList.Replace("EmployeeId in(", "").Replace("EmployeeId in (", "");
+                    string[] strIds = strIdList.Split(',');
 
-                    string _aa = string.Empty;
+                    string strInClause = string.Empty;
                     for (int i = 0; i <= 27000; i++)
                     {
-                        if (strsa.Length >= (i + 1))
+                        if (strIds.Length >= (i + 1))
                         {
-                            _aa = _aa + strsa[i] + ",";
+                            strInClause = strInClause + strIds[i] + ",";
                         }
                     }
 
@@ -916,22 +916,22 @@ namespace eTimeMate
                     if (!strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId"))
                     {
                         if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
-                            _aa = "AttendanceLogs.EmployeeId in(" + _aa + "0)";
+                            strInClause = "AttendanceLogs.EmployeeId in(" + strInClause + "0)";
                         else if (strSQL.Contains("Employees.EmployeeId in"))
-                            _aa = "Employees.EmployeeId in(" + _aa + "0)";
+                            strInClause = "Employees.EmployeeId in(" + strInClause + "0)";
                         else if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
-                            _aa = "MultiShiftAttendanceLogs.EmployeeId in(" + _aa + "0)";
+                            strInClause = "MultiShiftAttendanceLogs.EmployeeId in(" + strInClause + "0)";
                         else if (strSQL.Contains("MultiShiftEmployeeShift.EmployeeId in"))
-                            _aa = "MultiShiftEmployeeShift.EmployeeId in(" + _aa + "0)";
+                            strInClause = "MultiShiftEmployeeShift.EmployeeId in(" + strInClause + "0)";
                         else if (strSQL.Contains("EmployeeId in") && !strSQL.Contains("EmployeeId in(Select"))
-                            _aa = "EmployeeId in(" + _aa + "0)";
+                            strInClause = "EmployeeId in(" + strInClause + "0)";
                     }
 
-                    string def = "(" + _aa + ")";
+                    string strNewInClause = "(" + strInClause + ")";
                     if (strSQL.IndexOf("EmployeeId in(") > 0 && !strSQL.Contains("EmployeeId in(Select"))
-                        strSQL = strSQL.Replace("AttendanceLogs.EmployeeId in(" + strs + ")", def).Replace("Employees.EmployeeId in(" + strs + ")", def).Replace("MultiShiftAttendanceLogs.EmployeeId in(" + strs + ")", def).Replace("MultiShiftEmployeeShift.EmployeeId in(" + strs + ")", def).Replace("EmployeeId in(" + strs + ")", def);
+                        strSQL = strSQL.Replace("AttendanceLogs.EmployeeId in(" + strIdList + ")", strNewInClause).Replace("Employees.EmployeeId in(" + strIdList + ")", strNewInClause).Replace("MultiShiftAttendanceLogs.EmployeeId in(" + strIdList + ")", strNewInClause).Replace("MultiShiftEmployeeShift.EmployeeId in(" + strIdList + ")", strNewInClause).Replace("EmployeeId in(" + strIdList + ")", strNewInClause);
                     else if (strSQL.IndexOf("EmployeeId in (") > 0 && !strSQL.Contains("EmployeeId in(Select"))
-                        strSQL = strSQL.Replace("AttendanceLogs.EmployeeId in (" + strs + ")", def).Replace("Employees.EmployeeId in (" + strs + ")", def).Replace("MultiShiftAttendanceLogs.EmployeeId in (" + strs + ")", def).Replace("MultiShiftEmployeeShift.EmployeeId in (" + strs + ")", def).Replace("EmployeeId in (" + strs + ")", def);
+                        strSQL = strSQL.Replace("AttendanceLogs.EmployeeId in (" + strIdList + ")", strNewInClause).Replace("Employees.EmployeeId in (" + strIdList + ")", strNewInClause).Replace("MultiShiftAttendanceLogs.EmployeeId in (" + strIdList + ")", strNewInClause).Replace("MultiShiftEmployeeShift.EmployeeId in (" + strIdList + ")", strNewInClause).Replace("EmployeeId in (" + strIdList + ")", strNewInClause);
                     #endregion
                     if (strSQL.Contains("AttendanceLogs_"))
                     {
