@@ -8,7 +8,7 @@ namespace ralroNor.Data_Access_Layler
 {
     public partial class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
     {
-        private void filterRdcords(MultiShiftAttendanceLogs objMultiShiftAttendanceLogs)
+        private void filterRecords(MultiShiftAttendanceLogs objMultiShiftAttendanceLogs)
         {
             if (objMultiShiftAttendanceLogs.MultiShiftId1InTime == objMultiShiftAttendanceLogs.MultiShiftId1OutTime)
                 objMultiShiftAttendanceLogs.MultiShiftId1OutTime = "00:00";
