@@ -166,13 +166,8 @@ public partial class Reports_DeviceLogsMatrixReport : System.Web.UI.Page
         strheader = strheader + "" +  Environment.NewLine;
         fulldata = strheader + actulData;
 
-        // Every export uses its own file name, so any old file with that name is deleted and then
-        // rewritten.
+        // Every export uses its own file name, so two users exporting at once don't share a file.
         string strCsvPath = Server.MapPath("~/FileUpload_PostedFile//") + "EmployeeDeviceLogs_" + Guid.NewGuid().ToString("N") + ".csv";
-        if (System.IO.File.Exists(strCsvPath))
-        {
-            System.IO.File.Delete(strCsvPath);
-        }
         System.IO.File.WriteAllText(strCsvPath, fulldata);
         dtbl.Dispose();
         // The page output is cleared so the response carries only the CSV file.

@@ -35,10 +35,6 @@ public partial class ExportEmployeeDetails : System.Web.UI.Page
 
         // Every export uses its own file name, so two users exporting at once don't share a file.
         string strCsvPath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeDetails_" + Guid.NewGuid().ToString("N") + ".csv";
-        if (File.Exists(strCsvPath))
-        {
-            File.Delete(strCsvPath);
-        }
         File.WriteAllText(strCsvPath, AllEmployeeDetails);
         Response.Clear();
         Response.ContentType = "application/CSV";

@@ -25,11 +25,6 @@ public partial class ExportReportingManager : System.Web.UI.Page
 
         // Every export uses its own file name, so two users exporting at once don't share a file.
         string strCsvPath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeReportingManagerDetails_" + Guid.NewGuid().ToString("N") + ".csv";
-        if (File.Exists(strCsvPath))
-        {
-            File.Delete(strCsvPath);
-        }
-
         File.WriteAllText(strCsvPath, empdetails);
 
         //To Export
