@@ -518,15 +518,7 @@ namespace eTimeMate
 
             foreach (System.Collections.DictionaryEntry obj in objHashtable)
             {
-                bool IsDateTimeColumnType = false;
-                if (System.Array.IndexOf(strDateTimeFields, obj.Key.ToString()) >= 0)
-                {
-                    IsDateTimeColumnType = true;
-                }
-                if (DatabaseType == "MS Access" && IsDateTimeColumnType == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
-                else
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
+                objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
 
             }
             objOleDbCommand.ExecuteNonQuery();
@@ -556,26 +548,10 @@ namespace eTimeMate
 
             foreach (System.Collections.DictionaryEntry obj in objHashtable)
             {
-                bool IsDateTimeColumnType = false;
-                if (System.Array.IndexOf(strDateTimeFields, obj.Key.ToString()) >= 0)
-                {
-                    IsDateTimeColumnType = true;
-                }
-                if (DatabaseType == "MS Access" && IsDateTimeColumnType == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
-                else
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
+                objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
             }
             foreach (System.Collections.DictionaryEntry obj in objFilterHashtable)
             {
-                bool IsDateTimeColumnType = false;
-                if (System.Array.IndexOf(strDateTimeFields, obj.Key.ToString()) >= 0)
-                {
-                    IsDateTimeColumnType = true;
-                }
-                if (DatabaseType == "MS Access" && IsDateTimeColumnType == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
-                else
                 objOleDbCommand.Parameters.AddWithValue("@" + obj.Key.ToString(), obj.Value);
             }
             objOleDbCommand.ExecuteNonQuery();
