@@ -84,6 +84,8 @@ namespace ralroNor.Data_Access_Layler
         // Import Leaves Balance For Calender Year
         public void ImportEmployeeLeaveBalance(string EmployeeCode, string LeaveTypeId, double LeaveBalance, string Year, bool IsOverride = false, bool IsUpdateLeaveManualentry = true)
         {
+            // The balance as the SQL below writes it, with a period as the decimal mark.
+            string strLeaveBalance = LeaveBalance.ToString(CultureInfo.InvariantCulture);
             LeaveTypeId = RequireLeaveSqlInteger(LeaveTypeId);
             Year = RequireLeaveSqlInteger(Year);
             string EmployeeId = "";
@@ -107,12 +109,12 @@ namespace ralroNor.Data_Access_Layler
 
                 if (LeaveCount == 0)
                 {
-                    strQuery = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear,LeaveLapse)values('" + EmployeeId + "','" + LeaveTypeId + "','" + LeaveBalance.ToString(CultureInfo.InvariantCulture) + "'," + Year + ",0)";
+                    strQuery = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear,LeaveLapse)values('" + EmployeeId + "','" + LeaveTypeId + "','" + strLeaveBalance + "'," + Year + ",0)";
                     eTime_ExecuteNonQuery(strQuery);
 
                     // History rows from an import use 1900-01-01 as CreditedCycle, which sets them
                     // apart from cycle-based credits.
-                    strQuery = "Insert into   EmployeeLeaveCreditHistory (EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,#1900-01-01#," + LeaveBalance.ToString(CultureInfo.InvariantCulture) + ")";
+                    strQuery = "Insert into   EmployeeLeaveCreditHistory (EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,#1900-01-01#," + strLeaveBalance + ")";
 
                     eTime_ExecuteNonQuery(strQuery);
                 }
@@ -122,16 +124,16 @@ namespace ralroNor.Data_Access_Layler
                     // is added to it, e.g. stored 4 plus imported 3 gives 7.
                     if (IsOverride)
                     {
-                        strQuery = "Update EmployeesLeavesBalance set LeaveBalance=" + LeaveBalance.ToString(CultureInfo.InvariantCulture) + " where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year + "";
+                        strQuery = "Update EmployeesLeavesBalance set LeaveBalance=" + strLeaveBalance + " where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year + "";
                     }
                     else
                     {
-                        strQuery = "Update EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + LeaveBalance.ToString(CultureInfo.InvariantCulture) + " where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year + "";
+                        strQuery = "Update EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + strLeaveBalance + " where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + Year + "";
                     }
 
                     eTime_ExecuteNonQuery(strQuery);
 
-                    strQuery = "Insert into   EmployeeLeaveCreditHistory (EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,#1900-01-01#," + LeaveBalance.ToString(CultureInfo.InvariantCulture) + ")";
+                    strQuery = "Insert into   EmployeeLeaveCreditHistory (EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,#1900-01-01#," + strLeaveBalance + ")";
                     eTime_ExecuteNonQuery(strQuery);
 
                 }
@@ -144,7 +146,7 @@ namespace ralroNor.Data_Access_Layler
                     strQuery = "Delete from   EmployeeLeaveManualEntry  where EmployeeId = " + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and CreditedCycle=#" + Year + "-01-01#";
                     eTime_ExecuteNonQuery(strQuery);
 
-                    strQuery = "Insert into   EmployeeLeaveManualEntry(EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited,Remarks)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd") + "#,#" + Year + "-01-01#," + LeaveBalance.ToString(CultureInfo.InvariantCulture) + ",'Imported From Excel')";
+                    strQuery = "Insert into   EmployeeLeaveManualEntry(EmployeeId,LeaveTypeId,CreditedDate,CreditedCycle,Credited,Remarks)values('" + EmployeeId + "','" + LeaveTypeId + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd") + "#,#" + Year + "-01-01#," + strLeaveBalance + ",'Imported From Excel')";
                     eTime_ExecuteNonQuery(strQuery);
                 }
             }
