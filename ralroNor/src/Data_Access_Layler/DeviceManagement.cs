@@ -2243,7 +2243,7 @@ namespace ralroNor.Data_Access_Layler
 
 
             bool blnHasUniqueCondition = !strSQL_Condition.EndsWith("where ");
-            if (strSQL_Condition.EndsWith("where "))
+            if (!blnHasUniqueCondition)
             {
                 strSQL_Condition = strSQL_Condition.Remove(strSQL_Condition.LastIndexOf("where"));
             }
