@@ -63,6 +63,53 @@ namespace eTimeMate.Tests.Library
             Assert.Equal(new object[] { 90, "A", "ALD" }, new object[] { Day(c, "2027-03-10").Duration, Day(c, "2027-03-10").StatusCode, Day(c, "2027-03-10").DetailedStatusCode });
         }
     
+        // A device name with an apostrophe is saved with the day's punches.
+        [Fact]
+        public void ADeviceNameWithAnApostropheIsSavedWithTheDay()
+        {
+            var s = new AttendanceSetup(Rules());
+            TestDb.Run("update Devices set DeviceSName=? where DeviceId=?", "O'Gate", s.DeviceId);
+            string a = s.Employee("A" + s.Suffix, "2027-03-01", "2027-03-31");
+            s.Punches("A" + s.Suffix, "2027-03-08 09:00 in", "2027-03-08 18:00 out");
+            TestDb.Run("update MasterSettings set IsSDNameInPRecords=1");
+            try { Calculate(s, a); }
+            finally { TestDb.Run("update MasterSettings set IsSDNameInPRecords=0"); }
+            Assert.Equal("O'Gate,O'Gate,", Column("PunchDevicesName", a, "2027-03-08"));
+        }
+
+        // A range from one month to the last day of the next reads the punches of both months.
+        [Fact]
+        public void ARangeOverTwoMonthsEndingOnAMonthEndKeepsTheLastMonthsPunches()
+        {
+            var s = new AttendanceSetup(Rules());
+            string a = s.Employee("A" + s.Suffix, "2027-02-01", "2027-03-31");
+            s.Punches("A" + s.Suffix, "2027-02-26 09:00 in", "2027-02-26 18:00 out", "2027-03-31 09:00 in", "2027-03-31 18:00 out");
+            new CalculateAttendance("2027-02-25 00:00:01", "2027-03-31 23:59:59", s.DepartmentId.ToString(), a + ",", "").CalculateEmployeeAttendance("2027-02-25 00:00:01", "2027-03-31 23:59:59", a, false);
+            Assert.Equal(new[] { "P", "P" }, new[] { Day(a, "2027-02-26").StatusCode, Day(a, "2027-03-31").StatusCode });
+        }
+
+        // With late days carried into the next month, a range over two months counts the from-month's stored late days too:
+        // three late days in February, then a range from 25 February into March marks the 25th.
+        [Fact]
+        public void CarriedLateDaysOfTheFromMonthCountInARangeOverTwoMonths()
+        {
+            Hashtable rules = Rules();
+            rules["IsDeductCon_Le_Ab_LateByDays"] = 1; rules["IsMark"] = 1; rules["LateDay"] = 3; rules["AbsentType"] = "Half Day"; rules["IsForwardContiLateNextMonth"] = 1;
+            var s = new AttendanceSetup(rules);
+            string a = s.Employee("A" + s.Suffix, "2027-01-01", "2027-03-31");
+            s.Punches("A" + s.Suffix, "2027-02-22 09:30 in", "2027-02-22 18:00 out", "2027-02-23 09:30 in", "2027-02-23 18:00 out", "2027-02-24 09:30 in", "2027-02-24 18:00 out",
+                "2027-02-25 09:00 in", "2027-02-25 18:00 out");
+            TestDb.Run("update MasterSettings set AttendanceLockOn=1");
+            try
+            {
+                // The first two runs make January's and March's tables, which the history is read from.
+                foreach (string[] range in new[] { new[] { "2027-01-29", "2027-01-29" }, new[] { "2027-03-10", "2027-03-10" }, new[] { "2027-02-22", "2027-02-24" }, new[] { "2027-02-25", "2027-03-01" } })
+                    new CalculateAttendance(range[0] + " 00:00:01", range[1] + " 23:59:59", s.DepartmentId.ToString(), a + ",", "").CalculateEmployeeAttendance(range[0] + " 00:00:01", range[1] + " 23:59:59", a, false);
+            }
+            finally { TestDb.Run("update MasterSettings set AttendanceLockOn=0"); }
+            Assert.Equal("½PCL", Day(a, "2027-02-25").DetailedStatusCode);
+        }
+
         [Fact]
         public void OverridesAreKeptOrRecalculatedAsMarked()
         {

@@ -218,9 +218,9 @@ namespace ralroNor.Data_Access_Layler
                 string tempTableName2 = "DeviceLogs_" + CurrentToDateMonth + "_" + CurrentToDateYear;
 
                 // When ToDate is the last day of its month, the extra day at the end falls into
-                // the next month. The second table is then switched to the next month's table, so
-                // those punches are read.
-                if(Convert.ToDateTime(ToDate).Day == DateTime.DaysInMonth(CurrentToDate.Year, CurrentToDate.Month))
+                // the next month. For a range within one month the second table is then switched
+                // to the next month's table, so those punches are read.
+                if(Convert.ToDateTime(ToDate).Day == DateTime.DaysInMonth(CurrentToDate.Year, CurrentToDate.Month) && tempTableName1 == tempTableName2)
                 {
                     tempTableName2 = "DeviceLogs_" + CurrentToDatePlus1.Month + "_" + CurrentToDatePlus1.Year;
                 }
@@ -476,15 +476,14 @@ namespace ralroNor.Data_Access_Layler
                                     objDataGridManagement.getDataGridRecordsWithSQL(saSql, ref dt2);
                                     Employee_AttendanceLogsDetailsForContinuousLate.Merge(dt2);
                                 }
-                                else
+                                // For a range over two months, the month before the to-month is
+                                // the from-month, which is read as well.
+                                if (tempTableName8 != tempTableName6)
                                 {
-                                    if (Convert.ToDateTime(FromDate).Day == 1)
-                                    {
-                                        DataTable dt2 = new DataTable();
-                                        saSql = "Select " + strAttColumnnames + " from " + tempTableName8 + " where EmployeeId=" + EmployeeId + " and AttendanceDate between #" + FromDateMinus1.AddMonths(-1).ToString("yyyy-MM-dd") + "# and #" + ToDate + "#";
-                                        objDataGridManagement.getDataGridRecordsWithSQL(saSql, ref dt2);
-                                        Employee_AttendanceLogsDetailsForContinuousLate.Merge(dt2);
-                                    }
+                                    DataTable dt2 = new DataTable();
+                                    saSql = "Select " + strAttColumnnames + " from " + tempTableName8 + " where EmployeeId=" + EmployeeId + " and AttendanceDate between #" + FromDateMinus1.AddMonths(-1).ToString("yyyy-MM-dd") + "# and #" + ToDate + "#";
+                                    objDataGridManagement.getDataGridRecordsWithSQL(saSql, ref dt2);
+                                    Employee_AttendanceLogsDetailsForContinuousLate.Merge(dt2);
                                 }
                             }
                             catch (Exception e)
