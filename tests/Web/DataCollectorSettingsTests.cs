@@ -45,7 +45,7 @@ namespace eTimeMate.Tests.Web
             web.PostBack(Settings, Form(new Dictionary<string, string>
             {
                 { "Chk_IsExportLogs", "on" }, { "txt_Interval", "15" }, { "Dtp_DeviceLogsSchedule", "14:30" }, { "lnk_LastDownloadDate", "2024-03-07" },
-                { "drp_FieldSeparator", "Tab" }, { "txt_ExportDeviceLogPath", "/tmp/logs" + u }, { "Chk_IsCollectAttendanceLogs", "on" },
+                { "drp_FieldSeparator", "Tab" }, { "txt_ExportDeviceLogPath", "/tmp/o'logs" + u }, { "Chk_IsCollectAttendanceLogs", "on" },
                 { "dtp_AttendanceLogsTime", "06:15" }, { "drp_AttFieldSeparator", "Space" }, { "Chk_IsFirstInSMS", "on" }, { "dtp_FirstInSMS", "10:05" },
                 { "lnk_FirstInSMSLastRun", "2024-03-05" }, { "Chk_IsAllInoutSMS", "on" }, { "txt_AllInOutSMS", "30" }, { "Chk_SendAbsentMail", "on" },
                 { "Dtp_SendAbsentMail", "12:00" }, { "Chk_IsEarlyBySMS", "on" }, { "dtp_EarlyBySMS", "17:45" }, { "btn_Save", "Save" }
@@ -61,7 +61,7 @@ namespace eTimeMate.Tests.Web
             Assert.Matches("value=\"" + Row(web.Html, "A" + u) + "\" checked=\"checked\"", web.Html);
             Assert.Matches("value=\"" + Row(web.Html, "C" + u) + "\" checked=\"checked\"", web.Html);
             Assert.DoesNotMatch("value=\"" + Row(web.Html, "B" + u) + "\" checked=\"checked\"", web.Html);
-            Assert.Contains("value=\"/tmp/logs" + u + "\" name=\"txt_ExportDeviceLogPath\"", web.Html);
+            Assert.Equal("/tmp/o'logs" + u, Shown(web.Html).First(f => f.Key == "txt_ExportDeviceLogPath").Value);
             Assert.Equal("Tab", Selected(web.Html, "drp_FieldSeparator"));
             Assert.Contains("checked=\"checked\"", Regex.Match(web.Html, "<input[^>]*name=\"Chk_IsEarlyBySMS\"[^>]*>").Value);
         }

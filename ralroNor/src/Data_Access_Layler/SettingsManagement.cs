@@ -662,15 +662,15 @@ namespace ralroNor.Data_Access_Layler
                                             ",DeviceLogsScheduledTime='" + objDataCollectorService.DeviceLogsScheduledTime +
                                             "',DeviceLogsLastRun='" + objDataCollectorService.DeviceLogsLastRun +
                                             "',DeviceLogsInterval='" + objDataCollectorService.DeviceLogsInterval +
-                                            "',ExportDevicelogsPath='" + objDataCollectorService.ExportDevicelogsPath +
-                                            "',FTPDeviceLogsPath='" + objDataCollectorService.FTPDeviceLogsPath +
-                                            "',FTPAttendanceLogsPath='" + objDataCollectorService.FTPAttendanceLogsPath +
-                                            "',FTPProxyServer='" + objDataCollectorService.FTPProxyServer +
-                                            "',FTPProxyPort='" + objDataCollectorService.FTPProxyPort +
-                                            "',FTPUserName='" + objDataCollectorService.FTPUserName +
-                                             "',FileNameFormat='" + objDataCollectorService.FileNameFormat +
-                                            "',PrefixText='" + objDataCollectorService.PrefixText +
-                                            "',FileExtension='" + objDataCollectorService.FileExtension +
+                                            "',ExportDevicelogsPath='" + EscapeSqlText(objDataCollectorService.ExportDevicelogsPath) +
+                                            "',FTPDeviceLogsPath='" + EscapeSqlText(objDataCollectorService.FTPDeviceLogsPath) +
+                                            "',FTPAttendanceLogsPath='" + EscapeSqlText(objDataCollectorService.FTPAttendanceLogsPath) +
+                                            "',FTPProxyServer='" + EscapeSqlText(objDataCollectorService.FTPProxyServer) +
+                                            "',FTPProxyPort='" + EscapeSqlText(objDataCollectorService.FTPProxyPort) +
+                                            "',FTPUserName='" + EscapeSqlText(objDataCollectorService.FTPUserName) +
+                                             "',FileNameFormat='" + EscapeSqlText(objDataCollectorService.FileNameFormat) +
+                                            "',PrefixText='" + EscapeSqlText(objDataCollectorService.PrefixText) +
+                                            "',FileExtension='" + EscapeSqlText(objDataCollectorService.FileExtension) +
                                             "',FieldSeparator='" + objDataCollectorService.FieldSeparator +
                                              "',CheckedDeviceIds='" + objDataCollectorService.CheckedDeviceIds +
                                        "',CheckMisedLogsDays='" + objDataCollectorService.CheckMisedLogsDays +
@@ -699,10 +699,10 @@ namespace ralroNor.Data_Access_Layler
                                        ",SendAttLogLastRun=#" + objDataCollectorService.SendAttLogLastRun +
                                        "#,SendAttLogSchedule='" + objDataCollectorService.SendAttLogSchedule +
                                        "',AttFieldSeparator='" + objDataCollectorService.AttFieldSeparator +
-                                       "',AttFileNameFormat='" + objDataCollectorService.AttFileNameFormat +
-                                       "',AttPrefixText='" + objDataCollectorService.AttPrefixText +
-                                       "',AttFileExtension='" + objDataCollectorService.AttFileExtension +
-                                       "',ExportAttlogsPath='" + objDataCollectorService.ExportAttlogsPath +
+                                       "',AttFileNameFormat='" + EscapeSqlText(objDataCollectorService.AttFileNameFormat) +
+                                       "',AttPrefixText='" + EscapeSqlText(objDataCollectorService.AttPrefixText) +
+                                       "',AttFileExtension='" + EscapeSqlText(objDataCollectorService.AttFileExtension) +
+                                       "',ExportAttlogsPath='" + EscapeSqlText(objDataCollectorService.ExportAttlogsPath) +
                                        "',StartFromLastRunForAttLogs='" + objDataCollectorService.StartFromLastRunForAttLogs +
                                        "',AttIsPrefix='" + objDataCollectorService.AttIsPrefix +
                                        "'";
@@ -722,16 +722,16 @@ namespace ralroNor.Data_Access_Layler
                                             ",DeviceLogsScheduledTime='" + objDataCollectorService.DeviceLogsScheduledTime +
                                             "',DeviceLogsLastRun='" + objDataCollectorService.DeviceLogsLastRun +
                                             "',DeviceLogsInterval='" + objDataCollectorService.DeviceLogsInterval +
-                                            "',ExportDevicelogsPath='" + objDataCollectorService.ExportDevicelogsPath +
-                                            "',FTPDeviceLogsPath='" + objDataCollectorService.FTPDeviceLogsPath +
-                                            "',FTPAttendanceLogsPath='" + objDataCollectorService.FTPAttendanceLogsPath +
-                                            "',FTPProxyServer='" + objDataCollectorService.FTPProxyServer +
-                                            "',FTPProxyPort='" + objDataCollectorService.FTPProxyPort +
-                                            "',FTPUserName='" + objDataCollectorService.FTPUserName +
-                                             "' ,FTPPassword='" + objDataCollectorService.FTPPassword +
-                                            "',FileNameFormat='" + objDataCollectorService.FileNameFormat +
-                                            "',PrefixText='" + objDataCollectorService.PrefixText +
-                                            "',FileExtension='" + objDataCollectorService.FileExtension +
+                                            "',ExportDevicelogsPath='" + EscapeSqlText(objDataCollectorService.ExportDevicelogsPath) +
+                                            "',FTPDeviceLogsPath='" + EscapeSqlText(objDataCollectorService.FTPDeviceLogsPath) +
+                                            "',FTPAttendanceLogsPath='" + EscapeSqlText(objDataCollectorService.FTPAttendanceLogsPath) +
+                                            "',FTPProxyServer='" + EscapeSqlText(objDataCollectorService.FTPProxyServer) +
+                                            "',FTPProxyPort='" + EscapeSqlText(objDataCollectorService.FTPProxyPort) +
+                                            "',FTPUserName='" + EscapeSqlText(objDataCollectorService.FTPUserName) +
+                                             "' ,FTPPassword='" + EscapeSqlText(objDataCollectorService.FTPPassword) +
+                                            "',FileNameFormat='" + EscapeSqlText(objDataCollectorService.FileNameFormat) +
+                                            "',PrefixText='" + EscapeSqlText(objDataCollectorService.PrefixText) +
+                                            "',FileExtension='" + EscapeSqlText(objDataCollectorService.FileExtension) +
                                             "',FieldSeparator='" + objDataCollectorService.FieldSeparator +
                                              "',CheckedDeviceIds='" + objDataCollectorService.CheckedDeviceIds +
                                        "',CheckMisedLogsDays='" + objDataCollectorService.CheckMisedLogsDays +
@@ -760,10 +760,10 @@ namespace ralroNor.Data_Access_Layler
                                        ",SendAttLogLastRun=#" + objDataCollectorService.SendAttLogLastRun +
                                        "#,SendAttLogSchedule='" + objDataCollectorService.SendAttLogSchedule +
                                        "',AttFieldSeparator='" + objDataCollectorService.AttFieldSeparator +
-                                       "',AttFileNameFormat='" + objDataCollectorService.AttFileNameFormat +
-                                       "',AttPrefixText='" + objDataCollectorService.AttPrefixText +
-                                       "',AttFileExtension='" + objDataCollectorService.AttFileExtension +
-                                       "',ExportAttlogsPath='" + objDataCollectorService.ExportAttlogsPath +
+                                       "',AttFileNameFormat='" + EscapeSqlText(objDataCollectorService.AttFileNameFormat) +
+                                       "',AttPrefixText='" + EscapeSqlText(objDataCollectorService.AttPrefixText) +
+                                       "',AttFileExtension='" + EscapeSqlText(objDataCollectorService.AttFileExtension) +
+                                       "',ExportAttlogsPath='" + EscapeSqlText(objDataCollectorService.ExportAttlogsPath) +
                                        "',StartFromLastRunForAttLogs='" + objDataCollectorService.StartFromLastRunForAttLogs +
                                        "',AttIsPrefix='" + objDataCollectorService.AttIsPrefix +
                                        "'";
@@ -777,6 +777,12 @@ namespace ralroNor.Data_Access_Layler
                 objOleDbCommand.Parameters.AddWithValue("@SendSMSEarlyLastRun", Convert.ToDateTime(objDataCollectorService.SendSMSEarlyLastRun));
                 objOleDbCommand.ExecuteNonQuery();
             }
+        }
+
+        // Doubles each apostrophe, so a typed path or name stays inside its quoted literal.
+        private static string EscapeSqlText(string value)
+        {
+            return value == null ? "" : value.Replace("'", "''");
         }
 
         public void ChangeLastRunField(string ColumnName,string LastRunDate)
