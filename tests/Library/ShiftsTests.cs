@@ -137,6 +137,9 @@ namespace eTimeMate.Tests.Library
             Assert.Equal("Shift Name is already exists", shifts.validateShift(Shift(0, "Morning" + u, "X" + u, "05:00", "13:00", 0, "00:00", "00:00")));
             Assert.Equal("Break1 Begin Time should be between Shift Begin Time and Shift End Time", shifts.validateShift(Shift(0, "Late" + u, "L" + u, "09:00", "18:00", 1, "08:00", "08:30")));
             Assert.Equal("Please enter the BeginTime.", shifts.validateShift(Shift(0, "Late" + u, "L" + u, "", "18:00", 0, "00:00", "00:00")));
+            Hashtable twoBreaks = Shift(0, "Late" + u, "L" + u, "09:00", "18:00", 1, "13:00", "13:30");
+            twoBreaks["Break2"] = 1; twoBreaks["Break2BeginTime"] = "19:00"; twoBreaks["Break2EndTime"] = "19:15";
+            Assert.Equal("Break2 Begin Time should be between Shift Begin Time and Shift End Time", shifts.validateShift(twoBreaks));
             int morning = Convert.ToInt32(shifts.GetShiftIdByShiftCode("M" + u));
             int general = Convert.ToInt32(shifts.GetShiftIdByShiftCode("G" + u));
             Assert.Equal("Shift Updated Successfully.", shifts.AddorEditShift(Shift(morning, "Morning" + u, "M" + u, "06:00", "15:00", 0, "00:00", "00:00"), "ShiftId=" + morning));

@@ -96,7 +96,7 @@ namespace ralroNor.Data_Access_Layler
             else
             {
 
-                // Only one break is checked. When Break1 is "1", the Break2 branch is skipped.
+                // Each break that is "1" is checked, Break1 first.
                 if (objHashtable["Break1"].ToString() == "1")
                 {
                     DateTime Break1BeginTime = Convert.ToDateTime(objHashtable["Break1BeginTime"].ToString());
@@ -118,7 +118,7 @@ namespace ralroNor.Data_Access_Layler
                             return "Break1 End Time should be greater than Break1 Begin Time ";
                     }
                 }
-                else if (objHashtable["Break2"].ToString() == "1")
+                if (objHashtable["Break2"].ToString() == "1")
                 {
 
                     DateTime Break2BeginTime = Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString());
@@ -135,7 +135,7 @@ namespace ralroNor.Data_Access_Layler
                             return "Break2 End Time should be greater than Break2 Begin Time ";
                     }
                 }
-                else
+                else if (objHashtable["Break1"].ToString() != "1")
                 {
                     // This runs only when neither break is "1". The Break2 time keys must still
                     // parse as dates here, or Convert.ToDateTime throws.
