@@ -357,7 +357,7 @@ namespace ralroNor.Data_Access_Layler
                         }
                         else if (objAttendanceLogs.ApplicableSession == "Session1" && App_Shift_HalfDayStartFrom > Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " 00:00"))
                         {
-                            App_Shift_EndTime = App_Shift_HalfDayStartFrom;
+                            App_Shift_BeginTime = App_Shift_HalfDayStartFrom;
                             // The half-day grace time replaces the normal grace time only when
                             // grace time is applicable for the shift.
                             if (App_Shift_IsGraceTimeApplicable)
@@ -367,8 +367,8 @@ namespace ralroNor.Data_Access_Layler
                         }
                         else if (objAttendanceLogs.ApplicableSession == "Session2" && App_Shift_HalfDayStartFrom > Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " 00:00"))
                         {
-                            // With a Session2 leave the shift now starts at the boundary.
-                            App_Shift_BeginTime = App_Shift_HalfDayStartFrom;
+                            // With a Session2 leave the shift now ends at the boundary.
+                            App_Shift_EndTime = App_Shift_HalfDayStartFrom;
                             if (App_Shift_IsGraceTimeApplicable)
                             {
                                 App_Shift_GraceTime = App_Shift_HalfDayGraceTime;

@@ -259,14 +259,14 @@ namespace ralroNor.Data_Access_Layler
                         }
 
                     }
+                    // The last punch marked "out" sets OutTime. With none, OutTime is "00:00"
+                    // and the device id is 3.
+                    objAttendanceLogs.OutTime = "00:00";
+                    objAttendanceLogs.OutDeviceId = 3;
                     foreach (DataRow row in objAttCalculationPunchForFlexishift.Rows)
                     {
 
 
-                        // Values are reset on every row, so OutTime keeps a punch only when the
-                        // last row is "out". Otherwise it ends as "00:00" with device id 3.
-                        objAttendanceLogs.OutTime = "00:00";
-                        objAttendanceLogs.OutDeviceId = 3;
                         if (row["AttDirection"].ToString() == "out")
                         {
                           objAttendanceLogs.OutTime = Convert.ToDateTime(row["LogDate"]).ToString("HH:mm:ss");
