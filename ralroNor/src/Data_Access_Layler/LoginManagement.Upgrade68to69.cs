@@ -179,15 +179,15 @@ namespace ralroNor.Data_Access_Layler
                         if (eTimeMate.DatabaseGlobal.DatabaseType.ToLower() == "oracle")
                         {
 
-                            // On Oracle every step runs outside the transaction and swallows its
-                            // own exception. A column or table that already exists does not stop
+                            // On Oracle every step runs on the pending transaction, as the
+                            // connection requires, and swallows its own exception. A column or table that already exists does not stop
                             // the rest, so this branch can be rerun over a partly upgraded schema.
                             // The price is that a real failure goes unreported and the version
                             // still moves to 6.9.
                             try
                             {
                                 strsql = "ALTER TABLE EMPLOYEES Add (EFFECTIVEFROM Date)";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -195,34 +195,34 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "ALTER TABLE EMPLOYEES Add (SHIFTPATTERNASSIGNEDON Date)";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
                             try
                             {
                                 strsql = "ALTER TABLE EMPLOYEELEAVEENTRIES Add (ISAUTODEDUCT NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
                             try
                             {
                                 strsql = "Update EmployeeLeaveEntries set IsAutoDeduct =0";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
                             try
                             {
                                 strsql = "ALTER TABLE MULTISHIFTS Add ( MULTISHIFTGROUPID NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "ALTER TABLE Employees Add ( MultiShiftGroupId NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -230,7 +230,7 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "CREATE TABLE MULTISHIFTGROUPS(MULTISHIFTGROUPID  NUMBER(10,0),MULTISHIFTGROUPSNAME VARCHAR2(50),DESCRIPTION VARCHAR2(200),MULTISHIFTGROUPFNAME VARCHAR2(50),SHIFTIDS VARCHAR2(200))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -241,7 +241,7 @@ namespace ralroNor.Data_Access_Layler
                                 // with ids 1, 2 and 5 present, the next row gets 6. An empty table
                                 // gives NVL(NULL,0)+1 = 1.
                                 strsql = "CREATE OR REPLACE TRIGGER  \"TGR_MULTISHIFTGROUPS\"  BEFORE insert on \"MULTISHIFTGROUPS\" for each row  WHEN (new.MULTISHIFTGROUPID IS NULL) begin SELECT (SELECT NVL(MAX(MULTISHIFTGROUPID),0)+1  FROM MULTISHIFTGROUPS) INTO :new.MULTISHIFTGROUPID FROM   dual; end;";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -249,7 +249,7 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "CREATE TABLE SHIFTGROUPS(SHIFTGROUPID NUMBER(10,0)  ,SHIFTGROUPCODE VARCHAR2(50),DESCRIPTION VARCHAR2(1000),SHIFTGROUPNAME VARCHAR2(50),SHIFTIDS VARCHAR2(200))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
@@ -258,13 +258,13 @@ namespace ralroNor.Data_Access_Layler
                                 // insert supplies no id. Inserts that pass an explicit id bypass
                                 // it.
                                 strsql = "CREATE OR REPLACE TRIGGER  \"TGR_SHIFTGROUPS\"  BEFORE insert on \"SHIFTGROUPS\" for each row  WHEN (new.SHIFTGROUPID IS NULL) begin SELECT (SELECT NVL(MAX(SHIFTGROUPID),0)+1  FROM SHIFTGROUPS) INTO :new.SHIFTGROUPID FROM   dual; end;";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "CREATE TABLE HOLIDAYGROUPS(HOLIDAYGROUPID NUMBER(10,0)  ,HOLIDAYGROUPCODE VARCHAR2(50),DESCRIPTION VARCHAR2(1000),HOLIDAYGROUPNAME VARCHAR2(50))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
@@ -272,19 +272,19 @@ namespace ralroNor.Data_Access_Layler
                                 // This trigger numbers new HolidayGroups rows with MAX+1 when the
                                 // insert supplies no id. An empty table starts at 1.
                                 strsql = "CREATE OR REPLACE TRIGGER  \"TGR_HOLIDAYGROUPS\"  BEFORE insert on \"HOLIDAYGROUPS\" for each row  WHEN (new.HOLIDAYGROUPID IS NULL) begin SELECT (SELECT NVL(MAX(HOLIDAYGROUPID),0)+1  FROM HOLIDAYGROUPS) INTO :new.HOLIDAYGROUPID FROM   dual; end;";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "ALTER TABLE HOLIDAYS Add ( HOLIDAYGROUPID NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Holidays  set HolidayGroupId=0";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -293,13 +293,13 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "ALTER TABLE CATEGORIES Add (FLEXISHIFTID NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Categories set FlexiShiftId=0";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -308,26 +308,26 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "ALTER TABLE SHIFTS Add (SHIFTSCHEDULETYPE VARCHAR2(50),FLEXISHIFTDURATION NUMBER(10,0),FLEXISHIFTBREAKDURATION NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Shifts set ShiftScheduleType='Static',FlexiShiftDuration=0,FlexiShiftBreakDuration=0";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
                             try
                             {
                                 strsql = "ALTER TABLE MASTERSETTINGS Add ( ISBACKGROUNDLEAVERUNNING NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update MasterSettings  set IsBackgroundLeaveRunning=0";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -335,13 +335,13 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "ALTER TABLE SHIFTS Add (HALFDAYSTARTFROM VARCHAR2(50),HALFDAYGRACETIME NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Shifts set HalfDayStartFrom='14:30',HalfDayGraceTime=0";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -350,13 +350,13 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "ALTER TABLE SYSTEMUSERS Add (LASTLOGIN VARCHAR2(50))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update SystemUsers set LastLogin=''";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -365,13 +365,13 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "ALTER TABLE CATEGORIES Add (ISADJUSTLATECOMWITHEARLY NUMBER(10,0),ADJUSTLATECOMWITHEARLYDAYS NUMBER(10,0),ISDEDUCTCON_LE_AB_LATEBYDAYS NUMBER(10,0),ISDEDUCT_LE_AB_LATEBYMINS NUMBER(10,0),ISDEDUCT_LE_AB_EARLBYMINS NUMBER(10,0),ISPERFORMSAMECONSECUTIVELATE NUMBER(10,0),ISDEDUCTCONTILATELEAVE NUMBER(10,0),ISDEDUCTLATEBYLEAVE NUMBER(10,0),ISDEDUCTEARLYBYLEAVE NUMBER(10,0),DEDUCTCONTILATELEAVEDAY VARCHAR2(50),DEDUCTCONTILATELEAVETYPE1 NUMBER(10,0),DEDUCTCONTILATELEAVETYPE2 NUMBER(10,0),DEDUCTCONTILATELEAVETYPE3 NUMBER(10,0),DEDUCTCONTILATELEAVELATEFOR NUMBER(10,0),LATEEARLYRECURRINGTYPE VARCHAR2(50),DEDUCTLATEBYLEAVEDAY VARCHAR2(50),DEDUCTLATEBYLEAVETYPE1 NUMBER(10,0),DEDUCTLATEBYLEAVETYPE2 NUMBER(10,0),DEDUCTLATEBYLEAVETYPE3 NUMBER(10,0),DEDUCTLATEBYLEAVELATEFOR NUMBER(10,0),DEDUCTEARLYBYLEAVEDAY VARCHAR2(50),DEDUCTEARLYBYLEAVETYPE1 NUMBER(10,0),DEDUCTEARLYBYLEAVETYPE2 NUMBER(10,0),DEDUCTEARLYBYLEAVETYPE3 NUMBER(10,0),DEDUCTEARLYBYLEAVEEARLYFOR NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Categories set IsAdjustLateComWithEarly=0,AdjustLateComWithEarlyDays=0,IsDeductCon_Le_Ab_LateByDays=0,IsDeduct_Le_Ab_LateByMins=0,IsDeduct_Le_Ab_EarlByMins=0,IsPerformSameConsecutiveLate=0,IsDeductContiLateLeave=0,IsDeductLateByLeave=0,IsDeductEarlyByLeave=0,LateEarlyRecurringType='Daily Basis'";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
@@ -379,26 +379,26 @@ namespace ralroNor.Data_Access_Layler
                             try
                             {
                                 strsql = "ALTER TABLE MASTERSETTINGS Add ( OPTIONALHOLIDAYTYPE VARCHAR2(50))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update MasterSettings set  OptionalHolidayType='RestrictedHoliday'";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 
                             try
                             {
                                 strsql = "ALTER TABLE CATEGORIES Add (ISDEDUCTCON_LE_AB_EARLYBYDAYS NUMBER(10,0),ISMARKCONEARLY NUMBER(10,0),ABSENTTYPECONEARLY VARCHAR2(50),CONEARLYDAY NUMBER(10,0),ISDEDUCTCONTIEARLYLEAVE NUMBER(10,0),DEDUCTCONTIEARLYLEAVEDAY VARCHAR2(50),DEDUCTCONTIEARLYLEAVETYPE1 NUMBER(10,0),DEDUCTCONTIEARLYLEAVETYPE2 NUMBER(10,0),DEDUCTCONTIEARLYLEAVETYPE3 NUMBER(10,0),DEDUCTCONTIEARLYLEAVEEARLYFOR NUMBER(10,0),ISPERFORMSAMECONSECUTIVEEARLY NUMBER(10,0))";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Categories set IsDeductCon_Le_Ab_EarlyByDays=0,IsMarkConEarly=0,AbsentTypeConEarly='Full Day',ConEarlyDay=1,IsDeductContiEarlyLeave=0,DeductContiEarlyLeaveDay='Full Day',DeductContiEarlyLeaveType1=0,DeductContiEarlyLeaveType2=0,DeductContiEarlyLeaveType3=0,DeductContiEarlyLeaveEarlyFor=1,IsPerformSameConsecutiveEarly=0";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
@@ -407,25 +407,25 @@ namespace ralroNor.Data_Access_Layler
                                 // for <>0. An Access row holding -1, the Jet value for true,
                                 // therefore still matches.
                                 strsql = "Update Categories set IsDeductCon_Le_Ab_EarlyByDays=1 where IsMarkConEarly=1 or IsDeductContiEarlyLeave=1";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Categories set IsDeductCon_Le_Ab_LateByDays=1 where IsMark=1 or IsDeductContiLateLeave=1";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Categories set IsDeduct_Le_Ab_LateByMins=1 where IsMarkHalfDay_LateBy=1 or IsDeductLateByLeave=1";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
                             try
                             {
                                 strsql = "Update Categories set IsDeduct_Le_Ab_EarlByMins=1 where IsMarkHalfDay_EarlyGoing=1 or IsDeductEarlyByLeave=1";
-                                eTime_ExecuteNonQuery(strsql);
+                                eTime_ExecuteNonQueryWithTransaction(strsql, objTrans);
                             }
                             catch (Exception ex) { }
 

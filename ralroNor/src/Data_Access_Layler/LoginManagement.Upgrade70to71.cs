@@ -69,7 +69,7 @@ namespace ralroNor.Data_Access_Layler
                         TableName = "DeviceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add Lattitude text(50),Longitude text(50)";
                         eTime_ExecuteNonQuery(CmdText);
-                        TableName = "DeviceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add Lattitude text(50),Longitude text(50)";
                         eTime_ExecuteNonQuery(CmdText);
                         // This UPDATE and the ALTER below it target the earlier month's table
@@ -89,7 +89,7 @@ namespace ralroNor.Data_Access_Layler
 
                     try
                     {
-                        TableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(CmdText);
                         CmdText = "Update " + TableName + " set Lattitude='',Longitude=''";
@@ -110,7 +110,7 @@ namespace ralroNor.Data_Access_Layler
                         CmdText = "ALTER TABLE " + TableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(CmdText);
 
-                        TableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(CmdText);
                     }
@@ -118,7 +118,7 @@ namespace ralroNor.Data_Access_Layler
 
                     try
                     {
-                        TableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(CmdText);
                         CmdText = "Update " + TableName + " set Lattitude='',Longitude=''";
@@ -378,7 +378,7 @@ namespace ralroNor.Data_Access_Layler
                         CmdText = "ALTER TABLE " + TableName + " Add TotalDuration Number";
                         eTime_ExecuteNonQuery(CmdText);
 
-                        TableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add TotalDuration Number";
                         eTime_ExecuteNonQuery(CmdText);
                     }
@@ -571,7 +571,7 @@ namespace ralroNor.Data_Access_Layler
                         TableName = "DeviceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(CmdText);
-                        TableName = "DeviceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(CmdText);
                     }
@@ -589,7 +589,7 @@ namespace ralroNor.Data_Access_Layler
                         CmdText = "ALTER TABLE " + TableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(CmdText);
 
-                        TableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(CmdText);
                     }
@@ -836,11 +836,11 @@ namespace ralroNor.Data_Access_Layler
                         CmdText = "ALTER TABLE " + TableName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(CmdText);
 
-                        TableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(CmdText);
 
-                        TableName = "AttendanceLogs_" + (DateTime.Now.Month - 2).ToString() + "_" + DateTime.Now.Year.ToString();
+                        TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-2).Month.ToString() + "_" + DateTime.Now.AddMonths(-2).Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(CmdText);
 
@@ -1068,7 +1068,7 @@ namespace ralroNor.Data_Access_Layler
                        CmdText = "ALTER TABLE " + TableName.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2),DAILYEARLYLOP NUMBER(10,2))";
                        eTime_ExecuteNonQuery(CmdText);
 
-                       TableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                       TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                        CmdText = "ALTER TABLE " + TableName.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2),DAILYEARLYLOP NUMBER(10,2))";
                        eTime_ExecuteNonQuery(CmdText);
                    }
@@ -1311,11 +1311,11 @@ namespace ralroNor.Data_Access_Layler
                        CmdText = "ALTER TABLE " + TableName + " ADD (TOTALDURATION NUMBER(10,0))";
                        eTime_ExecuteNonQuery(CmdText);
 
-                       TableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                       TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                        CmdText = "ALTER TABLE " + TableName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                        eTime_ExecuteNonQuery(CmdText);
 
-                       TableName = "AttendanceLogs_" + (DateTime.Now.Month - 2).ToString() + "_" + DateTime.Now.Year.ToString();
+                       TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-2).Month.ToString() + "_" + DateTime.Now.AddMonths(-2).Year.ToString();
                        CmdText = "ALTER TABLE " + TableName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                        eTime_ExecuteNonQuery(CmdText);
 

@@ -77,49 +77,50 @@ namespace ralroNor.Data_Access_Layler
                     }
                     else
                     {
-                        // The Oracle statements run through the non-transactional call. Each is
-                        // wrapped on its own, so a failing ALTER is ignored and the next one still
-                        // runs. These changes are not undone by the rollback below.
+                        // The Oracle statements run on the pending transaction, as the connection
+                        // requires. Each is wrapped on its own, so a failing ALTER is ignored and
+                        // the next one still runs. Oracle commits each ALTER itself, so these
+                        // changes are not undone by the rollback below.
                         try
                         {
                             strSQL = "ALTER TABLE LEAVETYPES ADD  (LEAVESUBCATEGORIES VARCHAR2(500))";
-                            eTime_ExecuteNonQuery(strSQL);
+                            eTime_ExecuteNonQueryWithTransaction(strSQL, objOleDbTransaction);
                         }
                         catch (Exception ex) { }
                         try
                         {
                             strSQL = "ALTER TABLE EMPLOYEELEAVEENTRIES ADD  (LEAVESUBCATEGORY VARCHAR2(500))";
-                            eTime_ExecuteNonQuery(strSQL);
+                            eTime_ExecuteNonQueryWithTransaction(strSQL, objOleDbTransaction);
                         }
                         catch (Exception ex) { }
                         try
                         {
                             strSQL = "ALTER TABLE MASTERSETTINGS ADD  (ISSINGLEATTTABLE NUMBER(10,0))";
-                            eTime_ExecuteNonQuery(strSQL);
+                            eTime_ExecuteNonQueryWithTransaction(strSQL, objOleDbTransaction);
                         }
                         catch (Exception ex) { }
                         try
                         {
                             strSQL = "ALTER TABLE CATEGORIES ADD  (ISMARKWOAHOAFORLDUR NUMBER(10,0))";
-                            eTime_ExecuteNonQuery(strSQL);
+                            eTime_ExecuteNonQueryWithTransaction(strSQL, objOleDbTransaction);
                         }
                         catch (Exception ex) { }
                         try
                         {
                             strSQL = "ALTER TABLE CATEGORIES ADD  (ISUSEHHMMSS NUMBER(10,0))";
-                            eTime_ExecuteNonQuery(strSQL);
+                            eTime_ExecuteNonQueryWithTransaction(strSQL, objOleDbTransaction);
                         }
                         catch (Exception ex) { }
                         try
                         {
                             strSQL = "ALTER TABLE EMPLOYEES ADD  (CTAKEUNLIMITEDLE NUMBER(10,0))";
-                            eTime_ExecuteNonQuery(strSQL);
+                            eTime_ExecuteNonQueryWithTransaction(strSQL, objOleDbTransaction);
                         }
                         catch (Exception ex) { }
                         try
                         {
                             strSQL = "ALTER TABLE EMPLOYEESAUDIT ADD  (CTAKEUNLIMITEDLE NUMBER(10,0))";
-                            eTime_ExecuteNonQuery(strSQL);
+                            eTime_ExecuteNonQueryWithTransaction(strSQL, objOleDbTransaction);
                         }
                         catch (Exception ex) { }
                         try
@@ -127,7 +128,7 @@ namespace ralroNor.Data_Access_Layler
                             // Oracle needs the parenthesised column list to add more than one
                             // column.
                             strSQL = "ALTER TABLE MASTERSETTINGS ADD  (CCMAILID VARCHAR2(50),ISINCLUDEMANAGERINCC NUMBER(10,0))";
-                            eTime_ExecuteNonQuery(strSQL);
+                            eTime_ExecuteNonQueryWithTransaction(strSQL, objOleDbTransaction);
                         }
                         catch (Exception ex) { }
                     }

@@ -202,7 +202,7 @@ namespace ralroNor.Data_Access_Layler
                         eTime_ExecuteNonQuery(sqlCmd);
                         sqlCmd = "update " + tableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
                         eTime_ExecuteNonQuery(sqlCmd);
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName + " Add BeginTime text(50),EndTime text(50),TotalDurationInHHMM  text(50),DeductedBreakDuration Number,LateGoingInHHMM  text(50),EarlyComingInHHMM  text(50),ShiftDuration Number";
                         eTime_ExecuteNonQuery(sqlCmd);
                         sqlCmd = "update " + tableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
@@ -450,7 +450,7 @@ namespace ralroNor.Data_Access_Layler
                         tableName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(sqlCmd);
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(sqlCmd);
                     }
@@ -731,7 +731,7 @@ namespace ralroNor.Data_Access_Layler
                         tableName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName + " Add OverTime1 int,OverTime2 int";
                         eTime_ExecuteNonQuery(sqlCmd);
-                        tableName = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName + " Add OverTime1 int,OverTime2 int";
                         eTime_ExecuteNonQuery(sqlCmd);
                     }
@@ -753,7 +753,7 @@ namespace ralroNor.Data_Access_Layler
                         eTime_ExecuteNonQuery(sqlCmd);
                         sqlCmd = "update " + tableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
                         eTime_ExecuteNonQuery(sqlCmd);
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName + " Add BeginTime varchar(50),EndTime varchar(50),TotalDurationInHHMM  varchar(50),DeductedBreakDuration int,LateGoingInHHMM  varchar(50),EarlyComingInHHMM  varchar(50),ShiftDuration int";
                         eTime_ExecuteNonQuery(sqlCmd);
                         sqlCmd = "update " + tableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
@@ -1353,7 +1353,7 @@ namespace ralroNor.Data_Access_Layler
                         // the Oracle branch.
                         sqlCmd = "ALTER TABLE " + tableName.ToUpper() + " ADD (OVERTIME1 NUMBER(10,0),OVERTIME2 NUMBER(10,0))";
                         eTime_ExecuteNonQuery(sqlCmd);
-                        tableName = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName.ToUpper() + " ADD ( OVERTIME1 NUMBER(10,0),OVERTIME2 NUMBER(10,0))";
                         eTime_ExecuteNonQuery(sqlCmd);
                     }
@@ -1375,7 +1375,7 @@ namespace ralroNor.Data_Access_Layler
                         eTime_ExecuteNonQuery(sqlCmd);
                         sqlCmd = "update " + tableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
                         eTime_ExecuteNonQuery(sqlCmd);
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sqlCmd = "ALTER TABLE " + tableName + " ADD (BEGINTIME VARCHAR2(50),ENDTIME VARCHAR2(50),TOTALDURATIONINHHMM  VARCHAR2(50),DEDUCTEDBREAKDURATION NUMBER(10,0),LATEGOINGINHHMM  VARCHAR2(50),EARLYCOMINGINHHMM  VARCHAR2(50),SHIFTDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(sqlCmd);
                         sqlCmd = "update " + tableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
