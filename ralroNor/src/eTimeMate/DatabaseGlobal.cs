@@ -1392,15 +1392,7 @@ namespace eTimeMate
             foreach (object objItem in objHashtable)
             {
                 DictionaryEntry objDictionaryEntry = (DictionaryEntry)objItem;
-                bool Isdt = false;
-                if (Array.IndexOf(strDateTimeFields, objDictionaryEntry.Key.ToString()) >= 0)
-                {
-                    Isdt = true;
-                }
-                if (DatabaseType == "MS Access" && Isdt)              
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");                
-                else
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "'" + objDictionaryEntry.Value.ToString() + "'");
+                objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value.ToString());
             }
 
 
@@ -1427,9 +1419,11 @@ namespace eTimeMate
 
             strCommandText = strCommandText.Remove(strCommandText.LastIndexOf(","));
 
+            string strWhereKeyword = " Where ";
             foreach (DictionaryEntry objDictionaryEntry in objFilterHashtable)
             {
-                strCommandText = strCommandText + " Where " + objDictionaryEntry.Key.ToString() + "=@" + objDictionaryEntry.Key.ToString() + " and ";
+                strCommandText = strCommandText + strWhereKeyword + objDictionaryEntry.Key.ToString() + "=@" + objDictionaryEntry.Key.ToString() + " and ";
+                strWhereKeyword = " ";
             }
             strCommandText = strCommandText.Remove(strCommandText.LastIndexOf("and"));
 
@@ -1438,29 +1432,13 @@ namespace eTimeMate
             foreach (object objItem in objHashtable)
             {
                 DictionaryEntry objDictionaryEntry = (DictionaryEntry)objItem;
-                bool Isdt = false;
-                if (Array.IndexOf(strDateTimeFields, objDictionaryEntry.Key.ToString()) >= 0)
-                {
-                    Isdt = true;
-                }
-                if (DatabaseType == "MS Access" && Isdt)
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
-                else
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value.ToString());
+                objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value.ToString());
             }
 
             foreach (object objItem in objFilterHashtable)
             {
                 DictionaryEntry objDictionaryEntry = (DictionaryEntry)objItem;
-                bool Isdt = false;
-                if (Array.IndexOf(strDateTimeFields, objDictionaryEntry.Key.ToString()) >= 0)
-                {
-                    Isdt = true;
-                }
-                if (DatabaseType == "MS Access" && Isdt)
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), "#" + objDictionaryEntry.Value.ToString() + "#");
-                else
-                    objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value.ToString());
+                objOleDbCommand.Parameters.AddWithValue("@" + objDictionaryEntry.Key.ToString(), objDictionaryEntry.Value.ToString());
             }
 
             objOleDbCommand.ExecuteNonQuery();
