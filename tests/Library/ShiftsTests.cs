@@ -140,6 +140,11 @@ namespace eTimeMate.Tests.Library
             Hashtable twoBreaks = Shift(0, "Late" + u, "L" + u, "09:00", "18:00", 1, "13:00", "13:30");
             twoBreaks["Break2"] = 1; twoBreaks["Break2BeginTime"] = "19:00"; twoBreaks["Break2EndTime"] = "19:15";
             Assert.Equal("Break2 Begin Time should be between Shift Begin Time and Shift End Time", shifts.validateShift(twoBreaks));
+            Hashtable flagged = Shift(0, "Late" + u, "L" + u, "09:00", "18:00", 0, "00:00", "00:00");
+            flagged["Break2"] = -1; flagged["Break2BeginTime"] = "16:00"; flagged["Break2EndTime"] = "16:15";
+            Assert.Equal("", shifts.validateShift(flagged));
+            flagged["Break2BeginTime"] = "16:15"; flagged["Break2EndTime"] = "16:00";
+            Assert.Equal("Break2 End Time should be greater than Break2 Begin Time ", shifts.validateShift(flagged));
             int morning = Convert.ToInt32(shifts.GetShiftIdByShiftCode("M" + u));
             int general = Convert.ToInt32(shifts.GetShiftIdByShiftCode("G" + u));
             Assert.Equal("Shift Updated Successfully.", shifts.AddorEditShift(Shift(morning, "Morning" + u, "M" + u, "06:00", "15:00", 0, "00:00", "00:00"), "ShiftId=" + morning));

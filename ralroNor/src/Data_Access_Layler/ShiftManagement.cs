@@ -141,8 +141,8 @@ namespace ralroNor.Data_Access_Layler
                     // parse as dates here, or Convert.ToDateTime throws.
                     if (!(Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["BeginTime"].ToString())) && Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) < Convert.ToDateTime(objHashtable["EndTime"].ToString()) && objHashtable["Break2"].ToString() == "-1")
                         return "Break2 Begin Time should be between Shift Begin Time and Shift End Time";
-                    else if (!(Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["Break2EndTime"].ToString())) && objHashtable["Break2"].ToString() == "-1")
-                        return "Break1 End Time should be greater than Break1 Begin Time ";
+                    else if (Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["Break2EndTime"].ToString()) && objHashtable["Break2"].ToString() == "-1")
+                        return "Break2 End Time should be greater than Break2 Begin Time ";
                 }
 
                 {
