@@ -104,9 +104,10 @@ public partial class UploadEmployeesFromExcel : System.Web.UI.Page
                 // blank lines, including the empty string after a trailing newline.
                 if (!line.Contains("EmployeeCodeInDevice,") && line.Trim() != "")
                 {
-                    // Only the first tab-separated column, the employee code, is read. Codes with
-                    // no stored fingerprints queue nothing.
-                    string[] data = line.Split('\t');
+                    // Only the first column, the employee code, is read; columns are separated by a
+                    // comma, as in the file format, or a tab. Codes with no stored fingerprints
+                    // queue nothing.
+                    string[] data = line.Split('\t', ',');
 
                     string DeviceCommand = string.Empty;
 

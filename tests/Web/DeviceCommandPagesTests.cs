@@ -95,7 +95,7 @@ namespace eTimeMate.Tests.Web
             web.Get("UploadEmployeesFromExcel.aspx");
             string template = Download(web);
             Assert.Equal("EmployeeCodeInDevice,\r\n", template);
-            Import(web, "UploadEmployeesFromExcel.aspx", template + e1 + "\r\n" + e2 + "\r\n", "drp_Device", device.ToString());
+            Import(web, "UploadEmployeesFromExcel.aspx", template + e1 + "\r\n" + e2 + ",\r\n", "drp_Device", device.ToString());
 
             Assert.Contains("Imported Successfully.", Alert(web.Html));
             Assert.Equal(new[] {
