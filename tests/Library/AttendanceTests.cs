@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using ralroNor.ClassObj;
 using ralroNor.Data_Access_Layler;
 using Xunit;
@@ -89,25 +90,27 @@ namespace eTimeMate.Tests.Library
         }
 
         // With late days carried into the next month, a range over two months counts the from-month's stored late days too:
-        // three late days in February, then a range from 25 February into March marks the 25th.
-        [Fact]
-        public void CarriedLateDaysOfTheFromMonthCountInARangeOverTwoMonths()
+        // three late days in February, then a range from 25 February into March marks the 25th; also when January has no table.
+        [Theory]
+        [InlineData("2027", true)]
+        [InlineData("2028", false)]
+        public void CarriedLateDaysOfTheFromMonthCountInARangeOverTwoMonths(string y, bool januaryTable)
         {
             Hashtable rules = Rules();
             rules["IsDeductCon_Le_Ab_LateByDays"] = 1; rules["IsMark"] = 1; rules["LateDay"] = 3; rules["AbsentType"] = "Half Day"; rules["IsForwardContiLateNextMonth"] = 1;
             var s = new AttendanceSetup(rules);
-            string a = s.Employee("A" + s.Suffix, "2027-01-01", "2027-03-31");
-            s.Punches("A" + s.Suffix, "2027-02-22 09:30 in", "2027-02-22 18:00 out", "2027-02-23 09:30 in", "2027-02-23 18:00 out", "2027-02-24 09:30 in", "2027-02-24 18:00 out",
-                "2027-02-25 09:00 in", "2027-02-25 18:00 out");
+            string a = s.Employee("A" + s.Suffix, y + "-01-01", y + "-03-31");
+            s.Punches("A" + s.Suffix, y + "-02-22 09:30 in", y + "-02-22 18:00 out", y + "-02-23 09:30 in", y + "-02-23 18:00 out", y + "-02-24 09:30 in", y + "-02-24 18:00 out",
+                y + "-02-25 09:00 in", y + "-02-25 18:00 out");
             TestDb.Run("update MasterSettings set AttendanceLockOn=1");
             try
             {
-                // The first two runs make January's and March's tables, which the history is read from.
-                foreach (string[] range in new[] { new[] { "2027-01-29", "2027-01-29" }, new[] { "2027-03-10", "2027-03-10" }, new[] { "2027-02-22", "2027-02-24" }, new[] { "2027-02-25", "2027-03-01" } })
-                    new CalculateAttendance(range[0] + " 00:00:01", range[1] + " 23:59:59", s.DepartmentId.ToString(), a + ",", "").CalculateEmployeeAttendance(range[0] + " 00:00:01", range[1] + " 23:59:59", a, false);
+                // The first runs make January's (when asked) and March's tables, which the history is read from.
+                foreach (string[] range in new[] { new[] { "01-29", "01-29" }, new[] { "03-10", "03-10" }, new[] { "02-22", "02-24" }, new[] { "02-25", "03-01" } }.Skip(januaryTable ? 0 : 1))
+                    new CalculateAttendance(y + "-" + range[0] + " 00:00:01", y + "-" + range[1] + " 23:59:59", s.DepartmentId.ToString(), a + ",", "").CalculateEmployeeAttendance(y + "-" + range[0] + " 00:00:01", y + "-" + range[1] + " 23:59:59", a, false);
             }
             finally { TestDb.Run("update MasterSettings set AttendanceLockOn=0"); }
-            Assert.Equal("½PCL", Day(a, "2027-02-25").DetailedStatusCode);
+            Assert.Equal("½PCL", Day(a, y + "-02-25").DetailedStatusCode);
         }
 
         [Fact]

@@ -463,11 +463,13 @@ namespace ralroNor.Data_Access_Layler
 
                             // When late counts carry into the next month, the history reaches back
                             // one month before the day before FromDate, so a run of late days that
-                            // started last month can continue.
+                            // started last month can continue. That month may have no table yet,
+                            // and then the months after it are still read.
                             saSql = "Select " + strAttColumnnames + " from " + tempTableName6 + " where EmployeeId=" + EmployeeId + " and AttendanceDate between #" + FromDateMinus1.AddMonths(-1).ToString("yyyy-MM-dd") + "# and #" + ToDate + "#";
                             try
                             {
-                                objDataGridManagement.getDataGridRecordsWithSQL(saSql, ref Employee_AttendanceLogsDetailsForContinuousLate);
+                                try { objDataGridManagement.getDataGridRecordsWithSQL(saSql, ref Employee_AttendanceLogsDetailsForContinuousLate); }
+                                catch (Exception) { }
 
                                 if (tempTableName6 != tempTableName7)
                                 {
