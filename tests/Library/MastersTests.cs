@@ -184,6 +184,10 @@ namespace eTimeMate.Tests.Library
             finally { eTimeMate.DatabaseGlobal.IsWebApplication = false; HttpContext.Current = null; }
             Assert.Equal(new[] { "None", "A" + u }, mine.Items.Cast<ListItem>().Select(i => i.Text));
 
+            int head = 40000 + new Random().Next(20000);
+            TestDb.Run("INSERT INTO proll_SalaryHeads(SalaryHeadId, SalaryHeadName) VALUES(?, ?)", head, "Basic" + u);
+            Assert.Equal(head, Convert.ToInt32(lists.GetItems_ListBox_DataTable("SalaryHead", false, "", "SalaryHeadName='Basic" + u + "'").Rows[0]["Id"]));
+
             DataTable table = lists.GetItems_ListBox_DataTable("Category", true);
             Assert.Equal("All", table.Rows[0]["Name"]);
             Assert.Contains(table.Rows.Cast<DataRow>(), r => (string)r["Name"] == "Z" + u);
@@ -195,6 +199,7 @@ namespace eTimeMate.Tests.Library
         public void GridDataIsReadByEntityNameAndAttendanceRowsByFilter()
         {
             string u = TestDb.Unique();
+            int closed = TestDb.Insert("INSERT INTO Companies(CompanySName, RecordStatus) VALUES(?, 0)", u + "Closed");
             int company = TestDb.Insert("INSERT INTO Companies(CompanySName, CompanyAddress, RecordStatus) VALUES(?, 'Dock 4', 1)", "G" + u);
             TestDb.Insert("INSERT INTO Companies(CompanySName, RecordStatus) VALUES(?, 1)", "H" + u);
             int category = TestDb.Insert("INSERT INTO Categories(CategorySName, RecordStatus) VALUES(?, 1)", "C" + u);
@@ -203,6 +208,7 @@ namespace eTimeMate.Tests.Library
             string filter = "CompanySName like '%" + u + "'";
             Assert.Equal(new[] { "G" + u, "H" + u }, grid.getDataGridRecords("Company", filter + " order by CompanySName").Rows.Cast<DataRow>().Select(r => r["CompanySName"]));
             Assert.Single(grid.getDataGridRecordsWithMaxRecords("Company", filter, 1).Rows);
+            Assert.Single(grid.getDataGridRecordsWithMaxRecords("Company", "CompanyId in (select CompanyId from Companies where CompanyId in (" + closed + "," + company + "))", 1).Rows);
             DataTable departments = new DataTable();
             grid.getDataGridRecords("CompanyDepartment", "DepartmentSName='D" + u + "'", ref departments);
             Assert.Equal(department, Convert.ToInt32(departments.Rows[0]["DepartmentId"]));

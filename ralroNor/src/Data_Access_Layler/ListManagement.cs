@@ -1167,7 +1167,7 @@ namespace ralroNor.Data_Access_Layler
                 case "SalaryHead":
                     if (EntityFilterExpression != "")
                     {
-                        strQuery = "Select SalaryHeadId as Id, SalaryHeadName as Name From proll_SalaryHeads where SalaryHeadId not in(4,5,6,7,8,9,10,11) where "+ EntityFilterExpression;
+                        strQuery = "Select SalaryHeadId as Id, SalaryHeadName as Name From proll_SalaryHeads where SalaryHeadId not in(4,5,6,7,8,9,10,11) and "+ EntityFilterExpression;
                     }
                     else
                     {

@@ -833,8 +833,11 @@ namespace eTimeMate
                 cmdText = cmdText + " where " + FilterExpression;
             cmdText = FilterCommand(cmdText);
 
+            // Only the outer select is limited, and the text keeps its case. Oracle has no TOP,
+            // so there the statement's first rows are taken by ROWNUM.
             if (MaxRecords != 0)
-                cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                cmdText = DatabaseType == "Oracle" ? "select * from (" + cmdText + ") where rownum <= " + MaxRecords.ToString()
+                    : cmdText.Insert(cmdText.IndexOf("select", StringComparison.OrdinalIgnoreCase) + 6, " top " + MaxRecords.ToString());
 
             OleDbDataAdapter da = new OleDbDataAdapter(new OleDbCommand(cmdText, objOleDbConnection) { CommandTimeout = 0 });
             if (MaxRecords != 0)

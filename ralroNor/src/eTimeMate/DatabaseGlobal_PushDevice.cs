@@ -72,7 +72,7 @@ namespace eTimeMate
         public const string vw_UserInDevice = "SELECT EmployeesBio.EmployeeCodeInDevice, EmployeesBio.EmployeeName, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, Employees.EmployeeName as NameInDB FROM EmployeesBio INNER JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
 
         #region EmployeesPushDeviceBios
-        public const string vw_EmployeesPushDeviceBios = "SELECT EmployeesBio.EmployeeCodeInDevice, EmployeesBio.EmployeeName as EmployeeDeviceName, Privilege, BioPassword, CardNumber, EmployeesBio.DeviceId, Devices.DeviceSName,SerialNumber, UsersFP.BioVersion, FID, FingerPrint, Employees.EmployeeName FROM UsersFP, (EmployeesBio INNER JOIN Devices ON EmployeesBio.DeviceId = Devices.DeviceId) INNER JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice where Employees.RecordStatus=1";
+        public const string vw_EmployeesPushDeviceBios = "SELECT EmployeesBio.EmployeeCodeInDevice, EmployeesBio.EmployeeName as EmployeeDeviceName, Privilege, BioPassword, CardNumber, EmployeesBio.DeviceId, Devices.DeviceSName,SerialNumber, UsersFP.BioVersion, FID, FingerPrint, Employees.EmployeeName FROM UsersFP, (EmployeesBio INNER JOIN Devices ON EmployeesBio.DeviceId = Devices.DeviceId) INNER JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice where UsersFP.EmployeeCodeInDevice = EmployeesBio.EmployeeCodeInDevice and UsersFP.DeviceId = EmployeesBio.DeviceId and Employees.RecordStatus=1";
         public const string vw_CanteenItem = "SELECT StatusId, Canteen_Item.StatusCode, StatusName, EmployeeContribution, EmployeerContribution, Description FROM Canteen_Item";
         #endregion
         #region Shifts
@@ -385,8 +385,11 @@ namespace eTimeMate
                 cmdText = cmdText + " where " + FilterExpression;
 
             cmdText = FilterCommand(cmdText);
+            // Only the outer select is limited, and the text keeps its case. Oracle has no TOP,
+            // so there the statement's first rows are taken by ROWNUM.
             if (MaxRecords != 0)
-                cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                cmdText = DatabaseType == "Oracle" ? "select * from (" + cmdText + ") where rownum <= " + MaxRecords.ToString()
+                    : cmdText.Insert(cmdText.IndexOf("select", StringComparison.OrdinalIgnoreCase) + 6, " top " + MaxRecords.ToString());
             OleDbCommand objOleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
             OleDbDataAdapter objOleDbDataAdapter = new OleDbDataAdapter(objOleDbCommand);
             if (MaxRecords != 0)
