@@ -894,14 +894,6 @@ namespace WindowsService1
                     // bound is the end of today.
                     string FilterExpression = "LogDate > #" + dtFromDate.ToString("yyyy-MM-dd HH:mm:ss") + "# and LogDate <= #" + dtToDate.ToString("yyyy-MM-dd") + " 23:59:59# order by LogDate";
                     DataTable objDeviceLogDataTable = objTDataGridManagement.getDataGridRecords("DeviceLog", FilterExpression, dtFromDate.ToString("yyyy-MM-dd HH:mm:ss"), dtToDate.ToString("yyyy-MM-dd"));
-                    if (objDeviceLogDataTable.Rows.Count > 0)
-                    {
-                        // This relies on "order by LogDate" so that the last row is the newest
-                        // punch. The value is stored wrapped in '#' and is saved before the file
-                        // is written, so a failed write does not roll it back.
-                        string blnValue = "#" + Convert.ToDateTime( objDeviceLogDataTable.Rows[objDeviceLogDataTable.Rows.Count - 1]["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "#";
-                        objTSettings.UpdateSettingsScaler("CustomizeFormatSettings", "LastLogDownloadDate", blnValue);
-                    }
                     log.Info("{" + DateTime.Now + "}ExportDeviceLogs started for CustomizeFormat as per CreateFileLastDownload ReportHeader is - " + ReportHeader);
                     log.Info("{" + DateTime.Now + "}ExportDeviceLogs started for CustomizeFormat as per CreateFileLastDownload total RecordCount is - " + objDeviceLogDataTable.Rows.Count);
                     // Unlike the per-day mode, there is no alternate in/out numbering, no
@@ -1206,6 +1198,14 @@ namespace WindowsService1
                             File.AppendAllText(FilePath, ReportStr);
                             WriteHeaderRow = true;
                         }
+                    }
+                    if (objDeviceLogDataTable.Rows.Count > 0)
+                    {
+                        // This relies on "order by LogDate" so that the last row is the newest
+                        // punch. The value is stored wrapped in '#' and is saved only once the
+                        // file is written, so punches whose write failed are exported again.
+                        string blnValue = "#" + Convert.ToDateTime( objDeviceLogDataTable.Rows[objDeviceLogDataTable.Rows.Count - 1]["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "#";
+                        objTSettings.UpdateSettingsScaler("CustomizeFormatSettings", "LastLogDownloadDate", blnValue);
                     }
                     log.Info("{" + DateTime.Now + "}FTP Upload Initiated");
 

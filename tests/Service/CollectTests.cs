@@ -119,6 +119,8 @@ namespace eTimeMate.Tests.Service
             File.WriteAllText(Path.Combine(remote, fileName), "yesterday's file\r\n");
             CustomizeFormat(1, "yyyyMMdd");
             TestDb.Run("update CustomizeFormatSettings set LastLogDownloadDate=?", day.AddHours(12));
+            // A tick whose file can't be written leaves the punches for the next one.
+            DeviceJobs.Tick(s => { s.IsCollectDeviceLogs = 1; s.IsExportLogs = 1; s.CheckedDeviceIds = id + ","; s.ExportDevicelogsPath = Path.Combine(folder, "missing"); });
             int port = Messaging.FreePort();
             using (Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -u etm -P secret -w -d " + remote) { UseShellExecute = false, RedirectStandardError = true }))
             {
