@@ -831,8 +831,13 @@ namespace ralroNor.Data_Access_Layler
                     try
                     {
                         // TotalDuration goes on the main table and three monthly tables: the
-                        // current month and the two before it.
+                        // current month first, then the two before it, so an older month with no
+                        // table does not stop the current one.
                         TableName = "AttendanceLogs";
+                        CmdText = "ALTER TABLE " + TableName + " Add TotalDuration int";
+                        eTime_ExecuteNonQuery(CmdText);
+
+                        TableName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(CmdText);
 
@@ -841,10 +846,6 @@ namespace ralroNor.Data_Access_Layler
                         eTime_ExecuteNonQuery(CmdText);
 
                         TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-2).Month.ToString() + "_" + DateTime.Now.AddMonths(-2).Year.ToString();
-                        CmdText = "ALTER TABLE " + TableName + " Add TotalDuration int";
-                        eTime_ExecuteNonQuery(CmdText);
-
-                        TableName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         CmdText = "ALTER TABLE " + TableName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(CmdText);
                     }
@@ -974,11 +975,11 @@ namespace ralroNor.Data_Access_Layler
                     catch (Exception e97) { Exception ex = e97; }
                     try
                     {
-                        // The update below resets the five feature switches, not the new payroll
-                        // columns added here. It runs only if the ALTER succeeds.
+                        // The update below zeroes the new payroll columns added here. It runs only
+                        // if the ALTER succeeds.
                         CmdText = "Alter table MasterSettings Add LabourWelfarFundProvision int null,EmployeeLoan int null,EmployeeAdvance int null,EmployeeBonus int null,EmployeeVOLPF int null,EmployeeReimbrusment int null,EmployeeArrear int null,EmployeeLeaveEncashment int null,EmployeeGratuity int null,ProfessionalTax int null";
                         eTime_ExecuteNonQuery(CmdText);
-                        CmdText = "update MasterSettings set SMSprovision=0,RestrictedHolidayprovision=0,CompOffprovision=0,MultiShift=0,ShiftRoster=0";
+                        CmdText = "update MasterSettings set LabourWelfarFundProvision=0,EmployeeLoan=0,EmployeeAdvance=0,EmployeeBonus=0,EmployeeVOLPF=0,EmployeeReimbrusment=0,EmployeeArrear=0,EmployeeLeaveEncashment=0,EmployeeGratuity=0,ProfessionalTax=0";
                         eTime_ExecuteNonQuery(CmdText);
                     }
                     catch (Exception e98) { Exception ex = e98; }
@@ -1306,9 +1307,14 @@ namespace ralroNor.Data_Access_Layler
                    catch (Exception e130) { Exception ex = e130; }
                    try
                    {
-                       // Already upper case, so no ToUpper is needed on the main table name.
+                       // Already upper case, so no ToUpper is needed on the main table name. The
+                       // current month comes before the older ones, as in the SQL Server branch.
                        TableName = "ATTENDANCELOGS";
                        CmdText = "ALTER TABLE " + TableName + " ADD (TOTALDURATION NUMBER(10,0))";
+                       eTime_ExecuteNonQuery(CmdText);
+
+                       TableName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
+                       CmdText = "ALTER TABLE " + TableName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                        eTime_ExecuteNonQuery(CmdText);
 
                        TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
@@ -1316,10 +1322,6 @@ namespace ralroNor.Data_Access_Layler
                        eTime_ExecuteNonQuery(CmdText);
 
                        TableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-2).Month.ToString() + "_" + DateTime.Now.AddMonths(-2).Year.ToString();
-                       CmdText = "ALTER TABLE " + TableName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
-                       eTime_ExecuteNonQuery(CmdText);
-
-                       TableName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                        CmdText = "ALTER TABLE " + TableName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                        eTime_ExecuteNonQuery(CmdText);
                    }
@@ -1474,9 +1476,8 @@ namespace ralroNor.Data_Access_Layler
                    {
                        CmdText = "ALTER TABLE MASTERSETTINGS ADD (LABOURWELFARFUNDPROVISION NUMBER(10,0),EMPLOYEELOAN NUMBER(10,0),EMPLOYEEADVANCE NUMBER(10,0),EMPLOYEEBONUS NUMBER(10,0),EMPLOYEEVOLPF NUMBER(10,0),EMPLOYEEREIMBRUSMENT NUMBER(10,0),EMPLOYEEARREAR NUMBER(10,0),EMPLOYEELEAVEENCASHMENT NUMBER(10,0),EMPLOYEEGRATUITY NUMBER(10,0),PROFESSIONALTAX NUMBER(10,0))";
                        eTime_ExecuteNonQuery(CmdText);
-                       // The update resets the five feature switches, not the payroll columns
-                       // added in this block.
-                       CmdText = "update MasterSettings set SMSprovision=0,RestrictedHolidayprovision=0,CompOffprovision=0,MultiShift=0,ShiftRoster=0";
+                       // The update zeroes the payroll columns added in this block.
+                       CmdText = "update MasterSettings set LabourWelfarFundProvision=0,EmployeeLoan=0,EmployeeAdvance=0,EmployeeBonus=0,EmployeeVOLPF=0,EmployeeReimbrusment=0,EmployeeArrear=0,EmployeeLeaveEncashment=0,EmployeeGratuity=0,ProfessionalTax=0";
                        eTime_ExecuteNonQuery(CmdText);
                    }
                    catch (Exception e151) { Exception ex = e151; }
